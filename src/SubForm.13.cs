@@ -1,0 +1,553 @@
+using data;
+using game;
+using java.lang;
+using java.util;
+using kairo.unity.form;
+using kairo.unity.ui;
+using kairo.unity.util;
+using main;
+
+namespace form
+{
+  public class SubForm : MyFormBase
+  {
+    public int type_;
+    private int loopCounter_;
+    public int frame_;
+    private string name_;
+    private PlayerData p_data;
+    public int page2_;
+    private Vector ary1;
+    private Vector ary2;
+    public int clerkData_index;
+    public int nowStore_index;
+    public const int MENUSET_TOPINDEX = 99;
+    public const int TYPE_CLERK_MANAGER = 29;
+    public const int TYPE_CLERK_SKILL_SELECT = 32;
+    public const int TYPE_MENU_DEVELOP = 36;
+    public const int TYPE_MENU_DEVELOP_FINISH = 37;
+    public const int TYPE_MDEV_FOOD_SELECT = 39;
+    public const int TYPE_MDEV_CLERK_SELECT = 40;
+    public const int TYPE_MENU_SELECT = 42;
+    public const int TYPE_LEADER_STUDY = 45;
+    public const int TYPE_LEADER_STUDY2 = 46;
+    public const int TYPE_TABLE_CHANGE = 48;
+    public const int TYPE_FOODSEARCH_MAIN = 57;
+    public const int TYPE_GET_GUEST = 64;
+    public const int TYPE_GET_NEWMENU = 65;
+    public const int TYPE_JOB_CHANGE = 66;
+    public const int TYPE_CLERK_JOBOFFER = 78;
+    public const int TYPE_RECIPE_DICTIONARY = 82;
+    public const int TYPE_GUEST_STOREEVA = 85;
+    public const int TYPE_STORE_NONE_ACTION = 95;
+    private int[][] MENUGRAPH_RECTPOS;
+    private int[][] MENUGRAPH_POINTPOS;
+    internal int[][] MENUGRAPH_OFF;
+    public static int SC_WINDOW_BLACK;
+    public static int SC_WINDOW_BLUE;
+    public static Human tempDisp_human;
+    private static Vector[] clerk_r;
+
+    public void Draw_furnitureSet(Graphics g, int x, int y, FurnitureSet furniture_set, SetMath sm)
+    {
+      int[] setOff = furniture_set.set_off_;
+      int index1 = 0;
+      if (sm == null)
+      {
+        int setSize = furniture_set.setSize_;
+        index1 = setSize == 1 ? 0 : (setSize == 2 ? 1 : (setSize == 4 ? 2 : setSize));
+      }
+      else
+        index1 = sm.data[5];
+      int index2 = SetMath.S_MATH[index1][0];
+      int index3 = SetMath.S_MATH[index1][1];
+      if (index1 == 0)
+      {
+        x -= 16;
+        y += 8;
+      }
+      for (int index4 = 0; index4 < 3; ++index4)
+      {
+        int index5;
+        switch (index4)
+        {
+          case 0:
+            index5 = 1;
+            break;
+          case 1:
+            index5 = 0;
+            break;
+          default:
+            index5 = 2;
+            break;
+        }
+        Furniture furniture = null;
+        if (furniture_set.funiture_[index5] != -1)
+          furniture = apdat_.furniture_[furniture_set.funiture_[index5]];
+        else
+          continue;
+        int num2;
+        if (index5 == 0)
+        {
+          num2 = furniture.frame_;
+        }
+        else
+        {
+          switch (index5)
+          {
+            case 1:
+              num2 = 0;
+              break;
+            default:
+              num2 = 1;
+              break;
+          }
+        }
+        for (int index6 = 0; index6 < 2; ++index6)
+        {
+          if (index6 == 1 && index5 == 0)
+          {
+            if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, 32))
+              continue;
+          }
+          else if (index6 == 1 && !kairo.unity.util.BitUtil.Check(furniture_set.flag_, 64))
+            continue;
+          int num3 = setOff[index5 * 2] * (30 * index2) / 100;
+          int num4 = setOff[index5 * 2] * (15 * index2) / 100;
+          int num5 = num3 + setOff[index5 * 2 + 1] * -30 * index3 / 100;
+          int num6 = num4 + setOff[index5 * 2 + 1] * 15 * index3 / 100;
+          if (index6 == 1)
+          {
+            num5 += furniture_set.set_offSize4_[0];
+            num6 += furniture_set.set_offSize4_[1];
+          }
+          apdat_.DrawSeb(g, x + num5, y + num6, apdat_.resFurniture_.seb[furniture.seb_], apdat_.resFurniture_.img[furniture.img_], num2);
+        }
+      }
+    }
+
+    public static int GetBoxHeaderY(int boxTop)
+    {
+      return boxTop - 16;
+    }
+
+    public static int GetBoxFooterY(int boxBottom)
+    {
+      return boxBottom + 4;
+    }
+
+    public void DrawCommand(Graphics g, string str, int x, int y, bool active, bool cursor)
+    {
+      this.DrawCommand(g, str, x, y, 0, active, 1, cursor);
+    }
+
+    public void DrawCommand(Graphics g, string str, int x, int y, int anchor, bool active, bool cursor)
+    {
+      this.DrawCommand(g, str, x, y, anchor, active, 1, cursor);
+    }
+
+    public void DrawCommand(Graphics g, string str, int x, int y, int anchor, bool active, int margin, bool cursor)
+    {
+      apdat_.DrawCommand(g, str, x, y, anchor, active, margin, cursor, (FormBase) this, this.loopCounter_);
+    }
+
+    private void DrawMeter(Graphics g, int x, int y, int value, int max)
+    {
+      this.DrawMeter(g, x, y, value, max, 40, false);
+    }
+
+    private void DrawMeter(Graphics g, int x, int y, int value, int max, int scaleNum)
+    {
+      this.DrawMeter(g, x, y, value, max, scaleNum, false);
+    }
+
+    private void DrawMeter(Graphics g, int x, int y, int value, int max, int scaleNum, bool rev)
+    {
+      value = AppData.Clamp(value, 0, max);
+      int x1 = x - 28;
+      int num1 = y - 2;
+      g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
+      g.FillRect((float) (x1 + 28), (float) (num1 + 2), (float) (scaleNum * 2 + 3), 8f);
+      g.SetColor(Graphics.GetColorOfRGB(64, 64, 64));
+      g.FillRect((float) (x1 + 29), (float) (num1 + 3), (float) (scaleNum * 2 + 1), 6f);
+      int num2 = max / scaleNum;
+      int num3 = value;
+      int num4 = x1 + 30;
+      if (rev)
+        num4 += (scaleNum - 1) * 2;
+      for (int index = 0; index < scaleNum; ++index)
+      {
+        g.SetColor(Graphics.GetColorOfRGB(32, 32, 32));
+        g.FillRect((float) num4, (float) (num1 + 4), 1f, 4f);
+        int num5 = AppData.ClampMax(num3 * 4 / num2, 4);
+        if (num5 > 0)
+        {
+          g.SetColor(Graphics.GetColorOfRGB(64, 255, 128));
+          g.FillRect((float) num4, (float) (num1 + 4 + 4 - num5), 1f, (float) num5);
+        }
+        num3 -= num2;
+        if (rev)
+          num4 -= 2;
+        else
+          num4 += 2;
+      }
+    }
+
+    public void DrawGraph_menuElement(Graphics g, int ox, int oy, int[] param1, int[] param2, int frame)
+    {
+      int num1 = 1;
+      g.SetColor(Graphics.GetColorOfRGB(214, 214, 214));
+      for (int index = 0; index < 8; ++index)
+      {
+        int num2 = ox + this.MENUGRAPH_POINTPOS[8][0];
+        int num3 = oy + this.MENUGRAPH_POINTPOS[8][1];
+        int num4 = ox + this.MENUGRAPH_POINTPOS[index][0];
+        int num5 = oy + this.MENUGRAPH_POINTPOS[index][1];
+        g.DrawLine((float) num2, (float) num3, (float) num4, (float) num5, (float) num1);
+      }
+      g.SetColor(Graphics.GetColorOfRGB(160, 160, 160));
+      for (int index = 0; index < 8; ++index)
+      {
+        int num2 = ox + this.MENUGRAPH_POINTPOS[index][0];
+        int num3 = oy + this.MENUGRAPH_POINTPOS[index][1];
+        int num4 = ox + this.MENUGRAPH_POINTPOS[(index + 1) % 8][0];
+        int num5 = oy + this.MENUGRAPH_POINTPOS[(index + 1) % 8][1];
+        g.DrawLine((float) num2, (float) num3, (float) num4, (float) num5, (float) num1);
+      }
+      for (int index = 0; index < 8; ++index)
+      {
+        int x = ox + this.MENUGRAPH_RECTPOS[index][0];
+        int y = oy + this.MENUGRAPH_RECTPOS[index][1];
+        apdat_.DrawSeb(g, x, y, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], index + 8);
+      }
+      for (int index = 0; index < 8; ++index)
+      {
+        int num2 = GameUtil.RateConvert(frame, 0, 25, param1[index], param2[index], true);
+        int num3 = GameUtil.RateConvert(frame, 0, 25, param1[(index + 1) % 8], param2[(index + 1) % 8], true);
+        int x1 = ox + GameUtil.RateConvert(num2, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[index][0], true);
+        int y1 = oy + GameUtil.RateConvert(num2, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[index][1], true);
+        int x2 = ox + GameUtil.RateConvert(num3, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[(index + 1) % 8][0], true);
+        int y2 = oy + GameUtil.RateConvert(num3, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[(index + 1) % 8][1], true);
+        for (int index1 = 4; index1 >= 0; --index1)
+        {
+          if (index1 > 0)
+          {
+            x1 += this.MENUGRAPH_OFF[index1 - 1][0];
+            y1 += this.MENUGRAPH_OFF[index1 - 1][1];
+            x2 += this.MENUGRAPH_OFF[index1 - 1][0];
+            y2 += this.MENUGRAPH_OFF[index1 - 1][1];
+          }
+          g.SetColor(index1 != 0 ? Graphics.GetColorOfRGB(255, 128, 100) : Graphics.GetColorOfRGB(199, 0, 46));
+          g.DrawLine((float) x1, (float) y1, (float) x2, (float) y2, (float) num1);
+        }
+      }
+    }
+
+    private void SetClerkWindowData(int type_)
+    {
+      this.ary1 = new Vector();
+      ClerkData clerkData = (ClerkData) null;
+      if (type_ == 26 || type_ == 27 || type_ == 28)
+      {
+        if (type_ == 26)
+          clerkData = (ClerkData) this.ary2.ElementAt(this.page2_);
+        else
+          clerkData = this.apdat_.clerkData_[this.clerkData_index];
+      }
+      else if (type_ == 30)
+      {
+        if (this.p_data.clerks_stock.Size() == 0)
+        {
+          this.formMan_.Pop();
+          this.apdat_.ExecEvent(45, (Event) null, (PlayerData) null);
+        }
+        else
+          clerkData = this.apdat_.clerkData_[((JInteger) this.p_data.clerks_stock.ElementAt(this.page2_)).IntValue()];
+      }
+      else if (type_ == 78)
+        clerkData = (ClerkData) this.ary2.ElementAt(this.page2_);
+      if (clerkData == null)
+        return;
+      for (int index = 0; index < clerkData.job_lv_.Length; ++index)
+      {
+        if (clerkData.job_lv_[index] > 0)
+          this.ary1.AddElement((object) new int[2]
+          {
+            index,
+            clerkData.job_lv_[index]
+          });
+      }
+    }
+
+    public void SetClerkJobOfferList()
+    {
+      for (int index = 0; index < SubForm.clerk_r.Length; ++index)
+      {
+        if (SubForm.clerk_r[index] == (Vector) null)
+          SubForm.clerk_r[index] = new Vector();
+        if (SubForm.clerk_r[index].Size() > 0)
+          SubForm.clerk_r[index].RemoveAllElements();
+      }
+      for (int index1 = 0; index1 < this.apdat_.clerkData_.Length; ++index1)
+      {
+        if (this.apdat_.clerkData_[index1].state_ != 1)
+        {
+          for (int index2 = 0; index2 < SubForm.clerk_r.Length; ++index2)
+          {
+            if (kairo.unity.util.BitUtil.Check(this.apdat_.clerkData_[index1].flag_, 1 << 2 + index2))
+            {
+              SubForm.clerk_r[index2].AddElement((object) this.apdat_.clerkData_[index1]);
+              break;
+            }
+          }
+        }
+      }
+      int[] numArray = new int[5]{ 60, 85, 95, 99, 100 };
+      for (int index = 0; index < 3; ++index)
+      {
+        int num = GameUtil.Random(numArray[numArray.Length - 1]);
+        int index1 = 0;
+        for (; index1 < numArray.Length && num >= numArray[index1]; ++index1)
+          ;
+        for (int index2 = 0; index2 < SubForm.clerk_r.Length; ++index2)
+        {
+          int index3 = (index2 + index1) % SubForm.clerk_r.Length;
+          if (SubForm.clerk_r[index3].Size() != 0)
+          {
+            ClerkData clerkData = (ClerkData) SubForm.clerk_r[index3].ElementAt(GameUtil.Random(SubForm.clerk_r[index3].Size()));
+            if (this.ary2.IndexOf((object) clerkData) == -1)
+            {
+              this.ary2.AddElement((object) clerkData);
+              break;
+            }
+          }
+        }
+      }
+    }
+
+    public void Draw_storeIncomeGraph(Graphics g, int nowStore_index)
+    {
+      g.SetColor(Graphics.GetColorOfRGB(129, 187, 189));
+      g.DrawRect(40f, 86f, 161f, 62f);
+      g.SetColor(Graphics.GetColorOfRGB(205, 232, 232));
+      g.DrawRect(41f, 87f, 159f, 60f);
+      g.DrawRect(42f, 135f, 158f, 12f);
+      g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
+      g.DrawLine(18f, 154f, 222f, 154f, 1f);
+      g.DrawImage(this.apdat_.resCom_.img[46], 43f, 136f, 5, 39, 157, 10);
+      if (nowStore_index == -1)
+      {
+        int num1 = 64;
+        g.SetColor(SubForm.SC_WINDOW_BLACK);
+        if (Jp())
+          g.DrawString(LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120f, (float) num1, 2);
+        else
+        {
+          PushFontSize(g, 10);
+          g.DrawString(LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120f, (float) (num1 + 1), 2);
+          BackFontSize(g);
+        }
+        ClerkData clerk = this.apdat_.clerkData_[((JInteger) this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId)).IntValue()];
+        ClerkData clerkData = this.apdat_.clerkData_[((JInteger) this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
+        g.ClipRect(0.0f, (float) (num1 - 5), 240f, 20f, true);
+        if (Jp())
+        {
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 42, num1 + 26, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 198, num1 + 26, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+        }
+        else
+        {
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 36, num1 + 26, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 204, num1 + 26, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+        }
+        g.PopClip();
+        this.p_data.SetStoreIncomeGraph(nowStore_index);
+        int num2 = 57;
+        int num3 = 136;
+        int num4 = 0;
+        if (this.p_data.storeIncome_min != 0)
+          num4 = 2;
+        for (int index1 = 0; index1 < 12; ++index1)
+        {
+          int num5 = num2 + index1 * 12;
+          int num6 = num3;
+          for (int index2 = 0; index2 < this.p_data.now_store.Length; ++index2)
+          {
+            if (this.p_data.now_store[index2] != null)
+            {
+              int num7 = 0;
+              if (Language.GetLanguageCode() == "en-US" || TH())
+              {
+                switch (index2)
+                {
+                  case 1:
+                    num7 = 18;
+                    break;
+                  case 2:
+                    num7 = 27;
+                    break;
+                }
+              }
+              else
+              {
+                switch (index2)
+                {
+                  case 1:
+                    num7 = 37;
+                    break;
+                  case 2:
+                    num7 = 46;
+                    break;
+                }
+              }
+              int num8 = GameUtil.RateConvert(JMath.Abs(this.p_data.storeIncome[index2][index1]), this.p_data.storeIncome_min, this.p_data.storeIncome_max, num4, 48, false);
+              if (num8 > 0)
+              {
+                if (num8 > 26)
+                {
+                  g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - 26), num7, 0, 9, 26);
+                  g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - 26 - (num8 - 26)), num7, 0, 9, num8 - 26);
+                }
+                else
+                  g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - num8), num7, 0, 9, num8);
+                num6 -= num8;
+              }
+            }
+          }
+        }
+        int num9 = 0;
+        for (int index1 = 0; index1 < 3; ++index1)
+        {
+          for (int index2 = 0; index2 < 12; ++index2)
+            num9 += this.p_data.player_income[index1][0][index2][0];
+        }
+        int num10 = 0;
+        for (int index = 0; index < 3; ++index)
+          num10 += this.p_data.player_income[index][0][this.apdat_.save_.ints[2]][0];
+        int num11 = 163;
+        g.SetColor(SubForm.SC_WINDOW_BLACK);
+        g.DrawString("年間売上", 29f, (float) num11);
+        g.DrawString("月間売上", 29f, (float) (num11 + 16));
+        g.DrawString(YEN("円", (long) num9), 207f, (float) num11, 4);
+        g.DrawString(YEN("円", (long) num10), 207f, (float) (num11 + 16), 4);
+        for (int index = 0; index < 3; ++index)
+        {
+          if (this.p_data.now_store[index] != null)
+          {
+            int num7 = 25 + index * 66;
+            int num8 = 201;
+            g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
+            g.DrawRect((float) num7, (float) num8, 58f, 15f);
+            int num12 = 0;
+            if (Language.GetLanguageCode() == "en-US" || TH())
+            {
+              switch (index)
+              {
+                case 1:
+                  num12 = 18;
+                  break;
+                case 2:
+                  num12 = 27;
+                  break;
+              }
+            }
+            else
+            {
+              switch (index)
+              {
+                case 1:
+                  num12 = 37;
+                  break;
+                case 2:
+                  num12 = 46;
+                  break;
+              }
+            }
+            if (Language.GetLanguageCode() == "en-US" || TH())
+              g.DrawImage(this.apdat_.resCom_.img[65], (float) (num7 + 6 - 1), (float) (num8 + 3), num12, 0, 9, 9);
+            else
+              g.DrawImage(this.apdat_.resCom_.img[65], (float) (num7 + 6), (float) (num8 + 3), num12, 0, 9, 9);
+            g.SetColor(SubForm.SC_WINDOW_BLACK);
+            if (Jp())
+              g.DrawString(LT("<0>号店", (long) (index + 1)), (float) (num7 + 20), (float) (num8 + 2));
+            else
+            {
+              PushFontSize(g, 9);
+              g.DrawString(LT("<0>号店", (long) (index + 1)), (float) (num7 + 20 - 2), (float) (num8 + 2 + 1));
+              BackFontSize(g);
+            }
+          }
+        }
+      }
+      else
+      {
+        Store store = this.p_data.now_store[nowStore_index];
+        int num1 = 64;
+        g.SetColor(SubForm.SC_WINDOW_BLACK);
+        if (Jp())
+          g.DrawString(LT("<0>号店 <1>", (object) (nowStore_index + 1) + "\t" + store.name_), 120f, (float) num1, 2);
+        else
+        {
+          PushFontSize(g, 10);
+          g.DrawString(LT("<0>号店 <1>", (object) (nowStore_index + 1) + "\t" + store.name_), 120f, (float) (num1 + 1), 2);
+          BackFontSize(g);
+        }
+        ClerkData clerk = this.apdat_.clerkData_[((JInteger) this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId)).IntValue()];
+        ClerkData clerkData = this.apdat_.clerkData_[((JInteger) this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
+        g.ClipRect(0.0f, (float) (num1 - 5), 240f, 20f, true);
+        if (Jp())
+        {
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 42, num1 + 26, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 198, num1 + 26, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+        }
+        else
+        {
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 36, num1 + 26, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
+          HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 204, num1 + 26, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+        }
+        g.PopClip();
+        this.p_data.SetStoreIncomeGraph(nowStore_index);
+        int num2 = 57;
+        int num3 = 136;
+        int num4 = 0;
+        if (this.p_data.storeIncome_min != 0)
+          num4 = 2;
+        for (int index = 0; index < 12; ++index)
+        {
+          int num5 = num2 + index * 12;
+          int num6 = num3;
+          int num7 = GameUtil.RateConvert(JMath.Abs(this.p_data.storeIncome[nowStore_index][index]), this.p_data.storeIncome_min, this.p_data.storeIncome_max, num4, 48, true);
+          if (this.p_data.storeIncome[nowStore_index][index] >= 0)
+          {
+            if (num7 > 26)
+            {
+              g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - 26), 0, 0, 9, 26);
+              g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - 26 - (num7 - 26)), 0, 0, 9, num7 - 26);
+            }
+            else
+              g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - num7), 0, 0, 9, num7);
+          }
+          else if (num7 > 26)
+          {
+            g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - 26), 9, 0, 9, 26);
+            g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - 26 - (num7 - 26)), 9, 0, 9, num7 - 26);
+          }
+          else
+            g.DrawImage(this.apdat_.resCom_.img[65], (float) num5, (float) (num6 - num7), 9, 0, 9, num7);
+        }
+        int num8 = 0;
+        for (int index = 0; index < 12; ++index)
+          num8 += this.p_data.player_income[nowStore_index][0][index][0];
+        int num9 = 163;
+        g.SetColor(SubForm.SC_WINDOW_BLACK);
+        g.DrawString("年間売上", 29f, (float) num9);
+        g.DrawString("月間売上", 29f, (float) (num9 + 16));
+        g.DrawString(YEN("円", (long) num8), 207f, (float) num9, 4);
+        g.DrawString(YEN("円", (long) this.p_data.player_income[nowStore_index][0][this.apdat_.save_.ints[2]][0]), 207f, (float) (num9 + 16), 4);
+        int num10 = 203;
+        g.SetColor(SubForm.SC_WINDOW_BLUE);
+        g.DrawString(LT("タッチで<0>号店へ移動", (long) (nowStore_index + 1)), 120f, (float) num10, 2);
+      }
+    }
+  }
+}

@@ -1,0 +1,1107 @@
+/*
+ * Prepares the state a pop-up window needs when it opens, then draws the window. Init2 branches on
+ * type_. Some types need no preparation and return true at once. Others build the candidate list
+ * in ary1, set page_ or select_, fire one-time events guarded by apdat_.CheckAlreadyEvent, or
+ * create the text block in textLay_. When a type finds nothing to show, it pops itself off
+ * formMan_ and usually runs a follow-up event instead. Init2 reads and writes the shared tables in
+ * apdat_ and p_data, and leaves ary1, textLay_, select_ and page_ on the instance for the rest of
+ * the form. Draw moves the graphics origin so the 240 by 240 layout sits centred on a larger
+ * screen, and always puts it back afterwards.
+ */
+using System;
+using kairo;
+using kairo.unity.form;
+using kairo.unity.ui;
+using kairo.unity.ui.Interface;
+using kairo.unity.util;
+using java.lang;
+using java.util;
+using game;
+using main;
+using surface;
+using data;
+
+namespace form
+{
+    public partial class SubForm : MyFormBase
+    {
+        #region Methods
+        /// <summary>
+        /// Runs the setup for the current type_ and returns true on almost every path. The
+        /// exceptions are a missing current store for TYPE_SETLAYOUT and an empty explanation text,
+        /// which return the result of popping the form. Each branch either ends with its own early
+        /// return or falls through to the shared return true at the end.
+        /// </summary>
+        public bool Init2()
+        {
+            // Plan selection. Four flags record which of the task kinds 4, 2, 12 and 3 are already
+            // in progress. A kind counts as in progress if it is a store's acting instruction or a
+            // plan in state 5. If any kind is busy, all four kinds are hidden from the list built
+            // below.
+            if (type_ == TYPE_LEADER_STUDY2)
+            {
+                bool flag = false;
+                bool flag2 = false;
+                bool flag3 = false;
+                bool flag4 = false;
+                // Walks every store slot, including empty ones. A store counts only when it has an
+                // acting instruction, and acting_leaderInstructId_ is used directly as an index
+                // into apdat_.mplan_.
+                for (int i = 0; i < p_data.now_store.Length; i++)
+                {
+                    if (p_data.now_store[i] == null)
+                    {
+                        continue;
+                    }
+                    if (p_data.now_store[i].acting_leaderInstructId_ == -1)
+                    {
+                        continue;
+                    }
+                    ManagePlan managePlan = apdat_.mplan_[p_data.now_store[i].acting_leaderInstructId_];
+                    if (managePlan.task_ == 4)
+                    {
+                        flag = true;
+                    }
+                    if (managePlan.task_ == 2)
+                    {
+                        flag2 = true;
+                    }
+                    if (managePlan.task_ == 12)
+                    {
+                        flag3 = true;
+                    }
+                    if (managePlan.task_ == 3)
+                    {
+                        flag4 = true;
+                    }
+                }
+                // Plans in state 5 also mark their kind as busy. This pass tests only kinds 4, 2
+                // and 12, so a state-5 plan of kind 3 never sets flag4.
+                for (int j = 0; j < apdat_.mplan_.Length; j++)
+                {
+                    if (apdat_.mplan_[j].state_ != 5)
+                    {
+                        continue;
+                    }
+                    ManagePlan managePlan2 = apdat_.mplan_[j];
+                    if (managePlan2.task_ == 4)
+                    {
+                        flag = true;
+                    }
+                    if (managePlan2.task_ == 2)
+                    {
+                        flag2 = true;
+                    }
+                    if (managePlan2.task_ == 12)
+                    {
+                        flag3 = true;
+                    }
+                }
+                // flag5 becomes true as soon as any one of the four kinds is busy.
+                bool flag5 = false;
+                if (flag || flag2 || flag3 || flag4)
+                {
+                    flag5 = true;
+                }
+                // Event 210 fires only once over the whole save, the first time a busy kind is
+                // seen.
+                if (flag5 && !apdat_.CheckAlreadyEvent(210))
+                {
+                    apdat_.ExecEvent(210, null, null);
+                }
+                // Builds the visible plan list in ary1 in apdat_.mplan_ order, so the plan at the
+                // lowest index becomes the first text shown.
+                ary1 = new Vector();
+                for (int k = 0; k < apdat_.mplan_.Length; k++)
+                {
+                    ManagePlan managePlan3 = apdat_.mplan_[k];
+                    // While flag5 is set, all four kinds are skipped, including those that are not
+                    // busy themselves.
+                    if (flag5)
+                    {
+                        if (managePlan3.task_ == 4)
+                        {
+                            continue;
+                        }
+                        if (managePlan3.task_ == 2)
+                        {
+                            continue;
+                        }
+                        if (managePlan3.task_ == 12)
+                        {
+                            continue;
+                        }
+                        if (managePlan3.task_ == 3)
+                        {
+                            continue;
+                        }
+                    }
+                    // Kind 12 ignores state_ and is listed whenever p_data.extendable_num_ is
+                    // above zero. Every other kind must have state_ equal to 1.
+                    if (managePlan3.task_ == 12)
+                    {
+                        if (p_data.extendable_num_ <= 0)
+                        {
+                            continue;
+                        }
+                    }
+                    else if (managePlan3.state_ != 1)
+                    {
+                        continue;
+                    }
+                    // Kind 0 needs at least one clerk who is not in state 1 and has any flag bit
+                    // from 1 << 2 upward, one bit per entry of clerk_r. With three entries in
+                    // clerk_r, the masks tested are 4, 8 and 16.
+                    if (managePlan3.task_ == 0)
+                    {
+                        bool flag6 = false;
+                        for (int l = 0; l < apdat_.clerkData_.Length; l++)
+                        {
+                            if (apdat_.clerkData_[l].state_ == 1)
+                            {
+                                continue;
+                            }
+                            for (int m = 0; m < SubForm.clerk_r.Length; m++)
+                            {
+                                if (BitUtil.Check(apdat_.clerkData_[l].flag_, (1 << (2 + m))))
+                                {
+                                    flag6 = true;
+                                    break;
+                                }
+                            }
+                            // The outer loop stops at the first qualifying clerk, because one is
+                            // enough to show the plan.
+                            if (flag6)
+                            {
+                                break;
+                            }
+                        }
+                        if (!flag6)
+                        {
+                            continue;
+                        }
+                    }
+                    // Kinds 4 and 2 that target store slot 1 or 2 are dropped while that slot of
+                    // p_data.now_store is empty. Other target numbers are not checked.
+                    if (managePlan3.task_ == 4 || managePlan3.task_ == 2)
+                    {
+                        if (p_data.now_store[2] == null && managePlan3.taskOpt_storeNumber_ == 2)
+                        {
+                            continue;
+                        }
+                        if (p_data.now_store[1] == null && managePlan3.taskOpt_storeNumber_ == 1)
+                        {
+                            continue;
+                        }
+                    }
+                    ary1.AddElement(apdat_.mplan_[k]);
+                }
+                // With nothing to offer, the window closes itself and runs the TYPE_GET_GUEST
+                // event. It also runs event 132 if that has not been seen yet, then returns before
+                // any cost or text work.
+                if (ary1.Size() == 0)
+                {
+                    formMan_.Pop();
+                    apdat_.ExecEvent(TYPE_GET_GUEST, null, null);
+                    if (!apdat_.CheckAlreadyEvent(132))
+                    {
+                        apdat_.ExecEvent(132, null, null);
+                    }
+                    return true;
+                }
+                // Sets temp_minCost_ on each listed plan to the cheapest figure its kind can cost.
+                // Kinds not handled here keep whatever value they already had.
+                for (int n = 0; n < ary1.Size(); n++)
+                {
+                    ManagePlan managePlan4 = (ManagePlan)ary1.ElementAt(n);
+                    // Kind 3 takes the lowest cost_ at each store's current extend_num, among
+                    // stores not already held in p_data.now_store. It stays int.MaxValue when
+                    // every store is held.
+                    if (managePlan4.task_ == 3)
+                    {
+                        managePlan4.temp_minCost_ = int.MaxValue;
+                        for (int num = 0; num < apdat_.store_.Length; num++)
+                        {
+                            bool flag7 = false;
+                            // Only the first p_data.nowStoreNum slots are compared, so those slots
+                            // must be non-null. A store counts as held when a slot's id_ equals
+                            // the store's index in apdat_.store_.
+                            for (int num2 = 0; num2 < p_data.nowStoreNum; num2++)
+                            {
+                                if (p_data.now_store[num2].id_ == num)
+                                {
+                                    flag7 = true;
+                                    break;
+                                }
+                            }
+                            if (flag7)
+                            {
+                                continue;
+                            }
+                            if (managePlan4.temp_minCost_ > apdat_.store_[num].cost_[apdat_.store_[num].extend_num])
+                            {
+                                managePlan4.temp_minCost_ = apdat_.store_[num].cost_[apdat_.store_[num].extend_num];
+                            }
+                        }
+                        continue;
+                    }
+                    // Kind 4 uses the same unheld stores but halves each cost by integer division
+                    // before comparing. For example, a store costing 1001 counts as 500.
+                    if (managePlan4.task_ == 4)
+                    {
+                        managePlan4.temp_minCost_ = int.MaxValue;
+                        for (int num3 = 0; num3 < apdat_.store_.Length; num3++)
+                        {
+                            bool flag8 = false;
+                            for (int num4 = 0; num4 < p_data.nowStoreNum; num4++)
+                            {
+                                if (p_data.now_store[num4].id_ == num3)
+                                {
+                                    flag8 = true;
+                                    break;
+                                }
+                            }
+                            if (flag8)
+                            {
+                                continue;
+                            }
+                            if (managePlan4.temp_minCost_ > apdat_.store_[num3].cost_[apdat_.store_[num3].extend_num] / 2)
+                            {
+                                managePlan4.temp_minCost_ = apdat_.store_[num3].cost_[apdat_.store_[num3].extend_num] / 2;
+                            }
+                        }
+                        continue;
+                    }
+                    // Kind 12 looks only at held stores and prices the next extension level.
+                    if (managePlan4.task_ == 12)
+                    {
+                        managePlan4.temp_minCost_ = int.MaxValue;
+                        for (int num5 = 0; num5 < apdat_.store_.Length; num5++)
+                        {
+                            bool flag9 = false;
+                            for (int num6 = 0; num6 < p_data.nowStoreNum; num6++)
+                            {
+                                if (p_data.now_store[num6].id_ == num5)
+                                {
+                                    flag9 = true;
+                                    break;
+                                }
+                            }
+                            if (!flag9)
+                            {
+                                continue;
+                            }
+                            // The index is extend_num + 1, limited by ClampMax with 2 as the
+                            // bound. A store at extend_num 0 is priced at cost_[1].
+                            int num7 = main.AppData.ClampMax(apdat_.store_[num5].extend_num + 1, 2);
+                            if (managePlan4.temp_minCost_ > apdat_.store_[num5].cost_[num7])
+                            {
+                                managePlan4.temp_minCost_ = apdat_.store_[num5].cost_[num7];
+                            }
+                        }
+                        continue;
+                    }
+                    // Kind 2 adds together the cheapest unlocked layout from each of three groups,
+                    // chosen by flag bit 2, 4 or 8. The bits are tested in that order, so a layout
+                    // with several bits counts only in the first matching group.
+                    if (managePlan4.task_ == 2)
+                    {
+                        managePlan4.temp_minCost_ = 0;
+                        int num8 = int.MaxValue;
+                        int num9 = int.MaxValue;
+                        int num10 = int.MaxValue;
+                        // Layouts with state_ 0 are skipped. Walking backward does not change
+                        // which minimum is found.
+                        for (int num11 = apdat_.layout_.Length - 1; num11 >= 0; num11--)
+                        {
+                            if (apdat_.layout_[num11].state_ == 0)
+                            {
+                                continue;
+                            }
+                            if (BitUtil.Check(apdat_.layout_[num11].flag_, 2))
+                            {
+                                if (num8 > apdat_.layout_[num11].cost_)
+                                {
+                                    num8 = apdat_.layout_[num11].cost_;
+                                }
+                            }
+                            else if (BitUtil.Check(apdat_.layout_[num11].flag_, 4))
+                            {
+                                if (num9 > apdat_.layout_[num11].cost_)
+                                {
+                                    num9 = apdat_.layout_[num11].cost_;
+                                }
+                            }
+                            else if (BitUtil.Check(apdat_.layout_[num11].flag_, 8) && num10 > apdat_.layout_[num11].cost_)
+                            {
+                                num10 = apdat_.layout_[num11].cost_;
+                            }
+                        }
+                        // For example, if the cheapest layouts per group cost 300, 500 and 200,
+                        // the plan's minimum cost is 1000.
+                        managePlan4.temp_minCost_ = (num8 + num9) + num10;
+                        continue;
+                    }
+                    // Kind 11 takes the lowest price_ among the foods in p_data.pumpkin_sellItem,
+                    // whose entries hold a food index at position 0. With an empty list, the value
+                    // stays int.MaxValue.
+                    if (managePlan4.task_ == 11)
+                    {
+                        managePlan4.temp_minCost_ = int.MaxValue;
+                        for (int num12 = 0; num12 < p_data.pumpkin_sellItem.Size(); num12++)
+                        {
+                            int[] array = (int[])p_data.pumpkin_sellItem.ElementAt(num12);
+                            Food food = apdat_.food_[array[0]];
+                            if (managePlan4.temp_minCost_ > food.price_)
+                            {
+                                managePlan4.temp_minCost_ = food.price_;
+                            }
+                        }
+                    }
+                }
+                // Event 132 fires the first time this list opens with entries. Only on a later
+                // opening, and only with exactly two stores, can event 175 fire once.
+                if (!apdat_.CheckAlreadyEvent(132))
+                {
+                    apdat_.ExecEvent(132, null, null);
+                }
+                else if (p_data.nowStoreNum == 2 && !apdat_.CheckAlreadyEvent(175))
+                {
+                    apdat_.ExecEvent(175, null, null);
+                }
+                // The first entry is safe to take, because an empty list already returned above.
+                ManagePlan managePlan5 = (ManagePlan)ary1.ElementAt(0);
+                textLay_ = new TextLayout();
+                textLay_.SetSize(218f, 38f);
+                textLay_.SetSpeed(2000);
+                textLay_.SetColor(SC_WINDOW_BLACK);
+                textLay_.SetLineSpace(4);
+                textLay_.SetText(managePlan5.explain_);
+                textLay_.Flush();
+            }
+            else
+            {
+                // The types that return true at once in this chain need no preparation in Init2.
+                if (type_ == TYPE_TABLE_INFO)
+                {
+                    return true;
+                }
+                // Furniture choice for one placement spot. The candidates are -1, standing for the
+                // set already placed there if there is one, followed by every unlocked set whose
+                // setSize_ matches the spot.
+                if (type_ == TYPE_TABLE_CHANGE)
+                {
+                    ary1 = new Vector();
+                    // setMath_index must be a valid index into setmath_node of the current store's
+                    // map.
+                    game.Map map = apdat_.GetMaps()[apdat_.GetNowStoreIndex()];
+                    SetMath setMath = map.setmath_node[setMath_index];
+                    if (setMath.furniture_set != null)
+                    {
+                        ary1.AddElement(new JInteger(-1));
+                    }
+                    // The required set size is data[5] + 1, except that data[5] of 2 maps to 4. So
+                    // 0 gives 1, 1 gives 2 and 2 gives 4.
+                    int num13 = setMath.data[5] + 1;
+                    if (setMath.data[5] == 2)
+                    {
+                        num13 = setMath.data[5] + 2;
+                    }
+                    for (int num14 = 0; num14 < apdat_.furnitureSet_.Length; num14++)
+                    {
+                        if (num13 != apdat_.furnitureSet_[num14].setSize_ || apdat_.furnitureSet_[num14].state_ == 0)
+                        {
+                            continue;
+                        }
+                        ary1.AddElement(new JInteger(num14));
+                    }
+                    // If no set fits, the window closes and the TYPE_STORE_START event runs with
+                    // the required size passed as a string.
+                    if (ary1.Size() == 0)
+                    {
+                        formMan_.Pop();
+                        apdat_.ExecEvent(TYPE_STORE_START, num13 + string.Empty, null);
+                        return true;
+                    }
+                    // The same happens when the only candidate is the -1 entry, because there is
+                    // nothing to swap to.
+                    if (ary1.Size() == 1)
+                    {
+                        int num15 = ((JInteger)ary1.ElementAt(0)).IntValue();
+                        if (num15 == -1)
+                        {
+                            formMan_.Pop();
+                            apdat_.ExecEvent(TYPE_STORE_START, num13 + string.Empty, null);
+                            return true;
+                        }
+                    }
+                    // Moves select_ forward from its current value to the position of the placed
+                    // set in ary1, counting the -1 entry. With candidates [-1, 3, 7] and set 7
+                    // placed, select_ advances by 2.
+                    if (setMath.furniture_set != null)
+                    {
+                        for (int num16 = 0; num16 < ary1.Size(); num16++)
+                        {
+                            int num17 = ((JInteger)ary1.ElementAt(num16)).IntValue();
+                            if (num17 == -1)
+                            {
+                                select_++;
+                                continue;
+                            }
+                            FurnitureSet furnitureSet = apdat_.furnitureSet_[num17];
+                            // Matching uses Equals against the FurnitureSet object taken from
+                            // apdat_.furnitureSet_.
+                            if (setMath.furniture_set.Equals(furnitureSet))
+                            {
+                                break;
+                            }
+                            select_++;
+                        }
+                    }
+                    // The placed set's haveNum_ goes up by one after the list is built. It rises
+                    // by one on every call for the same spot.
+                    if (setMath.furniture_set != null)
+                    {
+                        setMath.furniture_set.haveNum_++;
+                    }
+                }
+                else
+                {
+                    if (type_ == TYPE_STORE_START)
+                    {
+                        return true;
+                    }
+                    if (type_ == TYPE_AREA_START)
+                    {
+                        return true;
+                    }
+                    if (type_ == TYPE_TVNEWS)
+                    {
+                        return true;
+                    }
+                    // Both area-info types show the area of the current store. Only the
+                    // TYPE_AREA_INFO_FROM_M type also fires event 135, once.
+                    if (type_ == TYPE_AREA_INFO || type_ == TYPE_AREA_INFO_FROM_M)
+                    {
+                        if (type_ == TYPE_AREA_INFO_FROM_M && !apdat_.CheckAlreadyEvent(135))
+                        {
+                            apdat_.ExecEvent(135, null, null);
+                        }
+                        // page_ holds the store's id_, not its slot index, and p_data.Area_setPos
+                        // receives the same id_.
+                        int id_ = p_data.now_store[apdat_.GetNowStoreIndex()].id_;
+                        p_data.Area_setPos(id_);
+                        page_ = id_;
+                    }
+                    else
+                    {
+                        if (type_ == TYPE_PAYSALARY)
+                        {
+                            return true;
+                        }
+                        // The salary list starts here with an empty ary1.
+                        if (type_ == TYPE_PAYSALARY_LIST)
+                        {
+                            ary1 = new Vector();
+                        }
+                        else if (type_ == TYPE_FOODSEARCH_PLACE)
+                        {
+                            // p_data.Init_fs must succeed before anything is listed. Otherwise the
+                            // window closes and no events run.
+                            if (!p_data.Init_fs())
+                            {
+                                formMan_.Pop();
+                                return true;
+                            }
+                            ary1 = new Vector();
+                            bool flag10 = false;
+                            // An unlocked place is listed only if a held store has an id_ equal to
+                            // the place's town_. That store must also have at least one kitchen or
+                            // hall clerk entry other than -1.
+                            for (int num18 = 0; num18 < apdat_.fs_.Length; num18++)
+                            {
+                                if (apdat_.fs_[num18].state_ == 0)
+                                {
+                                    continue;
+                                }
+                                bool flag11 = false;
+                                int num19 = -1;
+                                for (int num20 = 0; num20 < p_data.now_store.Length; num20++)
+                                {
+                                    if (p_data.now_store[num20] == null)
+                                    {
+                                        continue;
+                                    }
+                                    if (p_data.now_store[num20].id_ == apdat_.fs_[num18].town_)
+                                    {
+                                        flag11 = true;
+                                        num19 = num20;
+                                        break;
+                                    }
+                                }
+                                // A town with no held store is skipped. When num19 is set, flag11
+                                // is always true as well.
+                                if (num19 == -1)
+                                {
+                                    continue;
+                                }
+                                // Each loop checks flag12 before its element, so once a kitchen
+                                // clerk is found, the hall loop stops on its first pass.
+                                bool flag12 = false;
+                                for (int num21 = 0; num21 < p_data.now_store[num19].clerk_kitchen.Length; num21++)
+                                {
+                                    if (flag12)
+                                    {
+                                        break;
+                                    }
+                                    if (p_data.now_store[num19].clerk_kitchen[num21] != -1)
+                                    {
+                                        flag12 = true;
+                                    }
+                                }
+                                for (int num22 = 0; num22 < p_data.now_store[num19].clerk_hall.Length; num22++)
+                                {
+                                    if (flag12)
+                                    {
+                                        break;
+                                    }
+                                    if (p_data.now_store[num19].clerk_hall[num22] != -1)
+                                    {
+                                        flag12 = true;
+                                    }
+                                }
+                                if (!flag12)
+                                {
+                                    continue;
+                                }
+                                if (flag11)
+                                {
+                                    ary1.AddElement(apdat_.fs_[num18]);
+                                }
+                                // flag10 is set only by places that passed the checks above and
+                                // have new_ set, and it makes event 178 fire once.
+                                if (apdat_.fs_[num18].new_)
+                                {
+                                    flag10 = true;
+                                }
+                            }
+                            if (flag10 && !apdat_.CheckAlreadyEvent(178))
+                            {
+                                apdat_.ExecEvent(178, null, null);
+                            }
+                            // Event 9 runs with save_.strs[0] every time this list opens, not just
+                            // once.
+                            apdat_.ExecEvent(9, apdat_.save_.strs[0], null);
+                            p_data.Update_subWinTopClerkId();
+                        }
+                        else if (type_ == TYPE_FOODSEARCH_MAIN)
+                        {
+                            // The main expedition screen calls SetGetItem_fs on p_data and then
+                            // starts music 4.
+                            p_data.SetGetItem_fs();
+                            apdat_.PlayBgm(4);
+                        }
+                        else
+                        {
+                            if (type_ == TYPE_FOODSEARCH_LIST)
+                            {
+                                return true;
+                            }
+                            if (type_ == TYPE_MASKCLERK)
+                            {
+                                return true;
+                            }
+                            // Type 60 keeps the current store's slot index in page_, unlike the
+                            // area-info types, which use id_. It passes the same index to
+                            // data.Store.SetPopularEvaFromSubForm.
+                            if (type_ == 60)
+                            {
+                                page_ = apdat_.GetNowStoreIndex();
+                                data.Store.SetPopularEvaFromSubForm(page_);
+                            }
+                            else if (type_ == TYPE_GUEST_INFOALL)
+                            {
+                                if (!apdat_.CheckAlreadyEvent(137))
+                                {
+                                    apdat_.ExecEvent(137, null, null);
+                                }
+                                // select_ is set to 99 on every opening, after event 137 has fired
+                                // at most once.
+                                select_ = 99;
+                            }
+                            else if (type_ == TYPE_SETLAYOUT)
+                            {
+                                // Without a store in the current slot, the window closes and the
+                                // pop result is returned.
+                                Store store = p_data.now_store[apdat_.GetNowStoreIndex()];
+                                if (store == null)
+                                {
+                                    return formMan_.Pop();
+                                }
+                                ary1 = new Vector();
+                                // Builds three lists in ary1, one per layout group selected by 1
+                                // << (group + 1), which gives bits 2, 4 and 8. Each list holds the
+                                // unlocked layouts of its group in table order.
+                                for (int num23 = 0; num23 < 3; num23++)
+                                {
+                                    Vector vector = new Vector();
+                                    for (int num24 = 0; num24 < apdat_.layout_.Length; num24++)
+                                    {
+                                        if (apdat_.layout_[num24].state_ == 0)
+                                        {
+                                            continue;
+                                        }
+                                        if (BitUtil.Check(apdat_.layout_[num24].flag_, 1 << (num23 + 1)))
+                                        {
+                                            vector.AddElement(apdat_.layout_[num24]);
+                                            // p_data.reform_index[group] becomes the position,
+                                            // within that group's list, of the layout whose
+                                            // category_ equals the store's root_floor_. If several
+                                            // layouts match, the last one wins. If none matches,
+                                            // the old value stays.
+                                            if (apdat_.layout_[num24].category_ == store.root_floor_)
+                                            {
+                                                p_data.reform_index[num23] = vector.Size() - 1;
+                                            }
+                                        }
+                                    }
+                                    ary1.AddElement(vector);
+                                }
+                            }
+                            else
+                            {
+                                if (type_ == TYPE_GET_TABLE)
+                                {
+                                    return true;
+                                }
+                                // The guest and new-menu types both only call
+                                // p_data.Init_miniChara.
+                                if (type_ == TYPE_GET_GUEST)
+                                {
+                                    p_data.Init_miniChara();
+                                }
+                                else if (type_ == TYPE_GET_NEWMENU)
+                                {
+                                    p_data.Init_miniChara();
+                                }
+                                else
+                                {
+                                    if (type_ == TYPE_JOB_CHANGE)
+                                    {
+                                        return true;
+                                    }
+                                    if (type_ == TYPE_JOB_CHANGE_SETSKILL)
+                                    {
+                                        return true;
+                                    }
+                                    if (type_ == TYPE_JOB_MASTER)
+                                    {
+                                        // Uses the clerk at clerkData_index. The clerk's name and
+                                        // job name are joined by a tab and passed to LT as its
+                                        // substitution values.
+                                        ClerkData clerkData = apdat_.clerkData_[clerkData_index];
+                                        string text = LT("<po=cm><0>が…<br><1>をついに極めました", clerkData.name_ + "\t" + clerkData.job_.name_);
+                                        textLay_ = new TextLayout();
+                                        textLay_.SetSize(192f, 106f);
+                                        textLay_.SetSpeed(3000);
+                                        textLay_.SetColor(SC_WINDOW_BLACK);
+                                        textLay_.SetLineSpace(6);
+                                        textLay_.SetText(text);
+                                    }
+                                    else if (type_ == TYPE_NEW_DISH)
+                                    {
+                                        // The new-dish text is fixed and uses speed 2000, where
+                                        // the job text above uses 3000.
+                                        string text2 = "<po=cm>新しい料理を作ってましたが…";
+                                        textLay_ = new TextLayout();
+                                        textLay_.SetSize(192f, 106f);
+                                        textLay_.SetSpeed(2000);
+                                        textLay_.SetColor(SC_WINDOW_BLACK);
+                                        textLay_.SetLineSpace(6);
+                                        textLay_.SetText(text2);
+                                    }
+                                    else if (type_ == TYPE_NEW_DISH_INFO)
+                                    {
+                                        // The dish-info type only calls
+                                        // p_data.Update_subWinTopClerkId and builds nothing else.
+                                        p_data.Update_subWinTopClerkId();
+                                    }
+                                    else
+                                    {
+                                        if (type_ == TYPE_CLERK_LIST)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_REFORM)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_STORE_NEWOPEN)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_STORE_MOVE)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_STORE_EXTEND)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_MEDAL_INFO)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_MEDAL_GET)
+                                        {
+                                            return true;
+                                        }
+                                        if (type_ == TYPE_CLERK_JOBOFFER)
+                                        {
+                                            return true;
+                                        }
+                                        // Merges entries of p_data.pumpkin_sellItem that share a
+                                        // food index at position 0. Walking backward, each entry
+                                        // adds its count at position 1 to the nearest earlier
+                                        // entry with the same food, then is removed. Counts
+                                        // therefore collect on the first occurrence:
+                                        // [(5,1),(5,2),(5,3)] becomes [(5,6)].
+                                        if (type_ == TYPE_PUMPKIN)
+                                        {
+                                            for (int num25 = p_data.pumpkin_sellItem.Size() - 1; num25 >= 0; num25--)
+                                            {
+                                                int[] array2 = (int[])p_data.pumpkin_sellItem.ElementAt(num25);
+                                                bool flag13 = false;
+                                                for (int num26 = num25 - 1; num26 >= 0; num26--)
+                                                {
+                                                    int[] array3 = (int[])p_data.pumpkin_sellItem.ElementAt(num26);
+                                                    if (array2[0] == array3[0])
+                                                    {
+                                                        flag13 = true;
+                                                        array3[1] += array2[1];
+                                                        break;
+                                                    }
+                                                }
+                                                if (flag13)
+                                                {
+                                                    // The removal happens after the inner search, and
+                                                    // the outer index only moves toward the front, so
+                                                    // the indices still to visit stay valid.
+                                                    p_data.pumpkin_sellItem.RemoveElementAt(num25);
+                                                }
+                                            }
+                                            // Only entries with a count above zero count as
+                                            // something to show.
+                                            bool flag14 = false;
+                                            for (int num27 = 0; num27 < p_data.pumpkin_sellItem.Size(); num27++)
+                                            {
+                                                int[] array4 = (int[])p_data.pumpkin_sellItem.ElementAt(num27);
+                                                if (array4[1] <= 0)
+                                                {
+                                                    continue;
+                                                }
+                                                flag14 = true;
+                                                break;
+                                            }
+                                            // With no positive count, the window closes and the
+                                            // TYPE_STORE_NEWOPEN event runs. Otherwise the
+                                            // TYPE_NEW_DISH_INFO event runs and this window is not
+                                            // popped.
+                                            if (!flag14)
+                                            {
+                                                formMan_.Pop();
+                                                apdat_.ExecEvent(TYPE_STORE_NEWOPEN, null, null);
+                                            }
+                                            else
+                                            {
+                                                apdat_.ExecEvent(TYPE_NEW_DISH_INFO, null, null);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if (type_ == TYPE_RECIPE_GET)
+                                            {
+                                                return true;
+                                            }
+                                            // Lists unlocked recipes in table order.
+                                            if (type_ == TYPE_RECIPE_DICTIONARY)
+                                            {
+                                                ary1 = new Vector();
+                                                for (int num28 = 0; num28 < apdat_.recipe_.Length; num28++)
+                                                {
+                                                    if (apdat_.recipe_[num28].state_ == 0)
+                                                    {
+                                                        continue;
+                                                    }
+                                                    ary1.AddElement(apdat_.recipe_[num28]);
+                                                }
+                                                // An empty list closes the window and runs the
+                                                // TYPE_STORE_MOVE event, but the method does not
+                                                // return, so the clamp and event 136 below still
+                                                // run.
+                                                if (ary1.Size() == 0)
+                                                {
+                                                    formMan_.Pop();
+                                                    apdat_.ExecEvent(TYPE_STORE_MOVE, null, null);
+                                                }
+                                                // Keeps the remembered recipe selection inside the
+                                                // list. A saved index past the end is pulled back to
+                                                // the last entry, and a negative one goes to 0.
+                                                p_data.subWindow_recipeSelect_ = main.AppData.Clamp(p_data.subWindow_recipeSelect_, 0, ary1.Size() - 1);
+                                                if (!apdat_.CheckAlreadyEvent(136))
+                                                {
+                                                    apdat_.ExecEvent(136, null, null);
+                                                }
+                                            }
+                                            else
+                                            {
+                                                if (type_ == TYPE_STORE_REPORT)
+                                                {
+                                                    return true;
+                                                }
+                                                // Fills p_data.storeInfoTop_param with counts after
+                                                // zeroing every slot. Slots [0], [2], [3], [4] and
+                                                // [5] count foods, furniture sets, recipes, guests
+                                                // and clerks with state_ other than 0. Slot [1]
+                                                // counts plans with state_ exactly 2, and any slots
+                                                // past [5] stay 0.
+                                                if (type_ == TYPE_STORE_INFO_TOP)
+                                                {
+                                                    if (!apdat_.CheckAlreadyEvent(134))
+                                                    {
+                                                        apdat_.ExecEvent(134, null, null);
+                                                    }
+                                                    // Event 134 fires once, then
+                                                    // p_data.Update_subWinTopClerkId runs before the
+                                                    // counts are rebuilt.
+                                                    p_data.Update_subWinTopClerkId();
+                                                    for (int num29 = 0; num29 < p_data.storeInfoTop_param.Length; num29++)
+                                                    {
+                                                        p_data.storeInfoTop_param[num29] = 0;
+                                                    }
+                                                    for (int num30 = 0; num30 < apdat_.food_.Length; num30++)
+                                                    {
+                                                        if (apdat_.food_[num30].state_ != 0)
+                                                        {
+                                                            p_data.storeInfoTop_param[0]++;
+                                                        }
+                                                    }
+                                                    for (int num31 = 0; num31 < apdat_.mplan_.Length; num31++)
+                                                    {
+                                                        if (apdat_.mplan_[num31].state_ == 2)
+                                                        {
+                                                            p_data.storeInfoTop_param[1]++;
+                                                        }
+                                                    }
+                                                    for (int num32 = 0; num32 < apdat_.furnitureSet_.Length; num32++)
+                                                    {
+                                                        if (apdat_.furnitureSet_[num32].state_ != 0)
+                                                        {
+                                                            p_data.storeInfoTop_param[2]++;
+                                                        }
+                                                    }
+                                                    for (int num33 = 0; num33 < apdat_.recipe_.Length; num33++)
+                                                    {
+                                                        if (apdat_.recipe_[num33].state_ != 0)
+                                                        {
+                                                            p_data.storeInfoTop_param[3]++;
+                                                        }
+                                                    }
+                                                    for (int num34 = 0; num34 < apdat_.guest_.Length; num34++)
+                                                    {
+                                                        if (apdat_.guest_[num34].state_ != 0)
+                                                        {
+                                                            p_data.storeInfoTop_param[4]++;
+                                                        }
+                                                    }
+                                                    for (int num35 = 0; num35 < apdat_.clerkData_.Length; num35++)
+                                                    {
+                                                        if (apdat_.clerkData_[num35].state_ != 0)
+                                                        {
+                                                            p_data.storeInfoTop_param[5]++;
+                                                        }
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    if (type_ == TYPE_GUEST_STOREEVA)
+                                                    {
+                                                        return true;
+                                                    }
+                                                    if (type_ == TYPE_CLERK_ALL)
+                                                    {
+                                                        if (!apdat_.CheckAlreadyEvent(138))
+                                                        {
+                                                            apdat_.ExecEvent(138, null, null);
+                                                        }
+                                                    }
+                                                    else
+                                                    {
+                                                        if (type_ == TYPE_STORE_POPULAR)
+                                                        {
+                                                            return true;
+                                                        }
+                                                        if (type_ == TYPE_NEWGAME)
+                                                        {
+                                                            return true;
+                                                        }
+                                                        if (type_ == TYPE_MENUPROVIDE_MAIN)
+                                                        {
+                                                            // SetMenuProvideData must run first, because the
+                                                            // code then reads data.Menu.MENUPROVIDE_UPPARAM.
+                                                            // Slot [0] picks the branch, [1] is the amount
+                                                            // added, and [2] receives the gain to show.
+                                                            data.Menu.SetMenuProvideData(apdat_.menu_[menu_index]);
+                                                            // Keeps a copy of the clerk's first four disp_v
+                                                            // values from before any change, so the gain can be
+                                                            // measured afterwards.
+                                                            int[] array5 = new int[4];
+                                                            ClerkData clerkData2 = apdat_.clerkData_[clerkData_index];
+                                                            for (int num36 = 0; num36 < array5.Length; num36++)
+                                                            {
+                                                                array5[num36] = clerkData2.disp_v[num36];
+                                                            }
+                                                            // Kind 0 adds the amount to exp_storage_ and reports
+                                                            // it unchanged.
+                                                            if (data.Menu.MENUPROVIDE_UPPARAM[0] == 0)
+                                                            {
+                                                                clerkData2.exp_storage_ += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                data.Menu.MENUPROVIDE_UPPARAM[2] = data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                            }
+                                                            else
+                                                            {
+                                                                // Kinds 1, 2 and 3 raise bonus_up[1], bonus_up[0]
+                                                                // and bonus_up[2] respectively, so the slot does not
+                                                                // follow the kind number.
+                                                                if (data.Menu.MENUPROVIDE_UPPARAM[0] == 1)
+                                                                {
+                                                                    clerkData2.bonus_up[1] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                }
+                                                                if (data.Menu.MENUPROVIDE_UPPARAM[0] == 2)
+                                                                {
+                                                                    clerkData2.bonus_up[0] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                }
+                                                                if (data.Menu.MENUPROVIDE_UPPARAM[0] == 3)
+                                                                {
+                                                                    clerkData2.bonus_up[2] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                }
+                                                                // SetDispValue recomputes disp_v. The reported gain
+                                                                // is the change in the matching display value, not
+                                                                // the raw amount. For example, if disp_v[1] goes
+                                                                // from 40 to 45 under kind 1, [2] becomes 5.
+                                                                clerkData2.SetDispValue();
+                                                                if (data.Menu.MENUPROVIDE_UPPARAM[0] == 1)
+                                                                {
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[1] - array5[1];
+                                                                }
+                                                                if (data.Menu.MENUPROVIDE_UPPARAM[0] == 2)
+                                                                {
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[0] - array5[0];
+                                                                }
+                                                                if (data.Menu.MENUPROVIDE_UPPARAM[0] == 3)
+                                                                {
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[2] - array5[2];
+                                                                }
+                                                            }
+                                                        }
+                                                        else if (type_ == TYPE_MENU_EXPLAIN || type_ == TYPE_FOOD_EXPLAIN)
+                                                        {
+                                                            p_data.Update_subWinTopClerkId();
+                                                            if (type_ == TYPE_MENU_EXPLAIN)
+                                                            {
+                                                                data.Menu menu = apdat_.menu_[value1_];
+                                                                // An empty explanation closes the window at once and
+                                                                // returns the pop result, so no text layout is made.
+                                                                if (StringEx.Length(menu.en_explain_) == 0)
+                                                                {
+                                                                    return base.Pop();
+                                                                }
+                                                                textLay_ = new TextLayout();
+                                                                textLay_.SetSize(ENEXPLAIN_POS[2], ENEXPLAIN_POS[3]);
+                                                                textLay_.SetSpeed(2000);
+                                                                textLay_.SetColor(SC_WINDOW_BLACK);
+                                                                textLay_.SetLineSpace(4);
+                                                                textLay_.SetText(menu.en_explain_);
+                                                                textLay_.Flush();
+                                                            }
+                                                            else if (type_ == TYPE_FOOD_EXPLAIN)
+                                                            {
+                                                                Food food2 = apdat_.food_[value1_];
+                                                                if (StringEx.Length(food2.en_explain_) == 0)
+                                                                {
+                                                                    return base.Pop();
+                                                                }
+                                                                textLay_ = new TextLayout();
+                                                                textLay_.SetSize(ENEXPLAIN_POS[2], ENEXPLAIN_POS[3]);
+                                                                textLay_.SetSpeed(2000);
+                                                                textLay_.SetColor(SC_WINDOW_BLACK);
+                                                                textLay_.SetLineSpace(4);
+                                                                textLay_.SetText(food2.en_explain_);
+                                                                textLay_.Flush();
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Draws the window. When the screen is wider or taller than 240, the origin moves by half
+        /// the extra size. For example, a 320 by 240 screen adds 40 to x_ and 0 to y_.
+        /// </summary>
+        public override void Draw(Graphics g)
+        {
+            int num = x_;
+            int num2 = y_;
+            if (view_.GetGameWidth() > 240 || view_.GetGameHeight() > 240)
+            {
+                FormBase form = formMan_.GetForm(0);
+                int id = form.GetId();
+                // No centring is applied when the form at index 0 of formMan_ has id 2 and IsMenu
+                // returns true.
+                if (id != 2 || !IsMenu())
+                {
+                    num += (view_.GetGameWidth() - 240) / 2;
+                    num2 += (view_.GetGameHeight() - 240) / 2;
+                }
+            }
+            g.SetOrigin(num, num2);
+            // The origin is reset to zero in finally, so later drawing starts from the screen
+            // corner even if _draw or DrawEnExplainEf throws. The exception is logged only when
+            // Config.DEBUG_CMD is set, and is then thrown again.
+            try
+            {
+                _draw(g);
+                DrawEnExplainEf(g);
+            }
+            catch (System.Exception ex)
+            {
+                if (kairo.common.cfg.Config.DEBUG_CMD)
+                {
+                    Log.Info("■SubForm.java draw()でエラー発生 type_ = " + type_ + ", toString() = " + ToString(), null);
+                }
+                throw ex;
+            }
+            finally
+            {
+                g.SetOrigin(0f, 0f);
+                // While touchInvalidTime_ is non-zero and less than 500 ms old, every draw clears
+                // GameView's touch component.
+                if (touchInvalidTime_ != 0L && JSystem.CurrentTimeMillis() - touchInvalidTime_ < 500L)
+                {
+                    global::surface.GameView.GetInstance().ClearTouchComponent();
+                }
+            }
+        }
+        #endregion
+    }
+}
