@@ -1,7 +1,7 @@
-using bririlin;
-using bririlin.unity;
-using bririlin.unity.m3d4.util3d;
-using bririlin.unity.util;
+using kairo;
+using kairo.unity;
+using kairo.unity.m3d4.util3d;
+using kairo.unity.util;
 using main;
 
 namespace form
@@ -79,9 +79,9 @@ namespace form
 
 		private game.Human kitchen;
 
-		private bririlin.unity.m3d4.util3d.Vector3D temp_gPos = new bririlin.unity.m3d4.util3d.Vector3D();
+		private kairo.unity.m3d4.util3d.Vector3D temp_gPos = new kairo.unity.m3d4.util3d.Vector3D();
 
-		private bririlin.unity.m3d4.util3d.Vector3D temp_sPos = new bririlin.unity.m3d4.util3d.Vector3D();
+		private kairo.unity.m3d4.util3d.Vector3D temp_sPos = new kairo.unity.m3d4.util3d.Vector3D();
 
 		private int[] temp_dispSPos = new int[2];
 		

@@ -15,7 +15,6 @@ using game;
 using java.lang;
 using java.util;
 using kairo.unity.form;
-using kairo.unity.input;
 using kairo.unity.ui;
 using kairo.unity.util;
 using static kairo.common.cfg.Config;
@@ -551,7 +550,7 @@ namespace form
 						FurnitureSet furnitureSet = this.apdat_.furnitureSet_[furnitureId];
 						if (furnitureSet.cost_ > this.apdat_.save_.lngs[0])
 						{
-							base.Push(this.MakeDialog("資金が足りません"));
+							base.Push(MakeDialog("資金が足りません"));
 						}
 						else
 						{
@@ -633,7 +632,7 @@ namespace form
 							instance.Pop();
 							this.formMan_.ChangeCurrentForm(this.apdat_.frmGame_, false);
 							this.UpdateFSetNewMark();
-							this.apdat_.frmGame_.Push(this.MakeSystemDialog(1, selectedSet.name_));
+							this.apdat_.frmGame_.Push(MakeSystemDialog(1, selectedSet.name_));
 							targetMath.furniture_set.haveNum_--;
 							return true;
 						}
@@ -644,7 +643,7 @@ namespace form
 						{
 							if (selectedSet.cost_ > this.apdat_.save_.lngs[0])
 							{
-								base.Push(this.MakeDialog("資金が足りません"));
+								base.Push(MakeDialog("資金が足りません"));
 							}
 							else
 							{
@@ -673,7 +672,7 @@ namespace form
 							this.UpdateFSetNewMark();
 							p_data.SetHumanAppearData(this.apdat_.GetNowStoreIndex());
 							this.ChGenePopularOver50(false);
-							this.apdat_.Push(this.MakeSystemDialog(0, selectedSet.name_));
+							this.apdat_.Push(MakeSystemDialog(0, selectedSet.name_));
 							if (!this.apdat_.CheckAlreadyEvent(EVENTID_212_CH5_WAKU4) && selectedSet.setSize_ == 4 && selectedSet.funiture_[1] != -1)
 							{
 								this.apdat_.ExecEvent(EVENTID_212_CH5_WAKU4, null, null);
@@ -817,7 +816,7 @@ namespace form
 								}
 								if (extendCost > this.apdat_.save_.lngs[0])
 								{
-									return base.Push(this.MakeDialog("資金が足りません"));
+									return base.Push(MakeDialog("資金が足りません"));
 								}
 								this.apdat_.SubMoney(extendCost, 3);
 								plan.acting_dataAry = new int[]
@@ -856,7 +855,7 @@ namespace form
 							}
 							if (openCost > this.apdat_.save_.lngs[0])
 							{
-								return base.Push(this.MakeDialog("資金が足りません"));
+								return base.Push(MakeDialog("資金が足りません"));
 							}
 							this.apdat_.SubMoney(openCost, 3);
 							plan.acting_dataAry = new int[]
@@ -976,7 +975,7 @@ namespace form
 					FoodSeach selectedPlace = (FoodSeach)this.ary1.ElementAt(this.select_);
 					if (selectedPlace.cost_ > this.apdat_.save_.lngs[0])
 					{
-						return base.Push(this.MakeDialog("資金が足りません"));
+						return base.Push(MakeDialog("資金が足りません"));
 					}
 					this.apdat_.SubMoney(selectedPlace.cost_, 4);
 					p_data.selectFs_index = selectedPlace.id_;
@@ -1258,7 +1257,7 @@ namespace form
 						}
 						if (totalCost > this.apdat_.save_.lngs[0])
 						{
-							base.Push(this.MakeDialog("資金が足りません"));
+							base.Push(MakeDialog("資金が足りません"));
 						}
 						else
 						{
@@ -1394,7 +1393,7 @@ namespace form
 				// display value for the new job minus disp_v_nonSkill, so 42 against 35 gives 7.
 				// One effect is queued per value, two to a row at x offsets 0 and 98 and rows 20
 				// apart from y 161, with y passed scaled by 1000.
-				if (this.frame_ == this.anime_jobChange[1])
+				if (this.frame_ == anime_jobChange[1])
 				{
 					int[] upValues = new int[4];
 					int[] dispValue = clerkData.GetDispValue(job);
@@ -1420,7 +1419,7 @@ namespace form
 					// 12-frame move.
 					int delayStep = 8;
 					int moveTime = 12;
-					int showTime = this.anime_jobChange[4] - this.anime_jobChange[1] - moveTime;
+					int showTime = anime_jobChange[4] - anime_jobChange[1] - moveTime;
 					int velocity = (int)game.GameUtil.SetVStop(-5000f, moveTime / 2);
 					int accel = (int)game.GameUtil.SetAStop(-5000f, moveTime / 2);
 					for (int i = 0; i < disp_v_nonSkill.Length; i++)
@@ -1431,7 +1430,7 @@ namespace form
 					}
 					clerkData.SetJob(job.id_);
 				}
-				if (this.frame_ < this.anime_jobChange[4])
+				if (this.frame_ < anime_jobChange[4])
 				{
 					return true;
 				}
@@ -1786,7 +1785,7 @@ namespace form
 				// acting_dataAry skips the change, and a null store skips only the assignment.
 				this.frame_++;
 				this.formMan_.DrawAllForms();
-				if (this.frame_ == form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT)
+				if (this.frame_ == FADE_TIME_V + FADE_TIME_WAIT)
 				{
 					ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 					if (plan.acting_dataAry != null)
@@ -1804,7 +1803,7 @@ namespace form
 						this.apdat_.frmGame_.SetAllDraw();
 					}
 				}
-				else if (this.frame_ == form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V)
+				else if (this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V)
 				{
 					instance.Pop();
 				}
@@ -1816,7 +1815,7 @@ namespace form
 				// NEWOPEN_WAIT the form pops, and the follow-up events and forms are queued.
 				this.frame_++;
 				this.formMan_.DrawAllForms();
-				if (this.frame_ == form.MyFormBase.FADE_TIME_V)
+				if (this.frame_ == FADE_TIME_V)
 				{
 					ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 					// Slot for the new store: 1 if slot 1 is empty, otherwise 2 if slot 2 is
@@ -1857,16 +1856,16 @@ namespace form
 					p_data.SetHumanAppearData(this.apdat_.GetNowStoreIndex());
 					p_data.RefreshStoreParam();
 				}
-				else if (this.frame_ > form.MyFormBase.FADE_TIME_V && this.frame_ < form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT)
+				else if (this.frame_ > FADE_TIME_V && this.frame_ < FADE_TIME_V + FADE_TIME_WAIT)
 				{
-					if (this.frame_ == form.MyFormBase.FADE_TIME_V + 1)
+					if (this.frame_ == FADE_TIME_V + 1)
 					{
 						this.apdat_.frmGame_.SetAllDraw();
 					}
 				}
-				else if (this.frame_ >= form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V)
+				else if (this.frame_ >= FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V)
 				{
-					if (this.frame_ == form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V + form.MyFormBase.NEWOPEN_WAIT)
+					if (this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 					{
 						// Events and forms are queued in the order shown, and the two forms get
 						// the second constructor argument 1.
@@ -1886,7 +1885,7 @@ namespace form
 				// without the PRINT check.
 				this.frame_++;
 				this.formMan_.DrawAllForms();
-				if (this.frame_ == form.MyFormBase.FADE_TIME_V)
+				if (this.frame_ == FADE_TIME_V)
 				{
 					ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 					int storeIndex = plan.taskOpt_storeNumber_;
@@ -1904,16 +1903,16 @@ namespace form
 					p_data.SetHumanAppearData(this.apdat_.GetNowStoreIndex());
 					p_data.RefreshStoreParam();
 				}
-				else if (this.frame_ > form.MyFormBase.FADE_TIME_V && this.frame_ < form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT)
+				else if (this.frame_ > FADE_TIME_V && this.frame_ < FADE_TIME_V + FADE_TIME_WAIT)
 				{
-					if (this.frame_ == form.MyFormBase.FADE_TIME_V + 1)
+					if (this.frame_ == FADE_TIME_V + 1)
 					{
 						this.apdat_.frmGame_.SetAllDraw();
 					}
 				}
-				else if (this.frame_ >= form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V)
+				else if (this.frame_ >= FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V)
 				{
-					if (this.frame_ == form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V + form.MyFormBase.NEWOPEN_WAIT)
+					if (this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 					{
 						this.formMan_.Pop();
 						this.apdat_.ExecEvent(TYPE_MENUSTREN_UP, null, null);
@@ -1932,7 +1931,7 @@ namespace form
 				// then runs the report event.
 				this.frame_++;
 				this.formMan_.DrawAllForms();
-				if (this.frame_ == form.MyFormBase.FADE_TIME_V)
+				if (this.frame_ == FADE_TIME_V)
 				{
 					ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 					int storeIndex = plan.taskOpt_storeNumber_;
@@ -1943,14 +1942,14 @@ namespace form
 					p_data.SetHumanAppearData(this.apdat_.GetNowStoreIndex());
 					p_data.RefreshStoreParam();
 				}
-				else if (this.frame_ > form.MyFormBase.FADE_TIME_V && this.frame_ < form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT)
+				else if (this.frame_ > FADE_TIME_V && this.frame_ < FADE_TIME_V + FADE_TIME_WAIT)
 				{
-					if (this.frame_ == form.MyFormBase.FADE_TIME_V + 1)
+					if (this.frame_ == FADE_TIME_V + 1)
 					{
 						this.apdat_.frmGame_.SetAllDraw();
 					}
 				}
-				else if (this.frame_ >= form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V && this.frame_ == form.MyFormBase.FADE_TIME_V + form.MyFormBase.FADE_TIME_WAIT + form.MyFormBase.FADE_TIME_V + form.MyFormBase.NEWOPEN_WAIT)
+				else if (this.frame_ >= FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V && this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 				{
 					this.formMan_.Pop();
 					this.apdat_.ExecEvent(TYPE_STORE_REPORT, null, null);

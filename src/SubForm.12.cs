@@ -1,28 +1,13 @@
-using UnityEngine.Networking;
-using SOLLANOR;
-using input = bririlin.lib.input;
-using play;
-using android.widget;
-using app;
-using Newtonsoft.Json;
 
-using android.content;
 using surface;
-using android.view;
-using bririlin.lib;
 using system;
 using java.util;
 using game;
 using main;
 using data;
-using lib;
-using bririlin.unity.form;
-using bririlin.unity.ui;
+using kairo.unity.form;
+using kairo.unity.ui;
 using java.lang;
-using SOLLANOR.LIBRARY.INAPPBILLING;
-using rendator.unity.thread;
-using thread;
-using new_ui;
 
 namespace form
 {
@@ -67,7 +52,7 @@ namespace form
                 dy = view.GetGameHeight() - window_height - g.GetOriginY();
             }
             bool is_vertical_set = false;
-            bririlin.unity.form.FormBase form = this.formMan_.GetTopForm();
+            kairo.unity.form.FormBase form = this.formMan_.GetTopForm();
             if (form.GetId() == 4)
             {
                 SubForm sub_form = (SubForm)form;
@@ -486,7 +471,7 @@ namespace form
                 int arrow_dy = 1;
                 if (type == 0)
                 {
-                    if (this.En()) height_add += -4;
+                    if (En()) height_add += -4;
                 }
                 else if (type == 1)
                 {

@@ -9,44 +9,8 @@ using main;
 
 namespace form
 {
-  public class SubForm : MyFormBase
+  public partial class SubForm : MyFormBase
   {
-    public int type_;
-    private int loopCounter_;
-    public int frame_;
-    private string name_;
-    private PlayerData p_data;
-    public int page2_;
-    private Vector ary1;
-    private Vector ary2;
-    public int clerkData_index;
-    public int nowStore_index;
-    public const int MENUSET_TOPINDEX = 99;
-    public const int TYPE_CLERK_MANAGER = 29;
-    public const int TYPE_CLERK_SKILL_SELECT = 32;
-    public const int TYPE_MENU_DEVELOP = 36;
-    public const int TYPE_MENU_DEVELOP_FINISH = 37;
-    public const int TYPE_MDEV_FOOD_SELECT = 39;
-    public const int TYPE_MDEV_CLERK_SELECT = 40;
-    public const int TYPE_MENU_SELECT = 42;
-    public const int TYPE_LEADER_STUDY = 45;
-    public const int TYPE_LEADER_STUDY2 = 46;
-    public const int TYPE_TABLE_CHANGE = 48;
-    public const int TYPE_FOODSEARCH_MAIN = 57;
-    public const int TYPE_GET_GUEST = 64;
-    public const int TYPE_GET_NEWMENU = 65;
-    public const int TYPE_JOB_CHANGE = 66;
-    public const int TYPE_CLERK_JOBOFFER = 78;
-    public const int TYPE_RECIPE_DICTIONARY = 82;
-    public const int TYPE_GUEST_STOREEVA = 85;
-    public const int TYPE_STORE_NONE_ACTION = 95;
-    private int[][] MENUGRAPH_RECTPOS;
-    private int[][] MENUGRAPH_POINTPOS;
-    internal int[][] MENUGRAPH_OFF;
-    public static int SC_WINDOW_BLACK;
-    public static int SC_WINDOW_BLUE;
-    public static Human tempDisp_human;
-    private static Vector[] clerk_r;
 
     public void Draw_furnitureSet(Graphics g, int x, int y, FurnitureSet furniture_set, SetMath sm)
     {

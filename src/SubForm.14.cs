@@ -9,8 +9,8 @@
  * score when the tally ends.
  */
 using System;
-using bririlin.unity.ui;
-using bririlin.unity.util;
+using kairo.unity.ui;
+using kairo.unity.util;
 using java.lang;
 
 namespace form
@@ -356,8 +356,8 @@ namespace form
 				num5 += 41;
 				// Two hearts mark the two bar segments, matching the legend drawn below: the first
 				// style pairs with the first value and the second with the second.
-				this.Draw_heart(g, num5, num4 + 1, 2, true);
-				this.Draw_heart(g, num5 + 4, num4 + 1 + 7, 2, false);
+				Draw_heart(g, num5, num4 + 1, 2, true);
+				Draw_heart(g, num5 + 4, num4 + 1 + 7, 2, false);
 				num5 += 14;
 				g.SetColor(Graphics.GetColorOfRGB(104, 23, 40));
 				// The bar is a 91 by 5 outline around a dark 90 by 4 fill, so 90 pixels is the
@@ -403,7 +403,7 @@ namespace form
 				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, 14f);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				g.FillRect((float)(num5 + 20 - 1), (float)(num4 + 1), 55f, 14f);
-				this.Draw_heart(g, num5 + 5, num4 + 4, 2, true);
+				Draw_heart(g, num5 + 5, num4 + 4, 2, true);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("地域人口", num5 + 22, num4 + 2);
 				num5 = 134;
@@ -413,7 +413,7 @@ namespace form
 				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, 14f);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				g.FillRect((float)(num5 + 20 - 1), (float)(num4 + 1), 55f, 14f);
-				this.Draw_heart(g, num5 + 5, num4 + 4, 2, false);
+				Draw_heart(g, num5 + 5, num4 + 4, 2, false);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("店舗人気", num5 + 22, num4 + 2);
 			}
@@ -440,7 +440,7 @@ namespace form
 				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, (float)(num13 - 1));
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				g.FillRect((float)(num5 + 20), (float)(num4 + 1), (float)(num11 - 19), (float)(num13 - 1));
-				this.Draw_heart(g, num5 + 5, num4 + 4, 2, true);
+				Draw_heart(g, num5 + 5, num4 + 4, 2, true);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(text, num5 + 22, num4 + 2 + num8);
 				num5 = 120 + (num9 + num10 + 12) / 2 - num10;
@@ -450,7 +450,7 @@ namespace form
 				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, (float)(num13 - 1));
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				g.FillRect((float)(num5 + 20), (float)(num4 + 1), (float)(num12 - 19), (float)(num13 - 1));
-				this.Draw_heart(g, num5 + 5, num4 + 4, 2, false);
+				Draw_heart(g, num5 + 5, num4 + 4, 2, false);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(text2, num5 + 22, num4 + 2 + num8);
 				MyFormBase.BackFontSize(g);
@@ -531,7 +531,7 @@ namespace form
 				this.clearPoint_cnt++;
 				// With the debug flag set, holding key state 64 jumps straight to the end of the
 				// current step.
-				if (bririlin.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64))
+				if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64))
 				{
 					this.clearPoint_cnt = SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode];
 				}

@@ -14,9 +14,7 @@ namespace form {
     using kairo.unity.surface;
     using kairo.unity.util;
     using kairo.common.cfg;
-    using util;
     using main;
-    using data.iap;
 
     public partial class SubForm : MyFormBase {
 

@@ -20,7 +20,6 @@ using UnityEngine;
 using java.util;
 using java.lang;
 
-using Color = UnityEngine.Color;
 using Graphics = kairo.unity.ui.Graphics;
 
 using JInteger = java.lang.JInteger;

@@ -12,7 +12,6 @@ using System;
 using kairo;
 using kairo.unity.form;
 using kairo.unity.ui;
-using kairo.unity.ui.Interface;
 using kairo.unity.util;
 using java.lang;
 using java.util;

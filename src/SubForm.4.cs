@@ -1,12 +1,12 @@
 using data;
 using game;
-using bririlin.common.cfg;
-using bririlin.unity.form;
-using bririlin.unity.surface;
-using bririlin.unity.ui;
-using bririlin.unity.util;
-using Font = bririlin.unity.ui.Font;
-using Graphics = bririlin.unity.ui.Graphics;
+using kairo.common.cfg;
+using kairo.unity.form;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.util;
+using Font = kairo.unity.ui.Font;
+using Graphics = kairo.unity.ui.Graphics;
 
 namespace form
 {
@@ -419,20 +419,20 @@ namespace form
 			    int fs = GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
 			    int hm = TYPE_AREA_INFO_FROM_M;
 			    dx = 120 - fs / 2;
-			    g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_MENUSTREN_FOODSELECT, TYPE_MENU_DEVELOP_FINISH, TYPE_CLERK_SKILL_SELECT));//BORDER
+			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_MENUSTREN_FOODSELECT, TYPE_MENU_DEVELOP_FINISH, TYPE_CLERK_SKILL_SELECT));//BORDER
 			    g.DrawRect(dx, dy, fs - 1, hm - 1 - 1);
 			    //影
 			    g.DrawLine(dx, dy + hm - 2, dx + fs - 1, dy + hm - 2, 1);
-			    g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(199, 184, 175));//影
+			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(199, 184, 175));//影
 			    g.DrawRect(dx + 1, dy + 1, fs - 1 - 2, hm - 1 - 3);
-			    g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(163, 150, 141));//影
+			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(163, 150, 141));//影
 			    g.DrawRect(dx + 2, dy + 2, fs - 1 - 4, hm - 1 - 5);
-			    g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_REFORM, TYPE_GUEST_INFOALL, TYPE_PAYSALARY_LIST));
+			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_REFORM, TYPE_GUEST_INFOALL, TYPE_PAYSALARY_LIST));
 			    g.FillRect(dx + 3, dy + 3, fs - 1 - 5, hm - 1 - 6);
 
 			    if (frame_ >= 3)
 			    {
-				    g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(241, 241, 241));//FONT
+				    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(241, 241, 241));//FONT
 				    if (Jp())
 				    {
 					    g.DrawString2(text_, 120, 135, 2);

@@ -11,10 +11,7 @@
 using kairo.unity.ui;
 using kairo.unity.surface;
 using kairo.unity;
-using java.io;
 using game;
-using reslocal;
-using res;
 using java.lang;
 using java.util;
 using form;
@@ -82,7 +79,7 @@ namespace form
 						if(j < 4)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[110], (float)num, (float)num3);
-							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
+							g.SetColor(SC_WINDOW_WHITE);
 							// Japanese labels are drawn at the default size. Other languages drop
 							// to size 10 and move down 1 px; the push is paired with BackFontSize
 							// so later text keeps the previous size.
@@ -105,7 +102,7 @@ namespace form
 									// PopClip must follow every ClipRect, otherwise later drawing
 									// stays clipped.
 									g.ClipRect((float)(num + TYPE_CLERK_ALL), (float)(num2 + 3), 22f, 20f, true);
-									game.HumanManager.Draw_clerk(g, this.tempDisp_human, num + TYPE_MENUSTREN_UP, num2 + TYPE_CLERK_SKILL_SELECT, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, num + TYPE_MENUSTREN_UP, num2 + TYPE_CLERK_SKILL_SELECT, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
 									g.PopClip();
 								}
 							}
@@ -137,14 +134,14 @@ namespace form
 							}
 							if(j == this.select_)
 							{
-								g.SetColor(MyFormBase.SC_WINDOW_SELECT);
+								g.SetColor(SC_WINDOW_SELECT);
 								g.FillRect((float)(num + TYPE_FOODSEARCH_LIST), (float)(num3 + 5), 102f, 17f);
 							}
 							int i2 = 110;
 							// The hit area is 110 px wider than the 102 px highlight, 55 px on
 							// each side, and is further adjusted by DLGSEL_TRECT[0]. The row index
 							// j is OR-ed into 131072, so each row reports its own index.
-							GameView.AddTouch(g, 27, num + TYPE_FOODSEARCH_LIST + MyFormBase.DLGSEL_TRECT[0][0] - i2 / 2, num3 + 5 + MyFormBase.DLGSEL_TRECT[0][1], 102 + MyFormBase.DLGSEL_TRECT[0][2] + i2, 17 + MyFormBase.DLGSEL_TRECT[0][3], 131072 | j, null);
+							GameView.AddTouch(g, 27, num + TYPE_FOODSEARCH_LIST + DLGSEL_TRECT[0][0] - i2 / 2, num3 + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + i2, 17 + DLGSEL_TRECT[0][3], 131072 | j, null);
 						}
 						// flag decides whether the row gets star icons. It is cleared for the
 						// clerk row, whose capacity is drawn as a number instead, and for empty
@@ -153,7 +150,7 @@ namespace form
 						int num7 = 0;
 						int num8 = 1;
 						MyFormBase.PushFontSize(g, 10);
-						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+						g.SetColor(SC_WINDOW_BLACK);
 						if(j == 0)
 						{
 							if(data.PlayerData.menuDev_selectClerk != null)
@@ -199,7 +196,7 @@ namespace form
 							}
 							else
 							{
-								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString("設定なし", (float)(num + 60), (float)(num3 + 7 + num8));
 								flag = false;
 							}
@@ -219,7 +216,7 @@ namespace form
 							}
 							else
 							{
-								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString("設定なし", (float)(num + 60), (float)(num3 + 7 + num8));
 								flag = false;
 							}
@@ -233,7 +230,7 @@ namespace form
 						if(j == 4)
 						{
 							g.DrawImage(this.apdat_.resCom_.img[110], (float)num, (float)num3, 0, 0, TYPE_CLERK_SKILL_SELECT, 26);
-							g.SetColor(MyFormBase.SC_WINDOW_WHITE);
+							g.SetColor(SC_WINDOW_WHITE);
 							if(MyFormBase.Jp())
 							{
 								g.DrawString(array[j], (float)(num + 4), (float)(num3 + 9));
@@ -248,19 +245,19 @@ namespace form
 							g.DrawRect((float)(num + TYPE_CLERK_JOBSELECT), (float)num3, 169f, 25f);
 							g.SetColor(Graphics.GetColorOfRGB(255, 244, 229));
 							g.FillRect((float)(num + TYPE_CLERK_JOBSELECT + 1), (float)(num3 + 1), 168f, 24f);
-							g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(num5 + "/" + num4, (float)(num + 196), (float)(num3 + 8), 4);
-							MyFormBase.Draw_star(g, num + 150, num3 + 7, 1, 0);
+							Draw_star(g, num + 150, num3 + 7, 1, 0);
 							if(num5 <= num4)
 							{
-								g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString("調理可能", (float)(num + TYPE_NEW_DISH_INFO), (float)(num3 + 8));
 								// Both outcomes break out of the loop. Row 4 is already the last
 								// row, so the break only skips the star and cursor code in the
 								// else branch.
 								break;
 							}
-							g.SetColor(MyFormBase.SC_WINDOW_RED);
+							g.SetColor(SC_WINDOW_RED);
 							g.DrawString("調理不可", (float)(num + TYPE_NEW_DISH_INFO), (float)(num3 + 8));
 							break;
 						}
@@ -270,7 +267,7 @@ namespace form
 							// count. A null menu leaves num7 at 0 and so draws none.
 							if(flag && num7 != 0)
 							{
-								MyFormBase.Draw_star(g, num + 163, num3 + 7, num7, 6);
+								Draw_star(g, num + 163, num3 + 7, num7, 6);
 							}
 							if(j == this.select_)
 							{
@@ -285,7 +282,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(217, 214, 207));
 					g.DrawRect(20f, (float)num2, 200f, 21f);
 					g.DrawImage(this.apdat_.resCom_.img[200], 21f, (float)num2, 16, 0, 16, 21);
-					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.SetColor(SC_WINDOW_BLACK);
 					if(MyFormBase.Jp())
 					{
 						g.DrawString2(text, 42f, (float)(num2 + 4), -1);
@@ -347,7 +344,7 @@ namespace form
 					{
 						num3 = num15 + 14 * k;
 						this.apdat_.DrawSeb(g, num14 - 2, num3, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], k);
-						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+						g.SetColor(SC_WINDOW_BLACK);
 						int i3;
 						// The digit style depends on how the two graph parameter arrays compare at
 						// index k: 6 when param2 is larger, 14 when they are equal and 12 when it
@@ -376,12 +373,12 @@ namespace form
 					if(data.PlayerData.menuDev_selectClerk.id_ != -1)
 					{
 						g.ClipRect((float)(num16 - 2), (float)(num17 - 2), 22f, 20f, true);
-						game.HumanManager.Draw_clerk(g, this.tempDisp_human, num16 + 7, num17 + 28, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, num16 + 7, num17 + 28, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
 						g.PopClip();
 					}
-					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(MyFormBase.LT(this.p_data.shef_comment), (float)(num16 + 21), (float)(num17 + 3));
-					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.SetColor(SC_WINDOW_BLACK);
 					num16 = 222;
 					num17 = TYPE_FOODSEARCH_MAIN;
 					g.DrawString("完成予想", 23f, (float)num17, -1);
@@ -392,10 +389,10 @@ namespace form
 				num17 = 216;
 				if(this.select_ == 4 || this.page_ == 1)
 				{
-					g.SetColor(MyFormBase.SC_WINDOW_SELECT);
+					g.SetColor(SC_WINDOW_SELECT);
 					g.FillRect((float)(120 - num18 / 2), (float)(num17 - 2), (float)num18, 17f);
 				}
-				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+				g.SetColor(SC_WINDOW_BLACK);
 				if(this.page_ == 1)
 				{
 					g.DrawString("左画面へ", 120f, 216f, 2);
@@ -426,7 +423,7 @@ namespace form
 					this.apdat_.DrawBox(g, 15, TYPE_NEW_DISH_INFO, 224, 187);
 				}
 				num2 = TYPE_JOB_CHANGE_SETSKILL;
-				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("メニューの研究完了", 120f, (float)num2, 2);
 				// The two clerks are the entries of p_data.clerks at subWin_topClerkId and the
 				// next index. Each entry is unboxed to an int that indexes clerkData_, so the list
@@ -436,8 +433,8 @@ namespace form
 				// The clip is a full-width strip 18 px tall around the heading, so only that band
 				// of the two sprites shows.
 				g.ClipRect(0f, (float)(num2 - 3), 240f, 18f, true);
-				game.HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_SELECT, num2 + 26, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
-				game.HumanManager.Draw_clerk(g, this.tempDisp_human, 198, num2 + 26, clerkData3.id_, 13, 2, clerkData3.jobInfo_, false, clerkData3.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, num2 + 26, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 198, num2 + 26, clerkData3.id_, 13, 2, clerkData3.jobInfo_, false, clerkData3.job_);
 				g.PopClip();
 				if(this.page_ == 0)
 				{
@@ -445,9 +442,9 @@ namespace form
 					num = 30;
 					num2 = TYPE_CHANGE_NOWSTOREINDEX;
 					g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + TYPE_NEW_DISH_INFO), (float)(num2 + 1), menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
-					g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(menuDev_selectMenu.name_, 120f, 106f, 2);
-					MyFormBase.Draw_star(g, 118, TYPE_MENUPROVIDE, menuDev_selectMenu.rank_, 6);
+					Draw_star(g, 118, TYPE_MENUPROVIDE, menuDev_selectMenu.rank_, 6);
 					// The touch to the next page is registered only once frame_ reaches the
 					// second-to-last threshold in anime_develFinish. The 了解 button and the
 					// blinking sprites below use the same point.
@@ -472,7 +469,7 @@ namespace form
 						g.DrawLine((float)(i + 1 + 128), (float)num19, (float)(i + 1 + 128), (float)(num19 + 15), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
 						g.FillRect((float)(i + 1 + 128 + 1), (float)(num19 + 1), 47f, 15f);
-						g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+						g.SetColor(SC_WINDOW_BLUE);
 						int num20 = 0;
 						MyFormBase.PushFontSize(g, 10);
 						if(l == 0)
@@ -628,7 +625,7 @@ namespace form
 					{
 						num3 = num31 + 14 * m;
 						this.apdat_.DrawSeb(g, num30 - 2, num3, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], m);
-						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+						g.SetColor(SC_WINDOW_BLACK);
 						int i4;
 						if((int)data.PlayerData.mdev_graphParam2[m] > (int)data.PlayerData.mdev_graphParam1[m])
 						{
@@ -655,7 +652,7 @@ namespace form
 				{
 					isTouch = true;
 				}
-				this.Draw_btmMsg(g, "了解", num2 - 2, isTouch, isTouch);
+				Draw_btmMsg(g, "了解", num2 - 2, isTouch, isTouch);
 				this.apdat_.DrawEffectSubWin(g);
 			}
 			else if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
@@ -692,7 +689,7 @@ namespace form
 				this.apdat_.DrawBox(g, 20, TYPE_SETLAYOUT - num32 / 2, 221, TYPE_SETLAYOUT - num32 / 2 + 106);
 				this.apdat_.DrawBox(g, 20, 170 - num32 / 2, 221, 170 - num32 / 2 + TYPE_MENU_SET);
 				num17 = 60 - num32 / 2;
-				g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+				g.SetColor(SC_WINDOW_BLACK);
 				// The lists, the category title and the item count are all indexed by page_ in all
 				// three types, even though the title counter of the other two types uses page2_.
 				g.DrawString(data.Menu.CATEGORY_M_NAME[(int)data.Menu.subwin_categoryId[this.page_]], 30f, (float)num17, 1);
@@ -722,7 +719,7 @@ namespace form
 						g.DrawImage(this.apdat_.resCom_.img[112], (float)num, (float)num3, menu2.icon_ % 15 * 16, menu2.icon_ / 15 * 16, 16, 16);
 						if(num34 == this.select_)
 						{
-							g.SetColor(MyFormBase.SC_WINDOW_SELECT);
+							g.SetColor(SC_WINDOW_SELECT);
 							g.FillRect((float)(num + 19), (float)(num3 + 1), 163f, 16f);
 						}
 						if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
@@ -736,7 +733,7 @@ namespace form
 						{
 							GameView.AddTouch(g, 11, num + 19 - 15, num3 + 1, 212, 16, 131072 | num34, null);
 						}
-						g.SetColor(MyFormBase.SC_WINDOW_BLACK);
+						g.SetColor(SC_WINDOW_BLACK);
 						if(MyFormBase.Jp())
 						{
 							g.DrawString(menu2.name_, (float)(num + 23), (float)(num3 + 3));
@@ -747,7 +744,7 @@ namespace form
 							g.DrawString(menu2.name_, (float)(num + 23), (float)(num3 + 3 + 1));
 							MyFormBase.BackFontSize(g);
 						}
-						MyFormBase.Draw_star(g, num + 109, num3 + 3, menu2.rank_, 6);
+						Draw_star(g, num + 109, num3 + 3, menu2.rank_, 6);
 						// The right column shows the development count for the development picker,
 						// with 初挑戦 when it is 0, and the held count haveNum_ for the other two
 						// types.
@@ -801,7 +798,7 @@ namespace form
 				data.Menu menu3 = (data.Menu)((Vector<object>)data.Menu.subwin_disp[this.page_]).ElementAt(this.select_);
 				num = TYPE_CLERK_MANAGER;
 				num17 = 187 - num32 / 2;
-				g.SetColor(MyFormBase.SC_WINDOW_BLUE);
+				g.SetColor(SC_WINDOW_BLUE);
 				if(MyFormBase.Jp())
 				{
 					g.DrawString("価格", (float)num, (float)num17, -1);

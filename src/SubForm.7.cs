@@ -1,5 +1,5 @@
 using java.lang;
-using bririlin.unity.ui;
+using kairo.unity.ui;
 
 namespace form
 {
@@ -26,7 +26,7 @@ namespace form
 				base.apdat_.DrawWindow(g, 215 + 7, 160 + 23, 0, tit);
 				data.Food food = base.apdat_.food_[data.Menu.menuStren_foodId];
 				data.Menu menu = null;
-				int menuIndex = base.p_data.now_store[data.Menu.menuSet_storeIndex].menu_set[data.Menu.menuSet_index];
+				int menuIndex = this.p_data.now_store[data.Menu.menuSet_storeIndex].menu_set[data.Menu.menuSet_index];
 				if (menuIndex != MENUSET_TOPINDEX)
 				{
 					menu = base.apdat_.menu_[menuIndex];
@@ -403,7 +403,7 @@ namespace form
 					x = -2;
 					y = 11;
 					this.DrawGraph_menuElement(g, x, y, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame2_);
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, base.apdat_.resCom_.seb[28], 3, 851968, bririlin.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, base.apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
 					base.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
 					x = 144;
 					y = TYPE_CHANGE_NOWSTOREINDEX;
@@ -437,7 +437,7 @@ namespace form
 				{
 					draw_sel = true;
 				}
-				this.Draw_btmMsg(g, "了解", y - 2, draw_sel, draw_sel);
+				Draw_btmMsg(g, "了解", y - 2, draw_sel, draw_sel);
 				base.apdat_.DrawEffectSubWin(g);
 			}
 			else if (this.type_ == TYPE_MDEV_FOOD_SELECT || this.type_ == TYPE_MENUSTREN_FOODSELECT)
@@ -461,7 +461,7 @@ namespace form
 				}
 				else if (this.type_ == TYPE_MENUSTREN_FOODSELECT)
 				{
-					int setIndex = base.p_data.now_store[data.Menu.menuSet_storeIndex].menu_set[data.Menu.menuSet_index];
+					int setIndex = this.p_data.now_store[data.Menu.menuSet_storeIndex].menu_set[data.Menu.menuSet_index];
 					if (setIndex != MENUSET_TOPINDEX)
 					{
 						targetMenu = base.apdat_.menu_[setIndex];
@@ -585,7 +585,7 @@ namespace form
 									g.DrawImage(base.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(listX - 4), (float)(rowY + 8));
 								}
 							}
-							surface.GameView.AddTouch(g, 11, listX + 19, rowY + 1, 163, 16, 131072 | l, bririlin.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+							surface.GameView.AddTouch(g, 11, listX + 19, rowY + 1, 163, 16, 131072 | l, kairo.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
 						}
 					}
 				}
@@ -597,15 +597,15 @@ namespace form
 				int arrowSpan = 169;
 				if (this.udArrowCnt == 0)
 				{
-					bririlin.unity.surface.TouchOption upOption = bririlin.unity.surface.TouchOption.Create();
-					bririlin.unity.surface.TouchOption downOption = bririlin.unity.surface.TouchOption.Create();
+					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create();
+					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create();
 					surface.GameView.AddTouch(g, 2, listX - 25 - 5, textY, TYPE_NEW_DISH_INFO, 30, 1376456, upOption);
 					surface.GameView.AddTouch(g, 2, listX - 25 - 5, textY + arrowSpan, TYPE_NEW_DISH_INFO, 30, 1376456, downOption);
 				}
 				else
 				{
-					bririlin.unity.surface.TouchOption upOption = bririlin.unity.surface.TouchOption.Create();
-					bririlin.unity.surface.TouchOption downOption = bririlin.unity.surface.TouchOption.Create();
+					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create();
+					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create();
 					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, textY + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[28], 0, 17, upOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
 					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, textY + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, downOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -15, 60));
 				}
@@ -613,7 +613,7 @@ namespace form
 				if (explainIndex != -1)
 				{
 					data.Food explainFood = base.apdat_.food_[explainIndex];
-					base.DrawEnExplainNotes(g, null, explainFood);
+					this.DrawEnExplainNotes(g, null, explainFood);
 				}
 			}
 			else if (this.type_ == TYPE_MDEV_CLERK_SELECT)
@@ -645,7 +645,7 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				TextLayout.Draw(g, cd.job_.name_, 64f, (float)y, 80f, 12f, SC_WINDOW_BLACK, 0, 1);
 				int lvOffset = 0;
-				if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
+				if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
 				{
 					lvOffset = UPARROW_ADDH;
 				}
@@ -705,11 +705,11 @@ namespace form
 								g.SetColor(SC_WINDOW_SELECT);
 								g.FillRect((float)listX, (float)rowY, 190f, 16f);
 							}
-							surface.GameView.AddTouch(g, 11, listX, rowY, 190, 16, 131072 | j, bririlin.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+							surface.GameView.AddTouch(g, 11, listX, rowY, 190, 16, 131072 | j, kairo.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
 							int clerkId = ((JInteger)data.Menu.subwin_disp[0].ElementAt(j)).IntValue();
 							data.ClerkData clerkData = base.apdat_.clerkData_[clerkId];
 							g.ClipRect((float)(listX + 3), (float)rowY, 16f, 16f, true);
-							game.HumanManager.Draw_clerk(g, this.tempDisp_human, listX + 11, rowY + 27, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+							game.HumanManager.Draw_clerk(g, tempDisp_human, listX + 11, rowY + 27, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 							g.PopClip();
 							g.SetColor(SC_WINDOW_BLACK);
 							if (MyFormBase.Jp())
@@ -739,15 +739,15 @@ namespace form
 				int arrowSpan = 192;
 				if (this.udArrowCnt == 0)
 				{
-					bririlin.unity.surface.TouchOption upOption = bririlin.unity.surface.TouchOption.Create(2);
-					bririlin.unity.surface.TouchOption downOption = bririlin.unity.surface.TouchOption.Create(2);
+					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create(2);
+					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create(2);
 					surface.GameView.AddTouch(g, 2, listX - 25 - 5, y, TYPE_NEW_DISH_INFO, 30, 1376456, upOption);
 					surface.GameView.AddTouch(g, 2, listX - 25 - 5, y + arrowSpan - 30, TYPE_NEW_DISH_INFO, 60, 1376456, downOption);
 				}
 				else
 				{
-					bririlin.unity.surface.TouchOption upOption = bririlin.unity.surface.TouchOption.Create(2);
-					bririlin.unity.surface.TouchOption downOption = bririlin.unity.surface.TouchOption.Create(2);
+					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create(2);
+					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create(2);
 					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, y + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[28], 0, 17, upOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
 					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, y + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, downOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, 15, 60));
 				}
@@ -773,8 +773,8 @@ namespace form
 				if (this.p_data.nowStoreNum >= 2 && this.page_ == 0)
 				{
 					int nowStoreNum = this.p_data.nowStoreNum;
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_MENU_SELECT, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[28], 3, 1310720 | (data.Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, bririlin.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 199, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[28], 0, 1310720 | (data.Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, bririlin.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_MENU_SELECT, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[28], 3, 1310720 | (data.Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 199, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[28], 0, 1310720 | (data.Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				if (MyFormBase.Jp())
@@ -808,7 +808,7 @@ namespace form
 						}
 						else
 						{
-							surface.GameView.AddTouch(g, 10, cellX, cellY, TYPE_GET_NEWMENU, 27, 917504 | k, bririlin.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
+							surface.GameView.AddTouch(g, 10, cellX, cellY, TYPE_GET_NEWMENU, 27, 917504 | k, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
 						}
 					}
 					if (menu_set[k] == MENUSET_TOPINDEX)
@@ -934,7 +934,7 @@ namespace form
 							this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + boxW + 3), (float)(cellY + rowH / 2 - 1), this.apdat_.resCom_.img, -1);
 						}
 					}
-					surface.GameView.AddTouch(4, 22, bririlin.unity.surface.TouchOption.Create(2));
+					surface.GameView.AddTouch(4, 22, kairo.unity.surface.TouchOption.Create(2));
 				}
 			}
 			else if (this.type_ == TYPE_LEADER_STUDY)
@@ -1032,7 +1032,7 @@ namespace form
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect((float)(listX + 20), (float)(rowY + 2), 191f, 16f);
 					}
-					surface.GameView.AddTouch(g, 11, listX + 20, rowY + 2, 191, 16, 131072 | index, bririlin.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
+					surface.GameView.AddTouch(g, 11, listX + 20, rowY + 2, 191, 16, 131072 | index, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
 					MyFormBase.PushFontSize(g, 11);
 					if (managePlan2.task_ == 12)
 					{
@@ -1200,7 +1200,7 @@ namespace form
 							g.DrawString(data.Generation.NAME[generationAry[j]], 141f, (float)(lineY + 3 + 1));
 							MyFormBase.BackFontSize(g);
 						}
-						this.Draw_heart(g, 183, lineY + 5, furniture_set.popular_[generationAry[j]]);
+						Draw_heart(g, 183, lineY + 5, furniture_set.popular_[generationAry[j]]);
 					}
 				}
 				g.SetColor(SC_WINDOW_BLACK);
@@ -1216,7 +1216,7 @@ namespace form
 					g.DrawString(furniture_set.explain_, (float)setX, (float)setY);
 					MyFormBase.BackFontSize(g);
 				}
-				surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
+				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 			}
 			else
 			{

@@ -11,11 +11,10 @@
  */
 using data;
 using game;
-using gameframe;
 using java.lang;
 using java.util;
-using bririlin.unity.ui;
-using bririlin.unity.util;
+using kairo.unity.ui;
+using kairo.unity.util;
 
 namespace form
 {
@@ -34,7 +33,7 @@ namespace form
 			int y2 = 0;
 			// Captured once before any branch changes the font size. The recipe branch later uses
 			// it to measure its title width.
-			bririlin.unity.ui.Font font = g.GetFont(null);
+			kairo.unity.ui.Font font = g.GetFont(null);
 			if (this.type_ == TYPE_GET_TABLE)
 			{
 				this.apdat_.DrawWindow(g, 222, 170, 0, "イベント");
@@ -72,7 +71,7 @@ namespace form
 				// Limits the furniture drawing to an 82 by 67 box at (82, 73). The matching
 				// PopClip must follow before anything else is drawn.
 				g.ClipRect(82f, 73f, 82f, 67f, true);
-				base.Draw_furnitureSet(g, x + TYPE_FOODSEARCH_LIST, y + 20, furnitureSet, null);
+				this.Draw_furnitureSet(g, x + TYPE_FOODSEARCH_LIST, y + 20, furnitureSet, null);
 				g.PopClip();
 				y = 176;
 				// Reveals the caption top-down: as frame_ runs from anime_getTable[0] to
@@ -93,7 +92,7 @@ namespace form
 				g.PopClip();
 				// Registers touch id 2 on every frame this notice is drawn, so the notice accepts
 				// that touch only while it is on screen.
-				surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
+				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 			}
 			else if (this.type_ == TYPE_GET_GUEST)
 			{
@@ -130,7 +129,7 @@ namespace form
 						this.p_data.Draw_miniChara(g, charaX[i], y2, this.frame_ - this.anime_getTable[1] - delay, i % 2, animate);
 					}
 				}
-				HumanManager.Draw_human(g, this.tempDisp_human, 120, y + TYPE_TVNEWS, guest.id_, 0, 2, true, null, 0);
+				HumanManager.Draw_human(g, tempDisp_human, 120, y + TYPE_TVNEWS, guest.id_, 0, 2, true, null, 0);
 				y = 168;
 				// This caption has two text lines, so its clip opens to the value of
 				// TYPE_CLERK_MANAGER rather than 13.
@@ -140,7 +139,7 @@ namespace form
 				g.DrawString(MyFormBase.LT("<0>さんが", guest.name_), 120f, (float)y, 2);
 				g.DrawString("来店できるようになりました。", 120f, (float)(y + 16), 2);
 				g.PopClip();
-				surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
+				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 			}
 			else if (this.type_ == TYPE_GET_NEWMENU)
 			{
@@ -182,7 +181,7 @@ namespace form
 				g.DrawString(MyFormBase.LT("<0>を", menu.name_), 120f, (float)y, 2);
 				g.DrawString("手に入れました。", 120f, (float)(y + 16), 2);
 				g.PopClip();
-				surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
+				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 			}
 			else if (this.type_ == TYPE_JOB_CHANGE)
 			{
@@ -195,30 +194,30 @@ namespace form
 				this.apdat_.DrawBox(g, 15, 141, 224, 187);
 				y = TYPE_CLERK_LIST;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)y);
-				HumanManager.Draw_clerk(g, this.tempDisp_human, 120, y + TYPE_CLERK_LIST, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
 				x2 = 120;
 				y2 = y + TYPE_CLERK_LIST;
 				int boxWidth = 25;
 				// Nothing of the box is drawn before anime_jobChange[0]. From [0] to [1] the lid
 				// rises 0 to 22 pixels, from [1] to [2] it holds and shakes, and from [2] to [3]
 				// it lowers back. From [3] onward no box is drawn.
-				if (this.frame_ >= this.anime_jobChange[0])
+				if (this.frame_ >= anime_jobChange[0])
 				{
-					if (this.frame_ < this.anime_jobChange[1])
+					if (this.frame_ < anime_jobChange[1])
 					{
-						int lift = GameUtil.RateConvert((int)this.frame_, this.anime_jobChange[0], this.anime_jobChange[1], 0, 22, true);
+						int lift = GameUtil.RateConvert((int)this.frame_, anime_jobChange[0], anime_jobChange[1], 0, 22, true);
 						// The 4-pixel strip at source y 25 is the box base. The top piece's source
 						// height 3 + lift grows as it is drawn lift pixels higher, so the box
 						// appears to stretch upward.
 						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4), 0, 25, 25, 4);
 						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4 - 3 - lift), 0, 0, 25, 3 + lift);
 					}
-					else if (this.frame_ < this.anime_jobChange[2])
+					else if (this.frame_ < anime_jobChange[2])
 					{
 						// Splits each 25-frame cycle into five 5-frame phases. Phase 1 shifts the
 						// box body 1 pixel left and phase 3 shifts it 1 pixel right. For example,
 						// 17 frames after anime_jobChange[1], phase is 3 and the body moves right.
-						int phase = (this.frame_ - this.anime_jobChange[1]) % 25 / 5;
+						int phase = (this.frame_ - anime_jobChange[1]) % 25 / 5;
 						int shake = 0;
 						if (phase == 1)
 						{
@@ -232,16 +231,16 @@ namespace form
 						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - TYPE_CLERK_MANAGER), 0, 0, 25, 3);
 						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2 + shake), (float)(y2 - 26), 0, 3, 25, 22);
 					}
-					else if (this.frame_ < this.anime_jobChange[3])
+					else if (this.frame_ < anime_jobChange[3])
 					{
-						int lift = GameUtil.RateConvert((int)this.frame_, this.anime_jobChange[2], this.anime_jobChange[3], 22, 0, true);
+						int lift = GameUtil.RateConvert((int)this.frame_, anime_jobChange[2], anime_jobChange[3], 22, 0, true);
 						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4), 0, 25, 25, 4);
 						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4 - 3 - lift), 0, 0, 25, 3 + lift);
 					}
 				}
 				// The bubble appears halfway between anime_jobChange[3] and [4]. For example, with
 				// 40 and 60 it shows from frame 50 on.
-				if (this.frame_ >= (this.anime_jobChange[3] + this.anime_jobChange[4]) / 2)
+				if (this.frame_ >= (anime_jobChange[3] + anime_jobChange[4]) / 2)
 				{
 					if (MyFormBase.Jp())
 					{
@@ -266,7 +265,7 @@ namespace form
 				// The pre-skill values are shown until anime_jobChange[4]. From that frame, the
 				// values computed for the new job replace them, so the bars jump at that moment.
 				int[] values = clerkData.disp_v_nonSkill;
-				if (this.frame_ >= this.anime_jobChange[4])
+				if (this.frame_ >= anime_jobChange[4])
 				{
 					values = clerkData.GetDispValue(job);
 				}
@@ -318,7 +317,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
 					// Numbers appear only once the last anime_jobChange entry is reached, after
 					// the bars have switched to the new values.
-					if (this.frame_ >= this.anime_jobChange[this.anime_jobChange.Length - 1])
+					if (this.frame_ >= anime_jobChange[anime_jobChange.Length - 1])
 					{
 						this.apdat_.DrawNumImage(g, 14, (long)values[k], x2 + TYPE_JOB_MASTER, y2 + 4, 0, 2);
 					}
@@ -327,11 +326,11 @@ namespace form
 				// The bottom button is drawn as active only when the animation has finished, so
 				// the panel cannot be confirmed mid-animation.
 				bool canClose = false;
-				if (this.frame_ >= this.anime_jobChange[this.anime_jobChange.Length - 1])
+				if (this.frame_ >= anime_jobChange[anime_jobChange.Length - 1])
 				{
 					canClose = true;
 				}
-				this.Draw_btmMsg(g, "了解", y - 2, canClose, canClose);
+				Draw_btmMsg(g, "了解", y - 2, canClose, canClose);
 				this.apdat_.DrawEffectSubWin(g);
 			}
 			else if (this.type_ == TYPE_JOB_CHANGE_SETSKILL)
@@ -389,7 +388,7 @@ namespace form
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.DrawString("装備スキル", 120f, 95f, 2);
 				x2 = TYPE_STORE_START;
-				if (this.En())
+				if (En())
 				{
 					x2 += 7;
 				}
@@ -434,9 +433,9 @@ namespace form
 						// For zh-CN and Thai, "Lv" is drawn at size 8 with small offsets. The size
 						// restored afterwards is the one read from a newly constructed Font before
 						// shrinking.
-						if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
+						if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
 						{
-							bririlin.unity.ui.Font smallFont = new bririlin.unity.ui.Font();
+							kairo.unity.ui.Font smallFont = new kairo.unity.ui.Font();
 							savedSize = smallFont.GetSize();
 							smallFont.SetSize(8, true);
 							g.SetFont(smallFont);
@@ -445,9 +444,9 @@ namespace form
 						}
 						g.SetColor(Graphics.GetColorOfRGB(227, 234, 237));
 						TextLayout.Draw(g, "Lv", (float)(x2 + 113 + lvOffsetX), (float)(y2 + 7 + lvOffsetY), 17f, 12f, Graphics.GetColorOfRGB(227, 234, 237), 0, 1);
-						if (bririlin.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
+						if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
 						{
-							bririlin.unity.ui.Font restoredFont = new bririlin.unity.ui.Font();
+							kairo.unity.ui.Font restoredFont = new kairo.unity.ui.Font();
 							restoredFont.SetSize(savedSize, true);
 							g.SetFont(restoredFont);
 						}
@@ -473,12 +472,12 @@ namespace form
 				// Alternates 0 and 1 every 6 frames over a 12-frame cycle.
 				int animeIndex = this.frame_ % 12 / 6;
 				this.apdat_.DrawSeb(g, 120, y + TYPE_MENU_INFO, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_LIST], this.apdat_.resCom_.img[TYPE_CLERK_LIST], animeIndex);
-				HumanManager.Draw_clerk(g, this.tempDisp_human, 120, y + TYPE_CLERK_LIST, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				if (this.page_ == 0 || this.page_ == 1)
 				{
 					this.textLay_.Draw(g, 24f, 125f);
-					surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
+					surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 				}
 				else
 				{
@@ -490,8 +489,8 @@ namespace form
 					{
 						changeSelected = false;
 					}
-					this.Draw_btmMsg_touch(g, "転職する", 120, y - 2, changeSelected, changeSelected, 0);
-					this.Draw_btmMsg_touch(g, "このままにする", 120, y + 18 - 2, !changeSelected, !changeSelected, 1);
+					Draw_btmMsg_touch(g, "転職する", 120, y - 2, changeSelected, changeSelected, 0);
+					Draw_btmMsg_touch(g, "このままにする", 120, y + 18 - 2, !changeSelected, !changeSelected, 1);
 				}
 			}
 			else if (this.type_ == TYPE_NEW_DISH)
@@ -525,11 +524,11 @@ namespace form
 					speed = (int)GameUtil.SetVStop(-8000f, 10);
 					accel = (int)GameUtil.SetAStop(-8000f, 10);
 					offsetY = speed * step + accel * step * (step + 1) / 2;
-					HumanManager.Draw_clerk(g, this.tempDisp_human, 120, y + TYPE_CLERK_LIST + offsetY / 1000, data.PlayerData.menuDev_selectClerk.id_, 18, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
+					HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST + offsetY / 1000, data.PlayerData.menuDev_selectClerk.id_, 18, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
 				}
 				else
 				{
-					HumanManager.Draw_clerk(g, this.tempDisp_human, 120, y + TYPE_CLERK_LIST, data.PlayerData.menuDev_selectClerk.id_, 13, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
+					HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST, data.PlayerData.menuDev_selectClerk.id_, 13, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
 				}
 				step = 0;
 				// The dish icon starts its own rise after frame 10 on page 1 and is capped at 10
@@ -570,7 +569,7 @@ namespace form
 				this.apdat_.DrawSeb(g, x + 14, y2 - 10, this.apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT], this.apdat_.resCom_.img[120], 1);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				this.textLay_.Draw(g, 24f, 129f);
-				surface.GameView.AddTouch(2, bririlin.unity.surface.TouchOption.Create(2));
+				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 			}
 			else if (this.type_ == TYPE_NEW_DISH_INFO)
 			{
@@ -594,8 +593,8 @@ namespace form
 				// The clip keeps only a 15-pixel band at the title row, so just part of each clerk
 				// sprite shows beside the heading.
 				g.ClipRect(0f, (float)y, 240f, 15f, true);
-				HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_SELECT, y + 26, leftClerk.id_, 13, 1, leftClerk.jobInfo_, false, leftClerk.job_);
-				HumanManager.Draw_clerk(g, this.tempDisp_human, 198, y + 26, rightClerk.id_, 13, 2, rightClerk.jobInfo_, false, rightClerk.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, y + 26, leftClerk.id_, 13, 1, leftClerk.jobInfo_, false, leftClerk.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 198, y + 26, rightClerk.id_, 13, 2, rightClerk.jobInfo_, false, rightClerk.job_);
 				g.PopClip();
 				if (this.page_ == 0)
 				{
@@ -606,7 +605,7 @@ namespace form
 					g.DrawImage(this.apdat_.resCom_.img[112], (float)(x + TYPE_FOODSEARCH_LIST), (float)(y + 13), newMenu.icon_ % 15 * 16, newMenu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					g.DrawString(newMenu.name_, 119f, (float)(y + 10));
-					base.Draw_star(g, x + TYPE_STORE_POPULAR, y + 26, (int)newMenu.rank_, 6);
+					this.Draw_star(g, x + TYPE_STORE_POPULAR, y + 26, (int)newMenu.rank_, 6);
 					int offset = 0;
 					if (this.frame_ % 6 * 2 < 6)
 					{
@@ -620,7 +619,7 @@ namespace form
 					g.SetFlipMode(0);
 					// Page-turn touch for page 0. Page 1 registers the same touch id with a value
 					// one lower (851968) and mirrored margins.
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 223, 131, this.apdat_.resCom_.seb[28], 0, 851969, bririlin.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 223, 131, this.apdat_.resCom_.seb[28], 0, 851969, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
 					x = 60;
 					y = 141;
 					g.SetColor(SubForm.SC_WINDOW_BLUE);
@@ -664,7 +663,7 @@ namespace form
 					x = -2;
 					y = 11;
 					this.DrawGraph_menuElement(g, x, y, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame2_);
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, bririlin.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
 					this.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
 					x = 144;
 					y = TYPE_CHANGE_NOWSTOREINDEX;
@@ -696,7 +695,7 @@ namespace form
 				}
 				// Unlike the job-change panel, this button is always active.
 				y = 202;
-				this.Draw_btmMsg(g, "了解", y - 2);
+				Draw_btmMsg(g, "了解", y - 2);
 				this.apdat_.DrawEffectSubWin(g);
 			}
 			else if (this.type_ == TYPE_CLERK_LIST)
@@ -818,7 +817,7 @@ namespace form
 				g.SetColor(SubForm.SC_WINDOW_BLUE);
 				g.DrawString("タッチで交渉開始", 120f, 202f, 2);
 				y = 112;
-				HumanManager.Draw_clerk(g, this.tempDisp_human, 120, y, candidate.id_, 13, 2, candidate.jobInfo_, false, candidate.job_, candidate.sex_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 120, y, candidate.id_, 13, 2, candidate.jobInfo_, false, candidate.job_, candidate.sex_);
 				int[] dispValue = candidate.GetDispValue(candidateJob);
 				for (int n = 0; n < 4; n++)
 				{
@@ -892,7 +891,7 @@ namespace form
 						}
 						// As in the skill slots, the item index is ORed into 131072 so the handler
 						// for touch id 11 can recover it.
-						surface.GameView.AddTouch(g, 11, x + 16, y2, 183, 16, 131072 | index, bririlin.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
+						surface.GameView.AddTouch(g, 11, x + 16, y2, 183, 16, 131072 | index, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
 						if (MyFormBase.Jp())
 						{
@@ -954,7 +953,7 @@ namespace form
 				y = 196;
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.DrawString(MyFormBase.LT("<0>個所持しています", (long)selectedFood.haveNum_), 120f, (float)y, 2);
-				base.DrawEnExplainNotes(g, null, selectedFood);
+				this.DrawEnExplainNotes(g, null, selectedFood);
 			}
 			else if (this.type_ == TYPE_RECIPE_GET)
 			{
@@ -1111,7 +1110,7 @@ namespace form
 					}
 				}
 				y = 187;
-				this.Draw_btmMsg(g, "了解", y - 2);
+				Draw_btmMsg(g, "了解", y - 2);
 			}
 			else
 			{

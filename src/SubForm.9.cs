@@ -21,8 +21,8 @@ namespace form
 			if (type_ == TYPE_RECIPE_DICTIONARY)
 			{
 				// フレームの描画/ステータスグラフが入るのでオリジナルより横にサイズを大きく
-				apdat_.DrawWindow(g, WIDTH - 18, 140, 0, LT("レシピ辞典 <0>/<1>", (p_data.subWindow_recipeSelect_ + 1) + "\t" + ary1.Size()));
-				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, WIDTH - 12, 172);
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 18, 140, 0, LT("レシピ辞典 <0>/<1>", (p_data.subWindow_recipeSelect_ + 1) + "\t" + ary1.Size()));
+				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, MyFormBase.WIDTH - 12, 172);
 				// ページ送り、ページ戻りボタン
 				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_NEW_DISH_INFO, apdat_.resCom_.seb[28], 3, 16);
 				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_NEW_DISH_INFO, apdat_.resCom_.seb[28], 0, 18);
@@ -231,9 +231,9 @@ namespace form
 				int select_num = 4;
 				if (page_ != 0) select_num = 2; // 後半１個目は無効
 				int store_num = p_data.nowStoreNum + 1; // 出店数
-				apdat_.DrawWindow(g, WIDTH - 19, 176, 0, LT("店舗情報 <0>/<1>", ((page_ + 1) + "\t" + store_num)));
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 19, 176, 0, LT("店舗情報 <0>/<1>", ((page_ + 1) + "\t" + store_num)));
 				// フレームの描画/ステータスグラフが入るのでオリジナルより横にサイズを大きく
-				apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, WIDTH - 17, 188);
+				apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, MyFormBase.WIDTH - 17, 188);
 				// ページ送り、ページ戻りボタン
 				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_TVNEWS, apdat_.resCom_.seb[28], 3, 16);
 				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_TVNEWS, apdat_.resCom_.seb[28], 0, 18);
@@ -242,7 +242,7 @@ namespace form
 				{
 					Draw_storePopularBar(g, page_ - 1);
 					// スクロールバー
-					apdat_.DrawVerticalScroll2(g, WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
 					return;
 				}
 				// 店舗収入
@@ -251,7 +251,7 @@ namespace form
 					if (page_ == 0) Draw_storeIncomeGraph(g, -1);
 					else Draw_storeIncomeGraph(g, page_ - 1);
 					// スクロールバー
-					apdat_.DrawVerticalScroll2(g, WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
 					return;
 				}
 				// 収支報告
@@ -259,7 +259,7 @@ namespace form
 				{
 					Draw_storeReport(g);
 					// スクロールバー
-					apdat_.DrawVerticalScroll2(g, WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
 					return;
 				}
 
@@ -304,24 +304,24 @@ namespace form
 					temp_y = 150;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("食材発見", temp_x + 1, temp_y, 1);
-					g.DrawString("計画実行", WIDTH - 84, temp_y, 2);
+					g.DrawString("計画実行", MyFormBase.WIDTH - 84, temp_y, 2);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[0]), 114, temp_y, 4);
-					g.DrawString(LT("<0>枚", p_data.storeInfoTop_param[1]), WIDTH - 24, temp_y, 4);
+					g.DrawString(LT("<0>枚", p_data.storeInfoTop_param[1]), MyFormBase.WIDTH - 24, temp_y, 4);
 					temp_y = 166;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("ﾃｰﾌﾞﾙ発見", temp_x + 1, temp_y, 1);
-					g.DrawString("ﾚｼﾋﾟ", WIDTH - 84, temp_y, 2);
+					g.DrawString("ﾚｼﾋﾟ", MyFormBase.WIDTH - 84, temp_y, 2);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[2]), 114, temp_y, 4);
-					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[3]), WIDTH - 24, temp_y, 4);
+					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[3]), MyFormBase.WIDTH - 24, temp_y, 4);
 					temp_y = 182;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("客層", temp_x + 1, temp_y, 1);
-					g.DrawString("店員", WIDTH - 84, temp_y, 2);
+					g.DrawString("店員", MyFormBase.WIDTH - 84, temp_y, 2);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("<0>組", p_data.storeInfoTop_param[4]), 114, temp_y, 4);
-					g.DrawString(LT("<0>人", p_data.storeInfoTop_param[5]), WIDTH - 24, temp_y, 4);
+					g.DrawString(LT("<0>人", p_data.storeInfoTop_param[5]), MyFormBase.WIDTH - 24, temp_y, 4);
 				}
 				else
 				{
@@ -334,38 +334,38 @@ namespace form
 					g.DrawString("食材発見", temp_x + 1, temp_y + 1, 1);
 					if (kairo.unity.util.Language.GetLanguageCode() == "en-US") BackFontSize(g);
 					PushFontSize(g, 10);
-					g.DrawString("計画実行", WIDTH + offX - 84, temp_y, 1);
+					g.DrawString("計画実行", MyFormBase.WIDTH + offX - 84, temp_y, 1);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[0]), 114, temp_y, 4);
-					g.DrawString(LT("<0>枚", p_data.storeInfoTop_param[1]), WIDTH - 24, temp_y, 4);
+					g.DrawString(LT("<0>枚", p_data.storeInfoTop_param[1]), MyFormBase.WIDTH - 24, temp_y, 4);
 					temp_y = 166 + offY;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("ﾃｰﾌﾞﾙ発見", temp_x + 1, temp_y, 1);
-					g.DrawString("ﾚｼﾋﾟ", WIDTH + offX - 84, temp_y, 1);
+					g.DrawString("ﾚｼﾋﾟ", MyFormBase.WIDTH + offX - 84, temp_y, 1);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[2]), 114, temp_y, 4);
-					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[3]), WIDTH - 24, temp_y, 4);
+					g.DrawString(LT("<0>種", p_data.storeInfoTop_param[3]), MyFormBase.WIDTH - 24, temp_y, 4);
 					temp_y = 182 + offY;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("客層", temp_x + 1, temp_y, 1);
-					g.DrawString("店員", WIDTH + offX - 84, temp_y, 1);
+					g.DrawString("店員", MyFormBase.WIDTH + offX - 84, temp_y, 1);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(LT("<0>組", p_data.storeInfoTop_param[4]), 114, temp_y, 4);
-					g.DrawString(LT("<0>人", p_data.storeInfoTop_param[5]), WIDTH - 24, temp_y, 4);
+					g.DrawString(LT("<0>人", p_data.storeInfoTop_param[5]), MyFormBase.WIDTH - 24, temp_y, 4);
 					BackFontSize(g);
 				}
 
 				// スクロールバー
-				apdat_.DrawVerticalScroll2(g, WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+				apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
 			}
 			else if (type_ == TYPE_GUEST_STOREEVA) // 口コミ
 			{
 			}
 			else if (type_ == TYPE_CLERK_ALL) // 店員一覧
 			{
-				apdat_.DrawWindow(g, WIDTH - 23, 175, 0, LT("店員一覧 <0>/4", (page_ + 1)));
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 23, 175, 0, LT("店員一覧 <0>/4", (page_ + 1)));
 				// フレームの描画
-				apdat_.DrawBox(g, 20, TYPE_NEW_DISH, WIDTH - 19, 205);
+				apdat_.DrawBox(g, 20, TYPE_NEW_DISH, MyFormBase.WIDTH - 19, 205);
 				// ページ送り、ページ戻りボタン
 				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_AREA_INFO, apdat_.resCom_.seb[28], 3, 16);
 				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_AREA_INFO, apdat_.resCom_.seb[28], 0, 18);
@@ -580,13 +580,13 @@ namespace form
 					}
 				}
 				// スクロールバー
-				apdat_.DrawVerticalScroll2(g, WIDTH - 18, TYPE_RECIPE_GET, 4, 136, scrollValue_, p_data.clerks.Size() - 1, 8);
+				apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 18, TYPE_RECIPE_GET, 4, 136, scrollValue_, p_data.clerks.Size() - 1, 8);
 			}
 			else if (type_ == TYPE_STORE_POPULAR) // 人気
 			{
-				apdat_.DrawWindow(g, WIDTH - 19, 176, 0, "店舗情報");
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 19, 176, 0, "店舗情報");
 				// フレームの描画/ステータスグラフが入るのでオリジナルより横にサイズを大きく
-				apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, WIDTH - 17, 188);
+				apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, MyFormBase.WIDTH - 17, 188);
 
 				Draw_storePopularBar(g, nowStore_index);
 				// タッチ透過防止
@@ -594,10 +594,10 @@ namespace form
 			}
 			else if (type_ == TYPE_NEWGAME) // 新規開店
 			{
-				apdat_.DrawWindow(g, WIDTH - 19, 159, 0, "新規開店");
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 19, 159, 0, "新規開店");
 				// フレームの描画
-				apdat_.DrawBox(g, 18, TYPE_MEDAL_INFO, WIDTH - 14, 103);
-				apdat_.DrawBox(g, 18, 105, WIDTH - 14, 179);
+				apdat_.DrawBox(g, 18, TYPE_MEDAL_INFO, MyFormBase.WIDTH - 14, 103);
+				apdat_.DrawBox(g, 18, 105, MyFormBase.WIDTH - 14, 179);
 				int temp_y = TYPE_STORE_MOVE;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("開店の準備", 120, temp_y, 2);
@@ -733,8 +733,8 @@ namespace form
 			{
 				ClerkData cdata = apdat_.clerkData_[clerkData_index];
 				Menu menu = apdat_.menu_[menu_index];
-				apdat_.DrawWindow(g, WIDTH - 18, 169, 0, "イベント");
-				apdat_.DrawBox(g, 15, 141, WIDTH - 16, 187);
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 18, 169, 0, "イベント");
+				apdat_.DrawBox(g, 15, 141, MyFormBase.WIDTH - 16, 187);
 				int temp_x = 30;
 				int temp_y = TYPE_CLERK_LIST;
 				//アルバイト店員
@@ -844,8 +844,8 @@ namespace form
 			// メニュー・食材説明
 			else if (type_ == TYPE_MENU_EXPLAIN || type_ == TYPE_FOOD_EXPLAIN)
 			{
-				apdat_.DrawWindow(g, WIDTH - 18, 140, 0, "説明");
-				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, WIDTH - 12, 172);
+				apdat_.DrawWindow(g, MyFormBase.WIDTH - 18, 140, 0, "説明");
+				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, MyFormBase.WIDTH - 12, 172);
 				int temp_x = 0;
 				int temp_y = 0;
 				temp_y = TYPE_RECIPE_GET;

@@ -922,7 +922,7 @@ public SubForm() : base(4) {
             
             string str2 = AppData.talks_[msgId];
 
-            if (MyFormBase.En())
+            if (En())
             {
                 if (msgId == 216) // 円
                 {

@@ -41,7 +41,7 @@ namespace form
 			this.apdat_.resCom_.seb[30].Frame();
 			this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Frame();
 			this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Frame();
-			this.tempDisp_human.frame = (this.tempDisp_human.frame + 1) % 2147483647;
+			tempDisp_human.frame = (tempDisp_human.frame + 1) % 2147483647;
 			this.apdat_.UpdateEffectSubWin();
 			this.UpdateEnExplainEf();
 			if (this.type_ == TYPE_UPDATE_DIALOG)
@@ -286,7 +286,7 @@ namespace form
 						}
 						else
 						{
-							return base.Push(this.MakeTalkForm(-1, MyFormBase.LT("ハイスコアは<br>正式版でご利用頂けます!!"), null));
+							return base.Push(MakeTalkForm(-1, MyFormBase.LT("ハイスコアは<br>正式版でご利用頂けます!!"), null));
 						}
 					}
 					else if (menuId == 17)
@@ -308,13 +308,13 @@ namespace form
 								main.OpenQQCallbackBean callback = UnityEngine.JsonUtility.FromJson<main.OpenQQCallbackBean>(json);
 								if (callback.code != "1")
 								{
-									base.Push(base.MakeDialog(MyFormBase.LT("加入QQ群失败 未安装手Q或安装的版本不支持")));
+									base.Push(MakeDialog(MyFormBase.LT("加入QQ群失败 未安装手Q或安装的版本不支持")));
 								}
 							});
 						}
 						else if (menuId == 22)
 						{
-							this.dialog_ = base.MakeDialog("データを保存せず<br>タイトルに戻りますか", MyFormBase.BUTTONSTR_HAI_IIE, 1);
+							this.dialog_ = MakeDialog("データを保存せず<br>タイトルに戻りますか", BUTTONSTR_HAI_IIE, 1);
 							this.dialog_.dialogId_ = 101;
 							return base.Push(this.dialog_);
 						}
@@ -344,13 +344,13 @@ namespace form
 					if (menuId == 20)
 					{
 						this.result_ = 1;
-						this.dialog_ = base.MakeDialog("今のセーブデータに<br>上書きされます", MyFormBase.BUTTONSTR_HAI_IIE, 1);
+						this.dialog_ = MakeDialog("今のセーブデータに<br>上書きされます", BUTTONSTR_HAI_IIE, 1);
 						return base.Push(this.dialog_);
 					}
 					if (menuId == 21)
 					{
 						this.result_ = 2;
-						this.dialog_ = base.MakeDialog("今のセーブデータは<br>消えてしまいます", MyFormBase.BUTTONSTR_HAI_IIE, 1);
+						this.dialog_ = MakeDialog("今のセーブデータは<br>消えてしまいます", BUTTONSTR_HAI_IIE, 1);
 						return base.Push(this.dialog_);
 					}
 				}
@@ -477,14 +477,14 @@ namespace form
 				{
 					if (this.canvas_.CheckKeyRepeat(131072))
 					{
-						this.select_ = (this.select_ - 1 + MyFormBase.CONFIG_NAMES.Length) % MyFormBase.CONFIG_NAMES.Length;
+						this.select_ = (this.select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length;
 					}
 					if (this.canvas_.CheckKeyRepeat(524288))
 					{
-						this.select_ = (this.select_ + 1) % MyFormBase.CONFIG_NAMES.Length;
+						this.select_ = (this.select_ + 1) % CONFIG_NAMES.Length;
 					}
-					int configValue = this.GetTouchValue(MyFormBase.CONFIG_VALUES[this.select_], 0);
-					if (MyFormBase.CONFIG_VALUE_REVERSE[this.select_])
+					int configValue = this.GetTouchValue(CONFIG_VALUES[this.select_], 0);
+					if (CONFIG_VALUE_REVERSE[this.select_])
 					{
 						configValue = (configValue + 1) % 2;
 					}
@@ -504,16 +504,16 @@ namespace form
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							configValue = (configValue - 1 + MyFormBase.CONFIG_VALUE_MAX[this.select_]) % MyFormBase.CONFIG_VALUE_MAX[this.select_];
+							configValue = (configValue - 1 + CONFIG_VALUE_MAX[this.select_]) % CONFIG_VALUE_MAX[this.select_];
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							configValue = (configValue + 1) % MyFormBase.CONFIG_VALUE_MAX[this.select_];
+							configValue = (configValue + 1) % CONFIG_VALUE_MAX[this.select_];
 						}
 					}
 					if (oldValue != configValue)
 					{
-						if (MyFormBase.CONFIG_VALUE_REVERSE[this.select_])
+						if (CONFIG_VALUE_REVERSE[this.select_])
 						{
 							configValue = (configValue + 1) % 2;
 						}
@@ -528,7 +528,7 @@ namespace form
 								configValue = this.app_.GetOrientation();
 							}
 						}
-						this.SetTouchValue(MyFormBase.CONFIG_VALUES[this.select_], configValue);
+						this.SetTouchValue(CONFIG_VALUES[this.select_], configValue);
 					}
 					if (this.apdat_.IsPushSoftLabel(2))
 					{
@@ -548,11 +548,11 @@ namespace form
 						return base.Pop();
 					}
 				}
-				else if (this.En())
+				else if (En())
 				{
 					if (this.canvas_.CheckKeyRepeat(131072))
 					{
-						this.select_ = (this.select_ - 1 + MyFormBase.CONFIG_EN_NAMES.Length) % MyFormBase.CONFIG_EN_NAMES.Length;
+						this.select_ = (this.select_ - 1 + CONFIG_EN_NAMES.Length) % CONFIG_EN_NAMES.Length;
 						if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == CONFIG_EN_CURRENCY)
 						{
 							this.select_--;
@@ -560,14 +560,14 @@ namespace form
 					}
 					if (this.canvas_.CheckKeyRepeat(524288))
 					{
-						this.select_ = (this.select_ + 1) % MyFormBase.CONFIG_EN_NAMES.Length;
+						this.select_ = (this.select_ + 1) % CONFIG_EN_NAMES.Length;
 						if (Language.GetLanguageCode() != "ja-JP" && Language.GetLanguageCode() != "en-US" && this.select_ == CONFIG_EN_CURRENCY)
 						{
 							this.select_++;
 						}
 					}
-					int configValue = this.GetTouchValue(MyFormBase.CONFIG_EN_VALUES[this.select_], 0);
-					if (MyFormBase.CONFIG_EN_VALUE_REVERSE[this.select_])
+					int configValue = this.GetTouchValue(CONFIG_EN_VALUES[this.select_], 0);
+					if (CONFIG_EN_VALUE_REVERSE[this.select_])
 					{
 						configValue = (configValue + 1) % 2;
 					}
@@ -587,16 +587,16 @@ namespace form
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							configValue = (configValue - 1 + MyFormBase.CONFIG_EN_VALUE_MAX[this.select_]) % MyFormBase.CONFIG_EN_VALUE_MAX[this.select_];
+							configValue = (configValue - 1 + CONFIG_EN_VALUE_MAX[this.select_]) % CONFIG_EN_VALUE_MAX[this.select_];
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							configValue = (configValue + 1) % MyFormBase.CONFIG_EN_VALUE_MAX[this.select_];
+							configValue = (configValue + 1) % CONFIG_EN_VALUE_MAX[this.select_];
 						}
 					}
 					if (oldValue != configValue)
 					{
-						if (MyFormBase.CONFIG_EN_VALUE_REVERSE[this.select_])
+						if (CONFIG_EN_VALUE_REVERSE[this.select_])
 						{
 							configValue = (configValue + 1) % 2;
 						}
@@ -611,7 +611,7 @@ namespace form
 								configValue = this.app_.GetOrientation();
 							}
 						}
-						this.SetTouchValue(MyFormBase.CONFIG_EN_VALUES[this.select_], configValue);
+						this.SetTouchValue(CONFIG_EN_VALUES[this.select_], configValue);
 						if (this.select_ == CONFIG_EN_CURRENCY)
 						{
 							this.apdat_.frmGame_.SetAllDraw();
@@ -1054,7 +1054,7 @@ namespace form
 										currentJob += "キッチン";
 										defaultButton = 0;
 									}
-									this.dialog_ = base.MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
+									this.dialog_ = MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
 								}
 								else
 								{
@@ -1071,12 +1071,12 @@ namespace form
 										defaultButton = 0;
 									}
 									string message = "  " + MyFormBase.LT("どちらのタイプにしますか<br>") + currentJob;
-									this.dialog_ = base.MakeDialog(message, "キッチン\tホール", defaultButton);
+									this.dialog_ = MakeDialog(message, "キッチン\tホール", defaultButton);
 								}
 							}
 							else
 							{
-								this.dialog_ = base.MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
+								this.dialog_ = MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
 							}
 							return base.Push(this.dialog_);
 						}
@@ -1117,13 +1117,13 @@ namespace form
 							return base.Pop();
 						}
 						string hireMessage = MyFormBase.LT("<0>さんを<br>採用しますか", clerkData.name_);
-						this.dialog_ = base.MakeDialog(hireMessage, MyFormBase.BUTTONSTR_HAI_IIE);
+						this.dialog_ = MakeDialog(hireMessage, BUTTONSTR_HAI_IIE);
 						this.dialog_.value1_ = 2;
 						return base.Push(this.dialog_);
 					}
 					if (this.apdat_.IsPushSoftLabel(2))
 					{
-						this.dialog_ = base.MakeDialog("今回の採用は見送りますか", MyFormBase.BUTTONSTR_HAI_IIE);
+						this.dialog_ = MakeDialog("今回の採用は見送りますか", BUTTONSTR_HAI_IIE);
 						this.dialog_.value1_ = 1;
 						return base.Push(this.dialog_);
 					}
@@ -1181,7 +1181,7 @@ namespace form
 									currentJob += "キッチン";
 									defaultButton = 0;
 								}
-								this.dialog_ = base.MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
 							}
 							else
 							{
@@ -1198,12 +1198,12 @@ namespace form
 									defaultButton = 0;
 								}
 								string message = "  " + MyFormBase.LT("どちらのタイプにしますか<br>") + currentJob;
-								this.dialog_ = base.MakeDialog(message, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog(message, "キッチン\tホール", defaultButton);
 							}
 						}
 						else
 						{
-							this.dialog_ = base.MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
+							this.dialog_ = MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
 						}
 						return base.Push(this.dialog_);
 					}
@@ -1229,7 +1229,7 @@ namespace form
 									currentJob += "キッチン";
 									defaultButton = 0;
 								}
-								this.dialog_ = base.MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
 							}
 							else
 							{
@@ -1246,12 +1246,12 @@ namespace form
 									defaultButton = 0;
 								}
 								string message = "  " + MyFormBase.LT("どちらのタイプにしますか<br>") + currentJob;
-								this.dialog_ = base.MakeDialog(message, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog(message, "キッチン\tホール", defaultButton);
 							}
 						}
 						else
 						{
-							this.dialog_ = base.MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
+							this.dialog_ = MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
 						}
 						return base.Push(this.dialog_);
 					}
@@ -1294,7 +1294,7 @@ namespace form
 									currentJob += "キッチン";
 									defaultButton = 0;
 								}
-								this.dialog_ = base.MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
 							}
 							else
 							{
@@ -1311,12 +1311,12 @@ namespace form
 									defaultButton = 0;
 								}
 								string message = "  " + MyFormBase.LT("どちらのタイプにしますか<br>") + currentJob;
-								this.dialog_ = base.MakeDialog(message, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog(message, "キッチン\tホール", defaultButton);
 							}
 						}
 						else
 						{
-							this.dialog_ = base.MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
+							this.dialog_ = MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
 						}
 						return base.Push(this.dialog_);
 					}
@@ -1342,7 +1342,7 @@ namespace form
 									currentJob += "キッチン";
 									defaultButton = 0;
 								}
-								this.dialog_ = base.MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog("どちらのタイプにしますか<br>" + currentJob, "キッチン\tホール", defaultButton);
 							}
 							else
 							{
@@ -1359,12 +1359,12 @@ namespace form
 									defaultButton = 0;
 								}
 								string message = "  " + MyFormBase.LT("どちらのタイプにしますか<br>") + currentJob;
-								this.dialog_ = base.MakeDialog(message, "キッチン\tホール", defaultButton);
+								this.dialog_ = MakeDialog(message, "キッチン\tホール", defaultButton);
 							}
 						}
 						else
 						{
-							this.dialog_ = base.MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
+							this.dialog_ = MakeDialog("どちらのタイプにしますか", "キッチン\tホール");
 						}
 						return base.Push(this.dialog_);
 					}
@@ -1411,8 +1411,8 @@ namespace form
 						{
 							messageType = 1;
 						}
-						int messageIndex = game.GameUtil.Random(MyFormBase.CLERKGO_MESSAGE[messageType].Length);
-						SubForm tf = this.MakeTalkForm(chosenClerkId + 1000, MyFormBase.LT(MyFormBase.CLERKGO_MESSAGE[messageType][messageIndex]), this.apdat_.clerkData_[chosenClerkId].name_);
+						int messageIndex = game.GameUtil.Random(CLERKGO_MESSAGE[messageType].Length);
+						SubForm tf = MakeTalkForm(chosenClerkId + 1000, MyFormBase.LT(CLERKGO_MESSAGE[messageType][messageIndex]), this.apdat_.clerkData_[chosenClerkId].name_);
 						return base.Push(tf);
 					}
 					else
@@ -1668,7 +1668,7 @@ namespace form
 								this.page2_ = this.p_data.s1_page2;
 								this.select_ = this.p_data.s1_aryIndex;
 								this.p_data.ClearCatchClerk();
-								this.apdat_.Push(base.MakeSystemDialog(2, null));
+								this.apdat_.Push(MakeSystemDialog(2, null));
 							}
 						}
 					}
@@ -1711,7 +1711,7 @@ namespace form
 					}
 					else
 					{
-						this.dialog_ = base.MakeDialog("店員編成を終了しても<br>よろしいですか", MyFormBase.BUTTONSTR_HAI_IIE);
+						this.dialog_ = MakeDialog("店員編成を終了しても<br>よろしいですか", BUTTONSTR_HAI_IIE);
 						return base.Push(this.dialog_);
 					}
 				}
@@ -2030,7 +2030,7 @@ namespace form
 							}
 							if (clerkPower >= requiredPower)
 							{
-								this.dialog_ = base.MakeDialog("開発をスタートします", MyFormBase.BUTTONSTR_HAI_IIE);
+								this.dialog_ = MakeDialog("開発をスタートします", BUTTONSTR_HAI_IIE);
 								return base.Push(this.dialog_);
 							}
 							if (!this.apdat_.CheckAlreadyEvent(171))

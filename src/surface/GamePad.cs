@@ -3,12 +3,12 @@ using java.util;
 using java.lang;
 using main;
 using form;
-using bririlin.common.cfg;
-using bririlin.unity.ad;
-using bririlin.unity.surface;
-using bririlin.unity.ui;
-using bririlin.unity.form;
-using bririlin.unity.util;
+using kairo.common.cfg;
+using kairo.unity.ad;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.form;
+using kairo.unity.util;
 
 namespace surface
 {
@@ -405,9 +405,9 @@ namespace surface
                                 if(text == null){ text = canvas_.GetSoftLabel(3);}
                             }
                             if(id == ID_PAD_ON){
-                                DrawImage(g, x + 10 + (bririlin.common.cfg.Config.DEBUG ? 0 : 17), y+4, TEX_PAD_ON);
+                                DrawImage(g, x + 10 + (kairo.common.cfg.Config.DEBUG ? 0 : 17), y+4, TEX_PAD_ON);
                             }else if(id == ID_PAD_OFF){
-                                DrawImage(g, x + 10 + (bririlin.common.cfg.Config.DEBUG ? 0 : 17), y+4, TEX_PAD_OFF);
+                                DrawImage(g, x + 10 + (kairo.common.cfg.Config.DEBUG ? 0 : 17), y+4, TEX_PAD_OFF);
                             }else if(text != null){
                                 float cx = x + (texture[T_W] + texture[T_X]) / 2f - 1;
                                 float cy = y + (texture[T_H] + texture[T_Y]) / 2f - 1;
@@ -552,7 +552,7 @@ namespace surface
                 break;
             case ID_PAD_ON:
             case ID_PAD_OFF:
-                if(bririlin.common.cfg.Config.DEBUG && !bririlin.common.cfg.Config.PTW){
+                if(kairo.common.cfg.Config.DEBUG && !kairo.common.cfg.Config.PTW){
                     if(type == 0){
                         padTouchBegin_ = java.lang.JSystem.CurrentTimeMillis();
                     }
@@ -768,13 +768,13 @@ namespace surface
                     AddTouch(g, 186, 25, ID_RIGHT, 262144);
                     AddTouch(g, 121, 41, ID_SELECT, 1048576);
                     // DEBUG
-                    if(bririlin.common.cfg.Config.DEBUG && !hideDebugButton_ && !fm.IsCapturing()){
-                        if (bririlin.common.cfg.Config.DEBUG) { AddTouch(g, 5, 80, ID_DEBUG, 1); }
-                        if (bririlin.common.cfg.Config.DEBUG) { AddTouch(g, 243, 110, ID_SKIP, 16); }
+                    if(kairo.common.cfg.Config.DEBUG && !hideDebugButton_ && !fm.IsCapturing()){
+                        if (kairo.common.cfg.Config.DEBUG) { AddTouch(g, 5, 80, ID_DEBUG, 1); }
+                        if (kairo.common.cfg.Config.DEBUG) { AddTouch(g, 243, 110, ID_SKIP, 16); }
                         // DIALOG
-                        if(!bririlin.common.cfg.Config.PTW){AddTouch(g, 243, 90, ID_DIALOG, 64);}
+                        if(!kairo.common.cfg.Config.PTW){AddTouch(g, 243, 90, ID_DIALOG, 64);}
                         // TOUCH
-                        if(!bririlin.common.cfg.Config.PTW){AddTouch(g, 243, 64, ID_HITTEST);}
+                        if(!kairo.common.cfg.Config.PTW){AddTouch(g, 243, 64, ID_HITTEST);}
                     }
 
                     // ソフトキー部分
@@ -808,7 +808,7 @@ namespace surface
                     // 各キー部分
                     //  2行
                     int dy = 1;
-                    if(bririlin.common.cfg.Config.DEBUG){ dy = 4;}
+                    if(kairo.common.cfg.Config.DEBUG){ dy = 4;}
                     if(adVisible){
                         // ソフトキー部分
                         //  web以外の場合
@@ -849,15 +849,15 @@ namespace surface
                     if(hide_){
                         // 常に表示
                         this.AddTouchComponent(ID_HIDE, 0, g.GetOriginY() + butY2 - 30, this.GetWidth(), TEX_COLON, 0, null);
-                    }else if(adVisible && !bririlin.common.cfg.Config.DEBUG && id == 2){
+                    }else if(adVisible && !kairo.common.cfg.Config.DEBUG && id == 2){
                         // 広告表示中の場合は、パッドの表示/非表示ボタン
-                        float gameHeight = Canvas.GetInstance().GetHeight() - 240f * view.GetScaleRatio() / 100.0f - (bririlin.common.cfg.Config.ADMOB_ENABLE ? AdMobView.GetAdHeight() : 0);
+                        float gameHeight = Canvas.GetInstance().GetHeight() - 240f * view.GetScaleRatio() / 100.0f - (kairo.common.cfg.Config.ADMOB_ENABLE ? AdMobView.GetAdHeight() : 0);
                         if(gameHeight >= SIZE_FULL * GetScaleRatio() / 100.0f){
                             AddTouch(g, 122, 0, ID_PAD_ON);
                         }
                     }else{
                         // DEBUG
-                        if(bririlin.common.cfg.Config.DEBUG && !hideDebugButton_ && !fm.IsCapturing()){
+                        if(kairo.common.cfg.Config.DEBUG && !hideDebugButton_ && !fm.IsCapturing()){
                             int[] pos = new int[7];
                             for(int i = 0; i < pos.Length; i++){
                                 pos[i] = -1;
@@ -947,7 +947,7 @@ namespace surface
                         AddTouch(g, x, button_y, ID_SOFT1, 2097152, java.lang.StringEx.Length(canvas_.GetSoftLabelL()) > 0);
                         AddTouch(g, y, button_y, ID_SOFT2, 4194304, java.lang.StringEx.Length(canvas_.GetSoftLabelR()) > 0);
                     }
-                    if(bririlin.common.cfg.Config.DEBUG){
+                    if(kairo.common.cfg.Config.DEBUG){
                         if(!fm.IsPause() && !fm.IsCapturing()){
                             AddTouch(g, y, button_y-46, ID_SKIP, 16);
                             AddTouch(g, y, button_y-46-30, ID_HITTEST);
@@ -1109,7 +1109,7 @@ namespace surface
         public int GetOptionPage() { return optionPage_; }
 
         public void DrawVersion(Graphics g) {
-            if (bririlin.common.cfg.Config.DEBUG && FormManager.GetInstance().IsCapturing()){
+            if (kairo.common.cfg.Config.DEBUG && FormManager.GetInstance().IsCapturing()){
                 return;
             }
 
@@ -1123,8 +1123,8 @@ namespace surface
 
             string ver = "ver " + buff.ToString();
 
-            if (bririlin.common.cfg.Config.APPLI_TYPE != 3) {
-                if (bririlin.common.cfg.Config.BUILD_TYPE == 1) {
+            if (kairo.common.cfg.Config.APPLI_TYPE != 3) {
+                if (kairo.common.cfg.Config.BUILD_TYPE == 1) {
                     ver += "-k";
                 }
             }

@@ -1,0 +1,37 @@
+namespace data
+{
+    public class ClerkData
+    {
+        public int[] bonus_up;
+        public int[] disp_v;
+        public int[] disp_v_nonSkill;
+        public int exp_storage_;
+        public int faceImgId_;
+        public int flag_;
+        public int[] GetDispValue(global::data.Job p0) { throw new System.NotImplementedException(); } // GEN
+        public int GetSkillIdFromCategory(int p0) { throw new System.NotImplementedException(); } // GEN
+        public int goWorkMonthNum_;
+        public int id_;
+        public global::data.Job job_;
+        public int[] job_exp_;
+        public int job_id_;
+        public int[] job_lv_;
+        public int jobInfo_;
+        public static string[] JOBINFO_STR;
+        public int lvUp_num_;
+        public string name_;
+        public bool new_;
+        public int now_energy_;
+        public int nowStoreIndex;
+        public int p_energy_;
+        public static string[] PARAM_STR;
+        public int salary_;
+        public void SetDispValue() { throw new System.NotImplementedException(); } // GEN
+        public void SetJob(int p0) { throw new System.NotImplementedException(); } // GEN
+        public int sex_;
+        public int[] skill_equipId;
+        public int state_;
+        public int study_num_;
+        public int totalSalary_;
+    }
+}

@@ -1,0 +1,9 @@
+namespace data
+{
+    public class Furniture
+    {
+        public int frame_;
+        public int img_;
+        public int seb_;
+    }
+}

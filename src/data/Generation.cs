@@ -1,0 +1,9 @@
+namespace data
+{
+    public class Generation
+    {
+        public int id_;
+        public static string[] NAME;
+        public string name_;
+    }
+}

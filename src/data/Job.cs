@@ -1,0 +1,18 @@
+namespace data
+{
+    public class Job
+    {
+        public static bool Ch5ShefMaster(global::data.ClerkData p0) { throw new System.NotImplementedException(); } // GEN
+        public int[] clerkParam_rate_;
+        public int[] exp_lv_;
+        public int flag_;
+        public int id_;
+        public static bool JOBCHANGE_ALLOK;
+        public int[] learn_skillId;
+        public string name_;
+        public static void SetPossibleJobChange(global::data.ClerkData p0) { throw new System.NotImplementedException(); } // GEN
+        public int state_;
+        public bool temp_possibleJobChange;
+        public int[][] termJobChange_;
+    }
+}

@@ -1,0 +1,15 @@
+namespace data
+{
+    public class Layout
+    {
+        public int category_;
+        public int cost_;
+        public int flag_;
+        public static int[] GetGenerationAry(global::data.Layout p0) { throw new System.NotImplementedException(); } // GEN
+        public int id_;
+        public string name_;
+        public int[] popular_;
+        public int root_index_;
+        public int state_;
+    }
+}

@@ -1,0 +1,12 @@
+namespace data
+{
+    public class Skill
+    {
+        public int category_;
+        public static string[] CATEGORY_NAME;
+        public string dispName_;
+        public string explain_;
+        public int id_;
+        public int lv_;
+    }
+}

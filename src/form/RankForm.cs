@@ -1,0 +1,7 @@
+namespace form
+{
+    public class RankForm : global::kairo.unity.form.FormBase
+    {
+        public RankForm() { }
+    }
+}

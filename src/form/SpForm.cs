@@ -1,0 +1,7 @@
+namespace form
+{
+    public class SpForm : global::kairo.unity.form.FormBase
+    {
+        public SpForm() { }
+    }
+}

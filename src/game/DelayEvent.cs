@@ -1,0 +1,6 @@
+namespace game
+{
+    public class DelayEvent
+    {
+    }
+}

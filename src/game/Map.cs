@@ -1,0 +1,7 @@
+namespace game
+{
+    public class Map
+    {
+        public global::game.SetMath[] setmath_node;
+    }
+}

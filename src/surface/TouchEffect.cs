@@ -1,0 +1,7 @@
+namespace surface
+{
+    public class TouchEffect
+    {
+        public int vx_;
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for outside code that is not here: written from its callers.
+namespace main
+{
+    public class BuriedPointData
+    {
+        public BuriedPointData() { }
+        public string area;
+        public string client;
+        public string dy;
+        public string money;
+        public string period;
+        public string points_every;
+        public string points_sum;
+        public string price;
+        public string quality;
+    }
+}
