@@ -1,6 +1,6 @@
 namespace data
 {
-    public class ClerkData
+    public partial class ClerkData
     {
         public int[] bonus_up;
         public int[] disp_v;
@@ -8,8 +8,6 @@ namespace data
         public int exp_storage_;
         public int faceImgId_;
         public int flag_;
-        public int[] GetDispValue(global::data.Job p0) { throw new System.NotImplementedException(); } // GEN
-        public int GetSkillIdFromCategory(int p0) { throw new System.NotImplementedException(); } // GEN
         public int goWorkMonthNum_;
         public int id_;
         public global::data.Job job_;
@@ -26,8 +24,6 @@ namespace data
         public int p_energy_;
         public static string[] PARAM_STR;
         public int salary_;
-        public void SetDispValue() { throw new System.NotImplementedException(); } // GEN
-        public void SetJob(int p0) { throw new System.NotImplementedException(); } // GEN
         public int sex_;
         public int[] skill_equipId;
         public int state_;

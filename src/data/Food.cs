@@ -1,10 +1,9 @@
 namespace data
 {
-    public class Food
+    public partial class Food
     {
         public int category_;
         public string en_explain_;
-        public static void FindFood(global::data.Food p0) { throw new System.NotImplementedException(); } // GEN
         public int haveNum_;
         public int icon_;
         public int id_;

@@ -1,13 +1,11 @@
 namespace data
 {
-    public class FoodSeach
+    public partial class FoodSeach
     {
         public int backImgId_;
         public int[][] conquest;
         public int conquestMeterMax_;
         public int cost_;
-        public int GetMeterIndex() { throw new System.NotImplementedException(); } // GEN
-        public int GetMeterLength() { throw new System.NotImplementedException(); } // GEN
         public int id_;
         public string name_;
         public bool new_;

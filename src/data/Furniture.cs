@@ -1,6 +1,6 @@
 namespace data
 {
-    public class Furniture
+    public partial class Furniture
     {
         public int frame_;
         public int img_;

@@ -1,12 +1,11 @@
 namespace data
 {
-    public class FurnitureSet
+    public partial class FurnitureSet
     {
         public int cost_;
         public string explain_;
         public int flag_;
         public int[] funiture_;
-        public static int[] GetGenerationAry(global::data.FurnitureSet p0) { throw new System.NotImplementedException(); } // GEN
         public int haveNum_;
         public int id_;
         public string name_;

@@ -1,6 +1,6 @@
 namespace data
 {
-    public class Generation
+    public partial class Generation
     {
         public int id_;
         public static string[] NAME;

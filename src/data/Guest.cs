@@ -1,6 +1,6 @@
 namespace data
 {
-    public class Guest
+    public partial class Guest
     {
         public int appetite_;
         public int friend_;

@@ -1,8 +1,7 @@
 namespace data
 {
-    public class Job
+    public partial class Job
     {
-        public static bool Ch5ShefMaster(global::data.ClerkData p0) { throw new System.NotImplementedException(); } // GEN
         public int[] clerkParam_rate_;
         public int[] exp_lv_;
         public int flag_;
@@ -10,7 +9,6 @@ namespace data
         public static bool JOBCHANGE_ALLOK;
         public int[] learn_skillId;
         public string name_;
-        public static void SetPossibleJobChange(global::data.ClerkData p0) { throw new System.NotImplementedException(); } // GEN
         public int state_;
         public bool temp_possibleJobChange;
         public int[][] termJobChange_;

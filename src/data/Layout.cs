@@ -1,11 +1,10 @@
 namespace data
 {
-    public class Layout
+    public partial class Layout
     {
         public int category_;
         public int cost_;
         public int flag_;
-        public static int[] GetGenerationAry(global::data.Layout p0) { throw new System.NotImplementedException(); } // GEN
         public int id_;
         public string name_;
         public int[] popular_;

@@ -1,6 +1,6 @@
 namespace data
 {
-    public class Skill
+    public partial class Skill
     {
         public int category_;
         public static string[] CATEGORY_NAME;

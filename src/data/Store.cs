@@ -1,6 +1,6 @@
 namespace data
 {
-    public class Store
+    public partial class Store
     {
         public int acting_leaderInstructId_;
         public int[] capa_hallNum_;
@@ -16,6 +16,5 @@ namespace data
         public int root_floor_;
         public int root_regi_;
         public int root_wall_;
-        public static void SetPopularEvaFromSubForm(int p0) { throw new System.NotImplementedException(); } // GEN
     }
 }
