@@ -2,6 +2,32 @@ namespace data
 {
     public partial class FurnitureSet
     {
-        public static int[] GetGenerationAry(global::data.FurnitureSet p0) { throw new System.NotImplementedException(); } // GEN
+        /// <summary>テーブルセット p0 が人気の世代を人気の高い順に 3 つ (足りない分は -1).</summary>
+        public static int[] GetGenerationAry(global::data.FurnitureSet p0)
+        {
+            return GetGenerationAry(p0.popular_, 3);
+        }
+
+        /// <summary>popular (世代ごとの人気) が 0 より大きい世代を人気の高い順に num 個 (足りない分は -1).</summary>
+        internal static int[] GetGenerationAry(int[] popular, int num)
+        {
+            int[] ary = new int[num];
+            for (int i = 0; i < num; i++)
+            {
+                ary[i] = -1;
+                for (int g = 0; g < popular.Length; g++)
+                {
+                    if (popular[g] <= 0 || System.Array.IndexOf(ary, g) != -1)
+                    {
+                        continue;
+                    }
+                    if (ary[i] == -1 || popular[g] > popular[ary[i]])
+                    {
+                        ary[i] = g;
+                    }
+                }
+            }
+            return ary;
+        }
     }
 }

@@ -2,17 +2,190 @@ namespace data
 {
     public partial class Menu
     {
-        public static void CookEnd_setValue(global::data.Menu p0, global::data.Menu p1, bool p2) { throw new System.NotImplementedException(); } // GEN
-        public static void CookStart_setValue(global::data.Menu p0, global::data.Menu p1, global::data.Food p2, global::data.Food p3) { throw new System.NotImplementedException(); } // GEN
-        public static void CreateFinishMenu(global::data.Menu p0, global::data.Menu p1, global::data.Food p2, global::data.Food p3) { throw new System.NotImplementedException(); } // GEN
-        public static void CreateFinishMenuStren(global::data.Menu p0, global::data.Menu p1, global::data.Food p2) { throw new System.NotImplementedException(); } // GEN
-        public int GetMenuCost() { throw new System.NotImplementedException(); } // GEN
-        public static int GetMenuPGrade(int p0) { throw new System.NotImplementedException(); } // GEN
-        public int GetMenuPrice() { throw new System.NotImplementedException(); } // GEN
-        public static int GetPriceGrade(int p0) { throw new System.NotImplementedException(); } // GEN
-        public static void MstrenEnd_setValue(global::data.Menu p0, global::data.Menu p1, bool p2, global::data.Food p3) { throw new System.NotImplementedException(); } // GEN
-        public static void RemoveMenuSet(global::data.Store p0, int p1) { throw new System.NotImplementedException(); } // GEN
-        public static void SetMenuProvideData(global::data.Menu p0) { throw new System.NotImplementedException(); } // GEN
-        public static void SetMenuSet(global::data.Store p0, int p1, global::data.Menu p2) { throw new System.NotImplementedException(); } // GEN
+        /// <summary>食材の分類 (Food.category_) ごとに上がる要素 (v_param_ の添字). 0:全て はカリスマ.</summary>
+        static readonly int[] FOOD_ELEMENT = { 7, 0, 5, 1, 2, 4, 6, 3 };
+
+        /// <summary>相性 (0:抜群 ～ 4:最悪) ごとの, 食材の星 1 つあたりの要素の増減.</summary>
+        static readonly int[] ELEMENT_UP = { 6, 4, 2, -2, -4 };
+
+        /// <summary>相性ごとの, 食材の星 1 つあたりの味の増減 (1000 倍しない値).</summary>
+        static readonly int[] TASTE_UP = { 4, 2, 1, -1, -3 };
+
+        /// <summary>要素 1 つの増減あたりの魅力の増減 (1000 倍の値).</summary>
+        const int CHARM_PER_ELEMENT = 200;
+
+        /// <summary>味・魅力の上限 (1000 倍の値).</summary>
+        internal const int PARAM_MAX = 99999;
+
+        /// <summary>味・魅力の評価の境目 (1000 倍しない値). これ未満で 0 ～ 4, 以上は 5.</summary>
+        static readonly int[] PGRADE_BORDER = { 10, 25, 40, 60, 80 };
+
+        /// <summary>値段の評価の境目 (円). これ未満で 0 ～ 4, 以上は 5.</summary>
+        static readonly int[] PRICE_BORDER = { 500, 1000, 2000, 5000, 10000 };
+
+        /// <summary>
+        /// 料理 p0 を食材 p2, p3 (null は無し) で作ったときの完成予想を p1 に入れる.
+        /// 食材ごとに相性 COMPATIBILITY_MENUFOOD で, その分類の要素と味が星の数だけ増減し, 要素の増減が魅力になる.
+        /// </summary>
+        public static void CreateFinishMenu(global::data.Menu p0, global::data.Menu p1, global::data.Food p2, global::data.Food p3)
+        {
+            Copy(p0, p1);
+            global::data.Food[] foods = { p2, p3 };
+            for (int i = 0; i < foods.Length; i++)
+            {
+                global::data.Food food = foods[i];
+                if (food == null)
+                {
+                    continue;
+                }
+                int match = COMPATIBILITY_MENUFOOD[p0.id_][food.id_];
+                int element = FOOD_ELEMENT[food.category_ % FOOD_ELEMENT.Length];
+                int up = AddElement(p1, element, food.star_ * ELEMENT_UP[match]);
+                // 抜群の組み合わせはカリスマも上がる
+                if (match == 0)
+                {
+                    up += AddElement(p1, 7, food.star_ * 2);
+                }
+                p1.menu_taste_ = main.AppData.Clamp(p1.menu_taste_ + food.star_ * TASTE_UP[match] * 1000, 0, PARAM_MAX);
+                p1.menu_charm_ = main.AppData.Clamp(p1.menu_charm_ + up * CHARM_PER_ELEMENT, 0, PARAM_MAX);
+            }
+        }
+
+        /// <summary>強化: 料理 p0 に食材 p2 を 1 つ加えた結果を p1 に入れる.</summary>
+        public static void CreateFinishMenuStren(global::data.Menu p0, global::data.Menu p1, global::data.Food p2)
+        {
+            CreateFinishMenu(p0, p1, p2, null);
+        }
+
+        /// <summary>開発の完成品 p1 を作る: 完成予想に, 研究で決まった味と魅力 (study_pt_taste/charm) を入れる.</summary>
+        public static void CookStart_setValue(global::data.Menu p0, global::data.Menu p1, global::data.Food p2, global::data.Food p3)
+        {
+            CreateFinishMenu(p0, p1, p2, p3);
+            global::data.PlayerData pd = global::data.PlayerData.GetInstance();
+            p1.menu_taste_ = pd.study_pt_taste;
+            p1.menu_charm_ = pd.study_pt_charm;
+        }
+
+        /// <summary>完成品 p0 の要素を料理 p1 に移す. p2 なら味と魅力も移す.</summary>
+        public static void CookEnd_setValue(global::data.Menu p0, global::data.Menu p1, bool p2)
+        {
+            p1.v_param_ = (int[])p0.v_param_.Clone();
+            if (p2)
+            {
+                p1.menu_taste_ = p0.menu_taste_;
+                p1.menu_charm_ = p0.menu_charm_;
+            }
+        }
+
+        /// <summary>強化の結果 p0 を料理 p1 に移す (食材 p3 は強化の画面で使い終わっている).</summary>
+        public static void MstrenEnd_setValue(global::data.Menu p0, global::data.Menu p1, bool p2, global::data.Food p3)
+        {
+            CookEnd_setValue(p0, p1, p2);
+        }
+
+        /// <summary>店 p0 のメニュー枠 p1 に料理 p2 を置く. 料理は在庫から 1 つ減り, 前に置いてあった料理は在庫に戻る.</summary>
+        public static void SetMenuSet(global::data.Store p0, int p1, global::data.Menu p2)
+        {
+            RemoveMenuSet(p0, p1);
+            p0.menu_set[p1] = p2.id_;
+            p2.haveNum_--;
+            p2.new_ = false;
+        }
+
+        /// <summary>店 p0 のメニュー枠 p1 を空き (99) にし, 置いてあった料理を在庫に戻す.</summary>
+        public static void RemoveMenuSet(global::data.Store p0, int p1)
+        {
+            int menuId = p0.menu_set[p1];
+            if (menuId == form.SubForm.MENUSET_TOPINDEX)
+            {
+                return;
+            }
+            main.AppData.GetInstance().menu_[menuId].haveNum_++;
+            p0.menu_set[p1] = form.SubForm.MENUSET_TOPINDEX;
+        }
+
+        /// <summary>
+        /// 店員に料理 p0 をごちそうしたときの効果を MENUPROVIDE_UPPARAM {種類, 上げる量, 0} に入れる.
+        /// 種類は料理のいちばん強い要素で決まる (健康・量は速度, 頭脳・食感は調理, 香り・豪華・カリスマは魅力, 珍しさは経験値).
+        /// </summary>
+        public static void SetMenuProvideData(global::data.Menu p0)
+        {
+            int top = 0;
+            for (int i = 1; i < p0.v_param_.Length; i++)
+            {
+                if (p0.v_param_[i] > p0.v_param_[top])
+                {
+                    top = i;
+                }
+            }
+            int[] kinds = { 2, 3, 3, 1, 1, 2, 0, 1 };
+            int kind = kinds[top];
+            int amount;
+            if (kind == 0)
+            {
+                amount = p0.GetMenuPrice() / 10;
+            }
+            else
+            {
+                amount = p0.rank_ + p0.menu_taste_ / 20000;
+            }
+            MENUPROVIDE_UPPARAM = new int[] { kind, amount, 0 };
+        }
+
+        /// <summary>味・魅力 (1000 倍の値) の評価 0 ～ 5.</summary>
+        public static int GetMenuPGrade(int p0)
+        {
+            return GetGrade(p0 / 1000, PGRADE_BORDER);
+        }
+
+        /// <summary>値段 (円) の評価 0 ～ 5.</summary>
+        public static int GetPriceGrade(int p0)
+        {
+            return GetGrade(p0, PRICE_BORDER);
+        }
+
+        /// <summary>値段: 100 円に, (味 + 魅力) の 2 乗 × (星の数 + 1) / 3 円を足す.</summary>
+        public int GetMenuPrice()
+        {
+            int point = (menu_taste_ + menu_charm_) / 1000;
+            return 100 + point * point * (rank_ + 1) / 3;
+        }
+
+        /// <summary>1 か月の仕入れ値 (値段の 3 倍).</summary>
+        public int GetMenuCost()
+        {
+            return GetMenuPrice() * 3;
+        }
+
+        static int GetGrade(int value, int[] border)
+        {
+            int grade = 0;
+            while (grade < border.Length && value >= border[grade])
+            {
+                grade++;
+            }
+            return grade;
+        }
+
+        /// <summary>要素 element を add だけ増減し (0 ～ 100), 実際に変わった量を返す.</summary>
+        static int AddElement(global::data.Menu menu, int element, int add)
+        {
+            int old = menu.v_param_[element];
+            menu.v_param_[element] = main.AppData.Clamp(old + add, 0, 100);
+            return menu.v_param_[element] - old;
+        }
+
+        /// <summary>料理 src の中身を dst に写す (要素は別の配列にする).</summary>
+        static void Copy(global::data.Menu src, global::data.Menu dst)
+        {
+            dst.id_ = src.id_;
+            dst.name_ = src.name_;
+            dst.icon_ = src.icon_;
+            dst.category_ = src.category_;
+            dst.rank_ = src.rank_;
+            dst.menu_taste_ = src.menu_taste_;
+            dst.menu_charm_ = src.menu_charm_;
+            dst.v_param_ = (int[])src.v_param_.Clone();
+        }
     }
 }

@@ -1,12 +1,46 @@
+using kairo.unity.form;
+using kairo.unity.ui;
+
 namespace form
 {
-    public class GameForm : global::kairo.unity.form.FormBase
+    /// <summary>
+    /// 店の画面 (最初のフォーム). 店の様子の絵は無いので、表示している店の名前と所持金だけを描く.
+    /// </summary>
+    public class GameForm : FormBase
     {
-        public void Push(global::form.SubForm p0) { throw new System.NotImplementedException(); } // GEN
-        public void SetAllDraw() { throw new System.NotImplementedException(); } // GEN
-        public void update_staticRender() { throw new System.NotImplementedException(); } // GEN
-        public static int VIEW_H;
-        public static int VIEW_W;
-        public static int VIEW_Y;
+        /// <summary>ゲーム画面の大きさと位置.</summary>
+        public static int VIEW_W = 240;
+        public static int VIEW_H = 320;
+        public static int VIEW_Y = 0;
+
+        public GameForm() : base(2)
+        {
+        }
+
+        /// <summary>店の名前と所持金を描く.</summary>
+        public override void Draw(Graphics g)
+        {
+            main.AppData apdat = main.AppData.GetInstance();
+            data.Store store = data.PlayerData.GetInstance().now_store[apdat.GetNowStoreIndex()];
+            g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
+            g.DrawString(store.name_, 4, VIEW_Y + 4);
+            g.DrawString("所持金 " + main.AppData.CommaSeparate(apdat.save_.lngs[0]) + "円", 4, VIEW_Y + 20);
+        }
+
+        /// <summary>サブ画面を積む.</summary>
+        public void Push(SubForm form)
+        {
+            FormManager.GetInstance().Push(form);
+        }
+
+        /// <summary>画面全体を描き直す. 毎フレームすべて描くので何もしない.</summary>
+        public void SetAllDraw()
+        {
+        }
+
+        /// <summary>動かない部分の描画を作り直す. 作り置きの描画は無いので何もしない.</summary>
+        public void update_staticRender()
+        {
+        }
     }
 }

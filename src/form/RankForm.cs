@@ -1,7 +1,12 @@
+using kairo.unity.form;
+
 namespace form
 {
-    public class RankForm : global::kairo.unity.form.FormBase
+    /// <summary>ハイスコアの画面 (正式版のみ. 体験版では開かない).</summary>
+    public class RankForm : FormBase
     {
-        public RankForm() { }
+        public RankForm() : base(3)
+        {
+        }
     }
 }

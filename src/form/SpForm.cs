@@ -1,7 +1,12 @@
+using kairo.unity.form;
+
 namespace form
 {
-    public class SpForm : global::kairo.unity.form.FormBase
+    /// <summary>タイトル画面で web キーを長押しすると開く特別な画面.</summary>
+    public class SpForm : FormBase
     {
-        public SpForm() { }
+        public SpForm() : base(0)
+        {
+        }
     }
 }

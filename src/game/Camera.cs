@@ -1,8 +1,30 @@
 namespace game
 {
+    /// <summary>ゲーム画面のカメラ（状態と位置だけを持つ）.</summary>
     public class Camera
     {
-        public void ChangeState(int p0) { throw new System.NotImplementedException(); } // GEN
-        public void Update_move() { throw new System.NotImplementedException(); } // GEN
+        /// <summary>0: 人物に寄っている, 1: 通常.</summary>
+        public int state_ = 1;
+
+        public int x_;
+
+        public int y_;
+
+        /// <summary>カメラが向かう位置.</summary>
+        public int targetX_;
+
+        public int targetY_;
+
+        public void ChangeState(int state)
+        {
+            state_ = state;
+        }
+
+        /// <summary>向かう位置へカメラを移す（マップが変わったあとに呼ばれる）.</summary>
+        public void Update_move()
+        {
+            x_ = targetX_;
+            y_ = targetY_;
+        }
     }
 }

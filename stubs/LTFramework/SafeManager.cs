@@ -1,10 +1,21 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the publisher's name-check service (not here, no network): every name is answered as accepted unchanged.
 namespace LTFramework
 {
     public class SafeManager
     {
-        public static global::LTFramework.SafeManager Instance { get; set; }
-        public void PostCheckName(string name, System.Action<int, global::LTFramework.SafeManager.ReturnJsonObject> callback) { throw new System.NotImplementedException(); } // GEN
+        public static global::LTFramework.SafeManager Instance { get; set; } = new SafeManager();
+
+        /// <summary>名前の確認結果を callback に渡す（HTTP 200, status 0, data.code 1 = そのまま使える）.</summary>
+        public void PostCheckName(string name, System.Action<int, global::LTFramework.SafeManager.ReturnJsonObject> callback)
+        {
+            ReturnJsonObject json = new ReturnJsonObject();
+            json.status = 0;
+            json.data = new ReturnJsonObject.ResultData();
+            json.data.code = 1;
+            json.data.text = name;
+            callback(200, json);
+        }
+
         public class ReturnJsonObject
         {
             public global::LTFramework.SafeManager.ReturnJsonObject.ResultData data;

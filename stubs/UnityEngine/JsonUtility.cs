@@ -1,8 +1,13 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for Unity's JsonUtility: reads JSON into an object's public fields with System.Text.Json.
 namespace UnityEngine
 {
     public static class JsonUtility
     {
-        public static T FromJson<T>(string json) { throw new System.NotImplementedException(); } // GEN
+        static readonly System.Text.Json.JsonSerializerOptions options_ = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+
+        public static T FromJson<T>(string json)
+        {
+            return System.Text.Json.JsonSerializer.Deserialize<T>(json, options_);
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the publisher's analytics record (plain fields; reports go nowhere).
 namespace main
 {
     public class BuriedPointData

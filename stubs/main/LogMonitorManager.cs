@@ -1,10 +1,25 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the publisher's analytics reporter (no network: reports go nowhere).
 namespace main
 {
     public class LogMonitorManager
     {
-        public void CreatePlayerReport(string p0, string p1, string p2, string p3) { throw new System.NotImplementedException(); } // GEN
-        public static global::main.LogMonitorManager GetInstance() { throw new System.NotImplementedException(); } // GEN
-        public void LoginReport(string p0, string p1, global::main.BuriedPointData p2) { throw new System.NotImplementedException(); } // GEN
+        static LogMonitorManager instance_;
+
+        public static global::main.LogMonitorManager GetInstance()
+        {
+            if (instance_ == null)
+            {
+                instance_ = new LogMonitorManager();
+            }
+            return instance_;
+        }
+
+        public void CreatePlayerReport(string name, string saveFile, string state, string menuType)
+        {
+        }
+
+        public void LoginReport(string name, string saveFile, global::main.BuriedPointData data)
+        {
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the publisher's "join chat group" result record ("1" = joined).
 namespace main
 {
     public class OpenQQCallbackBean

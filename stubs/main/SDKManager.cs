@@ -1,13 +1,40 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the publisher's account service (not signed in; no network).
 namespace main
 {
     public class SDKManager
     {
-        public void AccountCenter() { throw new System.NotImplementedException(); } // GEN
-        public static global::main.SDKManager GetInstance() { throw new System.NotImplementedException(); } // GEN
-        public bool IsBStationChanel() { throw new System.NotImplementedException(); } // GEN
-        public void OpenMicroNotice(string p0, string userId, string userName, string token, object p4) { throw new System.NotImplementedException(); } // GEN
-        public void OpenQQGroup(System.Action<string> onResult) { throw new System.NotImplementedException(); } // GEN
-        public void OpenTapWake() { throw new System.NotImplementedException(); } // GEN
+        static SDKManager instance_;
+
+        public static global::main.SDKManager GetInstance()
+        {
+            if (instance_ == null)
+            {
+                instance_ = new SDKManager();
+            }
+            return instance_;
+        }
+
+        public bool IsBStationChanel()
+        {
+            return false;
+        }
+
+        public void AccountCenter()
+        {
+        }
+
+        public void OpenTapWake()
+        {
+        }
+
+        public void OpenMicroNotice(string type, string userId, string userName, string token, object arg)
+        {
+        }
+
+        /// <summary>チャットグループに入る（ここでは入れないので失敗の JSON を返す）.</summary>
+        public void OpenQQGroup(System.Action<string> onResult)
+        {
+            onResult("{\"code\":\"0\"}");
+        }
     }
 }

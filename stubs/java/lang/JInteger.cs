@@ -1,10 +1,38 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for java.lang.Integer: a boxed int, equal by value.
 namespace java.lang
 {
     public class JInteger
     {
-        public JInteger(int p0) { }
-        public int IntValue() { throw new System.NotImplementedException(); } // GEN
-        public static int ParseInt(string p0) { throw new System.NotImplementedException(); } // GEN
+        int value_;
+
+        public JInteger(int value)
+        {
+            value_ = value;
+        }
+
+        public int IntValue()
+        {
+            return value_;
+        }
+
+        public static int ParseInt(string s)
+        {
+            return int.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is JInteger && ((JInteger)obj).value_ == value_;
+        }
+
+        public override int GetHashCode()
+        {
+            return value_;
+        }
+
+        public override string ToString()
+        {
+            return value_.ToString();
+        }
     }
 }

@@ -1,8 +1,11 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for java.lang.Math.
 namespace java.lang
 {
     public static class JMath
     {
-        public static int Abs(int p0) { throw new System.NotImplementedException(); } // GEN
+        public static int Abs(int a)
+        {
+            return System.Math.Abs(a);
+        }
     }
 }

@@ -1,9 +1,17 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for java.lang.String's constructor and static helpers.
 namespace java.lang
 {
     public static class JString
     {
-        public static string New(string p0) { throw new System.NotImplementedException(); } // GEN
-        public static string ValueOf(int p0) { throw new System.NotImplementedException(); } // GEN
+        /// <summary>new String(s)（.NET の文字列は不変なのでそのまま）.</summary>
+        public static string New(string s)
+        {
+            return s;
+        }
+
+        public static string ValueOf(int i)
+        {
+            return i.ToString();
+        }
     }
 }

@@ -1,9 +1,16 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for java.lang.String's instance methods, as static helpers.
 namespace java.lang
 {
     public static class StringEx
     {
-        public static bool EqualsIgnoreCase(string p0, string p1) { throw new System.NotImplementedException(); } // GEN
-        public static int Length(string p0) { throw new System.NotImplementedException(); } // GEN
+        public static bool EqualsIgnoreCase(string s, string other)
+        {
+            return string.Equals(s, other, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static int Length(string s)
+        {
+            return s.Length;
+        }
     }
 }

@@ -1,8 +1,13 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for java.util.Date: the moment it was made.
 namespace java.util
 {
     public class JDate
     {
-        public JDate() { }
+        internal long time_;
+
+        public JDate()
+        {
+            time_ = global::java.lang.JSystem.CurrentTimeMillis();
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's text-input panel type that declares its finish callback.
 namespace kfw.panel
 {
     public class MainPanel

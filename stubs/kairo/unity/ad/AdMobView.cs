@@ -1,8 +1,11 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's ad banner view: no ad is shown, so it takes no height.
 namespace kairo.unity.ad
 {
     public class AdMobView
     {
-        public static int GetAdHeight() { throw new System.NotImplementedException(); } // GEN
+        public static int GetAdHeight()
+        {
+            return 0;
+        }
     }
 }

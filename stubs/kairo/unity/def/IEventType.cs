@@ -1,8 +1,8 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's event id constants (kairo.unity.def.IEventType).
 namespace kairo.unity.def
 {
     public interface IEventType
     {
-        public const int EVENT_ID_LOGOUT = 0; // GEN
+        public const int EVENT_ID_LOGOUT = 1;
     }
 }

@@ -1,12 +1,39 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's touch component: one touch rectangle of a surface with its id and value.
 namespace kairo.unity.surface
 {
     public class TouchComponent
     {
         public int id;
-        public int paintX;
-        public int paintY;
-        public void SetPaint(int p0, int p1) { throw new System.NotImplementedException(); } // GEN
         public int value;
+        // 押下演出の位置 (未設定は int.MaxValue)
+        public int paintX = int.MaxValue;
+        public int paintY = int.MaxValue;
+        /// <summary>押下領域 (サーフェイス座標, 余白を含む).</summary>
+        public int x, y, w, h;
+        public TouchOption option;
+
+        public TouchComponent(int id, int x, int y, int w, int h, int value, TouchOption option)
+        {
+            this.id = id;
+            this.value = value;
+            this.option = option;
+            this.x = x;
+            this.y = y;
+            this.w = w;
+            this.h = h;
+            if (option != null)
+            {
+                this.x -= option.marginL;
+                this.y -= option.marginT;
+                this.w += option.marginL + option.marginR;
+                this.h += option.marginT + option.marginB;
+            }
+        }
+
+        public void SetPaint(int x, int y)
+        {
+            paintX = x;
+            paintY = y;
+        }
     }
 }

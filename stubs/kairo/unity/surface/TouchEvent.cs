@@ -1,9 +1,15 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's touch event: type (0 down, 5 tap, 6 up) and the touched component.
 namespace kairo.unity.surface
 {
     public class TouchEvent
     {
-        public global::kairo.unity.surface.TouchComponent component;
+        public TouchComponent component;
         public int type;
+
+        public TouchEvent(int type, TouchComponent component)
+        {
+            this.type = type;
+            this.component = component;
+        }
     }
 }

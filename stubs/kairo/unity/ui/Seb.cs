@@ -1,11 +1,29 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's sprite element (Seb): draws nothing (art is missing), keeps its frame counter and a plain 32x32 box.
 namespace kairo.unity.ui
 {
     public class Seb
     {
-        public void Draw(global::kairo.unity.ui.Graphics p0, float p1, float p2, global::kairo.unity.ui.Image[] p3, int p4) { throw new System.NotImplementedException(); } // GEN
-        public void DrawFrame(global::kairo.unity.ui.Graphics p0, float p1, float p2, global::kairo.unity.ui.Image[] p3, int p4, int p5) { throw new System.NotImplementedException(); } // GEN
-        public void Frame() { throw new System.NotImplementedException(); } // GEN
-        public int[] GetBoundingRect() { throw new System.NotImplementedException(); } // GEN
+        // アニメーションのフレーム
+        int frame_;
+
+        public void Draw(Graphics g, float x, float y, Image[] img, int index)
+        {
+        }
+
+        public void DrawFrame(Graphics g, float x, float y, Image[] img, int index, int frame)
+        {
+        }
+
+        /// <summary>アニメーションを1フレーム進める.</summary>
+        public void Frame()
+        {
+            frame_++;
+        }
+
+        /// <summary>外接矩形 {x, y, w, h}.</summary>
+        public int[] GetBoundingRect()
+        {
+            return new int[] { 0, 0, 32, 32 };
+        }
     }
 }

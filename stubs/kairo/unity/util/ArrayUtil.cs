@@ -1,8 +1,12 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's array helpers (kairo.unity.util.ArrayUtil).
 namespace kairo.unity.util
 {
     public static class ArrayUtil
     {
-        public static int GetLength(int[] p0) { throw new System.NotImplementedException(); } // GEN
+        /// <summary>配列の長さ（null は 0）.</summary>
+        public static int GetLength(int[] array)
+        {
+            return array == null ? 0 : array.Length;
+        }
     }
 }

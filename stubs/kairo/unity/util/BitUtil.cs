@@ -1,9 +1,18 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's bit-flag helpers (kairo.unity.util.BitUtil); `bit` is a mask (callers pass 2, 4, 1 << i).
 namespace kairo.unity.util
 {
     public static class BitUtil
     {
-        public static bool Check(int flags, int bit) { throw new System.NotImplementedException(); } // GEN
-        public static int On(int flags, int bit) { throw new System.NotImplementedException(); } // GEN
+        /// <summary>flags に bit（マスク）のどれかが立っているか.</summary>
+        public static bool Check(int flags, int bit)
+        {
+            return (flags & bit) != 0;
+        }
+
+        /// <summary>flags に bit（マスク）を立てた値.</summary>
+        public static int On(int flags, int bit)
+        {
+            return flags | bit;
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the framework's save-file base (kairo.unity.util.PropertyBase): holds the byte-array entries.
 namespace kairo.unity.util
 {
     public class PropertyBase

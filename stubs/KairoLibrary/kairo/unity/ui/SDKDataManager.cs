@@ -1,10 +1,21 @@
-// Stand-in for outside code that is not here: written from its callers.
+// Stand-in for the publisher's account data (not signed in: empty user id, name and token).
 namespace KairoLibrary.kairo.unity.ui
 {
     public class SDKDataManager
     {
-        public string GetUserID() { throw new System.NotImplementedException(); } // GEN
-        public string GetUserName() { throw new System.NotImplementedException(); } // GEN
-        public string GetUserToken() { throw new System.NotImplementedException(); } // GEN
+        public string GetUserID()
+        {
+            return string.Empty;
+        }
+
+        public string GetUserName()
+        {
+            return string.Empty;
+        }
+
+        public string GetUserToken()
+        {
+            return string.Empty;
+        }
     }
 }

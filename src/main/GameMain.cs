@@ -1,0 +1,64 @@
+using form;
+using surface;
+using kairo.unity.surface;
+using kairo.unity.ui;
+using kairo.unity.util;
+
+namespace main
+{
+    /// <summary>
+    /// ゲームの起動クラス. Unity が呼ぶ部分: Start で各部を作って動かし、Frame で1フレームを進める.
+    /// </summary>
+    public class GameMain
+    {
+        /// <summary>画面を描くグラフィクス.</summary>
+        Graphics g_;
+
+        /// <summary>サーフェイスの管理.</summary>
+        SurfaceManager surfaceMan_;
+
+        /// <summary>
+        /// 起動する. セーブフォルダにセーブがあれば読み込み、無ければ新しいゲームを始める.
+        /// </summary>
+        /// <param name="saveDir">セーブを置くフォルダ.</param>
+        public void Start(string saveDir)
+        {
+            Property.directory_ = saveDir;
+            new IApplication();
+            AppData apdat = new AppData();
+            apdat.Load();
+            if (!apdat.LoadGame())
+            {
+                apdat.NewGame(0, "");
+            }
+
+            surfaceMan_ = (SurfaceManager)Canvas.GetInstance().GetSurfaceManager();
+            surfaceMan_.AddSurface(GameView.GetInstance(), 0, 0, 240, 320);
+            GamePad.Load(new JarInflater());
+            surfaceMan_.AddSurface(GamePad.GetInstance(), 0, 320, 320, GamePad.SIZE_PLAIN);
+
+            FormManager fm = FormManager.GetInstance();
+            apdat.frmGame_ = new GameForm();
+            fm.Push(apdat.frmGame_);
+            apdat.Push(new SubForm(SubForm.TYPE_MAIN_MENU));
+            g_ = new Graphics();
+        }
+
+        /// <summary>
+        /// 1フレーム進める: 入力、最上位フォームの更新、各サーフェイスの描画.
+        /// </summary>
+        public void Frame()
+        {
+            Canvas.GetInstance().UpdateKeyState();
+            FormManager.GetInstance().Update();
+            g_.BeginFrame();
+            surfaceMan_.Draw(g_);
+        }
+
+        /// <summary>最後のフレームが描いたグラフィクス.</summary>
+        public Graphics GetGraphics()
+        {
+            return g_;
+        }
+    }
+}
