@@ -39,7 +39,7 @@ namespace main
 
             FormManager fm = FormManager.GetInstance();
             apdat.frmGame_ = new GameForm();
-            fm.Push(apdat.frmGame_);
+            fm.ChangeCurrentForm(apdat.frmGame_, false);
             apdat.Push(new SubForm(SubForm.TYPE_MAIN_MENU));
             g_ = new Graphics();
         }
