@@ -156,9 +156,13 @@ namespace form
             return text;
         }
 
-        /// <summary>翻訳文字列の &lt;0&gt; を数値で置き換える.</summary>
+        /// <summary>翻訳文字列の &lt;0&gt; を数値で置き換える. 空の文は数値だけ.</summary>
         public static string LT(string text, long arg)
         {
+            if (text.Length == 0)
+            {
+                return arg.ToString();
+            }
             return StringUtil.Replace(LT(text), arg.ToString());
         }
 
