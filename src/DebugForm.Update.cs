@@ -76,9 +76,13 @@ namespace form
 			}
 		}
 
-		/// <summary>UP/DOWN でカーソルを動かし, LEFT/RIGHT の向き (-1, 0, 1) を返す.</summary>
+		/// <summary>戻るで閉じ, UP/DOWN でカーソルを動かし, LEFT/RIGHT の向き (-1, 0, 1) を返す.</summary>
 		int MoveCursor(int rowNum)
 		{
+			if (apdat_.IsPushSoftLabel(2))
+			{
+				Pop();
+			}
 			if (canvas_.CheckKeyRepeat(KEY_UP))
 			{
 				select_ = (select_ + rowNum - 1) % rowNum;
@@ -176,7 +180,8 @@ namespace form
 				switch (row)
 				{
 				case 0:
-					for (int i = 0; i < ad.clerkData_.Length; i++) { ad.clerkData_[i].state_ = System.Math.Max(ad.clerkData_[i].state_, 1); }
+					// 店員の state_ 1 は「雇っている」なので, まだの店員は雇って控室に入れる
+					for (int i = 0; i < ad.clerkData_.Length; i++) { if (ad.clerkData_[i].state_ != 1) { p_data.AddNewClerk(i); } }
 					CH_ID_ALLFIND_CLERK = 1;
 					break;
 				case 1:

@@ -35,7 +35,9 @@ namespace main
             surfaceMan_ = (SurfaceManager)Canvas.GetInstance().GetSurfaceManager();
             surfaceMan_.AddSurface(GameView.GetInstance(), 0, 0, 240, 320);
             GamePad.Load(new JarInflater());
-            surfaceMan_.AddSurface(GamePad.GetInstance(), 0, 320, 320, GamePad.SIZE_PLAIN);
+            // パッドは全キー表示 (MODE_FULL) の高さで置き、保存したパッドの表示を使う
+            surfaceMan_.AddSurface(GamePad.GetInstance(), 0, 320, 320, GamePad.SIZE_FULL);
+            GamePad.GetInstance().SetMode(AppData.APPSAVEI_PADMODE);
 
             FormManager fm = FormManager.GetInstance();
             apdat.frmGame_ = new GameForm();

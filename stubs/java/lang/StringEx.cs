@@ -8,9 +8,10 @@ namespace java.lang
             return string.Equals(s, other, System.StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>長さ. null (ソフトキーの表示名が無いときなど) は 0.</summary>
         public static int Length(string s)
         {
-            return s.Length;
+            return s == null ? 0 : s.Length;
         }
     }
 }
