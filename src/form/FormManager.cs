@@ -91,10 +91,10 @@ namespace form
             return GetForm(forms_.Size() - 1);
         }
 
-        /// <summary>現在の画面のフォーム (一番下).</summary>
+        /// <summary>今動いているフォーム (最上位).</summary>
         public FormBase GetCurrentForm()
         {
-            return GetForm(0);
+            return GetTopForm();
         }
 
         /// <summary>下から i 番目のフォーム (無ければ null).</summary>

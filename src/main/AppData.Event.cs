@@ -160,10 +160,10 @@ namespace main
             return frmTitle_ == null ? 0 : 1;
         }
 
-        /// <summary>ゲーム中か (今の画面のフォームがゲーム画面).</summary>
+        /// <summary>ミニゲーム中か (ミニゲームのフォームが最上位). そのあいだパッドはソフトキーを出さない.</summary>
         public bool GetGameState()
         {
-            return frmGame_ != null && FormManager.GetInstance().GetCurrentForm() == frmGame_;
+            return frmMiniGame_ != null && FormManager.GetInstance().GetTopForm() == frmMiniGame_;
         }
 
         /// <summary>softLabels_[index] を表示しているソフトキーがこのフレームで押されたか.</summary>
