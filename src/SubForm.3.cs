@@ -655,10 +655,10 @@ namespace form
                                             vector.AddElement(apdat_.layout_[num24]);
                                             // p_data.reform_index[group] becomes the position,
                                             // within that group's list, of the layout whose
-                                            // category_ equals the store's root_floor_. If several
+                                            // category_ equals the store's root of that group. If several
                                             // layouts match, the last one wins. If none matches,
                                             // the old value stays.
-                                            if (apdat_.layout_[num24].category_ == store.root_floor_)
+                                            if (apdat_.layout_[num24].category_ == (num23 == 0 ? store.root_floor_ : num23 == 1 ? store.root_regi_ : store.root_wall_))
                                             {
                                                 p_data.reform_index[num23] = vector.Size() - 1;
                                             }

@@ -12,9 +12,9 @@ namespace data
         internal static int[] GetGenerationAry(int[] popular, int num)
         {
             int[] ary = new int[num];
+            System.Array.Fill(ary, -1);
             for (int i = 0; i < num; i++)
             {
-                ary[i] = -1;
                 for (int g = 0; g < popular.Length; g++)
                 {
                     if (popular[g] <= 0 || System.Array.IndexOf(ary, g) != -1)

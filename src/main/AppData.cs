@@ -62,6 +62,7 @@ namespace main
         public AppData()
         {
             instance_ = this;
+            camera = new global::game.Camera();
         }
 
         public static int APPSAVEI_PADMODE;
@@ -258,6 +259,9 @@ namespace main
             int menuType = PlayerData.GetInstance().initMenuSelect_;
             LoadTables();
             PlayerData pd = PlayerData.Create();
+            hm = new global::game.HumanManager();
+            maps_ = null;
+            nowStoreIndex_ = 0;
             pd.initMenuSelect_ = menuType;
             pd.now_store[0] = store_[0];
             pd.nowStoreNum = 1;
@@ -310,6 +314,8 @@ namespace main
             }
             LoadTables();
             PlayerData pd = PlayerData.Create();
+            hm = new global::game.HumanManager();
+            nowStoreIndex_ = 0;
             Dictionary<string, JsonElement> p = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(save.strs[SAVES_PROGRESS], JSON);
             PutTable(clerkData_, p["clerk"]);
             PutTable(food_, p["food"]);
@@ -341,6 +347,16 @@ namespace main
             foreach (int[] item in p["pumpkin"].Deserialize<int[][]>(JSON))
             {
                 pd.pumpkin_sellItem.AddElement(item);
+            }
+            // 店のスロットごとのテーブルの場所に置いたテーブルセット (無しは -1)
+            maps_ = null;
+            int[][] tables = p["tables"].Deserialize<int[][]>(JSON);
+            for (int s = 0; s < tables.Length; s++)
+            {
+                for (int i = 0; i < tables[s].Length; i++)
+                {
+                    GetMaps()[s].setmath_node[i].furniture_set = tables[s][i] == -1 ? null : furnitureSet_[tables[s][i]];
+                }
             }
             // 開発中の {メニュー, 食材 A, 食材 B, 店員, 開発の状態} (無しは -1)
             int[] dev = p["develop"].Deserialize<int[]>(JSON);
@@ -399,6 +415,17 @@ namespace main
                 pumpkin[i] = (int[])pd.pumpkin_sellItem.ElementAt(i);
             }
             p["pumpkin"] = pumpkin;
+            int[][] tables = new int[GetMaps().Length][];
+            for (int s = 0; s < tables.Length; s++)
+            {
+                game.SetMath[] nodes = GetMaps()[s].setmath_node;
+                tables[s] = new int[nodes.Length];
+                for (int i = 0; i < nodes.Length; i++)
+                {
+                    tables[s][i] = nodes[i].furniture_set == null ? -1 : nodes[i].furniture_set.id_;
+                }
+            }
+            p["tables"] = tables;
             p["develop"] = new int[] {
                 PlayerData.menuDev_selectMenu == null ? -1 : PlayerData.menuDev_selectMenu.id_,
                 PlayerData.menuDev_selectFood[0] == null ? -1 : PlayerData.menuDev_selectFood[0].id_,
