@@ -1,0 +1,258 @@
+using data;
+using form;
+using main;
+using Xunit;
+
+namespace tests
+{
+    /// <summary>Jobs 15-19: management plans, tables, area info, pay day, ingredient search.</summary>
+    public class JobseTests
+    {
+        static AppData Ap()
+        {
+            return AppData.GetInstance();
+        }
+
+        static PlayerData Pd()
+        {
+            return PlayerData.GetInstance();
+        }
+
+        static long Money()
+        {
+            return Ap().save_.lngs[0];
+        }
+
+        /// <summary>Reads every talk page on top (ok) until another window shows.</summary>
+        static void SkipTalk()
+        {
+            for (int i = 0; i < 30 && TestGame.Top() != null && TestGame.Top().type_ == SubForm.TYPE_TALK; i++)
+            {
+                TestGame.Run("ok", "wait:20");
+            }
+        }
+
+        /// <summary>Menu → 経営計画, past the first-time talk, to the plan list; then `down` rows and ok.</summary>
+        static void ChoosePlan(int row)
+        {
+            TestGame.Reset();
+            TestGame.Run("down", "ok", "wait:3");
+            SkipTalk();
+            Assert.Equal(SubForm.TYPE_LEADER_STUDY2, TestGame.Top().type_);
+            for (int i = 0; i < row; i++)
+            {
+                TestGame.Run("down");
+            }
+            TestGame.Run("ok", "wait:5");
+        }
+
+        [Fact]
+        public void Job15_ReformPlanChargesTheLayoutsAndTheFadeAppliesThem()
+        {
+            ChoosePlan(1);
+            Assert.Equal(SubForm.TYPE_SETLAYOUT, TestGame.Top().type_);
+            Assert.Contains("ﾌﾛｰﾘﾝｸﾞ", TestGame.Screen());
+            // floor → ﾀｲﾙの床 (200000), register 木 (30000), wall 白 (40000), then 決定
+            TestGame.Run("right", "down", "down", "down", "ok", "wait:5");
+            Assert.Equal(3000000 - 270000, Money());
+            Assert.Contains("経営計画を決めました。", TestGame.Screen());
+            ManagePlan plan = Ap().mplan_[1];
+            Assert.Equal(1, Pd().now_store[0].acting_leaderInstructId_);
+            Assert.Equal(new int[] { 1, 3, 6, 0 }, plan.acting_dataAry);
+            SkipTalk();
+            TestGame.Run("open:72,mplan_index=1", "wait:110");
+            Assert.Equal(1, Pd().now_store[0].root_floor_);
+            Assert.Equal(0, Pd().now_store[0].root_regi_);
+            Assert.Null(TestGame.Top());
+            // reopened, the layout window starts from the store's own floor, register and wall
+            TestGame.Run("open:62,mplan_index=1", "wait:3");
+            Assert.Contains("ﾀｲﾙの床", TestGame.Screen());
+            Assert.Contains("木のﾚｼﾞ", TestGame.Screen());
+            Assert.Contains("白い壁", TestGame.Screen());
+        }
+
+        [Fact]
+        public void Job15_StorePlansPayOnTheAreaMapAndTheirFadesOpenMoveOrExtend()
+        {
+            ChoosePlan(2);
+            Assert.Equal(SubForm.TYPE_AREA_INFO, TestGame.Top().type_);
+            TestGame.Run("right", "wait:8");
+            Assert.Contains("駅前店", TestGame.Screen());
+            TestGame.Run("ok", "wait:5");
+            Assert.Equal(0, Money());
+            SkipTalk();
+            TestGame.Run("open:73,mplan_index=4", "wait:130");
+            Assert.Same(Ap().store_[1], Pd().now_store[1]);
+            Assert.Equal(2, Pd().nowStoreNum);
+            Assert.Contains("新しいお店がオープンしました", TestGame.Screen());
+            SkipTalk();
+            Assert.Equal(SubForm.TYPE_CLERK_MANAGER, TestGame.Top().type_);
+
+            // the extension and move fades act on the slot the area map chose
+            Ap().mplan_[9].taskOpt_storeNumber_ = 0;
+            TestGame.Run("open:75,mplan_index=9", "wait:130");
+            Assert.Equal(1, Pd().now_store[0].extend_num);
+            Assert.Equal(5, Pd().now_store[0].clerk_hall.Length);
+            Ap().mplan_[5].acting_dataAry = new int[] { 2 };
+            TestGame.Run("open:74,mplan_index=5", "wait:130");
+            Assert.Same(Ap().store_[2], Pd().now_store[0]);
+            Assert.Equal(new int[] { 0, 1 }, Ap().store_[2].clerk_kitchen);
+        }
+
+        [Fact]
+        public void Job15_PlanRefusals()
+        {
+            // the layouts the store already has: event 62, nothing charged
+            ChoosePlan(1);
+            TestGame.Run("up", "ok", "wait:20");
+            Assert.Contains("レイアウトが変わっていませ", TestGame.Screen());
+            Assert.Equal(3000000, Money());
+            // short of money on the layout window
+            SkipTalk();
+            Ap().save_.lngs[0] = 1000;
+            TestGame.Run("up", "right", "ok", "ok", "wait:3");
+            Assert.Contains("資金が足りません", TestGame.Screen());
+            // a new store on a store already held: event 52 with the slot
+            ChoosePlan(2);
+            TestGame.Run("ok", "wait:30");
+            Assert.Contains("そこはもう1号店として営業し", TestGame.Screen());
+            // the hiring plan without the money
+            TestGame.Reset();
+            TestGame.Run("down", "ok", "wait:3");
+            SkipTalk();
+            // the first plan's explanation starts on the first page of its box
+            Assert.Contains("新しい店員を募集します。", TestGame.Screen());
+            Ap().save_.lngs[0] = 1000;
+            TestGame.Run("ok", "wait:3");
+            Assert.Contains("資金が足りません", TestGame.Screen());
+            Assert.Equal(-1, Pd().now_store[0].acting_leaderInstructId_);
+        }
+
+        [Fact]
+        public void Job16_TableInfoChangesPlacesAndBuysTableSets()
+        {
+            TestGame.Reset(false);
+            FurnitureSet wood = Ap().furnitureSet_[0], round = Ap().furnitureSet_[1];
+            TestGame.Run("open:47,setMath_index=0", "wait:3", "ok", "wait:3");
+            Assert.Equal(SubForm.TYPE_TABLE_CHANGE, TestGame.Top().type_);
+            // a set in stock is placed free
+            TestGame.Run("ok", "wait:5");
+            Assert.Same(wood, Ap().GetMaps()[0].setmath_node[0].furniture_set);
+            Assert.Equal(1, wood.haveNum_);
+            Assert.Contains("木のﾃｰﾌﾞﾙを設置しました", TestGame.Screen());
+            TestGame.Run("ok", "wait:5", "open:47,setMath_index=0", "wait:3");
+            Assert.Contains("木のﾃｰﾌﾞﾙ", TestGame.Screen());
+            Assert.Contains("タッチで入れ替えができます", TestGame.Screen());
+            // rows: 倉庫にしまう, 木 (placed, counted in stock while open), 丸 (none: bought and placed)
+            TestGame.Run("ok", "wait:3", "down", "ok", "wait:5");
+            Assert.Same(round, Ap().GetMaps()[0].setmath_node[0].furniture_set);
+            Assert.Equal(3000000 - round.cost_, Money());
+            Assert.Equal(2, wood.haveNum_);
+            Assert.Equal(0, round.haveNum_);
+            // store it away
+            SkipTalk();
+            TestGame.Run("open:47,setMath_index=0", "wait:3", "ok", "wait:3", "up", "up", "ok", "wait:3", "ok", "wait:3");
+            Assert.Null(Ap().GetMaps()[0].setmath_node[0].furniture_set);
+            Assert.Equal(1, round.haveNum_);
+        }
+
+        [Fact]
+        public void Job16_BuyOnlyKeepsTheListAndTablesLastAcrossSaveAndNewGame()
+        {
+            TestGame.Reset(false);
+            FurnitureSet round = Ap().furnitureSet_[1];
+            TestGame.Run("open:47,setMath_index=1", "wait:3", "ok", "wait:3", "down", "wait:3");
+            // the popular generations, highest first (子供 3, then 学生 and 若者 2)
+            string screen = TestGame.Screen();
+            Assert.True(screen.IndexOf("子供") < screen.IndexOf("学生") && screen.IndexOf("学生") < screen.IndexOf("若者"), screen);
+            TestGame.Run("soft1", "wait:3", "ok", "wait:5");
+            Assert.Contains("丸ﾃｰﾌﾞﾙを購入しまし", TestGame.Screen());
+            SkipTalk();
+            Assert.Equal(SubForm.TYPE_TABLE_CHANGE, TestGame.Top().type_);
+            Assert.Equal(1, round.haveNum_);
+            TestGame.Run("ok", "wait:5");
+            Assert.Same(round, Ap().GetMaps()[0].setmath_node[1].furniture_set);
+            // short of money for a set not in stock
+            Ap().save_.lngs[0] = 100;
+            TestGame.Run("ok", "wait:5", "open:47,setMath_index=0", "wait:3", "ok", "wait:3", "down", "ok", "wait:3");
+            Assert.Contains("資金が足りません", TestGame.Screen());
+            Assert.Null(Ap().GetMaps()[0].setmath_node[0].furniture_set);
+            // a saved game gets its tables back; a new game starts without them
+            Ap().SaveGame();
+            Ap().GetMaps()[0].setmath_node[1].furniture_set = null;
+            Assert.True(Ap().LoadGame());
+            Assert.Same(Ap().furnitureSet_[1], Ap().GetMaps()[0].setmath_node[1].furniture_set);
+            TestGame.Reset(false);
+            Assert.Null(Ap().GetMaps()[0].setmath_node[1].furniture_set);
+        }
+
+        [Fact]
+        public void Job17_AreaInfoFromTheInfoMenuBrowsesTheStores()
+        {
+            TestGame.Reset();
+            TestGame.Run("down", "down", "down", "ok", "wait:3", "down", "ok", "wait:3");
+            SkipTalk();
+            Assert.Equal(SubForm.TYPE_AREA_INFO_FROM_M, TestGame.Top().type_);
+            Assert.Contains("周辺地域", TestGame.Screen());
+            Assert.Contains("1号店", TestGame.Screen());
+            TestGame.Run("right", "wait:8");
+            Assert.Contains("駅前店", TestGame.Screen());
+            Assert.Contains("3000000円", TestGame.Screen());
+            TestGame.Run("ok", "wait:3");
+            Assert.Null(TestGame.Top());
+            Assert.Equal(3000000, Money());
+        }
+
+        [Fact]
+        public void Job18_PayDayPaysTheWorkedMonthsOrShowsTheDetails()
+        {
+            TestGame.Reset(false);
+            ClerkData c0 = Ap().clerkData_[0];
+            c0.goWorkMonthNum_ = 0x7;
+            int pay = c0.salary_ * 3;
+            TestGame.Run("open:54:" + pay, "wait:3");
+            Assert.Contains(pay + "円", TestGame.Screen());
+            TestGame.Run("down", "ok", "wait:3");
+            SkipTalk();
+            Assert.Equal(SubForm.TYPE_CLERK_ALL, TestGame.Top().type_);
+            Assert.Equal(2, TestGame.Top().page_);
+            TestGame.Run("soft2", "wait:3", "up", "ok", "wait:5");
+            Assert.Equal(3000000 - pay, Money());
+            Assert.Equal(0, c0.goWorkMonthNum_);
+            Assert.Contains("お給料を支払いました。", TestGame.Screen());
+        }
+
+        [Fact]
+        public void Job19_IngredientSearchPaysGoesAndBringsTheFindsHome()
+        {
+            TestGame.Reset(false);
+            game.GameUtil.SetSeed(5);
+            TestGame.Run("open:56", "wait:3");
+            SkipTalk();
+            Assert.Contains("裏山", TestGame.Screen());
+            TestGame.Run("ok", "wait:5");
+            Assert.Equal(SubForm.TYPE_FOODSEARCH_MAIN, TestGame.Top().type_);
+            Assert.Equal(3000000 - 50000, Money());
+            TestGame.Run("wait:1200");
+            Assert.Contains("散策が終了しました。", TestGame.Screen());
+            int found = Pd().getFsItem_now[0];
+            long picked = Pd().getFsItem_now[2];
+            int have = 0;
+            foreach (Food f in Ap().food_)
+            {
+                have += f.haveNum_;
+            }
+            TestGame.Run("ok", "wait:20");
+            Assert.Contains("食材探しから帰ってきました", TestGame.Screen());
+            int after = 0;
+            foreach (Food f in Ap().food_)
+            {
+                after += f.haveNum_;
+            }
+            Assert.True(found > 0);
+            Assert.Equal(have + found, after);
+            Assert.Equal(3000000 - 50000 + picked, Money());
+            Assert.False(Ap().fs_[0].new_);
+        }
+    }
+}
