@@ -43,7 +43,7 @@ namespace form
             case 0x000D0000:
                 if (page_ != value)
                 {
-                    kairo.unity.form.FormBase fb = formMan_.GetCurrentForm();
+                    kairo.unity.form.FormBase fb = formMan_.GetTopForm();
                     if (fb.GetId() == 4)
                     {
                         SubForm subf = (SubForm)fb;

@@ -210,7 +210,7 @@ namespace form
 				if (havenum2 > 0)
 				{
 					g.SetColor(SC_WINDOW_BLUE);
-					g.DrawString(LT("", havenum2), 120, 187, 2);
+					g.DrawString(LT("完成品を<0>個所持しています", havenum2), 120, 187, 2);
 				}
 				else
 				{

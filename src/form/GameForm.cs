@@ -17,7 +17,7 @@ namespace form
         {
         }
 
-        /// <summary>店の名前と所持金を描く.</summary>
+        /// <summary>店の名前と所持金、お知らせ (AddPopupMessage) を描く.</summary>
         public override void Draw(Graphics g)
         {
             main.AppData apdat = main.AppData.GetInstance();
@@ -25,6 +25,7 @@ namespace form
             g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
             g.DrawString(store.name_, 4, VIEW_Y + 4);
             g.DrawString("所持金 " + main.AppData.CommaSeparate(apdat.save_.lngs[0]) + "円", 4, VIEW_Y + 20);
+            apdat.DrawPopupMessages(g);
         }
 
         /// <summary>サブ画面を積む.</summary>

@@ -3,8 +3,8 @@ namespace game
     /// <summary>ゲーム画面のカメラ（状態と位置だけを持つ）.</summary>
     public class Camera
     {
-        /// <summary>0: 人物に寄っている, 1: 通常.</summary>
-        public int state_ = 1;
+        /// <summary>0: 通常, 1: お客さんを追っている (お客さん情報で決定したとき).</summary>
+        public int state_;
 
         public int x_;
 

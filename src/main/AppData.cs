@@ -213,7 +213,7 @@ namespace main
             return JsonSerializer.Deserialize<T>(File.ReadAllText(path), JSON);
         }
 
-        /// <summary>マスタデータの表を読み直す (進行状況は最初の状態になる).</summary>
+        /// <summary>マスタデータの表を読み直す (進行状況, マップの人物, カメラ, 表示する店は最初の状態になる).</summary>
         void LoadTables()
         {
             clerkData_ = Read<ClerkData[]>("clerk.json");
@@ -232,6 +232,10 @@ namespace main
             store_ = Read<Store[]>("store.json");
             Menu.COMPATIBILITY_MENUFOOD = Read<int[][]>("compatibility.json");
             ResolveClerks();
+            // マップの人物とカメラ, 表示する店 (1 号店) も最初の状態にする
+            hm = new global::game.HumanManager();
+            camera = new global::game.Camera();
+            nowStoreIndex_ = 0;
         }
 
         /// <summary>店員の職業 job_ を job_id_ から引き, 能力を求める.</summary>

@@ -39,6 +39,7 @@ namespace main
 
             FormManager fm = FormManager.GetInstance();
             apdat.frmGame_ = new GameForm();
+            apdat.frmTitle_ = new TitleForm();
             fm.ChangeCurrentForm(apdat.frmGame_, false);
             apdat.Push(new SubForm(SubForm.TYPE_MAIN_MENU));
             g_ = new Graphics();
