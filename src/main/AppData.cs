@@ -62,7 +62,6 @@ namespace main
         public AppData()
         {
             instance_ = this;
-            camera = new global::game.Camera();
         }
 
         public static int APPSAVEI_PADMODE;
@@ -214,7 +213,7 @@ namespace main
             return JsonSerializer.Deserialize<T>(File.ReadAllText(path), JSON);
         }
 
-        /// <summary>マスタデータの表を読み直す (進行状況は最初の状態になる).</summary>
+        /// <summary>マスタデータの表を読み直す (進行状況, マップの人物, カメラ, 表示する店は最初の状態になる).</summary>
         void LoadTables()
         {
             clerkData_ = Read<ClerkData[]>("clerk.json");
@@ -233,6 +232,11 @@ namespace main
             store_ = Read<Store[]>("store.json");
             Menu.COMPATIBILITY_MENUFOOD = Read<int[][]>("compatibility.json");
             ResolveClerks();
+            // マップとその人物, カメラ, 表示する店 (1 号店) も最初の状態にする
+            maps_ = null;
+            hm = new global::game.HumanManager();
+            camera = new global::game.Camera();
+            nowStoreIndex_ = 0;
         }
 
         /// <summary>店員の職業 job_ を job_id_ から引き, 能力を求める.</summary>
@@ -259,9 +263,6 @@ namespace main
             int menuType = PlayerData.GetInstance().initMenuSelect_;
             LoadTables();
             PlayerData pd = PlayerData.Create();
-            hm = new global::game.HumanManager();
-            maps_ = null;
-            nowStoreIndex_ = 0;
             pd.initMenuSelect_ = menuType;
             pd.now_store[0] = store_[0];
             pd.nowStoreNum = 1;
@@ -314,8 +315,6 @@ namespace main
             }
             LoadTables();
             PlayerData pd = PlayerData.Create();
-            hm = new global::game.HumanManager();
-            nowStoreIndex_ = 0;
             Dictionary<string, JsonElement> p = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(save.strs[SAVES_PROGRESS], JSON);
             PutTable(clerkData_, p["clerk"]);
             PutTable(food_, p["food"]);
@@ -349,7 +348,6 @@ namespace main
                 pd.pumpkin_sellItem.AddElement(item);
             }
             // 店のスロットごとのテーブルの場所に置いたテーブルセット (無しは -1)
-            maps_ = null;
             int[][] tables = p["tables"].Deserialize<int[][]>(JSON);
             for (int s = 0; s < tables.Length; s++)
             {
