@@ -198,6 +198,9 @@ namespace main
             resFurniture_ = new Resource(furnitureImg, furnitureSeb);
             resMinigame_ = new Resource(16, 16);
 
+            // 出版元のアカウント (サインインしていない)
+            dataMgr = new KairoLibrary.kairo.unity.ui.SDKDataManager();
+
             sysSave_ = new Property("system");
             sysSave_.SetSize(32, 1, 1, 1);
             // ファイルが無いときのパッドは簡易表示 (GamePad.MODE_PLAIN)

@@ -130,7 +130,8 @@ namespace surface
             }
             if (horizontal)
             {
-                int mid = (a.x * 2 + a.w + b.x * 2 + b.w) / 4;
+                // 分け目は重なった所の中に置く (外に出すと間に押せない所ができる)
+                int mid = System.Math.Max(b.x, System.Math.Min(a.x + a.w, (a.x * 2 + a.w + b.x * 2 + b.w) / 4));
                 int right = b.x + b.w;
                 a.w = System.Math.Min(a.x + a.w, mid) - a.x;
                 b.x = System.Math.Max(b.x, mid);
@@ -138,7 +139,7 @@ namespace surface
             }
             else
             {
-                int mid = (a.y * 2 + a.h + b.y * 2 + b.h) / 4;
+                int mid = System.Math.Max(b.y, System.Math.Min(a.y + a.h, (a.y * 2 + a.h + b.y * 2 + b.h) / 4));
                 int bottom = b.y + b.h;
                 a.h = System.Math.Min(a.y + a.h, mid) - a.y;
                 b.y = System.Math.Max(b.y, mid);
