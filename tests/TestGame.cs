@@ -43,6 +43,7 @@ namespace tests
         {
             Game();
             AppData apdat = AppData.GetInstance();
+            data.PlayerData.GetInstance().initMenuSelect_ = 0;
             apdat.NewGame(0, "");
             FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
             if (menu)
