@@ -879,7 +879,7 @@ namespace form
 			} else if(type_ == TYPE_MENU_INFO){
 				Menu menu = null;
 				int[] setIndex = p_data.now_store[Menu.menuSet_storeIndex].menu_set;
-				if(setIndex[Menu.menuSet_index] != 0){
+				if(setIndex[Menu.menuSet_index] != MENUSET_TOPINDEX){
 					menu = apdat_.menu_[setIndex[Menu.menuSet_index]];
 				}
 				surface.GameView.AddTouch(2);
@@ -1001,7 +1001,7 @@ namespace form
 					
 					if(Jp()){
 						g.SetColor(SC_WINDOW_BLUE);
-						g.DrawString(LT("", tempNum), 120-18, 153+2, Graphics.RIGHT);
+						g.DrawString(LT("<0>", tempNum), 120-18, 153+2, Graphics.RIGHT);
 						g.DrawString(LT("/ <0>個提供中", (tempNum-menu.haveNum_)), 120-4, 153+2, Graphics.HLEFT);
 					} else {
 						string base_ = LT("", tempNum);

@@ -17,6 +17,13 @@ namespace form
         {
         }
 
+        /// <summary>店のお客さんと店員を 1 フレーム進める (注文の画面で帰ると決めたお客さんはここで席を立つ).</summary>
+        public override bool Update()
+        {
+            main.AppData.GetInstance().hm.Update();
+            return true;
+        }
+
         /// <summary>店の名前と所持金を描く.</summary>
         public override void Draw(Graphics g)
         {

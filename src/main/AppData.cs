@@ -258,6 +258,7 @@ namespace main
             int menuType = PlayerData.GetInstance().initMenuSelect_;
             LoadTables();
             PlayerData pd = PlayerData.Create();
+            hm = new game.HumanManager();
             pd.initMenuSelect_ = menuType;
             pd.now_store[0] = store_[0];
             pd.nowStoreNum = 1;
@@ -310,6 +311,7 @@ namespace main
             }
             LoadTables();
             PlayerData pd = PlayerData.Create();
+            hm = new game.HumanManager();
             Dictionary<string, JsonElement> p = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(save.strs[SAVES_PROGRESS], JSON);
             PutTable(clerkData_, p["clerk"]);
             PutTable(food_, p["food"]);
