@@ -879,7 +879,7 @@ namespace form
 			} else if(type_ == TYPE_MENU_INFO){
 				Menu menu = null;
 				int[] setIndex = p_data.now_store[Menu.menuSet_storeIndex].menu_set;
-				if(setIndex[Menu.menuSet_index] != 0){
+				if(setIndex[Menu.menuSet_index] != MENUSET_TOPINDEX){
 					menu = apdat_.menu_[setIndex[Menu.menuSet_index]];
 				}
 				surface.GameView.AddTouch(2);

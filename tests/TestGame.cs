@@ -39,11 +39,11 @@ namespace tests
         }
 
         /// <summary>A new game with the shop screen and the in-game menu on it; `menu` false leaves the shop screen alone.</summary>
-        public static void Reset(bool menu = true)
+        public static void Reset(bool menu = true, int cuisine = 0)
         {
             Game();
             AppData apdat = AppData.GetInstance();
-            data.PlayerData.GetInstance().initMenuSelect_ = 0;
+            data.PlayerData.GetInstance().initMenuSelect_ = cuisine;
             apdat.NewGame(0, "");
             FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
             if (menu)
