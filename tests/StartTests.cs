@@ -17,14 +17,19 @@ namespace tests
         }
 
         [Fact]
-        public void TheStartOpensTheMenuAndDownOkOpensTheSecondRow()
+        public void TheStartOpensTheMenuAndDownOkOpensTheSecondRowsWindow()
         {
             TestGame.Game();
             Assert.Contains("料理ﾒﾆｭｰ", TestGame.firstScreen_);
             Assert.Contains("経営計画", TestGame.firstScreen_);
             TestGame.Reset();
             TestGame.Run("down", "ok", "wait:3");
-            Assert.NotEqual(SubForm.TYPE_MAIN_MENU, TestGame.Top().type_);
+            // 経営計画 opens the plan window (46) for the store, with the secretary's talk over it; the menus close
+            FormManager fm = FormManager.GetInstance();
+            SubForm plan = (SubForm)fm.GetForm(1);
+            Assert.Equal(SubForm.TYPE_LEADER_STUDY2, plan.type_);
+            Assert.Equal(SubForm.TYPE_TALK, TestGame.Top().type_);
+            Assert.Same(TestGame.Top(), fm.GetForm(2));
         }
     }
 }
