@@ -10,14 +10,6 @@ namespace tests
     /// <summary>Jobs 1-6 and 27: talk and dialogs, the in-game menu, save, settings, manual, score tally, update dialog.</summary>
     public class JobsaTests
     {
-        /// <summary>Presses ok until no talk is on top (first-time explanations of the secretary).</summary>
-        static void SkipTalks()
-        {
-            for (int i = 0; i < 20 && TestGame.Top() != null && TestGame.Top().type_ == SubForm.TYPE_TALK; i++)
-            {
-                TestGame.Run("ok", "wait:2");
-            }
-        }
 
         /// <summary>Screen position of a text drawn in the last frame, plus a few pixels (for taps).</summary>
         static string TapOn(string text)
@@ -120,7 +112,7 @@ namespace tests
                 TestGame.Reset();
                 TestGame.Run((string[])row[0]);
                 TestGame.Run("wait:3");
-                SkipTalks();
+                TestGame.CloseTalks();
                 Assert.Equal((int)row[1], TestGame.Top().type_);
             }
 

@@ -8,14 +8,6 @@ namespace tests
     /// <summary>Jobs 7, 8, 9, 20, 25, 26: title side, store switch, customers, reward notices, store info, explanations.</summary>
     public class JobsbTests
     {
-        /// <summary>Closes the talk windows that an event put on top.</summary>
-        static void CloseTalks()
-        {
-            for (int i = 0; i < 10 && TestGame.Top() != null && TestGame.Top().type_ == SubForm.TYPE_TALK; i++)
-            {
-                TestGame.Run("wait:60", "ok", "wait:2");
-            }
-        }
 
         [Fact]
         public void Job7_SlotMenusReturnTheRowAndNewGameStartsTheChosenCuisineAndName()
@@ -84,7 +76,7 @@ namespace tests
             TestGame.Reset();
             AppData ap = AppData.GetInstance();
             TestGame.Run("open:61", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             TestGame.Run("right", "down", "ok", "wait:2");
             Assert.Equal(SubForm.TYPE_GUEST_INFO_FROM_G, TestGame.Top().type_);
             Assert.Contains("野球部員", TestGame.Texts());
@@ -142,7 +134,7 @@ namespace tests
             AppData ap = AppData.GetInstance();
             PlayerData.GetInstance().AddNewStore(1, 1, 0);
             TestGame.Run("open:84", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Contains("店舗情報 1/3", TestGame.Texts());
             Assert.Contains("2種", TestGame.Texts());       // the two recipes of a new game
             TestGame.Run("right", "right", "down", "wait:2");
@@ -153,7 +145,7 @@ namespace tests
             Recipe tempura = ap.recipe_[0];
             ap.menu_[tempura.new_menu_].haveNum_ = 2;
             TestGame.Run("open:82", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Contains("天ぷらの作り方", TestGame.Texts());
             Assert.Contains("2", TestGame.Texts());
             TestGame.Run("right", "wait:2");
@@ -194,7 +186,7 @@ namespace tests
                 ap.recipe_[i].state_ = 0;
             }
             TestGame.Run("open:82", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MAIN_MENU, TestGame.Top().type_);
         }
 

@@ -19,14 +19,6 @@ namespace tests
             return TestGame.Top() == null ? -1 : TestGame.Top().type_;
         }
 
-        /// <summary>Reads every talk on top to its end (ok flushes, ok closes).</summary>
-        static void SkipTalks()
-        {
-            for (int i = 0; i < 20 && TopType() == SubForm.TYPE_TALK; i++)
-            {
-                TestGame.Run("ok", "wait:2");
-            }
-        }
 
         /// <summary>Reads every talk on top to its end and returns all their texts in one string.</summary>
         static string TalkText()
@@ -46,7 +38,7 @@ namespace tests
         {
             TestGame.Reset();
             TestGame.Run("down", "down", "ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_CLERK_MANAGER, TopType());
         }
 
@@ -58,7 +50,7 @@ namespace tests
             Assert.Contains("店員編成を行えます。", TestGame.Texts());
             // kitchen slot 0 (clerk 0): catch, 入れ替え, then hall slot 0 (clerk 2)
             TestGame.Run("right", "ok", "wait:2", "ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             TestGame.Run("down", "ok", "wait:2");
             Assert.Equal(2, st.clerk_kitchen[0]);
             Assert.Equal(0, st.clerk_hall[0]);
@@ -76,7 +68,7 @@ namespace tests
             Assert.Equal(0, PlayerData.GetInstance().clerks_stock.Size());
             Assert.Equal(1, Ap().clerkData_[3].jobInfo_);
             Assert.Equal(0, Ap().clerkData_[3].nowStoreIndex);
-            SkipTalks();
+            TestGame.CloseTalks();
             TestGame.Run("soft2", "wait:2", "soft2", "wait:2");
             Assert.Null(TestGame.Top());
             Assert.Equal(Ap().clerkData_[0].disp_v[1] + Ap().clerkData_[3].disp_v[1], st.param_[3]);
@@ -102,7 +94,7 @@ namespace tests
             // 情報を見る → 店員一覧
             TestGame.Reset();
             TestGame.Run("down", "down", "down", "ok", "wait:3", "up", "ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_CLERK_ALL, TopType());
             Assert.Contains("店員一覧 1/4", TestGame.Texts());
             Assert.Contains("高橋 美咲", TestGame.Texts());
@@ -133,7 +125,7 @@ namespace tests
             Assert.Equal(1, c.job_lv_[1]);
             Assert.Equal(10, c.skill_equipId[0]);
             TestGame.Run("ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_JOB_CHANGE_SETSKILL, TopType());
             // slot 1: learned skills are 料理上手 (調理) and 元気 (体力)
             TestGame.Run("down", "ok", "wait:3");
@@ -152,7 +144,7 @@ namespace tests
             TestGame.Run("down", "ok", "wait:3", "ok", "wait:2");
             Assert.Equal(SubForm.TYPE_TALK, TopType());
             Assert.Contains("山田 太郎", TestGame.Texts());
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Null(TestGame.Top());
         }
 
@@ -163,12 +155,12 @@ namespace tests
             PlayerData pd = PlayerData.GetInstance();
             game.GameUtil.SetSeed(1);
             TestGame.Run("open:78,mplan_index=0", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_CLERK_JOBOFFER, TopType());
             Assert.Contains("タッチで採用する", TestGame.Texts());
             string shown = TestGame.Screen();
             TestGame.Run("ok", "wait:3", "ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Null(TestGame.Top());
             Assert.Equal(5, pd.clerks.Size());
             ClerkData hired = Ap().clerkData_[((JInteger)pd.clerks.ElementAt(4)).IntValue()];
@@ -181,7 +173,7 @@ namespace tests
             TestGame.Reset(false);
             Ap().mplan_[0].state_ = 5;
             TestGame.Run("open:78,mplan_index=0", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             TestGame.Run("soft2", "wait:3");
             Assert.Contains("今回の採用は見送りますか", TestGame.Texts());
             TestGame.Run("ok", "wait:3");
@@ -195,7 +187,7 @@ namespace tests
         {
             OpenManager();
             TestGame.Run("right", "soft1", "wait:3", "ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MENUPROVIDE, TopType());
             Assert.Contains("親子丼", TestGame.Texts());
             // 親子丼 raises cooking
@@ -216,7 +208,7 @@ namespace tests
             OpenManager();
             // fill hall slot 1 from the break room, then hall slot 2 finds it empty
             TestGame.Run("right", "down", "right", "ok", "wait:3", "ok", "wait:3");
-            SkipTalks();
+            TestGame.CloseTalks();
             TestGame.Run("right", "ok", "wait:3");
             Assert.Contains("控室に待機", TalkText());
             Assert.Equal(SubForm.TYPE_CLERK_MANAGER, TopType());

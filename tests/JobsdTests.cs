@@ -8,14 +8,6 @@ namespace tests
     /// <summary>Jobs 13 (dish research), 14 (menu line-up and strengthening), 22 (a customer's order), 23 (food shop).</summary>
     public class JobsdTests
     {
-        /// <summary>Closes the talk windows on top (each ok reveals the text or turns the page).</summary>
-        static void CloseTalks()
-        {
-            for (int i = 0; i < 20 && TestGame.Top() != null && TestGame.Top().type_ == SubForm.TYPE_TALK; i++)
-            {
-                TestGame.Run("ok", "wait:2");
-            }
-        }
 
         static void MarkEvent(int id)
         {
@@ -29,7 +21,7 @@ namespace tests
             MarkEvent(198);
             AppData ap = AppData.GetInstance();
             TestGame.Run("ok", "wait:2", "ok", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MENU_DEVELOP, TestGame.Top().type_);
             // chef: the second kitchen clerk; dish: the second one; food B (filled on the first visit): taken off
             TestGame.Run("ok", "wait:2", "down", "ok", "wait:2", "down", "ok", "wait:2", "down", "ok", "wait:2");
@@ -41,7 +33,7 @@ namespace tests
             TestGame.Run("down", "ok", "wait:2");
             Assert.Contains("開発をスタートします", TestGame.Texts());
             TestGame.Run("ok", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(PlayerData.STUDY_ACT, PlayerData.study_state);
             Assert.Equal(1, ap.menu_[1].devel_num_);
             Assert.Equal(1, ap.clerkData_[1].study_num_);
@@ -54,7 +46,7 @@ namespace tests
             Assert.Equal(taste, ap.menu_[1].menu_taste_);
             Assert.Equal(PlayerData.STUDY_NONE, PlayerData.study_state);
             Assert.Equal(SubForm.TYPE_TALK, TestGame.Top().type_);
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MENU_DEVELOP, TestGame.Top().type_);
         }
 
@@ -64,13 +56,13 @@ namespace tests
             TestGame.Reset(false, 1);
             AppData ap = AppData.GetInstance();
             TestGame.Run("open:36", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             // 餃子 with 豚肉 and 醤油 is a recipe of the book
             TestGame.Run("down", "ok", "wait:2", "down", "ok", "wait:2", "down", "ok", "wait:2", "down", "down", "ok", "wait:2");
             TestGame.Run("down", "ok", "wait:2", "left", "ok", "wait:2");
             Assert.Contains("レシピの組み合わせです!", TestGame.Texts());
             TestGame.Run("down", "ok", "wait:2", "ok", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(PlayerData.STUDY_NEWMENU_ACT, PlayerData.study_state);
 
             // the research ends as the game's clock would end it, then the two notices
@@ -97,7 +89,7 @@ namespace tests
             PlayerData.menuDev_selectClerk.disp_v[3] = 1;
             TestGame.Run("up", "ok", "wait:60");
             Assert.Contains("シェフの研究力が足りない", TestGame.Screen());
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(PlayerData.STUDY_NONE, PlayerData.study_state);
             // back returns the held food; with no food at all the food list refuses to open
             TestGame.Run("soft2", "wait:2");
@@ -120,14 +112,14 @@ namespace tests
             Assert.Equal(SubForm.TYPE_MENU_SET, TestGame.Top().type_);
             // slot 0, "強化する", キャベツ
             TestGame.Run("ok", "ok", "wait:2", "ok", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MENUSTREN_FOODSELECT, TestGame.Top().type_);
             int taste = ap.menu_[0].menu_taste_;
             TestGame.Run("ok", "wait:2", "ok", "wait:2", "ok", "wait:2");
             Assert.True(ap.menu_[0].menu_taste_ > taste);
             Assert.Equal(2, ap.food_[0].haveNum_);
             TestGame.Run("soft2", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             // slot 1, "能力を見る": 2 owned + 1 served
             TestGame.Run("right", "ok", "down", "down", "ok", "wait:2");
             Assert.Contains("親子丼", TestGame.Texts());
@@ -137,7 +129,7 @@ namespace tests
             Assert.Equal(SubForm.MENUSET_TOPINDEX, store.menu_set[1]);
             Assert.Equal(3, ap.menu_[1].haveNum_);
             TestGame.Run("soft2", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Null(TestGame.Top());
         }
 
@@ -193,16 +185,16 @@ namespace tests
             Assert.Contains("食材の購入", TestGame.Texts());
             AppData ap = AppData.GetInstance();
             TestGame.Run("down", "down", "ok", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Contains("パンプキン商会", TestGame.Texts());
             // ﾄﾏﾄ: 4000 yen, 5 in stock
             TestGame.Run("ok", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Equal(2996000, ap.save_.lngs[0]);
             Assert.Equal(1, ap.food_[2].haveNum_);
             Assert.Equal(4, ((int[])PlayerData.GetInstance().pumpkin_sellItem.ElementAt(0))[1]);
             TestGame.Run("soft2", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.Null(TestGame.Top());
         }
 
@@ -213,7 +205,7 @@ namespace tests
             AppData ap = AppData.GetInstance();
             java.util.Vector sell = PlayerData.GetInstance().pumpkin_sellItem;
             TestGame.Run("open:80", "wait:2");
-            CloseTalks();
+            TestGame.CloseTalks();
             ap.save_.lngs[0] = 1000;
             TestGame.Run("ok", "wait:2");
             Assert.Contains("資金が足りません", TestGame.Texts());
@@ -230,7 +222,7 @@ namespace tests
             Assert.Equal(100000, ap.save_.lngs[0]);
             TestGame.Run("up", "ok", "wait:2");
             Assert.Equal(96000, ap.save_.lngs[0]);
-            CloseTalks();
+            TestGame.CloseTalks();
             Assert.True(ap.CheckAlreadyEvent(72));
             Assert.Null(TestGame.Top());
         }

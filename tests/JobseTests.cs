@@ -23,21 +23,13 @@ namespace tests
             return Ap().save_.lngs[0];
         }
 
-        /// <summary>Reads every talk page on top (ok) until another window shows.</summary>
-        static void SkipTalk()
-        {
-            for (int i = 0; i < 30 && TestGame.Top() != null && TestGame.Top().type_ == SubForm.TYPE_TALK; i++)
-            {
-                TestGame.Run("ok", "wait:20");
-            }
-        }
 
         /// <summary>Menu → 経営計画, past the first-time talk, to the plan list; then `down` rows and ok.</summary>
         static void ChoosePlan(int row)
         {
             TestGame.Reset();
             TestGame.Run("down", "ok", "wait:3");
-            SkipTalk();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_LEADER_STUDY2, TestGame.Top().type_);
             for (int i = 0; i < row; i++)
             {
@@ -59,7 +51,7 @@ namespace tests
             ManagePlan plan = Ap().mplan_[1];
             Assert.Equal(1, Pd().now_store[0].acting_leaderInstructId_);
             Assert.Equal(new int[] { 1, 3, 6, 0 }, plan.acting_dataAry);
-            SkipTalk();
+            TestGame.CloseTalks();
             TestGame.Run("open:72,mplan_index=1", "wait:110");
             Assert.Equal(1, Pd().now_store[0].root_floor_);
             Assert.Equal(0, Pd().now_store[0].root_regi_);
@@ -80,12 +72,12 @@ namespace tests
             Assert.Contains("駅前店", TestGame.Screen());
             TestGame.Run("ok", "wait:5");
             Assert.Equal(0, Money());
-            SkipTalk();
+            TestGame.CloseTalks();
             TestGame.Run("open:73,mplan_index=4", "wait:130");
             Assert.Same(Ap().store_[1], Pd().now_store[1]);
             Assert.Equal(2, Pd().nowStoreNum);
             Assert.Contains("新しいお店がオープンしました", TestGame.Screen());
-            SkipTalk();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_CLERK_MANAGER, TestGame.Top().type_);
 
             // the extension and move fades act on the slot the area map chose
@@ -108,7 +100,7 @@ namespace tests
             Assert.Contains("レイアウトが変わっていませ", TestGame.Screen());
             Assert.Equal(3000000, Money());
             // short of money on the layout window
-            SkipTalk();
+            TestGame.CloseTalks();
             Ap().save_.lngs[0] = 1000;
             TestGame.Run("up", "right", "ok", "ok", "wait:3");
             Assert.Contains("資金が足りません", TestGame.Screen());
@@ -119,7 +111,7 @@ namespace tests
             // the hiring plan without the money
             TestGame.Reset();
             TestGame.Run("down", "ok", "wait:3");
-            SkipTalk();
+            TestGame.CloseTalks();
             // the first plan's explanation starts on the first page of its box
             Assert.Contains("新しい店員を募集します。", TestGame.Screen());
             Ap().save_.lngs[0] = 1000;
@@ -150,7 +142,7 @@ namespace tests
             Assert.Equal(2, wood.haveNum_);
             Assert.Equal(0, round.haveNum_);
             // store it away
-            SkipTalk();
+            TestGame.CloseTalks();
             TestGame.Run("open:47,setMath_index=0", "wait:3", "ok", "wait:3", "up", "up", "ok", "wait:3", "ok", "wait:3");
             Assert.Null(Ap().GetMaps()[0].setmath_node[0].furniture_set);
             Assert.Equal(1, round.haveNum_);
@@ -167,7 +159,7 @@ namespace tests
             Assert.True(screen.IndexOf("子供") < screen.IndexOf("学生") && screen.IndexOf("学生") < screen.IndexOf("若者"), screen);
             TestGame.Run("soft1", "wait:3", "ok", "wait:5");
             Assert.Contains("丸ﾃｰﾌﾞﾙを購入しまし", TestGame.Screen());
-            SkipTalk();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_TABLE_CHANGE, TestGame.Top().type_);
             Assert.Equal(1, round.haveNum_);
             TestGame.Run("ok", "wait:5");
@@ -191,7 +183,7 @@ namespace tests
         {
             TestGame.Reset();
             TestGame.Run("down", "down", "down", "ok", "wait:3", "down", "ok", "wait:3");
-            SkipTalk();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_AREA_INFO_FROM_M, TestGame.Top().type_);
             Assert.Contains("周辺地域", TestGame.Screen());
             Assert.Contains("1号店", TestGame.Screen());
@@ -213,7 +205,7 @@ namespace tests
             TestGame.Run("open:54:" + pay, "wait:3");
             Assert.Contains(pay + "円", TestGame.Screen());
             TestGame.Run("down", "ok", "wait:3");
-            SkipTalk();
+            TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_CLERK_ALL, TestGame.Top().type_);
             Assert.Equal(2, TestGame.Top().page_);
             TestGame.Run("soft2", "wait:3", "up", "ok", "wait:5");
@@ -228,7 +220,7 @@ namespace tests
             TestGame.Reset(false);
             game.GameUtil.SetSeed(5);
             TestGame.Run("open:56", "wait:3");
-            SkipTalk();
+            TestGame.CloseTalks();
             Assert.Contains("裏山", TestGame.Screen());
             TestGame.Run("ok", "wait:5");
             Assert.Equal(SubForm.TYPE_FOODSEARCH_MAIN, TestGame.Top().type_);

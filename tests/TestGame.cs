@@ -80,6 +80,15 @@ namespace tests
             return string.Join("\n", Texts());
         }
 
+        /// <summary>Reads the talk windows on top to their end (ok reveals the text or turns the page), until another window shows.</summary>
+        public static void CloseTalks()
+        {
+            for (int i = 0; i < 30 && Top() != null && Top().type_ == SubForm.TYPE_TALK; i++)
+            {
+                Run("ok", "wait:20");
+            }
+        }
+
         /// <summary>The form on top.</summary>
         public static SubForm Top()
         {
