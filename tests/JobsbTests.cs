@@ -8,7 +8,6 @@ namespace tests
     /// <summary>Jobs 7, 8, 9, 20, 25, 26: title side, store switch, customers, reward notices, store info, explanations.</summary>
     public class JobsbTests
     {
-
         [Fact]
         public void Job7_SlotMenusReturnTheRowAndNewGameStartsTheChosenCuisineAndName()
         {

@@ -19,7 +19,6 @@ namespace tests
             return TestGame.Top() == null ? -1 : TestGame.Top().type_;
         }
 
-
         /// <summary>Reads every talk on top to its end and returns all their texts in one string.</summary>
         static string TalkText()
         {

@@ -8,7 +8,6 @@ namespace tests
     /// <summary>Jobs 13 (dish research), 14 (menu line-up and strengthening), 22 (a customer's order), 23 (food shop).</summary>
     public class JobsdTests
     {
-
         static void MarkEvent(int id)
         {
             AppData.GetInstance().save_.bins[0][id >> 3] |= (byte)(1 << (id & 7));

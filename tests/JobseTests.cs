@@ -23,7 +23,6 @@ namespace tests
             return Ap().save_.lngs[0];
         }
 
-
         /// <summary>Menu → 経営計画, past the first-time talk, to the plan list; then `down` rows and ok.</summary>
         static void ChoosePlan(int row)
         {
