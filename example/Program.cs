@@ -11,7 +11,8 @@ namespace example
     /// <summary>
     /// Unity の代わりにゲームを動かすホスト. 引数を入力に変えてフレームを回し、最後の画面の文字を上から順に出す.
     /// 引数: up down left right ok soft1 soft2 soft3 soft4 (キー), tap:X,Y (画面座標のタップ), wait:N (Nフレーム),
-    /// open:TYPE[:VALUE1][,FIELD=N…] (ウィンドウを開く), debug (デバッグフォーム).
+    /// open:TYPE[:VALUE1][,FIELD=N…] (ウィンドウを開く), debug (デバッグフォーム), text:NAME (次の文字入力に打つ文字),
+    /// key:N (キーのビット N を押す).
     /// セーブの置き場は環境変数 GAME_SAVE_DIR (無ければ ./saves).
     /// </summary>
     public static class Program
@@ -49,6 +50,14 @@ namespace example
                 string[] xy = arg.Substring(4).Split(',');
                 ((SurfaceManager)canvas.GetSurfaceManager()).Tap(int.Parse(xy[0]), int.Parse(xy[1]));
             }
+            else if (arg.StartsWith("key:"))
+            {
+                canvas.KeyClick(1 << int.Parse(arg.Substring(4)));
+            }
+            else if (arg.StartsWith("text:"))
+            {
+                panel.MainPanel.typed_ = arg.Substring(5);
+            }
             else if (arg.StartsWith("wait:"))
             {
                 for (int i = int.Parse(arg.Substring(5)); i > 1; i--)
@@ -59,8 +68,8 @@ namespace example
             else if (arg.StartsWith("open:"))
             {
                 string[] parts = arg.Substring(5).Split(',');
-                string[] head = parts[0].Split(':');
-                SubForm sub = head.Length > 1 ? new SubForm(int.Parse(head[0]), int.Parse(head[1])) : new SubForm(int.Parse(head[0]));
+                string[] head = parts[0].Split(':', 2);
+                SubForm sub = Make(int.Parse(head[0]), head.Length > 1 ? head[1] : null);
                 for (int i = 1; i < parts.Length; i++)
                 {
                     string[] kv = parts[i].Split('=');
@@ -76,6 +85,26 @@ namespace example
             {
                 throw new ArgumentException("unknown argument: " + arg);
             }
+        }
+
+        /// <summary>
+        /// ウィンドウ type を作る. 最初のコミットが作り方 (Make…) で作るものはその作り方で (arg は id か文字列),
+        /// ほかは new SubForm(type[, arg]).
+        /// </summary>
+        static SubForm Make(int type, string arg)
+        {
+            switch (type)
+            {
+                case SubForm.TYPE_TALK:
+                    return SubForm.MakeTalkForm(int.Parse(arg), null);
+                case SubForm.TYPE_NEWS:
+                    return SubForm.MakeNews(int.Parse(arg), AppData.GetInstance().save_.strs[0]);
+                case SubForm.TYPE_NO_MYMENU:
+                    return SubForm.MakeNoMymenu(arg);
+                case SubForm.TYPE_UPDATE_DIALOG:
+                    return SubForm.MakeUpdateDialog(arg);
+            }
+            return arg != null ? new SubForm(type, int.Parse(arg)) : new SubForm(type);
         }
 
         /// <summary>最後のフレームが描いた文字を上から順に、最上位のフォームと共に出す.</summary>

@@ -56,7 +56,7 @@ namespace tests
 
             ap.save_.lngs[0] = 1;
             ap.menu_[3].haveNum_ = 0;
-            Assert.True(ap.LoadGame());
+            Assert.True(ap.LoadGame(0));
             pd = PlayerData.GetInstance();
             Assert.Equal(1234567, ap.save_.lngs[0]);
             Assert.Equal(7, ap.menu_[3].haveNum_);

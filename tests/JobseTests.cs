@@ -171,7 +171,7 @@ namespace tests
             // a saved game gets its tables back; a new game starts without them
             Ap().SaveGame();
             Ap().GetMaps()[0].setmath_node[1].furniture_set = null;
-            Assert.True(Ap().LoadGame());
+            Assert.True(Ap().LoadGame(0));
             Assert.Same(Ap().furnitureSet_[1], Ap().GetMaps()[0].setmath_node[1].furniture_set);
             TestGame.Reset(false);
             Assert.Null(Ap().GetMaps()[0].setmath_node[1].furniture_set);

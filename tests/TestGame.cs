@@ -11,14 +11,14 @@ namespace tests
 {
     /// <summary>
     /// The program started once for all tests (its parts are singletons), as the example host starts it.
-    /// Reset() gives each test a fresh game with the game form and the in-game menu, as after the start.
+    /// Reset() gives each test a fresh game with the game form and the in-game menu, as after a new game and its ﾒﾆｭｰ key.
     /// </summary>
     public static class TestGame
     {
         static GameMain game_;
 
-        /// <summary>Texts of the screen right after the start (before any test acted).</summary>
-        public static List<string> firstScreen_;
+        /// <summary>The form on top right after the start (before any test acted).</summary>
+        public static kairo.unity.form.FormBase firstForm_;
 
         public static string saveDir_ = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId);
 
@@ -33,12 +33,12 @@ namespace tests
                 game_ = new GameMain();
                 game_.Start(saveDir_);
                 Run("wait:3");
-                firstScreen_ = Texts();
+                firstForm_ = FormManager.GetInstance().GetTopForm();
             }
             return game_;
         }
 
-        /// <summary>A new game with the shop screen and the in-game menu on it; `menu` false leaves the shop screen alone.</summary>
+        /// <summary>A new game (saved in slot 0) with the shop screen and the in-game menu on it; `menu` false leaves the shop screen alone.</summary>
         public static void Reset(bool menu = true, int cuisine = 0)
         {
             Game();

@@ -5,8 +5,9 @@ namespace form
 {
     /// <summary>
     /// 店の画面 (最初のフォーム). 店の様子の絵は無いので、表示している店の名前と所持金とお知らせだけを描く.
+    /// ソフトキー ﾒﾆｭｰ でゲーム中のメニュー (3) を開く.
     /// </summary>
-    public class GameForm : FormBase
+    public class GameForm : MyFormBase
     {
         /// <summary>ゲーム画面の大きさと位置.</summary>
         public static int VIEW_W = 240;
@@ -15,12 +16,20 @@ namespace form
 
         public GameForm() : base(2)
         {
+            SetSoftLabel(main.AppData.softLabels_[4], null, null, null);
         }
 
-        /// <summary>店のお客さんと店員を 1 フレーム進める (注文の画面で帰ると決めたお客さんはここで席を立つ).</summary>
+        /// <summary>
+        /// 店のお客さんと店員を 1 フレーム進める (注文の画面で帰ると決めたお客さんはここで席を立つ).
+        /// ソフトキー ﾒﾆｭｰ が押されたらメニューを開く.
+        /// </summary>
         public override bool Update()
         {
             main.AppData.GetInstance().hm.Update();
+            if (apdat_.IsPushSoftLabel(4))
+            {
+                Push(new SubForm(SubForm.TYPE_MAIN_MENU));
+            }
             return true;
         }
 

@@ -252,9 +252,10 @@ namespace main
             }
         }
 
-        string SaveName()
+        /// <summary>セーブ枠 slot のセーブの名前.</summary>
+        public static string SaveName(int slot)
         {
-            return saveSlot_ == 0 ? "save" : "save" + saveSlot_;
+            return slot == 0 ? "save" : "save" + slot;
         }
 
         /// <summary>
@@ -298,7 +299,7 @@ namespace main
             }
 
             saveSlot_ = saveSlot;
-            save_ = new Property(SaveName());
+            save_ = new Property(SaveName(saveSlot_));
             save_.SetSize(16, 4, 4, 1);
             save_.bins[0] = new byte[64];
             save_.lngs[0] = START_MONEY;
@@ -307,11 +308,11 @@ namespace main
         }
 
         /// <summary>
-        /// セーブを読んで続きから始める. セーブが無ければ false.
+        /// セーブ枠 saveSlot のセーブを読んで続きから始める. セーブが無ければ false.
         /// </summary>
-        public bool LoadGame()
+        public bool LoadGame(int saveSlot)
         {
-            Property save = new Property(SaveName());
+            Property save = new Property(SaveName(saveSlot));
             if (!save.Load())
             {
                 return false;
@@ -367,6 +368,7 @@ namespace main
             PlayerData.menuDev_selectClerk = dev[3] == -1 ? null : clerkData_[dev[3]];
             PlayerData.study_state = dev[4];
 
+            saveSlot_ = saveSlot;
             save_ = save;
             return true;
         }

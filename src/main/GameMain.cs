@@ -18,7 +18,7 @@ namespace main
         SurfaceManager surfaceMan_;
 
         /// <summary>
-        /// 起動する. セーブフォルダにセーブがあれば読み込み、無ければ新しいゲームを始める.
+        /// 起動する. タイトル画面から始める (セーブの続きか新規開店はタイトルで選ぶ).
         /// </summary>
         /// <param name="saveDir">セーブを置くフォルダ.</param>
         public void Start(string saveDir)
@@ -27,10 +27,6 @@ namespace main
             new IApplication();
             AppData apdat = new AppData();
             apdat.Load();
-            if (!apdat.LoadGame())
-            {
-                apdat.NewGame(0, "");
-            }
 
             surfaceMan_ = (SurfaceManager)Canvas.GetInstance().GetSurfaceManager();
             surfaceMan_.AddSurface(GameView.GetInstance(), 0, 0, 240, 320);
@@ -42,8 +38,7 @@ namespace main
             FormManager fm = FormManager.GetInstance();
             apdat.frmGame_ = new GameForm();
             apdat.frmTitle_ = new TitleForm();
-            fm.ChangeCurrentForm(apdat.frmGame_, false);
-            apdat.Push(new SubForm(SubForm.TYPE_MAIN_MENU));
+            fm.ChangeCurrentForm(apdat.frmTitle_, false);
             g_ = new Graphics();
         }
 

@@ -1,10 +1,11 @@
-// Stand-in for the framework's event dispatcher (kairo.unity.fe.EventManager). Its listeners (the title screen's code) are
-// not here, so an event reaches no one.
+// Stand-in for the framework's event dispatcher (kairo.unity.fe.EventManager): hands events to listeners registered per id.
 namespace kairo.unity.fe
 {
     public class EventManager
     {
         static EventManager instance_;
+
+        System.Collections.Generic.Dictionary<int, System.Action<object>> listeners_ = new System.Collections.Generic.Dictionary<int, System.Action<object>>();
 
         public static global::kairo.unity.fe.EventManager GetInstance()
         {
@@ -15,9 +16,22 @@ namespace kairo.unity.fe
             return instance_;
         }
 
-        /// <summary>eventId のイベントを送る. 受け取る側はここには無い.</summary>
+        /// <summary>eventId のイベントを受け取るリスナーを登録する.</summary>
+        public void AddListener(int eventId, System.Action<object> listener)
+        {
+            System.Action<object> old;
+            listeners_.TryGetValue(eventId, out old);
+            listeners_[eventId] = old + listener;
+        }
+
+        /// <summary>eventId のイベントを登録されたリスナーに渡す.</summary>
         public void DispachEvent(int eventId, object arg)
         {
+            System.Action<object> listener;
+            if (listeners_.TryGetValue(eventId, out listener))
+            {
+                listener(arg);
+            }
         }
     }
 }
