@@ -125,6 +125,30 @@ namespace tests
         }
 
         [Fact]
+        public void Job2_TheFirstDaysEndsOpenTheFoodShopAndResearchRows()
+        {
+            TestGame.Reset(false);
+            AppData apdat = AppData.GetInstance();
+            TestGame.Run("soft1", "wait:3");
+            Assert.DoesNotContain("食材の購入", TestGame.Texts());
+            // the end of the first day on the shop screen: event 125, then the menu has 食材の購入
+            TestGame.Run("soft2", "wait:2");
+            apdat.save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:2");
+            Assert.True(apdat.CheckAlreadyEvent(125));
+            TestGame.CloseTalks();
+            TestGame.Run("soft1", "wait:3");
+            Assert.Contains("食材の購入", TestGame.Texts());
+            // the second day's end: event 198, then 料理ﾒﾆｭｰ has ﾒﾆｭｰ開発
+            TestGame.Run("soft2", "wait:2");
+            apdat.save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:2");
+            TestGame.CloseTalks();
+            TestGame.Run("soft1", "wait:3", "ok", "wait:3");
+            Assert.Contains("ﾒﾆｭｰ開発", TestGame.Texts());
+        }
+
+        [Fact]
         public void Job3_SaveWindowWritesTheGameAndReportsAFailure()
         {
             TestGame.Reset();

@@ -136,13 +136,23 @@ namespace tests
             Assert.Equal(SubForm.TYPE_CLERK_INFO, TopType());
             Assert.Contains("和食職人", TestGame.Texts());
 
-            // job mastered: keep the job
+            // banked EXP moves into the job at the day's end: level 4 to the top level, job mastered (68); keep the job
             TestGame.Reset(false);
-            TestGame.Run("open:68,clerkData_index=0", "wait:3", "ok", "wait:3", "ok", "wait:3");
+            c = Ap().clerkData_[0];
+            c.job_lv_[c.job_id_] = 4;
+            c.exp_storage_ = c.job_.exp_lv_[4] + 7;
+            int ups = c.lvUp_num_;
+            Ap().save_.ints[AppData.SAVEI_DAY] = 5;
+            Ap().save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:3");
+            Assert.Equal(SubForm.TYPE_JOB_MASTER, TopType());
+            Assert.Equal(new int[] { Job.MAX_LV, 7, 0, ups + 1 }, new int[] { c.job_lv_[c.job_id_], c.job_exp_[c.job_id_], c.exp_storage_, c.lvUp_num_ });
+            TestGame.Run("ok", "wait:3", "ok", "wait:3");
             Assert.Contains("このままにする", TestGame.Texts());
             TestGame.Run("down", "ok", "wait:3", "ok", "wait:2");
+            // a chef at the top level: event 197 over the clerk's own talk
             Assert.Equal(SubForm.TYPE_TALK, TopType());
-            Assert.Contains("山田 太郎", TestGame.Texts());
+            Assert.Contains("シェフの職業を極めた店員が出", TestGame.Texts());
             TestGame.CloseTalks();
             Assert.Null(TestGame.Top());
         }

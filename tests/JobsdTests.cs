@@ -38,10 +38,16 @@ namespace tests
             Assert.Equal(1, ap.clerkData_[1].study_num_);
             Assert.Equal(2, ap.food_[0].haveNum_);
 
-            // the research ends: the result window counts up, ok applies it and reopens development
+            // back on the shop screen the game's clock ends the research: the result window (37) counts up, ok applies it
+            // and reopens development
             int taste = PlayerData.GetInstance().study_pt_taste;
             Assert.True(taste > ap.menu_[1].menu_taste_);
-            TestGame.Run("open:37", "wait:60", "right", "wait:2", "ok", "wait:2");
+            TestGame.Run("soft2", "wait:2");
+            Assert.Null(TestGame.Top());
+            PlayerData.GetInstance().study_pt = PlayerData.STUDY_PT_MAX - 2;
+            TestGame.Run("wait:2");
+            Assert.Equal(SubForm.TYPE_MENU_DEVELOP_FINISH, TestGame.Top().type_);
+            TestGame.Run("wait:60", "right", "wait:2", "ok", "wait:2");
             Assert.Equal(taste, ap.menu_[1].menu_taste_);
             Assert.Equal(PlayerData.STUDY_NONE, PlayerData.study_state);
             Assert.Equal(SubForm.TYPE_TALK, TestGame.Top().type_);
@@ -64,14 +70,18 @@ namespace tests
             TestGame.CloseTalks();
             Assert.Equal(PlayerData.STUDY_NEWMENU_ACT, PlayerData.study_state);
 
-            // the research ends as the game's clock would end it, then the two notices
-            PlayerData.ChangeStudyState(PlayerData.STUDY_NEWMENU_END);
+            // the game's clock ends it on the shop screen: the dish is granted, then the two notices
+            TestGame.Run("soft2", "wait:2");
+            PlayerData.GetInstance().study_pt = PlayerData.STUDY_PT_MAX - 2;
+            TestGame.Run("wait:2");
+            Assert.Equal(PlayerData.STUDY_NEWMENU_END, PlayerData.study_state);
             Assert.Equal(1, ap.menu_[14].haveNum_);
-            TestGame.Run("open:69", "wait:30", "ok", "wait:30");
+            Assert.Equal(SubForm.TYPE_NEW_DISH, TestGame.Top().type_);
+            TestGame.Run("wait:30", "ok", "wait:30");
             Assert.Contains("「麻婆豆腐」", TestGame.Texts());
             TestGame.Run("ok", "wait:30");
             Assert.Contains("新料理の発見に山田 太郎さんも", TestGame.Texts());
-            TestGame.Run("ok", "wait:2", "open:70", "wait:30");
+            TestGame.Run("ok", "wait:30");
             Assert.Contains("新メニューの完成!!", TestGame.Texts());
             TestGame.Run("ok", "wait:2");
             Assert.Equal(PlayerData.STUDY_NONE, PlayerData.study_state);

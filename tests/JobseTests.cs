@@ -51,7 +51,13 @@ namespace tests
             Assert.Equal(1, Pd().now_store[0].acting_leaderInstructId_);
             Assert.Equal(new int[] { 1, 3, 6, 0 }, plan.acting_dataAry);
             TestGame.CloseTalks();
-            TestGame.Run("open:72,mplan_index=1", "wait:110");
+            // the game's clock runs the plan down on the shop screen and opens the reform fade
+            plan.acting_cnt = 2;
+            TestGame.Run("wait:2");
+            Assert.Equal(SubForm.TYPE_REFORM, TestGame.Top().type_);
+            Assert.Equal(2, plan.state_);
+            Assert.Equal(-1, Pd().now_store[0].acting_leaderInstructId_);
+            TestGame.Run("wait:110");
             Assert.Equal(1, Pd().now_store[0].root_floor_);
             Assert.Equal(0, Pd().now_store[0].root_regi_);
             Assert.Null(TestGame.Top());
@@ -72,7 +78,8 @@ namespace tests
             TestGame.Run("ok", "wait:5");
             Assert.Equal(0, Money());
             TestGame.CloseTalks();
-            TestGame.Run("open:73,mplan_index=4", "wait:130");
+            Ap().mplan_[4].acting_cnt = 1;
+            TestGame.Run("wait:133");
             Assert.Same(Ap().store_[1], Pd().now_store[1]);
             Assert.Equal(2, Pd().nowStoreNum);
             Assert.Contains("新しいお店がオープンしました", TestGame.Screen());
@@ -200,8 +207,17 @@ namespace tests
             TestGame.Reset(false);
             ClerkData c0 = Ap().clerkData_[0];
             c0.goWorkMonthNum_ = 0x7;
-            int pay = c0.salary_ * 3;
-            TestGame.Run("open:54:" + pay, "wait:3");
+            // the last tick of the year: the month's work is counted, the year moves on and pay day opens
+            Ap().save_.ints[2] = 11;
+            Ap().save_.ints[AppData.SAVEI_DAY] = AppData.MONTH_DAYS * 12 - 1;
+            Ap().save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:3");
+            Assert.Equal(SubForm.TYPE_PAYSALARY, TestGame.Top().type_);
+            Assert.Equal(0x807, c0.goWorkMonthNum_);
+            Assert.Equal(0, Ap().clerkData_[3].goWorkMonthNum_);
+            Assert.Equal(new int[] { 1, 0 }, new int[] { Ap().save_.ints[1], Ap().save_.ints[2] });
+            int pay = TestGame.Top().value1_;
+            Assert.Equal(Pd().GetSalaryPay(), pay);
             Assert.Contains(pay + "円", TestGame.Screen());
             TestGame.Run("down", "ok", "wait:3");
             TestGame.CloseTalks();

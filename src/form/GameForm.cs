@@ -20,12 +20,12 @@ namespace form
         }
 
         /// <summary>
-        /// 店のお客さんと店員を 1 フレーム進める (注文の画面で帰ると決めたお客さんはここで席を立つ).
+        /// ゲームの時計を 1 カウント進める (店のお客さんと店員もここで動き, 注文の画面で帰ると決めたお客さんは席を立つ).
         /// ソフトキー ﾒﾆｭｰ が押されたらメニューを開く.
         /// </summary>
         public override bool Update()
         {
-            main.AppData.GetInstance().hm.Update();
+            apdat_.UpdateClock();
             if (apdat_.IsPushSoftLabel(4))
             {
                 Push(new SubForm(SubForm.TYPE_MAIN_MENU));

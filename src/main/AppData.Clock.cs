@@ -1,0 +1,154 @@
+using data;
+using form;
+using java.lang;
+
+namespace main
+{
+    /// <summary>
+    /// ゲームの時計. 店の画面 (GameForm) が一番上のとき 1 フレームに 1 カウント進む (メニューやウィンドウの間は止まる).
+    /// </summary>
+    public partial class AppData
+    {
+        /// <summary>1 日のカウント (経営計画の "のこり acting_cnt/10800+1 日").</summary>
+        public const int DAY_CNT = 10800;
+
+        /// <summary>1 か月の日数.</summary>
+        public const int MONTH_DAYS = 30;
+
+        /// <summary>セーブ (save_.ints) の添字: 今日のカウント, 始めてからの日数. [1] は年, [2] は月 (0 ～ 11).</summary>
+        public const int SAVEI_TICK = 3, SAVEI_DAY = 4;
+
+        /// <summary>経営計画の種類 (task_) ごとの, 終わったときに開く画面 (無しは -1): 求人 78, 改装 72, 出店 73, 移転 74, 拡張 75.</summary>
+        static readonly int[] PLAN_END_FORM = { 78, -1, 72, 73, 74, -1, -1, -1, -1, -1, -1, -1, 75 };
+
+        /// <summary>時計を 1 カウント進める: 店の人物, 経営計画, 料理の研究, 日の終わり.</summary>
+        public void UpdateClock()
+        {
+            hm.Update();
+            PlayerData pd = PlayerData.GetInstance();
+            UpdatePlans(pd);
+            UpdateStudy(pd);
+            if (++save_.ints[SAVEI_TICK] >= DAY_CNT)
+            {
+                save_.ints[SAVEI_TICK] = 0;
+                EndDay(pd);
+            }
+        }
+
+        /// <summary>
+        /// 実施中の経営計画の残りを減らす. 0 になったら店の計画を外し (移転は計画を新しい店へ移すので先に),
+        /// 計画を実施済み (2) にして, その種類の画面を開く.
+        /// </summary>
+        void UpdatePlans(PlayerData pd)
+        {
+            foreach (Store store in pd.now_store)
+            {
+                if (store == null || store.acting_leaderInstructId_ == -1)
+                {
+                    continue;
+                }
+                ManagePlan plan = mplan_[store.acting_leaderInstructId_];
+                if (--plan.acting_cnt > 0)
+                {
+                    continue;
+                }
+                store.acting_leaderInstructId_ = -1;
+                plan.ChangeState(2);
+                if (plan.task_ < PLAN_END_FORM.Length && PLAN_END_FORM[plan.task_] != -1)
+                {
+                    SubForm form = new SubForm(PLAN_END_FORM[plan.task_]);
+                    form.mplan_index = plan.id_;
+                    Push(form);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 研究中なら study_pt を料理人の研究の値で進める. STUDY_PT_MAX で終わる: 料理の研究は完成 (37),
+        /// 新しい料理はその料理を手に入れて, 完成 (70) と発見の話 (69) を開く.
+        /// </summary>
+        void UpdateStudy(PlayerData pd)
+        {
+            if (PlayerData.study_state != PlayerData.STUDY_ACT && PlayerData.study_state != PlayerData.STUDY_NEWMENU_ACT)
+            {
+                return;
+            }
+            ClerkData chef = PlayerData.menuDev_selectClerk;
+            pd.study_pt = ClampMax(pd.study_pt + 1 + chef.disp_v[3] / 10, PlayerData.STUDY_PT_MAX);
+            if (pd.study_pt < PlayerData.STUDY_PT_MAX)
+            {
+                return;
+            }
+            if (PlayerData.study_state == PlayerData.STUDY_ACT)
+            {
+                PlayerData.ChangeStudyState(PlayerData.STUDY_END);
+                Push(new SubForm(SubForm.TYPE_MENU_DEVELOP_FINISH));
+                return;
+            }
+            PlayerData.ChangeStudyState(PlayerData.STUDY_NEWMENU_END);
+            SubForm info = new SubForm(SubForm.TYPE_NEW_DISH_INFO);
+            info.clerkData_index = chef.id_;
+            Push(info);
+            SubForm dish = new SubForm(SubForm.TYPE_NEW_DISH);
+            dish.clerkData_index = chef.id_;
+            Push(dish);
+        }
+
+        /// <summary>
+        /// 日の終わり: 1 日目に食材の購入 (イベント 125), 2 日目にﾒﾆｭｰ開発 (198) が開く. 店員の貯めた経験値を
+        /// 職業の経験値に移す. 月の終わりには店で働く店員にその月の勤務を付けて月を進め, 年の終わりには年を進めて給料日 (54).
+        /// </summary>
+        void EndDay(PlayerData pd)
+        {
+            int day = ++save_.ints[SAVEI_DAY];
+            if (day == 1)
+            {
+                ExecEvent(125, null);
+            }
+            else if (day == 2)
+            {
+                ExecEvent(198, null);
+            }
+            for (int i = 0; i < pd.clerks.Size(); i++)
+            {
+                ClerkData clerk = clerkData_[((JInteger)pd.clerks.ElementAt(i)).IntValue()];
+                AddJobExp(clerk);
+                if (day % MONTH_DAYS == 0 && clerk.nowStoreIndex != -1)
+                {
+                    clerk.goWorkMonthNum_ |= 1 << save_.ints[2];
+                }
+            }
+            if (day % MONTH_DAYS != 0 || ++save_.ints[2] < 12)
+            {
+                return;
+            }
+            save_.ints[2] = 0;
+            save_.ints[1]++;
+            Push(new SubForm(SubForm.TYPE_PAYSALARY, pd.GetSalaryPay()));
+        }
+
+        /// <summary>
+        /// 貯めた経験値 exp_storage_ を今の職業の経験値に移す. job_.exp_lv_ に届くたびにレベルが上がり,
+        /// 極めたら (Job.MAX_LV) 職業を極めた画面 (68) を開く.
+        /// </summary>
+        void AddJobExp(ClerkData clerk)
+        {
+            int job = clerk.job_id_;
+            clerk.job_exp_[job] += clerk.exp_storage_;
+            clerk.exp_storage_ = 0;
+            while (clerk.job_lv_[job] < Job.MAX_LV && clerk.job_exp_[job] >= clerk.job_.exp_lv_[clerk.job_lv_[job]])
+            {
+                clerk.job_exp_[job] -= clerk.job_.exp_lv_[clerk.job_lv_[job]];
+                clerk.job_lv_[job]++;
+                clerk.lvUp_num_++;
+                clerk.SetDispValue();
+                if (clerk.job_lv_[job] == Job.MAX_LV)
+                {
+                    SubForm master = new SubForm(SubForm.TYPE_JOB_MASTER);
+                    master.clerkData_index = clerk.id_;
+                    Push(master);
+                }
+            }
+        }
+    }
+}
