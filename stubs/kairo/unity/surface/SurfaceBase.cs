@@ -40,7 +40,7 @@ namespace kairo.unity.surface
             components_.Clear();
         }
 
-        /// <summary>サーフェイス座標のタップを、その点を含む押下領域 (後に加えたものが優先) に配る: 押下, タップ, 離す.</summary>
+        /// <summary>サーフェイス座標のタップを、その点を含む押下領域 (後に加えたものが優先) に配る: 押下 (0 と 1), タップ (5), 離す (6).</summary>
         internal void Tap(int x, int y)
         {
             for (int i = components_.Count - 1; i >= 0; i--)
@@ -50,6 +50,7 @@ namespace kairo.unity.surface
                 {
                     touchId_ = c.id;
                     OnTouchEvent(new TouchEvent(0, c));
+                    OnTouchEvent(new TouchEvent(1, c));
                     OnTouchEvent(new TouchEvent(5, c));
                     OnTouchEvent(new TouchEvent(6, c));
                     touchId_ = -1;

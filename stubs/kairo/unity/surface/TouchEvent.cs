@@ -1,4 +1,4 @@
-// Stand-in for the framework's touch event: type (0 down, 5 tap, 6 up) and the touched component.
+// Stand-in for the framework's touch event: type (0 and 1 down, 5 tap, 6 up) and the touched component.
 namespace kairo.unity.surface
 {
     public class TouchEvent

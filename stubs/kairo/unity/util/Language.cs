@@ -1,21 +1,23 @@
-// Stand-in for the framework's language settings (kairo.unity.util.Language); Japanese is the language in force.
+// Stand-in for the framework's language settings (kairo.unity.util.Language): the device's language is the
+// environment variable GAME_LANG (ja, zh-CN, en-US, th-TH; ja when unset), read at each call.
 namespace kairo.unity.util
 {
     public static class Language
     {
+        /// <summary>日本語以外 (英語を元にした表示) か.</summary>
         public static bool English()
         {
-            return false;
+            return !Japanese();
         }
 
         public static string GetLanguageCode()
         {
-            return "ja";
+            return System.Environment.GetEnvironmentVariable("GAME_LANG") ?? "ja";
         }
 
         public static bool Japanese()
         {
-            return true;
+            return GetLanguageCode() == "ja";
         }
 
         /// <summary>ソフトキーのラベルを現在の言語にする（日本語ではそのまま）.</summary>
