@@ -124,6 +124,9 @@ namespace tests
         {
             TestGame.Reset(false);
             FurnitureSet wood = Ap().furnitureSet_[0], round = Ap().furnitureSet_[1];
+            // the two 1-seat places emptied of the new game's stock tables
+            Ap().GetMaps()[0].setmath_node[0].furniture_set = Ap().GetMaps()[0].setmath_node[1].furniture_set = null;
+            wood.haveNum_ = 2;
             TestGame.Run("open:47,setMath_index=0", "wait:3", "ok", "wait:3");
             Assert.Equal(SubForm.TYPE_TABLE_CHANGE, TestGame.Top().type_);
             // a set in stock is placed free
@@ -152,6 +155,8 @@ namespace tests
         {
             TestGame.Reset(false);
             FurnitureSet round = Ap().furnitureSet_[1];
+            Ap().GetMaps()[0].setmath_node[0].furniture_set = Ap().GetMaps()[0].setmath_node[1].furniture_set = null;
+            Ap().furnitureSet_[0].haveNum_ = 2;
             TestGame.Run("open:47,setMath_index=1", "wait:3", "ok", "wait:3", "down", "wait:3");
             // the popular generations, highest first (子供 3, then 学生 and 若者 2)
             string screen = TestGame.Screen();
@@ -168,13 +173,13 @@ namespace tests
             TestGame.Run("ok", "wait:5", "open:47,setMath_index=0", "wait:3", "ok", "wait:3", "down", "ok", "wait:3");
             Assert.Contains("資金が足りません", TestGame.Screen());
             Assert.Null(Ap().GetMaps()[0].setmath_node[0].furniture_set);
-            // a saved game gets its tables back; a new game starts without them
+            // a saved game gets its tables back; a new game starts with its stock tables
             Ap().SaveGame();
             Ap().GetMaps()[0].setmath_node[1].furniture_set = null;
             Assert.True(Ap().LoadGame());
             Assert.Same(Ap().furnitureSet_[1], Ap().GetMaps()[0].setmath_node[1].furniture_set);
             TestGame.Reset(false);
-            Assert.Null(Ap().GetMaps()[0].setmath_node[1].furniture_set);
+            Assert.Same(Ap().furnitureSet_[0], Ap().GetMaps()[0].setmath_node[1].furniture_set);
         }
 
         [Fact]

@@ -258,7 +258,7 @@ namespace main
         }
 
         /// <summary>
-        /// 新しいゲームを始める. 1 号店に最初の店員とメニュー (PlayerData.initMenuSelect_ の種類) を置き,
+        /// 新しいゲームを始める. 1 号店に倉庫のテーブルと最初の店員とメニュー (PlayerData.initMenuSelect_ の種類) を置き,
         /// 所持金を用意してセーブする.
         /// </summary>
         public void NewGame(int saveSlot, string name)
@@ -269,6 +269,8 @@ namespace main
             pd.initMenuSelect_ = menuType;
             pd.now_store[0] = store_[0];
             pd.nowStoreNum = 1;
+            pd.SetTable(GetMaps()[0]);
+            pd.SetHumanAppearData(0);
             for (int i = 0; i < clerkData_.Length; i++)
             {
                 if (clerkData_[i].state_ != 1)
