@@ -12,7 +12,7 @@ namespace example
     /// Unity の代わりにゲームを動かすホスト. 引数を入力に変えてフレームを回し、最後の画面の文字を上から順に出す.
     /// 引数: up down left right ok soft1 soft2 soft3 soft4 (キー), tap:X,Y (画面座標のタップ), wait:N (Nフレーム),
     /// open:TYPE[:VALUE1][,FIELD=N…] (ウィンドウを開く), debug (デバッグフォーム), text:NAME (次の文字入力に打つ文字),
-    /// key:N (キーのビット N を押す).
+    /// key:N (ビット N のキーを押す: 1 はデバッグ, 16 はスキップ).
     /// セーブの置き場は環境変数 GAME_SAVE_DIR (無ければ ./saves).
     /// </summary>
     public static class Program
@@ -52,7 +52,7 @@ namespace example
             }
             else if (arg.StartsWith("key:"))
             {
-                canvas.KeyClick(1 << int.Parse(arg.Substring(4)));
+                canvas.KeyClick(int.Parse(arg.Substring(4)));
             }
             else if (arg.StartsWith("text:"))
             {

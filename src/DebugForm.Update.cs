@@ -10,7 +10,11 @@ namespace form
 
 		private static readonly string[] PARAM_NAMES = { "客", "店員", "職業", "持ち場", "モーション", "向き", "床", "壁", "レジ", "表示する店", "BGM", "SE" };
 
-		private static readonly string[] GAMEPARAM_NAMES = { "全店員発見", "全テーブル発見", "全食材探し場所", "全メニュー", "全食材", "全職業", "全客層", "全経営計画", "全レシピ", "お金+100万" };
+		private static readonly string[] GAMEPARAM_NAMES = { "全店員発見", "全テーブル発見", "全食材探し場所", "全メニュー", "全食材", "全職業", "全客層", "全経営計画", "全レシピ", "お金+100万",
+			"全お宝発見", "全客層の評価100", "店員の能力アップ", "ﾒﾆｭｰの在庫0", "店舗", "店舗を拡張", "店舗を撤去", "ﾃｰﾌﾞﾙと店員を満たす", "仮想時間" };
+
+		/// <summary>ゲームのチートの行: 店舗を選ぶ行 (LEFT/RIGHT で持っている店を選ぶ).</summary>
+		private const int ROW_STOREINDEX = 14;
 
 		private static readonly string[] WINDOW_NAMES = { "ウィンドウ", "店員", "メニュー", "テーブル", "客" };
 
@@ -24,10 +28,14 @@ namespace form
 			}
 		}
 
-		/// <summary>ゲームのチート: UP/DOWN で選び, OK で実行する.</summary>
+		/// <summary>ゲームのチート: UP/DOWN で選び, OK で実行する. 店舗の行は LEFT/RIGHT で店を選ぶ.</summary>
 		void Update_gameParam()
 		{
 			MoveCursor(GAMEPARAM_NAMES.Length);
+			if (select_ == ROW_STOREINDEX)
+			{
+				CH_ID_STOREINDEX = p_data.SelectMoveStoreIndex(CH_ID_STOREINDEX);
+			}
 			if (canvas_.CheckKeyPulse(KEY_FIRE))
 			{
 				GameParam(select_, true);
@@ -65,7 +73,7 @@ namespace form
 			for (int i = 0; i < names.Length; i++)
 			{
 				int y = 24 + i * 14;
-				string value = mode == MODE_PARAM ? ParamValue(i, 0) : mode == MODE_GAMEPARAM ? on_off[GameParam(i, false)] : WindowValue(i, 0);
+				string value = mode == MODE_PARAM ? ParamValue(i, 0) : mode == MODE_GAMEPARAM ? GameParam(i, false) : WindowValue(i, 0);
 				g.DrawString((i == select_ ? "> " : "  ") + names[i], 4, y, 1);
 				g.DrawString(value, viewWidth_ - 4, y, 4);
 			}
@@ -171,10 +179,11 @@ namespace form
 			}
 		}
 
-		/// <summary>チートの行 row を apply なら実行し, 実行済みか (on_off の添字) を返す.</summary>
-		int GameParam(int row, bool apply)
+		/// <summary>チートの行 row を apply なら実行し, 実行済みか (on_off) を返す. 店舗の行は選んだ店を返す.</summary>
+		string GameParam(int row, bool apply)
 		{
 			main.AppData ad = apdat_;
+			data.Store store = p_data.now_store[CH_ID_STOREINDEX];
 			if (apply)
 			{
 				switch (row)
@@ -220,13 +229,98 @@ namespace form
 					for (int i = 0; i < ad.recipe_.Length; i++) { ad.recipe_[i].state_ = System.Math.Max(ad.recipe_[i].state_, 1); }
 					CH_ID_RECIPE = 1;
 					break;
-				default:
+				case 9:
 					ad.save_.lngs[0] += 1000000;
+					break;
+				case 10:
+					// お宝の状態 1 (未発見) を 2 (発見済み) に
+					foreach (data.FoodSeach fs in ad.fs_) { foreach (int[] c in fs.conquest) { c[0] = c[0] == 1 ? 2 : c[0]; } }
+					CH_ID_ALLFIND_FS_TRESURE = 1;
+					break;
+				case 11:
+					foreach (data.Guest guest in ad.guest_) { guest.storeEva_highScore = 100; }
+					CH_ID_GUESTALL100 = 1;
+					break;
+				case 12:
+					// 雇っている店員の基本の能力を最大に
+					for (int i = 0; i < p_data.clerks.Size(); i++)
+					{
+						data.ClerkData c = ad.clerkData_[((java.lang.JInteger)p_data.clerks.ElementAt(i)).IntValue()];
+						c.param_ = new int[] { 999, 999, 999, 99 };
+						c.SetDispValue();
+					}
+					p_data.RefreshStoreParam();
+					CH_ID_CLERK_STRENGTH = 1;
+					break;
+				case 13:
+					foreach (data.Store s in p_data.now_store) { if (s != null) { foreach (int id in s.menu_set) { if (id != SubForm.MENUSET_TOPINDEX) { ad.menu_[id].haveNum_ = 0; } } } }
+					CH_ID_ALLMENUSET_STOCK0 = 1;
+					break;
+				case 15:
+					p_data.ExtendStore(CH_ID_STOREINDEX);
+					p_data.RefreshStoreParam();
+					CH_ID_STOREINDEX_EXTEND = 1;
+					break;
+				case 16:
+					RemoveStore(store);
+					break;
+				case 17:
+					// 倉庫のテーブルを空いている場所に置き, 控室の店員を空いている持ち場に入れる
+					p_data.SetTable(ad.GetMaps()[CH_ID_STOREINDEX]);
+					p_data.SetHumanAppearData(CH_ID_STOREINDEX);
+					for (int i = p_data.clerks_stock.Size() - 1; i >= 0; i--)
+					{
+						p_data.SetClerkRestroomToStore(ad.clerkData_[((java.lang.JInteger)p_data.clerks_stock.ElementAt(i)).IntValue()]);
+					}
+					p_data.RefreshStoreParam();
+					CH_ID_STORE_TABLECLERK_FULL = 1;
+					break;
+				default:
+					CH_ID_VIRTUALTIME = ad.virtualTime_ = 1 - ad.virtualTime_;
 					break;
 				}
 			}
-			int[] done = { CH_ID_ALLFIND_CLERK, CH_ID_ALLFIND_FSET, CH_ID_ALLFIND_FS, CH_ID_ALLFIND_MENU, CH_ID_ALLFIND_FOOD, CH_ID_ALLFIND_JOB, CH_ID_ALLFIND_GUEST, CH_ID_MPLAN, CH_ID_RECIPE, 0 };
-			return done[row];
+			if (row == ROW_STOREINDEX)
+			{
+				return (CH_ID_STOREINDEX + 1) + "号店";
+			}
+			int[] done = { CH_ID_ALLFIND_CLERK, CH_ID_ALLFIND_FSET, CH_ID_ALLFIND_FS, CH_ID_ALLFIND_MENU, CH_ID_ALLFIND_FOOD, CH_ID_ALLFIND_JOB, CH_ID_ALLFIND_GUEST, CH_ID_MPLAN, CH_ID_RECIPE, 0,
+				CH_ID_ALLFIND_FS_TRESURE, CH_ID_GUESTALL100, CH_ID_CLERK_STRENGTH, CH_ID_ALLMENUSET_STOCK0, 0, CH_ID_STOREINDEX_EXTEND, CH_ID_STOREINDEX_REMOVE, CH_ID_STORE_TABLECLERK_FULL, ad.virtualTime_ };
+			return on_off[done[row]];
+		}
+
+		/// <summary>
+		/// 選んだ店舗 store を撤去する: 店員は控室へ, メニューは在庫へ戻し, ほかの店を選んで表示する. 最後の 1 店は残す.
+		/// </summary>
+		void RemoveStore(data.Store store)
+		{
+			if (p_data.nowStoreNum <= 1)
+			{
+				return;
+			}
+			foreach (int[] posts in new int[][] { store.clerk_kitchen, store.clerk_hall })
+			{
+				for (int i = 0; i < posts.Length; i++)
+				{
+					if (posts[i] != -1)
+					{
+						p_data.clerks_stock.AddElement(new java.lang.JInteger(posts[i]));
+						posts[i] = -1;
+					}
+				}
+			}
+			for (int i = 0; i < store.menu_set.Length; i++)
+			{
+				data.Menu.RemoveMenuSet(store, i);
+			}
+			p_data.now_store[CH_ID_STOREINDEX] = null;
+			p_data.nowStoreNum--;
+			p_data.SetClerkBelongStoreId();
+			apdat_.hm.clerks_s[CH_ID_STOREINDEX].RemoveAllElements();
+			apdat_.hm.humans_s[CH_ID_STOREINDEX].RemoveAllElements();
+			CH_ID_STOREINDEX = System.Array.FindIndex(p_data.now_store, s => s != null);
+			apdat_.ChangeMap(CH_ID_STOREINDEX);
+			CH_ID_STOREINDEX_REMOVE = 1;
 		}
 
 		/// <summary>テストウインドウの行 row の値 (種類 state_, 各添字) を add だけ変え, 表示する文字を返す.</summary>

@@ -38,8 +38,8 @@ namespace tests
             Assert.Contains("DEBUG パラメータ", TestGame.Texts());
             DebugKey();
             Assert.Contains("DEBUG ゲーム", TestGame.Texts());
-            // row 0: every clerk; last row (up from the top): money
-            TestGame.Run("ok", "up", "ok", "wait:1");
+            // row 0: every clerk; row 9: money
+            TestGame.Run("ok", "down", "down", "down", "down", "down", "down", "down", "down", "down", "ok", "wait:1");
             Assert.Equal(money + 1000000, apdat.save_.lngs[0]);
             Assert.Equal(apdat.clerkData_.Length, p.clerks.Size());
             for (int i = 0; i < apdat.clerkData_.Length; i++)
@@ -50,6 +50,45 @@ namespace tests
             }
             TestGame.Run("soft2", "wait:2");
             Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+        }
+
+        [Fact]
+        public void DebugFormGameRowsActOnTreasuresGuestsClerksStockStoresAndTheClock()
+        {
+            TestGame.Reset(false);
+            AppData ap = AppData.GetInstance();
+            PlayerData p = PlayerData.GetInstance();
+            p.AddNewStore(1, 1, 0);
+            game.SetMath place = ap.GetMaps()[0].setmath_node[0];
+            place.furniture_set.haveNum_++;
+            place.furniture_set = null;
+            TestGame.Run("debug", "wait:2");
+            DebugKey();
+            // rows 10-13: treasures, guests' score, clerks' abilities, line-up stock
+            string[] down10 = { "down", "down", "down", "down", "down", "down", "down", "down", "down", "down" };
+            TestGame.Run(down10);
+            TestGame.Run("ok", "down", "ok", "down", "ok", "down", "ok", "wait:1");
+            Assert.DoesNotContain(ap.fs_, fs => System.Array.Exists(fs.conquest, c => c[0] == 1));
+            Assert.All(ap.guest_, g => Assert.Equal(100, g.storeEva_highScore));
+            Assert.Equal(999, ap.clerkData_[0].param_[2]);
+            Assert.Equal(0, ap.menu_[p.now_store[0].menu_set[0]].haveNum_);
+            // row 14 picks the 2nd store, 15 extends it, 16 removes it
+            TestGame.Run("down", "right", "wait:1");
+            Assert.Contains("2号店", TestGame.Texts());
+            TestGame.Run("down", "ok", "wait:1");
+            Assert.Equal(1, ap.store_[1].extend_num);
+            TestGame.Run("down", "ok", "wait:1");
+            Assert.Null(p.now_store[1]);
+            Assert.Equal(1, p.nowStoreNum);
+            // row 17 fills the 1st store's table place and the break room's clerk's post; 18 speeds the clock
+            TestGame.Run("down", "ok", "down", "ok", "wait:1");
+            Assert.NotNull(place.furniture_set);
+            Assert.Equal(0, p.clerks_stock.Size());
+            TestGame.Run("soft2", "wait:2");
+            int tick = ap.save_.ints[AppData.SAVEI_TICK];
+            TestGame.Run("wait:1");
+            Assert.Equal(tick + AppData.VIRTUAL_TIME_TICKS, ap.save_.ints[AppData.SAVEI_TICK]);
+            ap.virtualTime_ = 0;
         }
 
         [Fact]

@@ -25,7 +25,11 @@ namespace form
         /// </summary>
         public override bool Update()
         {
-            apdat_.UpdateClock();
+            // デバッグの仮想時間なら何カウントも進める (途中で画面が開いたら止まる)
+            for (int i = apdat_.virtualTime_ == 1 ? main.AppData.VIRTUAL_TIME_TICKS : 1; i > 0 && formMan_.GetTopForm() == this; i--)
+            {
+                apdat_.UpdateClock();
+            }
             if (apdat_.IsPushSoftLabel(4))
             {
                 Push(new SubForm(SubForm.TYPE_MAIN_MENU));

@@ -18,6 +18,12 @@ namespace main
         /// <summary>セーブ (save_.ints) の添字: 今日のカウント, 始めてからの日数. [1] は年, [2] は月 (0 ～ 11).</summary>
         public const int SAVEI_TICK = 3, SAVEI_DAY = 4;
 
+        /// <summary>デバッグの仮想時間 (DebugForm) が on のとき 1 フレームに進むカウント数.</summary>
+        public const int VIRTUAL_TIME_TICKS = 100;
+
+        /// <summary>デバッグの仮想時間: 1 なら時計が 1 フレームに VIRTUAL_TIME_TICKS 進む.</summary>
+        public int virtualTime_;
+
         /// <summary>経営計画の種類 (task_) ごとの, 終わったときに開く画面 (無しは -1): 求人 78, 改装 72, 出店 73, 移転 74, 拡張 75.</summary>
         static readonly int[] PLAN_END_FORM = { 78, -1, 72, 73, 74, -1, -1, -1, -1, -1, -1, -1, 75 };
 
