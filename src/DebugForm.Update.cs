@@ -265,13 +265,24 @@ namespace form
 					RemoveStore(store);
 					break;
 				case 17:
-					// 倉庫のテーブルを空いている場所に置き, 控室の店員を空いている持ち場に入れる
+					// 選んだ店の空いているテーブルの場所に倉庫のテーブルを置き, 空いている持ち場 (キッチン, ホール) に控室の店員を入れる
 					p_data.SetTable(ad.GetMaps()[CH_ID_STOREINDEX]);
 					p_data.SetHumanAppearData(CH_ID_STOREINDEX);
-					for (int i = p_data.clerks_stock.Size() - 1; i >= 0; i--)
+					for (int page2 = 1; page2 <= 2; page2++)
 					{
-						p_data.SetClerkRestroomToStore(ad.clerkData_[((java.lang.JInteger)p_data.clerks_stock.ElementAt(i)).IntValue()]);
+						int[] posts = page2 == 1 ? store.clerk_kitchen : store.clerk_hall;
+						for (int i = 0; i < posts.Length && p_data.clerks_stock.Size() > 0; i++)
+						{
+							if (posts[i] == -1)
+							{
+								p_data.s1_page = -1;
+								p_data.s1_page2 = 5;
+								p_data.s1_clerkId = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(0)).IntValue();
+								p_data.Proc_clerkChange(CH_ID_STOREINDEX, page2, i, -1);
+							}
+						}
 					}
+					p_data.ClearCatchClerk();
 					p_data.RefreshStoreParam();
 					CH_ID_STORE_TABLECLERK_FULL = 1;
 					break;
