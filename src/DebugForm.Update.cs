@@ -309,14 +309,14 @@ namespace form
 			{
 				return;
 			}
-			foreach (int[] posts in new int[][] { store.clerk_kitchen, store.clerk_hall })
+			for (int page2 = 1; page2 <= 2; page2++)
 			{
+				int[] posts = page2 == 1 ? store.clerk_kitchen : store.clerk_hall;
 				for (int i = 0; i < posts.Length; i++)
 				{
 					if (posts[i] != -1)
 					{
-						p_data.clerks_stock.AddElement(new java.lang.JInteger(posts[i]));
-						posts[i] = -1;
+						p_data.Proc_clerkStock(CH_ID_STOREINDEX, page2, i, posts[i]);
 					}
 				}
 			}
@@ -326,8 +326,6 @@ namespace form
 			}
 			p_data.now_store[CH_ID_STOREINDEX] = null;
 			p_data.nowStoreNum--;
-			p_data.SetClerkBelongStoreId();
-			apdat_.hm.clerks_s[CH_ID_STOREINDEX].RemoveAllElements();
 			apdat_.hm.humans_s[CH_ID_STOREINDEX].RemoveAllElements();
 			CH_ID_STOREINDEX = System.Array.FindIndex(p_data.now_store, s => s != null);
 			apdat_.ChangeMap(CH_ID_STOREINDEX);
