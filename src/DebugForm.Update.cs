@@ -301,11 +301,12 @@ namespace form
 		}
 
 		/// <summary>
-		/// 選んだ店舗 store を撤去する: 店員は控室へ, メニューは在庫へ戻し, ほかの店を選んで表示する. 最後の 1 店は残す.
+		/// 選んだ店舗 store を撤去する: 店員は控室へ, メニューは在庫へ戻し, ほかの店を選んで表示する. 最後の 1 店と,
+		/// 後ろの枠に店がある店は残す (店舗情報は店が前の枠から詰まっているものとして見る).
 		/// </summary>
 		void RemoveStore(data.Store store)
 		{
-			if (p_data.nowStoreNum <= 1)
+			if (p_data.nowStoreNum <= 1 || System.Array.FindLastIndex(p_data.now_store, s => s != null) > CH_ID_STOREINDEX)
 			{
 				return;
 			}

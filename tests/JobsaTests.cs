@@ -129,6 +129,7 @@ namespace tests
         {
             TestGame.Reset(false);
             AppData apdat = AppData.GetInstance();
+            apdat.sysSave_.ints[1] = 1;                       // 収支報告 OFF
             TestGame.Run("soft1", "wait:3");
             Assert.DoesNotContain("食材の購入", TestGame.Texts());
             // the end of the first day on the shop screen: event 125, then the menu has 食材の購入

@@ -159,6 +159,57 @@ namespace tests
         }
 
         [Fact]
+        public void Job25_AYearsEndKeepsTheBestYearsSalesAndTheNewMonthStartsEmpty()
+        {
+            TestGame.Reset(false);
+            AppData ap = AppData.GetInstance();
+            PlayerData pd = PlayerData.GetInstance();
+            pd.AddNewStore(1, 1, 0);
+            pd.player_yearhighIncome = 5000;
+            pd.player_income[0][0][0] = new int[] { 4000, 100 };
+            pd.player_income[0][0][11][0] = 3000;
+            pd.player_income[1][0][5][0] = 2000;
+            pd.player_restComeNum[0][0] = 7;
+            pd.player_report[1][0][0] = new int[] { 4000, 100 };
+            // the last tick of December
+            ap.sysSave_.ints[1] = 1;                          // 収支報告 OFF
+            ap.save_.ints[2] = 11;
+            ap.save_.ints[AppData.SAVEI_DAY] = AppData.MONTH_DAYS * 12 - 1;
+            ap.save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:1");
+            Assert.Equal(SubForm.TYPE_PAYSALARY, TestGame.Top().type_);
+            Assert.Equal(9000, pd.player_yearhighIncome);
+            Assert.Equal(new int[2], pd.player_income[0][0][0]);
+            Assert.Equal(0, pd.player_restComeNum[0][0]);
+            Assert.Equal(new int[2], pd.player_report[1][0][0]);
+            Assert.Equal(3000, pd.player_income[0][0][11][0]);
+            FormManager.GetInstance().Pop();
+            TestGame.Run("open:84", "wait:2");
+            TestGame.CloseTalks();
+            Assert.Contains("年間最高売上", TestGame.Texts());
+            Assert.Contains("9000円", TestGame.Texts());
+        }
+
+        [Fact]
+        public void Job25_TheNightsReportOpensOnlyWithItsSettingOn()
+        {
+            TestGame.Reset(false);
+            AppData ap = AppData.GetInstance();
+            ap.save_.ints[AppData.SAVEI_DAY] = 5;
+            ap.sysSave_.ints[1] = 1;                          // 収支報告 OFF
+            ap.save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:2");
+            Assert.Null(TestGame.Top());
+            ap.sysSave_.ints[1] = 0;                          // ON
+            ap.save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
+            TestGame.Run("wait:2");
+            Assert.Equal(SubForm.TYPE_STORE_REPORT, TestGame.Top().type_);
+            Assert.Contains("来客数", TestGame.Texts());
+            TestGame.Run("ok", "wait:2");
+            Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
+        }
+
+        [Fact]
         public void Job26_ExplanationsShowTheEnglishText()
         {
             TestGame.Reset();

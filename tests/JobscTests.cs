@@ -142,6 +142,7 @@ namespace tests
             c.job_lv_[c.job_id_] = 4;
             c.exp_storage_ = c.job_.exp_lv_[4] + 7;
             int ups = c.lvUp_num_;
+            Ap().sysSave_.ints[1] = 1;                        // 収支報告 OFF: no report under the day's windows
             Ap().save_.ints[AppData.SAVEI_DAY] = 5;
             Ap().save_.ints[AppData.SAVEI_TICK] = AppData.DAY_CNT - 1;
             TestGame.Run("wait:3");

@@ -98,6 +98,24 @@ namespace tests
         }
 
         [Fact]
+        public void Job15_TheFoodBuyInPlanRestocksTheFoodShopAndOpensIt()
+        {
+            ChoosePlan(4);
+            Assert.Equal(8, Pd().now_store[0].acting_leaderInstructId_);
+            TestGame.CloseTalks();
+            Ap().mplan_[8].acting_cnt = 1;
+            TestGame.Run("wait:2");
+            TestGame.CloseTalks();
+            Assert.Equal(SubForm.TYPE_PUMPKIN, TestGame.Top().type_);
+            Assert.Equal(2, Ap().mplan_[8].state_);
+            // ﾄﾏﾄ: the starting 5 and 5 more, merged into one row
+            Assert.Equal(new int[] { 2, 10 }, (int[])Pd().pumpkin_sellItem.ElementAt(0));
+            Assert.Equal(5, Pd().pumpkin_sellItem.Size());
+            Assert.True(Ap().food_[2].new_ && Ap().food_[2].sellNew_);
+            Assert.Contains("10", TestGame.Texts());
+        }
+
+        [Fact]
         public void Job15_PlanRefusals()
         {
             // the layouts the store already has: event 62, nothing charged

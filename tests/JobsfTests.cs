@@ -72,8 +72,11 @@ namespace tests
             Assert.All(ap.guest_, g => Assert.Equal(100, g.storeEva_highScore));
             Assert.Equal(999, ap.clerkData_[0].param_[2]);
             Assert.Equal(0, ap.menu_[p.now_store[0].menu_set[0]].haveNum_);
-            // row 14 picks the 2nd store, 15 extends it, 16 removes it
-            TestGame.Run("down", "right", "wait:1");
+            // row 16 keeps the 1st store while the 2nd follows it; row 14 picks the 2nd store, 15 extends it, 16 removes it
+            TestGame.Run("down", "down", "down", "ok", "wait:1");
+            Assert.NotNull(p.now_store[0]);
+            Assert.Equal(2, p.nowStoreNum);
+            TestGame.Run("up", "up", "right", "wait:1");
             Assert.Contains("2号店", TestGame.Texts());
             TestGame.Run("down", "ok", "wait:1");
             Assert.Equal(1, ap.store_[1].extend_num);

@@ -24,8 +24,11 @@ namespace main
         /// <summary>デバッグの仮想時間: 1 なら時計が 1 フレームに VIRTUAL_TIME_TICKS 進む.</summary>
         public int virtualTime_;
 
-        /// <summary>経営計画の種類 (task_) ごとの, 終わったときに開く画面 (無しは -1): 求人 78, 改装 72, 出店 73, 移転 74, 拡張 75.</summary>
-        static readonly int[] PLAN_END_FORM = { 78, -1, 72, 73, 74, -1, -1, -1, -1, -1, -1, -1, 75 };
+        /// <summary>経営計画の種類 (task_) ごとの, 終わったときに開く画面 (無しは -1): 求人 78, 改装 72, 出店 73, 移転 74, 食材仕入れ 80, 拡張 75.</summary>
+        static readonly int[] PLAN_END_FORM = { 78, -1, 72, 73, 74, -1, -1, -1, -1, -1, -1, 80, 75 };
+
+        /// <summary>経営計画の食材の買い付け (食材仕入れ) の task_.</summary>
+        const int TASK_PUMPKIN = 11;
 
         /// <summary>時計を 1 カウント進める: 店の人物, 経営計画, 料理の研究, 日の終わり.</summary>
         public void UpdateClock()
@@ -43,7 +46,7 @@ namespace main
 
         /// <summary>
         /// 実施中の経営計画の残りを減らす. 0 になったら店の計画を外し (移転は計画を新しい店へ移すので先に),
-        /// 計画を実施済み (2) にして, その種類の画面を開く.
+        /// 計画を実施済み (2) にして (食材仕入れはパンプキン商会に品物を入れて), その種類の画面を開く.
         /// </summary>
         void UpdatePlans(PlayerData pd)
         {
@@ -60,12 +63,27 @@ namespace main
                 }
                 store.acting_leaderInstructId_ = -1;
                 plan.ChangeState(2);
+                if (plan.task_ == TASK_PUMPKIN)
+                {
+                    RestockPumpkin(pd);
+                }
                 if (plan.task_ < PLAN_END_FORM.Length && PLAN_END_FORM[plan.task_] != -1)
                 {
                     SubForm form = new SubForm(PLAN_END_FORM[plan.task_]);
                     form.mplan_index = plan.id_;
                     Push(form);
                 }
+            }
+        }
+
+        /// <summary>パンプキン商会に最初の品物 (START_PUMPKIN) をもう一度入れ, その食材に新しい印を付ける.</summary>
+        void RestockPumpkin(PlayerData pd)
+        {
+            foreach (int[] item in START_PUMPKIN)
+            {
+                pd.pumpkin_sellItem.AddElement(new int[] { item[0], item[1] });
+                food_[item[0]].new_ = true;
+                food_[item[0]].sellNew_ = true;
             }
         }
 
@@ -101,12 +119,18 @@ namespace main
         }
 
         /// <summary>
-        /// 日の終わり: 1 日目に食材の購入 (イベント 125), 2 日目にﾒﾆｭｰ開発 (198) が開く. 店員の貯めた経験値を
-        /// 職業の経験値に移す. 月の終わりには店で働く店員にその月の勤務を付けて月を進め, 年の終わりには年を進めて給料日 (54).
+        /// 日の終わり: 収支報告が ON なら収支報告 (83), 1 日目に食材の購入 (イベント 125), 2 日目にﾒﾆｭｰ開発 (198) が開く.
+        /// 店員の貯めた経験値を職業の経験値に移す. 月の終わりには店で働く店員にその月の勤務を付けて月を進め, 始まる月の帳簿を 0 にする.
+        /// 年の終わりにはその年の全店の売上で年間最高売上を更新し, 年を進めて給料日 (54).
         /// </summary>
         void EndDay(PlayerData pd)
         {
             int day = ++save_.ints[SAVEI_DAY];
+            // 設定の収支報告が ON (最初の選択肢) なら夜中に収支報告を出す (この日のほかの画面はその上に開く)
+            if (frmGame_.GetTouchValue(SubForm.CONFIG_VALUES[SubForm.CONFIG_REPORT]) == 0)
+            {
+                Push(new SubForm(SubForm.TYPE_STORE_REPORT));
+            }
             if (day == 1)
             {
                 ExecEvent(125, null);
@@ -124,13 +148,40 @@ namespace main
                     clerk.goWorkMonthNum_ |= 1 << save_.ints[2];
                 }
             }
-            if (day % MONTH_DAYS != 0 || ++save_.ints[2] < 12)
+            if (day % MONTH_DAYS != 0)
             {
                 return;
             }
-            save_.ints[2] = 0;
-            save_.ints[1]++;
-            Push(new SubForm(SubForm.TYPE_PAYSALARY, pd.GetSalaryPay()));
+            if (++save_.ints[2] == 12)
+            {
+                long income = 0;
+                for (int s = 0; s < pd.player_income.Length; s++)
+                {
+                    for (int m = 0; m < 12; m++)
+                    {
+                        income += pd.player_income[s][0][m][0];
+                    }
+                }
+                pd.player_yearhighIncome = System.Math.Max(pd.player_yearhighIncome, income);
+                save_.ints[2] = 0;
+                save_.ints[1]++;
+                Push(new SubForm(SubForm.TYPE_PAYSALARY, pd.GetSalaryPay()));
+            }
+            ClearMonth(pd, save_.ints[2]);
+        }
+
+        /// <summary>始まる月 month の帳簿 (店ごとの売上と来客数, 項目ごとの収支) を 0 にする. 12 か月の枠は 1 年分を繰り返し使う.</summary>
+        static void ClearMonth(PlayerData pd, int month)
+        {
+            for (int s = 0; s < pd.player_income.Length; s++)
+            {
+                pd.player_income[s][0][month] = new int[2];
+                pd.player_restComeNum[s][month] = 0;
+            }
+            for (int r = 0; r < pd.player_report.Length; r++)
+            {
+                pd.player_report[r][0][month] = new int[2];
+            }
         }
 
         /// <summary>
