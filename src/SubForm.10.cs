@@ -341,7 +341,7 @@ namespace form
 				this.frame_++;
 				if (this.ary1.Size() == 0)
 				{
-					instance.Pop();
+					return instance.Pop();
 				}
 				if (this.subForm_ != null)
 				{

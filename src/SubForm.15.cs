@@ -617,7 +617,7 @@ namespace form {
                         {
                             g.SetColor(128, 128, 128);
                         }
-                        if (Config.ADMOB_ENABLE && i == CONFIG_ORIENTATION && j == 0)
+                        if (Config.ADMOB_ENABLE && i == CONFIG_EN_ORIENTATION && j == 0)
                         {
                             g.SetColor(128, 128, 128);
                         }

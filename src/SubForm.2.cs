@@ -933,6 +933,7 @@ namespace form
 					{
 						// 0番目に入れる
 						Menu.subwin_dispAll[0].AddElement(new JInteger(-1));
+						loop2_cnt++;
 					}
 				}
 
@@ -947,8 +948,8 @@ namespace form
 					Menu.subwin_dispAll[0].AddElement(new JInteger(loop_f));
 				}
 
-				// loop2_cnt stays 0, so this test is true only when bucket 0 is empty. The window
-				// then pops, runs event 172 and returns true.
+				// loop2_cnt counts the -1 entry, so this test is true when bucket 0 holds no owned
+				// food. The window then pops, runs event 172 and returns true.
 				if(Menu.subwin_dispAll[0].Size() <= loop2_cnt)
 				{	// はてなしかない
 					Pop();

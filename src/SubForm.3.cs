@@ -834,14 +834,14 @@ namespace form
                                                     }
                                                     ary1.AddElement(apdat_.recipe_[num28]);
                                                 }
-                                                // An empty list closes the window and runs the
-                                                // TYPE_STORE_MOVE event, but the method does not
-                                                // return, so the clamp and event 136 below still
-                                                // run.
+                                                // An empty list closes the window, runs the
+                                                // TYPE_STORE_MOVE event and returns before the clamp
+                                                // and event 136 below.
                                                 if (ary1.Size() == 0)
                                                 {
                                                     formMan_.Pop();
                                                     apdat_.ExecEvent(TYPE_STORE_MOVE, null, null);
+                                                    return true;
                                                 }
                                                 // Keeps the remembered recipe selection inside the
                                                 // list. A saved index past the end is pulled back to

@@ -146,11 +146,12 @@ namespace form
 							{
 								g.ClipRect(dispX, y-24, 20, 41, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, dispX + 11, y + 23, cd.id_, 0, 1, 2, false, cd.job_);
+								g.PopClip();
 							} else if (!(page2_ == 1 && i == select_ || temp == p_data.s1_clerkId && frame_ % 20 >= 10)) {
 								g.ClipRect(dispX, y+1, 20, 16, true);
 								game.HumanManager.Draw_clerk(g, tempDisp_human, dispX + 11, y + 27, cd.id_, 0, 1, 2, false, cd.job_);
+								g.PopClip();
 							}
-							g.PopClip();
 							
 							apdat_.DrawNumImage(g, 7, cd.lvUp_num_, dispX+10, y+19, 1, 18);
 							

@@ -332,7 +332,7 @@ namespace form
 					if (kairo.unity.util.Language.GetLanguageCode() == "en-US") PushFontSize(g, 8);
 					else PushFontSize(g, 10);
 					g.DrawString("食材発見", temp_x + 1, temp_y + 1, 1);
-					if (kairo.unity.util.Language.GetLanguageCode() == "en-US") BackFontSize(g);
+					BackFontSize(g);
 					PushFontSize(g, 10);
 					g.DrawString("計画実行", MyFormBase.WIDTH + offX - 84, temp_y, 1);
 					g.SetColor(SC_WINDOW_BLACK);

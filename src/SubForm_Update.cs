@@ -542,6 +542,7 @@ namespace form
 							{
 								Log.Info(exception);
 							}
+							return base.Push(MakeDialog("セーブに失敗しました"));
 						}
 						this.formMan_.DrawAllForms();
 						this.apdat_.frmGame_.SetAllDraw();
@@ -630,6 +631,7 @@ namespace form
 							{
 								Log.Info(exception2);
 							}
+							return base.Push(MakeDialog("セーブに失敗しました"));
 						}
 						this.formMan_.DrawAllForms();
 						this.apdat_.frmGame_.SetAllDraw();

@@ -198,6 +198,27 @@ namespace tests
             apdat.sysSave_.ints[9] = 1;                       // cleared once: speed may change
             TestGame.Run("open:12", "wait:3", "down", "down", "left");
             Assert.Equal(1, apdat.sysSave_.ints[3]);
+
+            // a failed save says so and keeps the settings open, in the Japanese and the English layout
+            string dir = Property.directory_;
+            string lang = System.Environment.GetEnvironmentVariable("GAME_LANG");
+            Property.directory_ = sys.GetType().Assembly.Location;   // a file: no folder can be made there
+            try
+            {
+                foreach (string code in new[] { "ja", "en-US" })
+                {
+                    System.Environment.SetEnvironmentVariable("GAME_LANG", code);
+                    TestGame.Run("soft2", "wait:2");
+                    Assert.Contains("セーブに失敗しました", TestGame.Texts());
+                    TestGame.Run("ok", "wait:2");
+                    Assert.Equal(SubForm.TYPE_CONFIG, TestGame.Top().type_);
+                }
+            }
+            finally
+            {
+                Property.directory_ = dir;
+                System.Environment.SetEnvironmentVariable("GAME_LANG", lang);
+            }
         }
 
         [Fact]

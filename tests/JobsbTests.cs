@@ -156,6 +156,22 @@ namespace tests
             TestGame.Run("open:87,nowStore_index=1", "wait:2");
             Assert.Contains("2号店 駅前店", TestGame.Texts());
             Assert.Contains("お客さんの人気", TestGame.Texts());
+
+            // the first page in Chinese gives the text size back as the Japanese one does
+            TestGame.Run("soft2", "open:84", "wait:2");
+            int size = TestGame.Game().GetGraphics().GetFont(null).GetSize();
+            string lang = System.Environment.GetEnvironmentVariable("GAME_LANG");
+            try
+            {
+                System.Environment.SetEnvironmentVariable("GAME_LANG", "zh-CN");
+                TestGame.Run("wait:2");
+                Assert.Contains("食材発見", TestGame.Texts());
+                Assert.Equal(size, TestGame.Game().GetGraphics().GetFont(null).GetSize());
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("GAME_LANG", lang);
+            }
         }
 
         [Fact]
@@ -238,6 +254,7 @@ namespace tests
             TestGame.Run("open:82", "wait:2");
             TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MAIN_MENU, TestGame.Top().type_);
+            Assert.False(ap.CheckAlreadyEvent(136));
         }
 
         [Fact]

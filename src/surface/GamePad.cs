@@ -931,7 +931,7 @@ namespace surface
                             img,
                             0, (cHeight - frameHeight),
                             cWidth, frameHeight,
-                            (int)(8 * factor + 0.5f), (int)(0 * factor + 0.5f), (int)(304 * factor + 0.5f), (int)(frameHeight * factor * 0.5f)
+                            (int)(8 * factor + 0.5f), (int)(0 * factor + 0.5f), (int)(304 * factor + 0.5f), (int)(frameHeight * factor + 0.5f)
                         );
                     }
 
