@@ -12,7 +12,7 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-	    private void _draw(Graphics g)
+	    private void DrawByType(Graphics g)
 	    {
 		    err_method = "_draw()";
 		    if (untilActiveHide_ || wait_ > 0)

@@ -7,7 +7,7 @@
  * events that run only once. Several branches pop the window and run an event instead when their
  * list would be empty. The development windows share their choices through static PlayerData
  * fields such as menuDev_selectClerk, menuDev_selectMenu and menuDev_selectFood, so each window
- * sees what the previous one chose. Kinds not handled here go to Init2.
+ * sees what the previous one chose. Kinds not handled here go to InitOtherTypes.
  */
 using System;
 
@@ -1156,8 +1156,8 @@ namespace form
 			}
 			else
 			{
-				// Every kind not matched above is set up by Init2, and its result is returned.
-				return Init2();
+				// Every kind not matched above is set up by InitOtherTypes, and its result is returned.
+				return InitOtherTypes();
 			}
 
 			return true;

@@ -1,9 +1,9 @@
 /*
- * Prepares the state a pop-up window needs when it opens, then draws the window. Init2 branches on
+ * Prepares the state a pop-up window needs when it opens, then draws the window. InitOtherTypes branches on
  * type_. Some types need no preparation and return true at once. Others build the candidate list
  * in ary1, set page_ or select_, fire one-time events guarded by apdat_.CheckAlreadyEvent, or
  * create the text block in textLay_. When a type finds nothing to show, it pops itself off
- * formMan_ and usually runs a follow-up event instead. Init2 reads and writes the shared tables in
+ * formMan_ and usually runs a follow-up event instead. InitOtherTypes reads and writes the shared tables in
  * apdat_ and p_data, and leaves ary1, textLay_, select_ and page_ on the instance for the rest of
  * the form. Draw moves the graphics origin so the 240 by 240 layout sits centred on a larger
  * screen, and always puts it back afterwards.
@@ -31,7 +31,7 @@ namespace form
         /// which return the result of popping the form. Each branch either ends with its own early
         /// return or falls through to the shared return true at the end.
         /// </summary>
-        public bool Init2()
+        public bool InitOtherTypes()
         {
             // Plan selection. Four flags record which of the task kinds 4, 2, 12 and 3 are already
             // in progress. A kind counts as in progress if it is a store's acting instruction or a
@@ -380,7 +380,7 @@ namespace form
             }
             else
             {
-                // The types that return true at once in this chain need no preparation in Init2.
+                // The types that return true at once in this chain need no preparation in InitOtherTypes.
                 if (type_ == TYPE_TABLE_INFO)
                 {
                     return true;
@@ -1075,11 +1075,11 @@ namespace form
             }
             g.SetOrigin(num, num2);
             // The origin is reset to zero in finally, so later drawing starts from the screen
-            // corner even if _draw or DrawEnExplainEf throws. The exception is logged only when
+            // corner even if DrawByType or DrawEnExplainEf throws. The exception is logged only when
             // Config.DEBUG_CMD is set, and is then thrown again.
             try
             {
-                _draw(g);
+                DrawByType(g);
                 DrawEnExplainEf(g);
             }
             catch (System.Exception ex)
