@@ -203,8 +203,8 @@ namespace form
 		    else if (type_ == 0)//通常ウインドウ
 		    {
 			    apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ", -12);
-			    apdat_.DrawBox(g, 27, TYPE_RECIPE_DICTIONARY, 214, 159, -12);
-			    g.DrawImage(apdat_.resCom_.img[TYPE_MENU_SET], 174, 157);
+			    apdat_.DrawBox(g, 27, 82, 214, 159, -12);
+			    g.DrawImage(apdat_.resCom_.img[41], 174, 157);
 			    textLay_.Draw(g, 37, 90);
 			    int addY = 0;
 			    if (En())
@@ -215,12 +215,12 @@ namespace form
 			    g.SetColor(SC_WINDOW_BLACK);
 			    if (humanCharaIndex_ == -1)
 			    {
-				    apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
+				    apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
 				    g.DrawString(HISHOKO_NAME, 84, 164 + addY);
 			    }
 			    else if (humanCharaIndex_ == -2)
 			    {
-				    apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[TYPE_GET_NEWMENU], apdat_.resCom_.img[198], 0);
+				    apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[65], apdat_.resCom_.img[198], 0);
 				    g.DrawString(PUMPKIN_NAME, 84, 164 + addY);
 			    }
 			    else
@@ -262,7 +262,7 @@ namespace form
 				    g.DrawImage(apdat_.resCom_.img[131], 30, yp);
 			    }
 			    yp = 164 - 5;
-			    int eventHight = GameUtil.RateConvert(frame_, 5, 60, 0, TYPE_TABLE_CHANGE, true);
+			    int eventHight = GameUtil.RateConvert(frame_, 5, 60, 0, 48, true);
 			    g.ClipRect(0, yp, 240, eventHight, true);
 			    if (Jp())
 			    {
@@ -283,8 +283,8 @@ namespace form
 					    animeIndex = EVENT_HAPPY_ANIME_OY.Length - 1;
 				    }
 				    int oy = EVENT_HAPPY_ANIME_OY[animeIndex] + 114 + 34;
-				    apdat_.DrawSeb(g, 194 - 51, oy, apdat_.resCom_.seb[TYPE_MASKCLERK], apdat_.resCom_.img[132], 0);
-				    apdat_.DrawSeb(g, 194 - 51, oy, apdat_.resCom_.seb[TYPE_MASKCLERK], apdat_.resCom_.img[132], 1);
+				    apdat_.DrawSeb(g, 194 - 51, oy, apdat_.resCom_.seb[59], apdat_.resCom_.img[132], 0);
+				    apdat_.DrawSeb(g, 194 - 51, oy, apdat_.resCom_.seb[59], apdat_.resCom_.img[132], 1);
 			    }
 			    else if (eventId == 1)
 			    {
@@ -301,7 +301,7 @@ namespace form
 			    {
 				    isReverse = false;
 			    }
-			    int[] seris = { 149, TYPE_GET_NEWMENU, 174, 196 };
+			    int[] seris = { 149, 65, 174, 196 };
 			    for (int i = 0; i < 4; i++)
 			    {
 				    p_data.Draw_miniChara(g, seris[i], 143, frame_, i / 2, isReverse);
@@ -343,7 +343,7 @@ namespace form
 			    }
 			    surface.GameView.AddTouch(g, 1, 149 - frame_ % 20 / 5 - addx / 2, 60 + 1, apdat_.resCom_.seb[28], 3, 16);
 			    surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5 + addx / 2, 60 + 1, apdat_.resCom_.seb[28], 0, 18);
-			    apdat_.DrawBox(g, TYPE_MENU_DEVELOP_FINISH - addx / 2, 60, 203 + addx / 2, 197);
+			    apdat_.DrawBox(g, 37 - addx / 2, 60, 203 + addx / 2, 197);
 			    if (page_ == apdat_.manualTexts_.Length - 1)
 			    {
 				    // このゲームについて
@@ -366,13 +366,13 @@ namespace form
 				    }
 				    g.DrawString("(C)ミナト工房", 120, 182, 2);
 				    g.ClipRect(39, 101, 162, 46, true);
-				    g.DrawImage(apdat_.resMinigame_.img[10], 39, 101, 26, 27, 162, TYPE_LEADER_STUDY2);
+				    g.DrawImage(apdat_.resMinigame_.img[10], 39, 101, 26, 27, 162, 46);
 				    p_data.Draw_manual(g);
 				    g.PopClip();
 			    }
 			    else
 			    {
-				    textLay_.Draw(g, TYPE_TABLE_CHANGE - addx / 2, 80);
+				    textLay_.Draw(g, 48 - addx / 2, 80);
 			    }
 			    surface.GameView.AddTouch(2, TouchOption.Create(2));
 		    }
@@ -391,10 +391,10 @@ namespace form
 			    g.DrawString(name_, 120, 81, 2);
 			    if (pagesNum_ > 1)
 			    {
-				    surface.GameView.AddTouch(g, 1, 149 - frame_ % 20 / 5, TYPE_LEADER_STUDY2, apdat_.resCom_.seb[28], 3, 16);
-				    surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5, TYPE_LEADER_STUDY2, apdat_.resCom_.seb[28], 0, 18);
+				    surface.GameView.AddTouch(g, 1, 149 - frame_ % 20 / 5, 46, apdat_.resCom_.seb[28], 3, 16);
+				    surface.GameView.AddTouch(g, 1, 193 + frame_ % 20 / 5, 46, apdat_.resCom_.seb[28], 0, 18);
 			    }
-			    apdat_.DrawBox(g, TYPE_CLERK_JOBSELECT, TYPE_RECIPE_DICTIONARY, 210, 209);
+			    apdat_.DrawBox(g, 31, 82, 210, 209);
 			    textLay_.Draw(g, 41, 106, page_ * 18 * 6);
 			    surface.GameView.AddTouch(2, TouchOption.Create(2));
 		    }
@@ -417,9 +417,9 @@ namespace form
 			    int dx = 4;
 			    int dy = 108;
 			    int fs = GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
-			    int hm = TYPE_AREA_INFO_FROM_M;
+			    int hm = 53;
 			    dx = 120 - fs / 2;
-			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_MENUSTREN_FOODSELECT, TYPE_MENU_DEVELOP_FINISH, TYPE_CLERK_SKILL_SELECT));//BORDER
+			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(43, 37, 32));//BORDER
 			    g.DrawRect(dx, dy, fs - 1, hm - 1 - 1);
 			    //影
 			    g.DrawLine(dx, dy + hm - 2, dx + fs - 1, dy + hm - 2, 1);
@@ -427,7 +427,7 @@ namespace form
 			    g.DrawRect(dx + 1, dy + 1, fs - 1 - 2, hm - 1 - 3);
 			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(163, 150, 141));//影
 			    g.DrawRect(dx + 2, dy + 2, fs - 1 - 4, hm - 1 - 5);
-			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_REFORM, TYPE_GUEST_INFOALL, TYPE_PAYSALARY_LIST));
+			    g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(72, 61, 55));
 			    g.FillRect(dx + 3, dy + 3, fs - 1 - 5, hm - 1 - 6);
 
 			    if (frame_ >= 3)
@@ -443,7 +443,7 @@ namespace form
 				    }
 				    if (frame_ % 45 < 30)
 				    {
-					    apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+					    apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
 				    }
 			    }
 			    surface.GameView.AddTouch(2, TouchOption.Create(2));
@@ -459,7 +459,7 @@ namespace form
 			    int top = -g.GetOriginY();
 			    int viewW = GameForm.VIEW_W;
 			    int viewH = GameForm.VIEW_H;
-			    int bandH = TYPE_PUMPKIN;
+			    int bandH = 80;
 			    int centerY = (top + viewH) / 2;
 			    g.SetRenderMode(0, 255, 255);
 			    g.SetColor(Graphics.GetColorOfRGB(60, 60, 60, 100));
@@ -487,7 +487,7 @@ namespace form
 					    g.FillRect(sx - 19, sy, 38, 38);
 					    g.SetColor(Graphics.GetColorOfRGB(255, 178, 255));
 					    g.DrawRect(sx - 19 - 2, sy - 2, 41, 41);
-					    g.SetColor(Graphics.GetColorOfRGB(236, 115, TYPE_GET_GUEST));
+					    g.SetColor(Graphics.GetColorOfRGB(236, 115, 64));
 					    g.DrawRect(sx - 19 - 1, sy - 1, 39, 39);
 					    g.SetColor(Graphics.GetColorOfRGB(247, 195, 170));
 					    g.DrawRect(sx - 19, sy, 37, 37);
@@ -497,7 +497,7 @@ namespace form
 				    {
 					    g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
 					    g.FillRect(sx - 19, sy, 38, 38);
-					    g.SetColor(Graphics.GetColorOfRGB(202, TYPE_RECIPE_GET, TYPE_LEADER_STUDY));
+					    g.SetColor(Graphics.GetColorOfRGB(202, 81, 45));
 					    g.DrawRect(sx - 19 - 2, sy - 2, 41, 41);
 					    g.SetColor(Graphics.GetColorOfRGB(226, 147, 123));
 					    g.DrawRect(sx - 19 - 1, sy - 1, 39, 39);
@@ -505,16 +505,16 @@ namespace form
 					    g.DrawRect(sx - 19, sy, 37, 37);
 					    surface.GameView.AddTouch(g, 3, sx - 19 - 30, sy - 30, 98, 98, 851968 | i);
 				    }
-				    apdat_.DrawSeb(g, sx - 7, sy + 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], i);
+				    apdat_.DrawSeb(g, sx - 7, sy + 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], i);
 				    if (Jp())
 				    {
-					    apdat_.DrawSeb(g, sx + 4, sy + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
-					    apdat_.DrawSeb(g, sx - 10, sy + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], i);
+					    apdat_.DrawSeb(g, sx + 4, sy + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
+					    apdat_.DrawSeb(g, sx - 10, sy + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], i);
 				    }
 				    else
 				    {
-					    apdat_.DrawSeb(g, sx + 4 - 10 + 2, sy + TYPE_CLERK_SKILL_SELECT + 1, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
-					    apdat_.DrawSeb(g, sx - 10 + 20 + 2, sy + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], i);
+					    apdat_.DrawSeb(g, sx + 4 - 10 + 2, sy + 32 + 1, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
+					    apdat_.DrawSeb(g, sx - 10 + 20 + 2, sy + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], i);
 				    }
 				    if (i == page_)
 				    {
@@ -536,7 +536,7 @@ namespace form
 			    {
 				    apdat_.DrawWindow(g, 222, 135, 0, "お客さん情報", -12);
 			    }
-			    apdat_.DrawBox(g, 15, TYPE_STORE_EXTEND + offsetY / 2, 224, TYPE_STORE_EXTEND + offsetY / 2 + 98);
+			    apdat_.DrawBox(g, 15, 75 + offsetY / 2, 224, 75 + offsetY / 2 + 98);
 			    Guest guest = null;
 			    if (type_ == 24)
 			    {
@@ -561,44 +561,44 @@ namespace form
 				    guest = apdat_.guest_[guest_index];
 			    }
 			    int ox = 18;
-			    int oy = TYPE_CLERK_LIST + offsetY / 2;
+			    int oy = 71 + offsetY / 2;
 			    if (guest.generation_ < 6)
 			    {
-				    apdat_.DrawSeb(g, ox, oy, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], guest.generation_);
+				    apdat_.DrawSeb(g, ox, oy, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], guest.generation_);
 				    g.SetColor(SC_WINDOW_BLACK);
 				    g.DrawString(Generation.NAME[guest.generation_], ox + 18, oy + 2);
 			    }
 			    // 吹き出し
-			    oy = TYPE_GET_MONEY + offsetY / 2;
+			    oy = 91 + offsetY / 2;
 			    g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
 			    g.DrawRect(19, oy, 200, 37);
 			    g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
 			    g.DrawLine(20, oy - 1, 218, oy - 1, 1);
-			    g.DrawLine(20, oy + TYPE_MDEV_MENU_SELECT, 218, oy + TYPE_MDEV_MENU_SELECT, 1);
-			    g.DrawLine(18, oy + 1, 18, oy + TYPE_MENU_DEVELOP, 1);
-			    g.DrawLine(220, oy + 1, 220, oy + TYPE_MENU_DEVELOP, 1);
+			    g.DrawLine(20, oy + 38, 218, oy + 38, 1);
+			    g.DrawLine(18, oy + 1, 18, oy + 36, 1);
+			    g.DrawLine(220, oy + 1, 220, oy + 36, 1);
 			    g.DrawLine(19, oy + 2, 21, oy, 1);
 			    g.DrawLine(218, oy, 220, oy + 2, 1);
-			    g.DrawLine(220, oy + TYPE_MENU_DEVELOP, 218, oy + TYPE_MDEV_MENU_SELECT, 1);
-			    g.DrawLine(21, oy + TYPE_MDEV_MENU_SELECT, 19, oy + TYPE_MENU_DEVELOP, 1);
+			    g.DrawLine(220, oy + 36, 218, oy + 38, 1);
+			    g.DrawLine(21, oy + 38, 19, oy + 36, 1);
 			    g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-			    g.FillRect(76, oy + TYPE_MENU_DEVELOP_FINISH, 3, 6);
+			    g.FillRect(76, oy + 37, 3, 6);
 			    g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-			    g.DrawLine(76, oy + TYPE_MDEV_MENU_SELECT, 76, oy + TYPE_MENU_SELECT, 1);
+			    g.DrawLine(76, oy + 38, 76, oy + 42, 1);
 			    g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-			    g.DrawLine(77, oy + TYPE_MENU_SELECT, 80, oy + TYPE_MDEV_FOOD_SELECT, 1);
+			    g.DrawLine(77, oy + 42, 80, oy + 39, 1);
 			    g.SetColor(Graphics.GetColorOfRGB(223, 235, 239));
-			    g.DrawLine(77, oy + TYPE_MENU_SELECT - 1, 80, oy + TYPE_MDEV_FOOD_SELECT - 1, 1);
+			    g.DrawLine(77, oy + 42 - 1, 80, oy + 39 - 1, 1);
 			    g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
-			    g.DrawLine(77, oy + TYPE_MENU_SELECT - 2, 80, oy + TYPE_MDEV_FOOD_SELECT - 2, 1);
+			    g.DrawLine(77, oy + 42 - 2, 80, oy + 39 - 2, 1);
 			    ox = 28;
-			    oy = TYPE_STORE_NONE_ACTION + offsetY / 2;
+			    oy = 95 + offsetY / 2;
 			    g.SetColor(SC_WINDOW_BLUE);
 			    g.DrawString(LT("お店に点をつけるなら <0>点…。", (long)guest.storeEva_highScore), ox, oy);
 			    g.DrawString(GetGuestMessage(guest), ox, oy + 16);
-			    game.HumanManager.Draw_human(g, tempDisp_human, TYPE_GET_NEWMENU, oy + TYPE_FOODSEARCH_MAIN, guest.id_, 0, 1, false, null, 0);
+			    game.HumanManager.Draw_human(g, tempDisp_human, 65, oy + 57, guest.id_, 0, 1, false, null, 0);
 			    g.SetColor(SC_WINDOW_BLACK);
-			    g.DrawString(guest.name_, 97, oy + TYPE_MDEV_FOOD_SELECT);
+			    g.DrawString(guest.name_, 97, oy + 39);
 			    oy = 164 + offsetY / 2;
 			    if (Jp())
 			    {
@@ -646,7 +646,7 @@ namespace form
 				    if (ary2.Size() > 1)
 				    {
 					    apdat_.DrawWindow(g, 222, 159, 0, LT("店員情報 <0>/<1>", (page2_ + 1) + "\t" + ary2.Size()));
-					    surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 3, 16);
+					    surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 3, 16);
 					    surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 0, 18);
 				    }
 				    else
@@ -665,7 +665,7 @@ namespace form
 				    else
 				    {
 					    apdat_.DrawWindow(g, 222, 159, 0, LT("店員情報 <0>/<1>", (page2_ + 1) + "\t" + p_data.clerks_stock.Size()));
-					    surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 3, 16);
+					    surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 3, 16);
 					    surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 0, 18);
 				    }
 			    }
@@ -679,12 +679,12 @@ namespace form
 				    else
 				    {
 					    apdat_.DrawWindow(g, 222, 159, 0, LT("求人募集 <0>/<1>", (page2_ + 1) + "\t" + ary2.Size()));
-					    surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 3, 16);
+					    surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 3, 16);
 					    surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 60, apdat_.resCom_.seb[28], 0, 18);
 				    }
 			    }
-			    apdat_.DrawBox(g, 16, TYPE_GUESTOLDER_MENUSELECT, 224, 177);
-			    int rowY = TYPE_STORE_EXTEND;
+			    apdat_.DrawBox(g, 16, 79, 224, 177);
+			    int rowY = 75;
 			    if (page_ == 0 || page_ == 1)
 			    {
 				    if (type_ == SubForm.TYPE_CLERK_JOBOFFER)
@@ -694,7 +694,7 @@ namespace form
 				    }
 				    else if (clerk.nowStoreIndex != -1)
 				    {
-					    apdat_.DrawSeb(g, 23, rowY - 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], clerk.nowStoreIndex);
+					    apdat_.DrawSeb(g, 23, rowY - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], clerk.nowStoreIndex);
 					    g.SetColor(SC_WINDOW_BLACK);
 					    g.DrawString(clerk.name_, 48, rowY);
 					    if (Jp())
@@ -770,12 +770,12 @@ namespace form
 				    if (type_ == 30)
 				    {
 					    Draw_btmMsg(g, "配属する", 181, 191);
-					    surface.GameView.AddTouch(g, 4, 145 + DLGSEL_TRECT[0][0], 191 + DLGSEL_TRECT[0][1], TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3], 20);
+					    surface.GameView.AddTouch(g, 4, 145 + DLGSEL_TRECT[0][0], 191 + DLGSEL_TRECT[0][1], 73 + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3], 20);
 				    }
 				    else
 				    {
 					    Draw_btmMsg(g, "食事支給", 181, 191);
-					    surface.GameView.AddTouch(g, 4, 145 + DLGSEL_TRECT[0][0], 191 + DLGSEL_TRECT[0][1], TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3], 20);
+					    surface.GameView.AddTouch(g, 4, 145 + DLGSEL_TRECT[0][0], 191 + DLGSEL_TRECT[0][1], 73 + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3], 20);
 				    }
 			    }
 			    else if (page_ == 1)
@@ -787,14 +787,14 @@ namespace form
 			    {
 				    Draw_btmMsg(g, "転職する", 193);
 			    }
-			    apdat_.DrawVerticalScroll2(g, 225, TYPE_GET_MONEY, 4, 98, page_, 2 + ((ary1.Size() - 1) / 6 + 1) - 1, 1);
+			    apdat_.DrawVerticalScroll2(g, 225, 91, 4, 98, page_, 2 + ((ary1.Size() - 1) / 6 + 1) - 1, 1);
 			    if (page_ == 0)
 			    {
 				    // 能力
-				    game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_JOB_CHANGE, 134, clerk.id_, 0, 1, clerk.jobInfo_, true, clerk.job_);
+				    game.HumanManager.Draw_clerk(g, tempDisp_human, 66, 134, clerk.id_, 0, 1, clerk.jobInfo_, true, clerk.job_);
 				    if (clerk.job_lv_[clerk.job_.id_] == 5)
 				    {
-					    apdat_.DrawSeb(g, TYPE_GUESTOLDER_MENUSELECT, 125, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+					    apdat_.DrawSeb(g, 79, 125, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 1);
 				    }
 				    int bx = 122;
 				    int by;
@@ -807,7 +807,7 @@ namespace form
 					    g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					    g.FillRect(bx + 1, by + 1, 40, 15);
 					    g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					    g.DrawLine(bx + 1 + TYPE_MDEV_CLERK_SELECT, by, bx + 1 + TYPE_MDEV_CLERK_SELECT, by + 15, 1);
+					    g.DrawLine(bx + 1 + 40, by, bx + 1 + 40, by + 15, 1);
 					    g.SetColor(SC_WINDOW_BLUE);
 					    if (Jp())
 					    {
@@ -823,48 +823,48 @@ namespace form
 					    int barW = 0;
 					    if (p == 3)
 					    {
-						    barW = GameUtil.RateConvert(values[p], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+						    barW = GameUtil.RateConvert(values[p], 3, 99, 0, 49, true);
 					    }
 					    else
 					    {
-						    barW = GameUtil.RateConvert(values[p], 0, 999, 0, TYPE_STORE_START, true);
+						    barW = GameUtil.RateConvert(values[p], 0, 999, 0, 49, true);
 					    }
-					    g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					    g.FillRect(bx + TYPE_MENU_SELECT, by + 1, barW, 15);
-					    g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					    g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+					    g.FillRect(bx + 42, by + 1, barW, 15);
+					    g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					    if (p == 3)
 					    {
-						    apdat_.DrawNumImage(g, 3, (long)values[p], bx + TYPE_JOB_MASTER, by + 4, 0, 2);
+						    apdat_.DrawNumImage(g, 3, values[p], bx + 68, by + 4, 0, 2);
 					    }
 					    else
 					    {
-						    apdat_.DrawNumImage(g, 14, (long)values[p], bx + TYPE_JOB_MASTER, by + 4, 0, 2);
+						    apdat_.DrawNumImage(g, 14, values[p], bx + 68, by + 4, 0, 2);
 					    }
 				    }
 				    // 体力
 				    g.DrawImage(apdat_.resCom_.img[109], 41, 137);
-				    bx = TYPE_JOB_CHANGE_SETSKILL;
+				    bx = 67;
 				    by = 141;
 				    int energyW = clerk.p_energy_ * 3 + 1;
 				    g.DrawImage(apdat_.resCom_.img[45], bx, by, 0, 0, energyW, 5);
 				    int gaugeW = GameUtil.RateConvert(clerk.now_energy_, 0, 100000, 0, 10, true) * 3;
 				    g.DrawImage(apdat_.resCom_.img[45], bx + 1, by + 1, 1, 5, gaugeW, 3);
-				    g.SetColor(Graphics.GetColorOfRGB(TYPE_TABLE_INFO, 103, 19));
+				    g.SetColor(Graphics.GetColorOfRGB(47, 103, 19));
 				    g.DrawLine(bx + energyW - 1, by, bx + energyW - 1, by + 5 - 1, 1);
 				    // 月給・職業
 				    bx = 21;
 				    by = 153;
 				    g.SetColor(SC_WINDOW_BLACK);
 				    g.DrawString("月給", bx, by);
-				    g.DrawString(YEN("円", (long)clerk.salary_), bx + TYPE_UPDATE_DIALOG, by, 4);
+				    g.DrawString(YEN("円", clerk.salary_), bx + 94, by, 4);
 				    by += 18;
-				    TextLayout.Draw(g, "" + clerk.job_.name_, bx, by, 85, 12, -16777216, 0, TYPE_CLERK_ALL);
+				    TextLayout.Draw(g, "" + clerk.job_.name_, bx, by, 85, 12, -16777216, 0, 33);
 				    int lvOffset = 0;
 				    if (Language.GetLanguageCode() == "zh-CN" || TH())
 				    {
-					    lvOffset = UPARROW_ADDH;
+					    lvOffset = -10;
 				    }
-				    TextLayout.Draw(g, "Lv", bx + TYPE_STORE_NONE_ACTION + lvOffset, by, 25, 12, SC_WINDOW_BLACK, 0, TYPE_CLERK_ALL);
+				    TextLayout.Draw(g, "Lv", bx + 95 + lvOffset, by, 25, 12, SC_WINDOW_BLACK, 0, 33);
 				    apdat_.DrawNumImage(g, 3, (long)clerk.job_lv_[clerk.job_.id_], bx + 110, by);
 				    g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 				    g.DrawRect(bx - 2, by - 3, 201, 17);
@@ -877,34 +877,34 @@ namespace form
 					    int oldSize = font.GetSize();
 					    font.SetSize(9, true);
 					    g.SetFont(font);
-					    g.SetColor(TYPE_MENUSTREN_FOODSELECT, 118, 9);
+					    g.SetColor(43, 118, 9);
 					    g.DrawString("经验值", bx + 130, by, 1);
 					    font.SetSize(oldSize, true);
 					    g.SetFont(font);
 				    }
 				    else
 				    {
-					    g.DrawImage(apdat_.resCom_.img[TYPE_PAYSALARY], bx + 130, by);
+					    g.DrawImage(apdat_.resCom_.img[54], bx + 130, by);
 				    }
-				    g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+				    g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 				    int exp = clerk.job_exp_[clerk.job_.id_];
 				    if (clerk.job_lv_[clerk.job_.id_] == 5)
 				    {
 					    exp = 0;
 				    }
 				    g.DrawString("" + exp, bx + 197, by - 2, 4);
-				    gaugeW = GameUtil.RateConvert(exp, 0, clerk.job_.exp_lv_[clerk.job_lv_[clerk.job_.id_]], 0, TYPE_JOB_MASTER, true);
+				    gaugeW = GameUtil.RateConvert(exp, 0, clerk.job_.exp_lv_[clerk.job_lv_[clerk.job_.id_]], 0, 68, true);
 				    g.SetColor(Graphics.GetColorOfRGB(242, 17, 13));
 				    g.FillRect(151, 181, gaugeW, 3);
-				    g.SetColor(Graphics.GetColorOfRGB(6, TYPE_GUEST_STOREEVA, 5));
-				    g.FillRect(151 + gaugeW, 181, TYPE_JOB_MASTER - gaugeW, 3);
+				    g.SetColor(Graphics.GetColorOfRGB(6, 85, 5));
+				    g.FillRect(151 + gaugeW, 181, 68 - gaugeW, 3);
 			    }
 			    else if (page_ == 1)
 			    {
 				    // 装備スキル
 				    g.SetColor(SC_WINDOW_BLACK);
 				    g.DrawString("装備スキル", 120, 95, 2);
-				    int skillX = TYPE_STORE_START;
+				    int skillX = 49;
 				    if (En())
 				    {
 					    skillX += 6;
@@ -912,8 +912,8 @@ namespace form
 				    for (int s = 0; s < 3; s++)
 				    {
 					    int sy = 108 + 25 * s;
-					    g.DrawImage(apdat_.resCom_.img[110], skillX, sy, TYPE_FOODSEARCH_PLACE, 0, 145, 26);
-					    int touchPad = TYPE_MDEV_CLERK_SELECT;
+					    g.DrawImage(apdat_.resCom_.img[110], skillX, sy, 56, 0, 145, 26);
+					    int touchPad = 40;
 					    surface.GameView.AddTouch(g, 27, skillX - touchPad / 2 - 10, sy, 145 + touchPad, 26, 131072 | s);
 					    if (s == 0 && clerk.job_.learn_skillId[0] != -1)
 					    {
@@ -928,7 +928,7 @@ namespace form
 					    if (skill == null)
 					    {
 						    g.SetColor(SC_WINDOW_GRAY);
-						    g.DrawString("設定なし", skillX + TYPE_AREA_INFO, sy + 7, 2);
+						    g.DrawString("設定なし", skillX + 52, sy + 7, 2);
 					    }
 					    else
 					    {
@@ -978,7 +978,7 @@ namespace form
 				    for (int k = 0; k < 6; k++)
 				    {
 					    int cx = 19 + k % 2 * 102;
-					    int cy = TYPE_FOOD_EXPLAIN + k / 2 * TYPE_CLERK_JOBSELECT;
+					    int cy = 93 + k / 2 * 31;
 					    int index = listPage * 6 + k;
 					    if (index >= ary1.Size())
 					    {
@@ -991,13 +991,13 @@ namespace form
 					    g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
 					    g.DrawRect(cx + 1, cy + 1, 97, 28);
 					    g.SetColor(Graphics.GetColorOfRGB(247, 210, 147));
-					    g.DrawLine(cx + 1, cy + 30, cx + 1 + MENUSET_TOPINDEX - 2, cy + 30, 1);
+					    g.DrawLine(cx + 1, cy + 30, cx + 1 + 99 - 2, cy + 30, 1);
 					    g.SetColor(Graphics.GetColorOfRGB(255, 252, 245));
 					    g.FillRect(cx + 2, cy + 2, 96, 14);
 					    g.SetColor(Graphics.GetColorOfRGB(254, 243, 233));
 					    g.FillRect(cx + 2, cy + 17, 96, 12);
 					    g.SetColor(Graphics.GetColorOfRGB(254, 241, 216));
-					    g.DrawLine(cx + 2, cy + 16, cx + 2 + TYPE_STORE_NONE_ACTION, cy + 16, 1);
+					    g.DrawLine(cx + 2, cy + 16, cx + 2 + 95, cy + 16, 1);
 					    g.SetColor(SC_WINDOW_BLACK);
 					    g.DrawString(job.name_, cx + 6, cy + 3);
 					    int savedSize = 0;
@@ -1012,14 +1012,14 @@ namespace form
 						    lvAddY = 3;
 						    lvAddX = -3;
 					    }
-					    TextLayout.Draw(g, "Lv", cx + TYPE_NEW_DISH_INFO + lvAddX, cy + 18 + lvAddY, 20, 12, SC_WINDOW_BLACK, 0, 1);
+					    TextLayout.Draw(g, "Lv", cx + 70 + lvAddX, cy + 18 + lvAddY, 20, 12, SC_WINDOW_BLACK, 0, 1);
 					    if (Language.GetLanguageCode() == "zh-CN" || TH())
 					    {
 						    Font restoreFont = new Font();
 						    restoreFont.SetSize(savedSize, true);
 						    g.SetFont(restoreFont);
 					    }
-					    apdat_.DrawNumImage(g, 3, (long)entry[1], cx + TYPE_NEW_DISH_INFO + 16, cy + 17);
+					    apdat_.DrawNumImage(g, 3, (long)entry[1], cx + 70 + 16, cy + 17);
 				    }
 			    }
 		    }
