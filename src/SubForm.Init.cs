@@ -216,7 +216,7 @@ namespace form
 					{
 						data.ClerkData clerk = apdat_.clerkData_[mplan.taskOpt_obj_];
 						ary2.AddElement(clerk);
-						apdat_.ExecEvent(TYPE_MDEV_MENU_SELECT, clerk.name_, null);
+						apdat_.ExecEvent(38, clerk.name_, null);
 					}
 					else
 					{
@@ -237,7 +237,7 @@ namespace form
 						}
 
 						// The candidate count is passed to the event as a string.
-						apdat_.ExecEvent(TYPE_CLERK_JOBSELECT, ary2.Size() + "", null);
+						apdat_.ExecEvent(31, ary2.Size() + "", null);
 					}
 				}
 				else if(type_ == 26)
@@ -417,13 +417,13 @@ namespace form
 						ary1.AddElement(new JInteger(addSkill.id_));
 				}
 
-				// With nothing to offer, the window pops, runs the TYPE_LEADER_STUDY2 event and
+				// With nothing to offer, the window pops, runs event 46 and
 				// returns true.
 				if(ary1.Size() == 0)
 				{
 					formMan_.Pop();
 
-					apdat_.ExecEvent(TYPE_LEADER_STUDY2, null, null);
+					apdat_.ExecEvent(46, null, null);
 
 					return true;
 				}
@@ -821,15 +821,15 @@ namespace form
 					}
 				}
 
-				// With no menus to list, the window pops. Selection runs the TYPE_TABLE_INFO
-				// event; providing runs event 192, and event 191 if it has not run yet.
+				// With no menus to list, the window pops. Selection runs event 47;
+				// providing runs event 192, and event 191 if it has not run yet.
 				if(!haveFlg)
 				{
 					formMan_.Pop();
 
 					if(type_ == TYPE_MENU_SELECT)
 					{
-						apdat_.ExecEvent(TYPE_TABLE_INFO, null, null);
+						apdat_.ExecEvent(47, null, null);
 					}
 					else
 					{
@@ -1117,7 +1117,7 @@ namespace form
 						data.ManagePlan orgPlan = apdat_.mplan_[p_data.now_store[0].acting_leaderInstructId_];
 						// The event text is select_ + 1, a tab, and the name of the plan the store
 						// is already acting on.
-						apdat_.ExecEvent(TYPE_TABLE_CHANGE, (select_+1) + "\t" + orgPlan.name_, null);
+						apdat_.ExecEvent(48, (select_+1) + "\t" + orgPlan.name_, null);
 						return true;
 					}
 					else
@@ -1133,8 +1133,8 @@ namespace form
 					formMan_.Pop();
 
 					// The first non-null store that has no acting instruction gets a
-					// TYPE_LEADER_STUDY2 form. If every store already has one, the TYPE_JOB_MASTER
-					// event runs instead.
+					// TYPE_LEADER_STUDY2 form. If every store already has one, event 68
+					// runs instead.
 					for(int loop_s = 0; loop_s < p_data.now_store.Length; loop_s++)
 					{
 						if(p_data.now_store[loop_s] == null)
@@ -1149,7 +1149,7 @@ namespace form
 						return Push(newFm);
 					}
 
-					apdat_.ExecEvent(TYPE_JOB_MASTER, null, null);
+					apdat_.ExecEvent(68, null, null);
 
 					return true;
 				}

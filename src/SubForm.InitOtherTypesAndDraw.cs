@@ -195,13 +195,13 @@ namespace form
                     }
                     ary1.AddElement(apdat_.mplan_[k]);
                 }
-                // With nothing to offer, the window closes itself and runs the TYPE_GET_GUEST
-                // event. It also runs event 132 if that has not been seen yet, then returns before
+                // With nothing to offer, the window closes itself and runs event 64.
+                // It also runs event 132 if that has not been seen yet, then returns before
                 // any cost or text work.
                 if (ary1.Size() == 0)
                 {
                     formMan_.Pop();
-                    apdat_.ExecEvent(TYPE_GET_GUEST, null, null);
+                    apdat_.ExecEvent(64, null, null);
                     if (!apdat_.CheckAlreadyEvent(132))
                     {
                         apdat_.ExecEvent(132, null, null);
@@ -414,12 +414,12 @@ namespace form
                         }
                         ary1.AddElement(new JInteger(num14));
                     }
-                    // If no set fits, the window closes and the TYPE_STORE_START event runs with
+                    // If no set fits, the window closes and event 49 runs with
                     // the required size passed as a string.
                     if (ary1.Size() == 0)
                     {
                         formMan_.Pop();
-                        apdat_.ExecEvent(TYPE_STORE_START, num13 + string.Empty, null);
+                        apdat_.ExecEvent(49, num13 + string.Empty, null);
                         return true;
                     }
                     // The same happens when the only candidate is the -1 entry, because there is
@@ -430,7 +430,7 @@ namespace form
                         if (num15 == -1)
                         {
                             formMan_.Pop();
-                            apdat_.ExecEvent(TYPE_STORE_START, num13 + string.Empty, null);
+                            apdat_.ExecEvent(49, num13 + string.Empty, null);
                             return true;
                         }
                     }
@@ -803,17 +803,17 @@ namespace form
                                                 break;
                                             }
                                             // With no positive count, the window closes and the
-                                            // TYPE_STORE_NEWOPEN event runs. Otherwise the
-                                            // TYPE_NEW_DISH_INFO event runs and this window is not
+                                            // event 73 runs. Otherwise the
+                                            // event 70 runs and this window is not
                                             // popped.
                                             if (!flag14)
                                             {
                                                 formMan_.Pop();
-                                                apdat_.ExecEvent(TYPE_STORE_NEWOPEN, null, null);
+                                                apdat_.ExecEvent(73, null, null);
                                             }
                                             else
                                             {
-                                                apdat_.ExecEvent(TYPE_NEW_DISH_INFO, null, null);
+                                                apdat_.ExecEvent(70, null, null);
                                             }
                                         }
                                         else
@@ -835,12 +835,12 @@ namespace form
                                                     ary1.AddElement(apdat_.recipe_[num28]);
                                                 }
                                                 // An empty list closes the window, runs the
-                                                // TYPE_STORE_MOVE event and returns before the clamp
+                                                // event 74 and returns before the clamp
                                                 // and event 136 below.
                                                 if (ary1.Size() == 0)
                                                 {
                                                     formMan_.Pop();
-                                                    apdat_.ExecEvent(TYPE_STORE_MOVE, null, null);
+                                                    apdat_.ExecEvent(74, null, null);
                                                     return true;
                                                 }
                                                 // Keeps the remembered recipe selection inside the

@@ -1010,9 +1010,9 @@ public SubForm() : base(4) {
             }
             else
             {
-              if (eventMsgId == TYPE_NEW_DISH || eventMsgId == TYPE_NEW_DISH_INFO ||
-                eventMsgId == TYPE_CLERK_LIST || eventMsgId == TYPE_REFORM) {
-                var_event = kairo.unity.util.StringUtil.Replace(var_event, MyFormBase.YEN("万円", SP_MONEY[eventMsgId - TYPE_NEW_DISH]));
+              if (eventMsgId == 69 || eventMsgId == 70 ||
+                eventMsgId == 71 || eventMsgId == 72) {
+                var_event = kairo.unity.util.StringUtil.Replace(var_event, MyFormBase.YEN("万円", SP_MONEY[eventMsgId - 69]));
               } else {
                 var_event = kairo.unity.util.StringUtil.Replace(var_event, arg);
               }
