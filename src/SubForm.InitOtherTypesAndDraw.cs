@@ -39,10 +39,10 @@ namespace form
             // below.
             if (type_ == TYPE_LEADER_STUDY2)
             {
-                bool flag = false;
-                bool flag2 = false;
-                bool flag3 = false;
-                bool flag4 = false;
+                bool moveBusy = false;
+                bool reformBusy = false;
+                bool extendBusy = false;
+                bool openBusy = false;
                 // Walks every store slot, including empty ones. A store counts only when it has an
                 // acting instruction, and acting_leaderInstructId_ is used directly as an index
                 // into apdat_.mplan_.
@@ -59,23 +59,23 @@ namespace form
                     ManagePlan managePlan = apdat_.mplan_[p_data.now_store[i].acting_leaderInstructId_];
                     if (managePlan.task_ == 4)
                     {
-                        flag = true;
+                        moveBusy = true;
                     }
                     if (managePlan.task_ == 2)
                     {
-                        flag2 = true;
+                        reformBusy = true;
                     }
                     if (managePlan.task_ == 12)
                     {
-                        flag3 = true;
+                        extendBusy = true;
                     }
                     if (managePlan.task_ == 3)
                     {
-                        flag4 = true;
+                        openBusy = true;
                     }
                 }
                 // Plans in state 5 also mark their kind as busy. This pass tests only kinds 4, 2
-                // and 12, so a state-5 plan of kind 3 never sets flag4.
+                // and 12, so a state-5 plan of kind 3 never sets openBusy.
                 for (int j = 0; j < apdat_.mplan_.Length; j++)
                 {
                     if (apdat_.mplan_[j].state_ != 5)
@@ -85,26 +85,26 @@ namespace form
                     ManagePlan managePlan2 = apdat_.mplan_[j];
                     if (managePlan2.task_ == 4)
                     {
-                        flag = true;
+                        moveBusy = true;
                     }
                     if (managePlan2.task_ == 2)
                     {
-                        flag2 = true;
+                        reformBusy = true;
                     }
                     if (managePlan2.task_ == 12)
                     {
-                        flag3 = true;
+                        extendBusy = true;
                     }
                 }
-                // flag5 becomes true as soon as any one of the four kinds is busy.
-                bool flag5 = false;
-                if (flag || flag2 || flag3 || flag4)
+                // anyBusy becomes true as soon as any one of the four kinds is busy.
+                bool anyBusy = false;
+                if (moveBusy || reformBusy || extendBusy || openBusy)
                 {
-                    flag5 = true;
+                    anyBusy = true;
                 }
                 // Event 210 fires only once over the whole save, the first time a busy kind is
                 // seen.
-                if (flag5 && !apdat_.CheckAlreadyEvent(210))
+                if (anyBusy && !apdat_.CheckAlreadyEvent(210))
                 {
                     apdat_.ExecEvent(210, null, null);
                 }
@@ -114,9 +114,9 @@ namespace form
                 for (int k = 0; k < apdat_.mplan_.Length; k++)
                 {
                     ManagePlan managePlan3 = apdat_.mplan_[k];
-                    // While flag5 is set, all four kinds are skipped, including those that are not
+                    // While anyBusy is set, all four kinds are skipped, including those that are not
                     // busy themselves.
-                    if (flag5)
+                    if (anyBusy)
                     {
                         if (managePlan3.task_ == 4)
                         {
@@ -153,7 +153,7 @@ namespace form
                     // clerk_r, the masks tested are 4, 8 and 16.
                     if (managePlan3.task_ == 0)
                     {
-                        bool flag6 = false;
+                        bool clerkFound = false;
                         for (int l = 0; l < apdat_.clerkData_.Length; l++)
                         {
                             if (apdat_.clerkData_[l].state_ == 1)
@@ -164,18 +164,18 @@ namespace form
                             {
                                 if (BitUtil.Check(apdat_.clerkData_[l].flag_, (1 << (2 + m))))
                                 {
-                                    flag6 = true;
+                                    clerkFound = true;
                                     break;
                                 }
                             }
                             // The outer loop stops at the first qualifying clerk, because one is
                             // enough to show the plan.
-                            if (flag6)
+                            if (clerkFound)
                             {
                                 break;
                             }
                         }
-                        if (!flag6)
+                        if (!clerkFound)
                         {
                             continue;
                         }
@@ -219,27 +219,27 @@ namespace form
                     if (managePlan4.task_ == 3)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num = 0; num < apdat_.store_.Length; num++)
+                        for (int i = 0; i < apdat_.store_.Length; i++)
                         {
-                            bool flag7 = false;
+                            bool held = false;
                             // Only the first p_data.nowStoreNum slots are compared, so those slots
                             // must be non-null. A store counts as held when a slot's id_ equals
                             // the store's index in apdat_.store_.
-                            for (int num2 = 0; num2 < p_data.nowStoreNum; num2++)
+                            for (int j = 0; j < p_data.nowStoreNum; j++)
                             {
-                                if (p_data.now_store[num2].id_ == num)
+                                if (p_data.now_store[j].id_ == i)
                                 {
-                                    flag7 = true;
+                                    held = true;
                                     break;
                                 }
                             }
-                            if (flag7)
+                            if (held)
                             {
                                 continue;
                             }
-                            if (managePlan4.temp_minCost_ > apdat_.store_[num].cost_[apdat_.store_[num].extend_num])
+                            if (managePlan4.temp_minCost_ > apdat_.store_[i].cost_[apdat_.store_[i].extend_num])
                             {
-                                managePlan4.temp_minCost_ = apdat_.store_[num].cost_[apdat_.store_[num].extend_num];
+                                managePlan4.temp_minCost_ = apdat_.store_[i].cost_[apdat_.store_[i].extend_num];
                             }
                         }
                         continue;
@@ -249,24 +249,24 @@ namespace form
                     if (managePlan4.task_ == 4)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num3 = 0; num3 < apdat_.store_.Length; num3++)
+                        for (int i = 0; i < apdat_.store_.Length; i++)
                         {
-                            bool flag8 = false;
-                            for (int num4 = 0; num4 < p_data.nowStoreNum; num4++)
+                            bool held = false;
+                            for (int j = 0; j < p_data.nowStoreNum; j++)
                             {
-                                if (p_data.now_store[num4].id_ == num3)
+                                if (p_data.now_store[j].id_ == i)
                                 {
-                                    flag8 = true;
+                                    held = true;
                                     break;
                                 }
                             }
-                            if (flag8)
+                            if (held)
                             {
                                 continue;
                             }
-                            if (managePlan4.temp_minCost_ > apdat_.store_[num3].cost_[apdat_.store_[num3].extend_num] / 2)
+                            if (managePlan4.temp_minCost_ > apdat_.store_[i].cost_[apdat_.store_[i].extend_num] / 2)
                             {
-                                managePlan4.temp_minCost_ = apdat_.store_[num3].cost_[apdat_.store_[num3].extend_num] / 2;
+                                managePlan4.temp_minCost_ = apdat_.store_[i].cost_[apdat_.store_[i].extend_num] / 2;
                             }
                         }
                         continue;
@@ -275,27 +275,27 @@ namespace form
                     if (managePlan4.task_ == 12)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num5 = 0; num5 < apdat_.store_.Length; num5++)
+                        for (int i = 0; i < apdat_.store_.Length; i++)
                         {
-                            bool flag9 = false;
-                            for (int num6 = 0; num6 < p_data.nowStoreNum; num6++)
+                            bool held = false;
+                            for (int j = 0; j < p_data.nowStoreNum; j++)
                             {
-                                if (p_data.now_store[num6].id_ == num5)
+                                if (p_data.now_store[j].id_ == i)
                                 {
-                                    flag9 = true;
+                                    held = true;
                                     break;
                                 }
                             }
-                            if (!flag9)
+                            if (!held)
                             {
                                 continue;
                             }
                             // The index is extend_num + 1, limited by ClampMax with 2 as the
                             // bound. A store at extend_num 0 is priced at cost_[1].
-                            int num7 = main.AppData.ClampMax(apdat_.store_[num5].extend_num + 1, 2);
-                            if (managePlan4.temp_minCost_ > apdat_.store_[num5].cost_[num7])
+                            int costIndex = main.AppData.ClampMax(apdat_.store_[i].extend_num + 1, 2);
+                            if (managePlan4.temp_minCost_ > apdat_.store_[i].cost_[costIndex])
                             {
-                                managePlan4.temp_minCost_ = apdat_.store_[num5].cost_[num7];
+                                managePlan4.temp_minCost_ = apdat_.store_[i].cost_[costIndex];
                             }
                         }
                         continue;
@@ -306,39 +306,39 @@ namespace form
                     if (managePlan4.task_ == 2)
                     {
                         managePlan4.temp_minCost_ = 0;
-                        int num8 = int.MaxValue;
-                        int num9 = int.MaxValue;
-                        int num10 = int.MaxValue;
+                        int minFloorCost = int.MaxValue;
+                        int minRegiCost = int.MaxValue;
+                        int minWallCost = int.MaxValue;
                         // Layouts with state_ 0 are skipped. Walking backward does not change
                         // which minimum is found.
-                        for (int num11 = apdat_.layout_.Length - 1; num11 >= 0; num11--)
+                        for (int i = apdat_.layout_.Length - 1; i >= 0; i--)
                         {
-                            if (apdat_.layout_[num11].state_ == 0)
+                            if (apdat_.layout_[i].state_ == 0)
                             {
                                 continue;
                             }
-                            if (BitUtil.Check(apdat_.layout_[num11].flag_, 2))
+                            if (BitUtil.Check(apdat_.layout_[i].flag_, 2))
                             {
-                                if (num8 > apdat_.layout_[num11].cost_)
+                                if (minFloorCost > apdat_.layout_[i].cost_)
                                 {
-                                    num8 = apdat_.layout_[num11].cost_;
+                                    minFloorCost = apdat_.layout_[i].cost_;
                                 }
                             }
-                            else if (BitUtil.Check(apdat_.layout_[num11].flag_, 4))
+                            else if (BitUtil.Check(apdat_.layout_[i].flag_, 4))
                             {
-                                if (num9 > apdat_.layout_[num11].cost_)
+                                if (minRegiCost > apdat_.layout_[i].cost_)
                                 {
-                                    num9 = apdat_.layout_[num11].cost_;
+                                    minRegiCost = apdat_.layout_[i].cost_;
                                 }
                             }
-                            else if (BitUtil.Check(apdat_.layout_[num11].flag_, 8) && num10 > apdat_.layout_[num11].cost_)
+                            else if (BitUtil.Check(apdat_.layout_[i].flag_, 8) && minWallCost > apdat_.layout_[i].cost_)
                             {
-                                num10 = apdat_.layout_[num11].cost_;
+                                minWallCost = apdat_.layout_[i].cost_;
                             }
                         }
                         // For example, if the cheapest layouts per group cost 300, 500 and 200,
                         // the plan's minimum cost is 1000.
-                        managePlan4.temp_minCost_ = (num8 + num9) + num10;
+                        managePlan4.temp_minCost_ = (minFloorCost + minRegiCost) + minWallCost;
                         continue;
                     }
                     // Kind 11 takes the lowest price_ among the foods in p_data.pumpkin_sellItem,
@@ -347,10 +347,10 @@ namespace form
                     if (managePlan4.task_ == 11)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num12 = 0; num12 < p_data.pumpkin_sellItem.Size(); num12++)
+                        for (int i = 0; i < p_data.pumpkin_sellItem.Size(); i++)
                         {
-                            int[] array = (int[])p_data.pumpkin_sellItem.ElementAt(num12);
-                            Food food = apdat_.food_[array[0]];
+                            int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(i);
+                            Food food = apdat_.food_[item[0]];
                             if (managePlan4.temp_minCost_ > food.price_)
                             {
                                 managePlan4.temp_minCost_ = food.price_;
