@@ -401,36 +401,36 @@ namespace form
                     }
                     // The required set size is data[5] + 1, except that data[5] of 2 maps to 4. So
                     // 0 gives 1, 1 gives 2 and 2 gives 4.
-                    int num13 = setMath.data[5] + 1;
+                    int setSize = setMath.data[5] + 1;
                     if (setMath.data[5] == 2)
                     {
-                        num13 = setMath.data[5] + 2;
+                        setSize = setMath.data[5] + 2;
                     }
-                    for (int num14 = 0; num14 < apdat_.furnitureSet_.Length; num14++)
+                    for (int i = 0; i < apdat_.furnitureSet_.Length; i++)
                     {
-                        if (num13 != apdat_.furnitureSet_[num14].setSize_ || apdat_.furnitureSet_[num14].state_ == 0)
+                        if (setSize != apdat_.furnitureSet_[i].setSize_ || apdat_.furnitureSet_[i].state_ == 0)
                         {
                             continue;
                         }
-                        ary1.AddElement(new JInteger(num14));
+                        ary1.AddElement(new JInteger(i));
                     }
                     // If no set fits, the window closes and event 49 runs with
                     // the required size passed as a string.
                     if (ary1.Size() == 0)
                     {
                         formMan_.Pop();
-                        apdat_.ExecEvent(49, num13 + string.Empty, null);
+                        apdat_.ExecEvent(49, setSize + string.Empty, null);
                         return true;
                     }
                     // The same happens when the only candidate is the -1 entry, because there is
                     // nothing to swap to.
                     if (ary1.Size() == 1)
                     {
-                        int num15 = ((JInteger)ary1.ElementAt(0)).IntValue();
-                        if (num15 == -1)
+                        int first = ((JInteger)ary1.ElementAt(0)).IntValue();
+                        if (first == -1)
                         {
                             formMan_.Pop();
-                            apdat_.ExecEvent(49, num13 + string.Empty, null);
+                            apdat_.ExecEvent(49, setSize + string.Empty, null);
                             return true;
                         }
                     }
@@ -439,15 +439,15 @@ namespace form
                     // placed, select_ advances by 2.
                     if (setMath.furniture_set != null)
                     {
-                        for (int num16 = 0; num16 < ary1.Size(); num16++)
+                        for (int i = 0; i < ary1.Size(); i++)
                         {
-                            int num17 = ((JInteger)ary1.ElementAt(num16)).IntValue();
-                            if (num17 == -1)
+                            int setIndex = ((JInteger)ary1.ElementAt(i)).IntValue();
+                            if (setIndex == -1)
                             {
                                 select_++;
                                 continue;
                             }
-                            FurnitureSet furnitureSet = apdat_.furnitureSet_[num17];
+                            FurnitureSet furnitureSet = apdat_.furnitureSet_[setIndex];
                             // Matching uses Equals against the FurnitureSet object taken from
                             // apdat_.furnitureSet_.
                             if (setMath.furniture_set.Equals(furnitureSet))
@@ -513,78 +513,78 @@ namespace form
                                 return true;
                             }
                             ary1 = new Vector();
-                            bool flag10 = false;
+                            bool anyNew = false;
                             // An unlocked place is listed only if a held store has an id_ equal to
                             // the place's town_. That store must also have at least one kitchen or
                             // hall clerk entry other than -1.
-                            for (int num18 = 0; num18 < apdat_.fs_.Length; num18++)
+                            for (int i = 0; i < apdat_.fs_.Length; i++)
                             {
-                                if (apdat_.fs_[num18].state_ == 0)
+                                if (apdat_.fs_[i].state_ == 0)
                                 {
                                     continue;
                                 }
-                                bool flag11 = false;
-                                int num19 = -1;
-                                for (int num20 = 0; num20 < p_data.now_store.Length; num20++)
+                                bool townHeld = false;
+                                int storeIndex = -1;
+                                for (int j = 0; j < p_data.now_store.Length; j++)
                                 {
-                                    if (p_data.now_store[num20] == null)
+                                    if (p_data.now_store[j] == null)
                                     {
                                         continue;
                                     }
-                                    if (p_data.now_store[num20].id_ == apdat_.fs_[num18].town_)
+                                    if (p_data.now_store[j].id_ == apdat_.fs_[i].town_)
                                     {
-                                        flag11 = true;
-                                        num19 = num20;
+                                        townHeld = true;
+                                        storeIndex = j;
                                         break;
                                     }
                                 }
-                                // A town with no held store is skipped. When num19 is set, flag11
+                                // A town with no held store is skipped. When storeIndex is set, townHeld
                                 // is always true as well.
-                                if (num19 == -1)
+                                if (storeIndex == -1)
                                 {
                                     continue;
                                 }
-                                // Each loop checks flag12 before its element, so once a kitchen
+                                // Each loop checks hasClerk before its element, so once a kitchen
                                 // clerk is found, the hall loop stops on its first pass.
-                                bool flag12 = false;
-                                for (int num21 = 0; num21 < p_data.now_store[num19].clerk_kitchen.Length; num21++)
+                                bool hasClerk = false;
+                                for (int k = 0; k < p_data.now_store[storeIndex].clerk_kitchen.Length; k++)
                                 {
-                                    if (flag12)
+                                    if (hasClerk)
                                     {
                                         break;
                                     }
-                                    if (p_data.now_store[num19].clerk_kitchen[num21] != -1)
+                                    if (p_data.now_store[storeIndex].clerk_kitchen[k] != -1)
                                     {
-                                        flag12 = true;
+                                        hasClerk = true;
                                     }
                                 }
-                                for (int num22 = 0; num22 < p_data.now_store[num19].clerk_hall.Length; num22++)
+                                for (int k = 0; k < p_data.now_store[storeIndex].clerk_hall.Length; k++)
                                 {
-                                    if (flag12)
+                                    if (hasClerk)
                                     {
                                         break;
                                     }
-                                    if (p_data.now_store[num19].clerk_hall[num22] != -1)
+                                    if (p_data.now_store[storeIndex].clerk_hall[k] != -1)
                                     {
-                                        flag12 = true;
+                                        hasClerk = true;
                                     }
                                 }
-                                if (!flag12)
+                                if (!hasClerk)
                                 {
                                     continue;
                                 }
-                                if (flag11)
+                                if (townHeld)
                                 {
-                                    ary1.AddElement(apdat_.fs_[num18]);
+                                    ary1.AddElement(apdat_.fs_[i]);
                                 }
-                                // flag10 is set only by places that passed the checks above and
+                                // anyNew is set only by places that passed the checks above and
                                 // have new_ set, and it makes event 178 fire once.
-                                if (apdat_.fs_[num18].new_)
+                                if (apdat_.fs_[i].new_)
                                 {
-                                    flag10 = true;
+                                    anyNew = true;
                                 }
                             }
-                            if (flag10 && !apdat_.CheckAlreadyEvent(178))
+                            if (anyNew && !apdat_.CheckAlreadyEvent(178))
                             {
                                 apdat_.ExecEvent(178, null, null);
                             }
@@ -641,30 +641,30 @@ namespace form
                                 // Builds three lists in ary1, one per layout group selected by 1
                                 // << (group + 1), which gives bits 2, 4 and 8. Each list holds the
                                 // unlocked layouts of its group in table order.
-                                for (int num23 = 0; num23 < 3; num23++)
+                                for (int group = 0; group < 3; group++)
                                 {
-                                    Vector vector = new Vector();
-                                    for (int num24 = 0; num24 < apdat_.layout_.Length; num24++)
+                                    Vector layouts = new Vector();
+                                    for (int i = 0; i < apdat_.layout_.Length; i++)
                                     {
-                                        if (apdat_.layout_[num24].state_ == 0)
+                                        if (apdat_.layout_[i].state_ == 0)
                                         {
                                             continue;
                                         }
-                                        if (BitUtil.Check(apdat_.layout_[num24].flag_, 1 << (num23 + 1)))
+                                        if (BitUtil.Check(apdat_.layout_[i].flag_, 1 << (group + 1)))
                                         {
-                                            vector.AddElement(apdat_.layout_[num24]);
+                                            layouts.AddElement(apdat_.layout_[i]);
                                             // p_data.reform_index[group] becomes the position,
                                             // within that group's list, of the layout whose
                                             // category_ equals the store's root of that group. If several
                                             // layouts match, the last one wins. If none matches,
                                             // the old value stays.
-                                            if (apdat_.layout_[num24].category_ == (num23 == 0 ? store.root_floor_ : num23 == 1 ? store.root_regi_ : store.root_wall_))
+                                            if (apdat_.layout_[i].category_ == (group == 0 ? store.root_floor_ : group == 1 ? store.root_regi_ : store.root_wall_))
                                             {
-                                                p_data.reform_index[num23] = vector.Size() - 1;
+                                                p_data.reform_index[group] = layouts.Size() - 1;
                                             }
                                         }
                                     }
-                                    ary1.AddElement(vector);
+                                    ary1.AddElement(layouts);
                                 }
                             }
                             else
