@@ -711,13 +711,13 @@ namespace form
                                     {
                                         // The new-dish text is fixed and uses speed 2000, where
                                         // the job text above uses 3000.
-                                        string text2 = "<po=cm>新しい料理を作ってましたが…";
+                                        string text = "<po=cm>新しい料理を作ってましたが…";
                                         textLay_ = new TextLayout();
                                         textLay_.SetSize(192f, 106f);
                                         textLay_.SetSpeed(2000);
                                         textLay_.SetColor(SC_WINDOW_BLACK);
                                         textLay_.SetLineSpace(6);
-                                        textLay_.SetText(text2);
+                                        textLay_.SetText(text);
                                     }
                                     else if (type_ == TYPE_NEW_DISH_INFO)
                                     {
@@ -767,46 +767,46 @@ namespace form
                                         // [(5,1),(5,2),(5,3)] becomes [(5,6)].
                                         if (type_ == TYPE_PUMPKIN)
                                         {
-                                            for (int num25 = p_data.pumpkin_sellItem.Size() - 1; num25 >= 0; num25--)
+                                            for (int i = p_data.pumpkin_sellItem.Size() - 1; i >= 0; i--)
                                             {
-                                                int[] array2 = (int[])p_data.pumpkin_sellItem.ElementAt(num25);
-                                                bool flag13 = false;
-                                                for (int num26 = num25 - 1; num26 >= 0; num26--)
+                                                int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(i);
+                                                bool merged = false;
+                                                for (int j = i - 1; j >= 0; j--)
                                                 {
-                                                    int[] array3 = (int[])p_data.pumpkin_sellItem.ElementAt(num26);
-                                                    if (array2[0] == array3[0])
+                                                    int[] earlier = (int[])p_data.pumpkin_sellItem.ElementAt(j);
+                                                    if (item[0] == earlier[0])
                                                     {
-                                                        flag13 = true;
-                                                        array3[1] += array2[1];
+                                                        merged = true;
+                                                        earlier[1] += item[1];
                                                         break;
                                                     }
                                                 }
-                                                if (flag13)
+                                                if (merged)
                                                 {
                                                     // The removal happens after the inner search, and
                                                     // the outer index only moves toward the front, so
                                                     // the indices still to visit stay valid.
-                                                    p_data.pumpkin_sellItem.RemoveElementAt(num25);
+                                                    p_data.pumpkin_sellItem.RemoveElementAt(i);
                                                 }
                                             }
                                             // Only entries with a count above zero count as
                                             // something to show.
-                                            bool flag14 = false;
-                                            for (int num27 = 0; num27 < p_data.pumpkin_sellItem.Size(); num27++)
+                                            bool anyPositive = false;
+                                            for (int i = 0; i < p_data.pumpkin_sellItem.Size(); i++)
                                             {
-                                                int[] array4 = (int[])p_data.pumpkin_sellItem.ElementAt(num27);
-                                                if (array4[1] <= 0)
+                                                int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(i);
+                                                if (item[1] <= 0)
                                                 {
                                                     continue;
                                                 }
-                                                flag14 = true;
+                                                anyPositive = true;
                                                 break;
                                             }
                                             // With no positive count, the window closes and the
                                             // event 73 runs. Otherwise the
                                             // event 70 runs and this window is not
                                             // popped.
-                                            if (!flag14)
+                                            if (!anyPositive)
                                             {
                                                 formMan_.Pop();
                                                 apdat_.ExecEvent(73, null, null);
@@ -826,13 +826,13 @@ namespace form
                                             if (type_ == TYPE_RECIPE_DICTIONARY)
                                             {
                                                 ary1 = new Vector();
-                                                for (int num28 = 0; num28 < apdat_.recipe_.Length; num28++)
+                                                for (int i = 0; i < apdat_.recipe_.Length; i++)
                                                 {
-                                                    if (apdat_.recipe_[num28].state_ == 0)
+                                                    if (apdat_.recipe_[i].state_ == 0)
                                                     {
                                                         continue;
                                                     }
-                                                    ary1.AddElement(apdat_.recipe_[num28]);
+                                                    ary1.AddElement(apdat_.recipe_[i]);
                                                 }
                                                 // An empty list closes the window, runs the
                                                 // event 74 and returns before the clamp
@@ -954,17 +954,17 @@ namespace form
                                                             // Keeps a copy of the clerk's first four disp_v
                                                             // values from before any change, so the gain can be
                                                             // measured afterwards.
-                                                            int[] array5 = new int[4];
-                                                            ClerkData clerkData2 = apdat_.clerkData_[clerkData_index];
-                                                            for (int num36 = 0; num36 < array5.Length; num36++)
+                                                            int[] oldDispV = new int[4];
+                                                            ClerkData clerkData = apdat_.clerkData_[clerkData_index];
+                                                            for (int i = 0; i < oldDispV.Length; i++)
                                                             {
-                                                                array5[num36] = clerkData2.disp_v[num36];
+                                                                oldDispV[i] = clerkData.disp_v[i];
                                                             }
                                                             // Kind 0 adds the amount to exp_storage_ and reports
                                                             // it unchanged.
                                                             if (data.Menu.MENUPROVIDE_UPPARAM[0] == 0)
                                                             {
-                                                                clerkData2.exp_storage_ += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                clerkData.exp_storage_ += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 data.Menu.MENUPROVIDE_UPPARAM[2] = data.Menu.MENUPROVIDE_UPPARAM[1];
                                                             }
                                                             else
@@ -974,32 +974,32 @@ namespace form
                                                                 // follow the kind number.
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 1)
                                                                 {
-                                                                    clerkData2.bonus_up[1] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                    clerkData.bonus_up[1] += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 2)
                                                                 {
-                                                                    clerkData2.bonus_up[0] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                    clerkData.bonus_up[0] += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 3)
                                                                 {
-                                                                    clerkData2.bonus_up[2] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                    clerkData.bonus_up[2] += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 }
                                                                 // SetDispValue recomputes disp_v. The reported gain
                                                                 // is the change in the matching display value, not
                                                                 // the raw amount. For example, if disp_v[1] goes
                                                                 // from 40 to 45 under kind 1, [2] becomes 5.
-                                                                clerkData2.SetDispValue();
+                                                                clerkData.SetDispValue();
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 1)
                                                                 {
-                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[1] - array5[1];
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData.disp_v[1] - oldDispV[1];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 2)
                                                                 {
-                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[0] - array5[0];
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData.disp_v[0] - oldDispV[0];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 3)
                                                                 {
-                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[2] - array5[2];
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData.disp_v[2] - oldDispV[2];
                                                                 }
                                                             }
                                                         }
@@ -1025,8 +1025,8 @@ namespace form
                                                             }
                                                             else if (type_ == TYPE_FOOD_EXPLAIN)
                                                             {
-                                                                Food food2 = apdat_.food_[value1_];
-                                                                if (StringEx.Length(food2.en_explain_) == 0)
+                                                                Food food = apdat_.food_[value1_];
+                                                                if (StringEx.Length(food.en_explain_) == 0)
                                                                 {
                                                                     return base.Pop();
                                                                 }
@@ -1035,7 +1035,7 @@ namespace form
                                                                 textLay_.SetSpeed(2000);
                                                                 textLay_.SetColor(SC_WINDOW_BLACK);
                                                                 textLay_.SetLineSpace(4);
-                                                                textLay_.SetText(food2.en_explain_);
+                                                                textLay_.SetText(food.en_explain_);
                                                                 textLay_.Flush();
                                                             }
                                                         }
@@ -1059,8 +1059,8 @@ namespace form
         /// </summary>
         public override void Draw(Graphics g)
         {
-            int num = x_;
-            int num2 = y_;
+            int x = x_;
+            int y = y_;
             if (view_.GetGameWidth() > 240 || view_.GetGameHeight() > 240)
             {
                 FormBase form = formMan_.GetForm(0);
@@ -1069,11 +1069,11 @@ namespace form
                 // returns true.
                 if (id != 2 || !IsMenu())
                 {
-                    num += (view_.GetGameWidth() - 240) / 2;
-                    num2 += (view_.GetGameHeight() - 240) / 2;
+                    x += (view_.GetGameWidth() - 240) / 2;
+                    y += (view_.GetGameHeight() - 240) / 2;
                 }
             }
-            g.SetOrigin(num, num2);
+            g.SetOrigin(x, y);
             // The origin is reset to zero in finally, so later drawing starts from the screen
             // corner even if DrawByType or DrawEnExplainEf throws. The exception is logged only when
             // Config.DEBUG_CMD is set, and is then thrown again.
