@@ -874,48 +874,48 @@ namespace form
                                                     // p_data.Update_subWinTopClerkId runs before the
                                                     // counts are rebuilt.
                                                     p_data.Update_subWinTopClerkId();
-                                                    for (int num29 = 0; num29 < p_data.storeInfoTop_param.Length; num29++)
+                                                    for (int i = 0; i < p_data.storeInfoTop_param.Length; i++)
                                                     {
-                                                        p_data.storeInfoTop_param[num29] = 0;
+                                                        p_data.storeInfoTop_param[i] = 0;
                                                     }
-                                                    for (int num30 = 0; num30 < apdat_.food_.Length; num30++)
+                                                    for (int i = 0; i < apdat_.food_.Length; i++)
                                                     {
-                                                        if (apdat_.food_[num30].state_ != 0)
+                                                        if (apdat_.food_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[0]++;
                                                         }
                                                     }
-                                                    for (int num31 = 0; num31 < apdat_.mplan_.Length; num31++)
+                                                    for (int i = 0; i < apdat_.mplan_.Length; i++)
                                                     {
-                                                        if (apdat_.mplan_[num31].state_ == 2)
+                                                        if (apdat_.mplan_[i].state_ == 2)
                                                         {
                                                             p_data.storeInfoTop_param[1]++;
                                                         }
                                                     }
-                                                    for (int num32 = 0; num32 < apdat_.furnitureSet_.Length; num32++)
+                                                    for (int i = 0; i < apdat_.furnitureSet_.Length; i++)
                                                     {
-                                                        if (apdat_.furnitureSet_[num32].state_ != 0)
+                                                        if (apdat_.furnitureSet_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[2]++;
                                                         }
                                                     }
-                                                    for (int num33 = 0; num33 < apdat_.recipe_.Length; num33++)
+                                                    for (int i = 0; i < apdat_.recipe_.Length; i++)
                                                     {
-                                                        if (apdat_.recipe_[num33].state_ != 0)
+                                                        if (apdat_.recipe_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[3]++;
                                                         }
                                                     }
-                                                    for (int num34 = 0; num34 < apdat_.guest_.Length; num34++)
+                                                    for (int i = 0; i < apdat_.guest_.Length; i++)
                                                     {
-                                                        if (apdat_.guest_[num34].state_ != 0)
+                                                        if (apdat_.guest_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[4]++;
                                                         }
                                                     }
-                                                    for (int num35 = 0; num35 < apdat_.clerkData_.Length; num35++)
+                                                    for (int i = 0; i < apdat_.clerkData_.Length; i++)
                                                     {
-                                                        if (apdat_.clerkData_[num35].state_ != 0)
+                                                        if (apdat_.clerkData_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[5]++;
                                                         }
