@@ -828,12 +828,12 @@ public SubForm() : base(4) {
         /// <param name="buttons">表示する選択肢.</param>
         public static SubForm MakeDialog(string text, string buttons)
         {
-            SubForm local1 = new SubForm();
-            local1.type_ = 1;
+            SubForm localSubForm = new SubForm();
+            localSubForm.type_ = 1;
 
-            local1.InitDialog(text, buttons);
+            localSubForm.InitDialog(text, buttons);
 
-            return local1;
+            return localSubForm;
         }
 
         /// <summary>
@@ -920,27 +920,27 @@ public SubForm() : base(4) {
         {
             AppData localAppData = AppData.GetInstance();
             
-            string str2 = AppData.talks_[msgId];
+            string talk = AppData.talks_[msgId];
 
             if (En())
             {
                 if (msgId == 216) // 円
                 {
-                    str2 = StringUtil.Replace(str2, MyFormBase.YEN("円", 4000L));
+                    talk = StringUtil.Replace(talk, MyFormBase.YEN("円", 4000L));
                 }
                 else if (msgId == 367) // 万円
                 {
-                    str2 = StringUtil.Replace(str2, MyFormBase.YEN("万円", 25L));
+                    talk = StringUtil.Replace(talk, MyFormBase.YEN("万円", 25L));
                 }
             }
 
             if (arg != null)
             {
-                str2 = StringUtil.Replace(str2, arg);
+                talk = StringUtil.Replace(talk, arg);
             }
 
-            string[] arrayOfString = StringUtil.Split(str2, "\t");
-            int humanCharaIndex_ = JInteger.ParseInt(arrayOfString[0]);
+            string[] parts = StringUtil.Split(talk, "\t");
+            int humanCharaIndex_ = JInteger.ParseInt(parts[0]);
 
             SubForm localSubForm = new SubForm();
             localSubForm.talkArg_ = arg;
@@ -949,9 +949,9 @@ public SubForm() : base(4) {
             localSubForm.y_ = 0;
             localSubForm.select_ = 0;
             localSubForm.humanCharaIndex_ = humanCharaIndex_;
-            localSubForm.nextIndex_ = JInteger.ParseInt(arrayOfString[1]);
-            localSubForm.textAry_ = new string[arrayOfString.Length - 2];
-            JSystem.Arraycopy(arrayOfString, 2, localSubForm.textAry_, 0, arrayOfString.Length - 2);
+            localSubForm.nextIndex_ = JInteger.ParseInt(parts[1]);
+            localSubForm.textAry_ = new string[parts.Length - 2];
+            JSystem.Arraycopy(parts, 2, localSubForm.textAry_, 0, parts.Length - 2);
 
             localSubForm.textIdx_ = 0;
 
@@ -1064,8 +1064,8 @@ public SubForm() : base(4) {
             localSubForm.textLay_.SetSize(159, 106);
             localSubForm.textLay_.SetColor(Graphics.GetColorOfRGB(37, 35, 54));
 
-            int num = MyFormBase.TH() ? 8 : 6;
-            localSubForm.textLay_.SetLineSpace(num);
+            int lineSpace = MyFormBase.TH() ? 8 : 6;
+            localSubForm.textLay_.SetLineSpace(lineSpace);
             localSubForm.textLay_.SetText(text);
             localSubForm.textLay_.Flush();
             localSubForm.page_ = 0;
