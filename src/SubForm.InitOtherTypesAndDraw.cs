@@ -1,9 +1,9 @@
 /*
- * Prepares the state a pop-up window needs when it opens, then draws the window. Init2 branches on
+ * Prepares the state a pop-up window needs when it opens, then draws the window. InitOtherTypes branches on
  * type_. Some types need no preparation and return true at once. Others build the candidate list
  * in ary1, set page_ or select_, fire one-time events guarded by apdat_.CheckAlreadyEvent, or
  * create the text block in textLay_. When a type finds nothing to show, it pops itself off
- * formMan_ and usually runs a follow-up event instead. Init2 reads and writes the shared tables in
+ * formMan_ and usually runs a follow-up event instead. InitOtherTypes reads and writes the shared tables in
  * apdat_ and p_data, and leaves ary1, textLay_, select_ and page_ on the instance for the rest of
  * the form. Draw moves the graphics origin so the 240 by 240 layout sits centred on a larger
  * screen, and always puts it back afterwards.
@@ -31,7 +31,7 @@ namespace form
         /// which return the result of popping the form. Each branch either ends with its own early
         /// return or falls through to the shared return true at the end.
         /// </summary>
-        public bool Init2()
+        public bool InitOtherTypes()
         {
             // Plan selection. Four flags record which of the task kinds 4, 2, 12 and 3 are already
             // in progress. A kind counts as in progress if it is a store's acting instruction or a
@@ -39,10 +39,10 @@ namespace form
             // below.
             if (type_ == TYPE_LEADER_STUDY2)
             {
-                bool flag = false;
-                bool flag2 = false;
-                bool flag3 = false;
-                bool flag4 = false;
+                bool moveBusy = false;
+                bool reformBusy = false;
+                bool extendBusy = false;
+                bool openBusy = false;
                 // Walks every store slot, including empty ones. A store counts only when it has an
                 // acting instruction, and acting_leaderInstructId_ is used directly as an index
                 // into apdat_.mplan_.
@@ -59,23 +59,23 @@ namespace form
                     ManagePlan managePlan = apdat_.mplan_[p_data.now_store[i].acting_leaderInstructId_];
                     if (managePlan.task_ == 4)
                     {
-                        flag = true;
+                        moveBusy = true;
                     }
                     if (managePlan.task_ == 2)
                     {
-                        flag2 = true;
+                        reformBusy = true;
                     }
                     if (managePlan.task_ == 12)
                     {
-                        flag3 = true;
+                        extendBusy = true;
                     }
                     if (managePlan.task_ == 3)
                     {
-                        flag4 = true;
+                        openBusy = true;
                     }
                 }
                 // Plans in state 5 also mark their kind as busy. This pass tests only kinds 4, 2
-                // and 12, so a state-5 plan of kind 3 never sets flag4.
+                // and 12, so a state-5 plan of kind 3 never sets openBusy.
                 for (int j = 0; j < apdat_.mplan_.Length; j++)
                 {
                     if (apdat_.mplan_[j].state_ != 5)
@@ -85,26 +85,26 @@ namespace form
                     ManagePlan managePlan2 = apdat_.mplan_[j];
                     if (managePlan2.task_ == 4)
                     {
-                        flag = true;
+                        moveBusy = true;
                     }
                     if (managePlan2.task_ == 2)
                     {
-                        flag2 = true;
+                        reformBusy = true;
                     }
                     if (managePlan2.task_ == 12)
                     {
-                        flag3 = true;
+                        extendBusy = true;
                     }
                 }
-                // flag5 becomes true as soon as any one of the four kinds is busy.
-                bool flag5 = false;
-                if (flag || flag2 || flag3 || flag4)
+                // anyBusy becomes true as soon as any one of the four kinds is busy.
+                bool anyBusy = false;
+                if (moveBusy || reformBusy || extendBusy || openBusy)
                 {
-                    flag5 = true;
+                    anyBusy = true;
                 }
                 // Event 210 fires only once over the whole save, the first time a busy kind is
                 // seen.
-                if (flag5 && !apdat_.CheckAlreadyEvent(210))
+                if (anyBusy && !apdat_.CheckAlreadyEvent(210))
                 {
                     apdat_.ExecEvent(210, null, null);
                 }
@@ -114,9 +114,9 @@ namespace form
                 for (int k = 0; k < apdat_.mplan_.Length; k++)
                 {
                     ManagePlan managePlan3 = apdat_.mplan_[k];
-                    // While flag5 is set, all four kinds are skipped, including those that are not
+                    // While anyBusy is set, all four kinds are skipped, including those that are not
                     // busy themselves.
-                    if (flag5)
+                    if (anyBusy)
                     {
                         if (managePlan3.task_ == 4)
                         {
@@ -153,7 +153,7 @@ namespace form
                     // clerk_r, the masks tested are 4, 8 and 16.
                     if (managePlan3.task_ == 0)
                     {
-                        bool flag6 = false;
+                        bool clerkFound = false;
                         for (int l = 0; l < apdat_.clerkData_.Length; l++)
                         {
                             if (apdat_.clerkData_[l].state_ == 1)
@@ -164,18 +164,18 @@ namespace form
                             {
                                 if (BitUtil.Check(apdat_.clerkData_[l].flag_, (1 << (2 + m))))
                                 {
-                                    flag6 = true;
+                                    clerkFound = true;
                                     break;
                                 }
                             }
                             // The outer loop stops at the first qualifying clerk, because one is
                             // enough to show the plan.
-                            if (flag6)
+                            if (clerkFound)
                             {
                                 break;
                             }
                         }
-                        if (!flag6)
+                        if (!clerkFound)
                         {
                             continue;
                         }
@@ -195,13 +195,13 @@ namespace form
                     }
                     ary1.AddElement(apdat_.mplan_[k]);
                 }
-                // With nothing to offer, the window closes itself and runs the TYPE_GET_GUEST
-                // event. It also runs event 132 if that has not been seen yet, then returns before
+                // With nothing to offer, the window closes itself and runs event 64.
+                // It also runs event 132 if that has not been seen yet, then returns before
                 // any cost or text work.
                 if (ary1.Size() == 0)
                 {
                     formMan_.Pop();
-                    apdat_.ExecEvent(TYPE_GET_GUEST, null, null);
+                    apdat_.ExecEvent(64, null, null);
                     if (!apdat_.CheckAlreadyEvent(132))
                     {
                         apdat_.ExecEvent(132, null, null);
@@ -219,27 +219,27 @@ namespace form
                     if (managePlan4.task_ == 3)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num = 0; num < apdat_.store_.Length; num++)
+                        for (int i = 0; i < apdat_.store_.Length; i++)
                         {
-                            bool flag7 = false;
+                            bool held = false;
                             // Only the first p_data.nowStoreNum slots are compared, so those slots
                             // must be non-null. A store counts as held when a slot's id_ equals
                             // the store's index in apdat_.store_.
-                            for (int num2 = 0; num2 < p_data.nowStoreNum; num2++)
+                            for (int j = 0; j < p_data.nowStoreNum; j++)
                             {
-                                if (p_data.now_store[num2].id_ == num)
+                                if (p_data.now_store[j].id_ == i)
                                 {
-                                    flag7 = true;
+                                    held = true;
                                     break;
                                 }
                             }
-                            if (flag7)
+                            if (held)
                             {
                                 continue;
                             }
-                            if (managePlan4.temp_minCost_ > apdat_.store_[num].cost_[apdat_.store_[num].extend_num])
+                            if (managePlan4.temp_minCost_ > apdat_.store_[i].cost_[apdat_.store_[i].extend_num])
                             {
-                                managePlan4.temp_minCost_ = apdat_.store_[num].cost_[apdat_.store_[num].extend_num];
+                                managePlan4.temp_minCost_ = apdat_.store_[i].cost_[apdat_.store_[i].extend_num];
                             }
                         }
                         continue;
@@ -249,24 +249,24 @@ namespace form
                     if (managePlan4.task_ == 4)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num3 = 0; num3 < apdat_.store_.Length; num3++)
+                        for (int i = 0; i < apdat_.store_.Length; i++)
                         {
-                            bool flag8 = false;
-                            for (int num4 = 0; num4 < p_data.nowStoreNum; num4++)
+                            bool held = false;
+                            for (int j = 0; j < p_data.nowStoreNum; j++)
                             {
-                                if (p_data.now_store[num4].id_ == num3)
+                                if (p_data.now_store[j].id_ == i)
                                 {
-                                    flag8 = true;
+                                    held = true;
                                     break;
                                 }
                             }
-                            if (flag8)
+                            if (held)
                             {
                                 continue;
                             }
-                            if (managePlan4.temp_minCost_ > apdat_.store_[num3].cost_[apdat_.store_[num3].extend_num] / 2)
+                            if (managePlan4.temp_minCost_ > apdat_.store_[i].cost_[apdat_.store_[i].extend_num] / 2)
                             {
-                                managePlan4.temp_minCost_ = apdat_.store_[num3].cost_[apdat_.store_[num3].extend_num] / 2;
+                                managePlan4.temp_minCost_ = apdat_.store_[i].cost_[apdat_.store_[i].extend_num] / 2;
                             }
                         }
                         continue;
@@ -275,27 +275,27 @@ namespace form
                     if (managePlan4.task_ == 12)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num5 = 0; num5 < apdat_.store_.Length; num5++)
+                        for (int i = 0; i < apdat_.store_.Length; i++)
                         {
-                            bool flag9 = false;
-                            for (int num6 = 0; num6 < p_data.nowStoreNum; num6++)
+                            bool held = false;
+                            for (int j = 0; j < p_data.nowStoreNum; j++)
                             {
-                                if (p_data.now_store[num6].id_ == num5)
+                                if (p_data.now_store[j].id_ == i)
                                 {
-                                    flag9 = true;
+                                    held = true;
                                     break;
                                 }
                             }
-                            if (!flag9)
+                            if (!held)
                             {
                                 continue;
                             }
                             // The index is extend_num + 1, limited by ClampMax with 2 as the
                             // bound. A store at extend_num 0 is priced at cost_[1].
-                            int num7 = main.AppData.ClampMax(apdat_.store_[num5].extend_num + 1, 2);
-                            if (managePlan4.temp_minCost_ > apdat_.store_[num5].cost_[num7])
+                            int costIndex = main.AppData.ClampMax(apdat_.store_[i].extend_num + 1, 2);
+                            if (managePlan4.temp_minCost_ > apdat_.store_[i].cost_[costIndex])
                             {
-                                managePlan4.temp_minCost_ = apdat_.store_[num5].cost_[num7];
+                                managePlan4.temp_minCost_ = apdat_.store_[i].cost_[costIndex];
                             }
                         }
                         continue;
@@ -306,39 +306,39 @@ namespace form
                     if (managePlan4.task_ == 2)
                     {
                         managePlan4.temp_minCost_ = 0;
-                        int num8 = int.MaxValue;
-                        int num9 = int.MaxValue;
-                        int num10 = int.MaxValue;
+                        int minFloorCost = int.MaxValue;
+                        int minRegiCost = int.MaxValue;
+                        int minWallCost = int.MaxValue;
                         // Layouts with state_ 0 are skipped. Walking backward does not change
                         // which minimum is found.
-                        for (int num11 = apdat_.layout_.Length - 1; num11 >= 0; num11--)
+                        for (int i = apdat_.layout_.Length - 1; i >= 0; i--)
                         {
-                            if (apdat_.layout_[num11].state_ == 0)
+                            if (apdat_.layout_[i].state_ == 0)
                             {
                                 continue;
                             }
-                            if (BitUtil.Check(apdat_.layout_[num11].flag_, 2))
+                            if (BitUtil.Check(apdat_.layout_[i].flag_, 2))
                             {
-                                if (num8 > apdat_.layout_[num11].cost_)
+                                if (minFloorCost > apdat_.layout_[i].cost_)
                                 {
-                                    num8 = apdat_.layout_[num11].cost_;
+                                    minFloorCost = apdat_.layout_[i].cost_;
                                 }
                             }
-                            else if (BitUtil.Check(apdat_.layout_[num11].flag_, 4))
+                            else if (BitUtil.Check(apdat_.layout_[i].flag_, 4))
                             {
-                                if (num9 > apdat_.layout_[num11].cost_)
+                                if (minRegiCost > apdat_.layout_[i].cost_)
                                 {
-                                    num9 = apdat_.layout_[num11].cost_;
+                                    minRegiCost = apdat_.layout_[i].cost_;
                                 }
                             }
-                            else if (BitUtil.Check(apdat_.layout_[num11].flag_, 8) && num10 > apdat_.layout_[num11].cost_)
+                            else if (BitUtil.Check(apdat_.layout_[i].flag_, 8) && minWallCost > apdat_.layout_[i].cost_)
                             {
-                                num10 = apdat_.layout_[num11].cost_;
+                                minWallCost = apdat_.layout_[i].cost_;
                             }
                         }
                         // For example, if the cheapest layouts per group cost 300, 500 and 200,
                         // the plan's minimum cost is 1000.
-                        managePlan4.temp_minCost_ = (num8 + num9) + num10;
+                        managePlan4.temp_minCost_ = (minFloorCost + minRegiCost) + minWallCost;
                         continue;
                     }
                     // Kind 11 takes the lowest price_ among the foods in p_data.pumpkin_sellItem,
@@ -347,10 +347,10 @@ namespace form
                     if (managePlan4.task_ == 11)
                     {
                         managePlan4.temp_minCost_ = int.MaxValue;
-                        for (int num12 = 0; num12 < p_data.pumpkin_sellItem.Size(); num12++)
+                        for (int i = 0; i < p_data.pumpkin_sellItem.Size(); i++)
                         {
-                            int[] array = (int[])p_data.pumpkin_sellItem.ElementAt(num12);
-                            Food food = apdat_.food_[array[0]];
+                            int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(i);
+                            Food food = apdat_.food_[item[0]];
                             if (managePlan4.temp_minCost_ > food.price_)
                             {
                                 managePlan4.temp_minCost_ = food.price_;
@@ -380,7 +380,7 @@ namespace form
             }
             else
             {
-                // The types that return true at once in this chain need no preparation in Init2.
+                // The types that return true at once in this chain need no preparation in InitOtherTypes.
                 if (type_ == TYPE_TABLE_INFO)
                 {
                     return true;
@@ -401,36 +401,36 @@ namespace form
                     }
                     // The required set size is data[5] + 1, except that data[5] of 2 maps to 4. So
                     // 0 gives 1, 1 gives 2 and 2 gives 4.
-                    int num13 = setMath.data[5] + 1;
+                    int setSize = setMath.data[5] + 1;
                     if (setMath.data[5] == 2)
                     {
-                        num13 = setMath.data[5] + 2;
+                        setSize = setMath.data[5] + 2;
                     }
-                    for (int num14 = 0; num14 < apdat_.furnitureSet_.Length; num14++)
+                    for (int i = 0; i < apdat_.furnitureSet_.Length; i++)
                     {
-                        if (num13 != apdat_.furnitureSet_[num14].setSize_ || apdat_.furnitureSet_[num14].state_ == 0)
+                        if (setSize != apdat_.furnitureSet_[i].setSize_ || apdat_.furnitureSet_[i].state_ == 0)
                         {
                             continue;
                         }
-                        ary1.AddElement(new JInteger(num14));
+                        ary1.AddElement(new JInteger(i));
                     }
-                    // If no set fits, the window closes and the TYPE_STORE_START event runs with
+                    // If no set fits, the window closes and event 49 runs with
                     // the required size passed as a string.
                     if (ary1.Size() == 0)
                     {
                         formMan_.Pop();
-                        apdat_.ExecEvent(TYPE_STORE_START, num13 + string.Empty, null);
+                        apdat_.ExecEvent(49, setSize + string.Empty, null);
                         return true;
                     }
                     // The same happens when the only candidate is the -1 entry, because there is
                     // nothing to swap to.
                     if (ary1.Size() == 1)
                     {
-                        int num15 = ((JInteger)ary1.ElementAt(0)).IntValue();
-                        if (num15 == -1)
+                        int first = ((JInteger)ary1.ElementAt(0)).IntValue();
+                        if (first == -1)
                         {
                             formMan_.Pop();
-                            apdat_.ExecEvent(TYPE_STORE_START, num13 + string.Empty, null);
+                            apdat_.ExecEvent(49, setSize + string.Empty, null);
                             return true;
                         }
                     }
@@ -439,15 +439,15 @@ namespace form
                     // placed, select_ advances by 2.
                     if (setMath.furniture_set != null)
                     {
-                        for (int num16 = 0; num16 < ary1.Size(); num16++)
+                        for (int i = 0; i < ary1.Size(); i++)
                         {
-                            int num17 = ((JInteger)ary1.ElementAt(num16)).IntValue();
-                            if (num17 == -1)
+                            int setIndex = ((JInteger)ary1.ElementAt(i)).IntValue();
+                            if (setIndex == -1)
                             {
                                 select_++;
                                 continue;
                             }
-                            FurnitureSet furnitureSet = apdat_.furnitureSet_[num17];
+                            FurnitureSet furnitureSet = apdat_.furnitureSet_[setIndex];
                             // Matching uses Equals against the FurnitureSet object taken from
                             // apdat_.furnitureSet_.
                             if (setMath.furniture_set.Equals(furnitureSet))
@@ -513,78 +513,78 @@ namespace form
                                 return true;
                             }
                             ary1 = new Vector();
-                            bool flag10 = false;
+                            bool anyNew = false;
                             // An unlocked place is listed only if a held store has an id_ equal to
                             // the place's town_. That store must also have at least one kitchen or
                             // hall clerk entry other than -1.
-                            for (int num18 = 0; num18 < apdat_.fs_.Length; num18++)
+                            for (int i = 0; i < apdat_.fs_.Length; i++)
                             {
-                                if (apdat_.fs_[num18].state_ == 0)
+                                if (apdat_.fs_[i].state_ == 0)
                                 {
                                     continue;
                                 }
-                                bool flag11 = false;
-                                int num19 = -1;
-                                for (int num20 = 0; num20 < p_data.now_store.Length; num20++)
+                                bool townHeld = false;
+                                int storeIndex = -1;
+                                for (int j = 0; j < p_data.now_store.Length; j++)
                                 {
-                                    if (p_data.now_store[num20] == null)
+                                    if (p_data.now_store[j] == null)
                                     {
                                         continue;
                                     }
-                                    if (p_data.now_store[num20].id_ == apdat_.fs_[num18].town_)
+                                    if (p_data.now_store[j].id_ == apdat_.fs_[i].town_)
                                     {
-                                        flag11 = true;
-                                        num19 = num20;
+                                        townHeld = true;
+                                        storeIndex = j;
                                         break;
                                     }
                                 }
-                                // A town with no held store is skipped. When num19 is set, flag11
+                                // A town with no held store is skipped. When storeIndex is set, townHeld
                                 // is always true as well.
-                                if (num19 == -1)
+                                if (storeIndex == -1)
                                 {
                                     continue;
                                 }
-                                // Each loop checks flag12 before its element, so once a kitchen
+                                // Each loop checks hasClerk before its element, so once a kitchen
                                 // clerk is found, the hall loop stops on its first pass.
-                                bool flag12 = false;
-                                for (int num21 = 0; num21 < p_data.now_store[num19].clerk_kitchen.Length; num21++)
+                                bool hasClerk = false;
+                                for (int k = 0; k < p_data.now_store[storeIndex].clerk_kitchen.Length; k++)
                                 {
-                                    if (flag12)
+                                    if (hasClerk)
                                     {
                                         break;
                                     }
-                                    if (p_data.now_store[num19].clerk_kitchen[num21] != -1)
+                                    if (p_data.now_store[storeIndex].clerk_kitchen[k] != -1)
                                     {
-                                        flag12 = true;
+                                        hasClerk = true;
                                     }
                                 }
-                                for (int num22 = 0; num22 < p_data.now_store[num19].clerk_hall.Length; num22++)
+                                for (int k = 0; k < p_data.now_store[storeIndex].clerk_hall.Length; k++)
                                 {
-                                    if (flag12)
+                                    if (hasClerk)
                                     {
                                         break;
                                     }
-                                    if (p_data.now_store[num19].clerk_hall[num22] != -1)
+                                    if (p_data.now_store[storeIndex].clerk_hall[k] != -1)
                                     {
-                                        flag12 = true;
+                                        hasClerk = true;
                                     }
                                 }
-                                if (!flag12)
+                                if (!hasClerk)
                                 {
                                     continue;
                                 }
-                                if (flag11)
+                                if (townHeld)
                                 {
-                                    ary1.AddElement(apdat_.fs_[num18]);
+                                    ary1.AddElement(apdat_.fs_[i]);
                                 }
-                                // flag10 is set only by places that passed the checks above and
+                                // anyNew is set only by places that passed the checks above and
                                 // have new_ set, and it makes event 178 fire once.
-                                if (apdat_.fs_[num18].new_)
+                                if (apdat_.fs_[i].new_)
                                 {
-                                    flag10 = true;
+                                    anyNew = true;
                                 }
                             }
-                            if (flag10 && !apdat_.CheckAlreadyEvent(178))
+                            if (anyNew && !apdat_.CheckAlreadyEvent(178))
                             {
                                 apdat_.ExecEvent(178, null, null);
                             }
@@ -641,30 +641,30 @@ namespace form
                                 // Builds three lists in ary1, one per layout group selected by 1
                                 // << (group + 1), which gives bits 2, 4 and 8. Each list holds the
                                 // unlocked layouts of its group in table order.
-                                for (int num23 = 0; num23 < 3; num23++)
+                                for (int group = 0; group < 3; group++)
                                 {
-                                    Vector vector = new Vector();
-                                    for (int num24 = 0; num24 < apdat_.layout_.Length; num24++)
+                                    Vector layouts = new Vector();
+                                    for (int i = 0; i < apdat_.layout_.Length; i++)
                                     {
-                                        if (apdat_.layout_[num24].state_ == 0)
+                                        if (apdat_.layout_[i].state_ == 0)
                                         {
                                             continue;
                                         }
-                                        if (BitUtil.Check(apdat_.layout_[num24].flag_, 1 << (num23 + 1)))
+                                        if (BitUtil.Check(apdat_.layout_[i].flag_, 1 << (group + 1)))
                                         {
-                                            vector.AddElement(apdat_.layout_[num24]);
+                                            layouts.AddElement(apdat_.layout_[i]);
                                             // p_data.reform_index[group] becomes the position,
                                             // within that group's list, of the layout whose
                                             // category_ equals the store's root of that group. If several
                                             // layouts match, the last one wins. If none matches,
                                             // the old value stays.
-                                            if (apdat_.layout_[num24].category_ == (num23 == 0 ? store.root_floor_ : num23 == 1 ? store.root_regi_ : store.root_wall_))
+                                            if (apdat_.layout_[i].category_ == (group == 0 ? store.root_floor_ : group == 1 ? store.root_regi_ : store.root_wall_))
                                             {
-                                                p_data.reform_index[num23] = vector.Size() - 1;
+                                                p_data.reform_index[group] = layouts.Size() - 1;
                                             }
                                         }
                                     }
-                                    ary1.AddElement(vector);
+                                    ary1.AddElement(layouts);
                                 }
                             }
                             else
@@ -711,13 +711,13 @@ namespace form
                                     {
                                         // The new-dish text is fixed and uses speed 2000, where
                                         // the job text above uses 3000.
-                                        string text2 = "<po=cm>新しい料理を作ってましたが…";
+                                        string text = "<po=cm>新しい料理を作ってましたが…";
                                         textLay_ = new TextLayout();
                                         textLay_.SetSize(192f, 106f);
                                         textLay_.SetSpeed(2000);
                                         textLay_.SetColor(SC_WINDOW_BLACK);
                                         textLay_.SetLineSpace(6);
-                                        textLay_.SetText(text2);
+                                        textLay_.SetText(text);
                                     }
                                     else if (type_ == TYPE_NEW_DISH_INFO)
                                     {
@@ -767,53 +767,53 @@ namespace form
                                         // [(5,1),(5,2),(5,3)] becomes [(5,6)].
                                         if (type_ == TYPE_PUMPKIN)
                                         {
-                                            for (int num25 = p_data.pumpkin_sellItem.Size() - 1; num25 >= 0; num25--)
+                                            for (int i = p_data.pumpkin_sellItem.Size() - 1; i >= 0; i--)
                                             {
-                                                int[] array2 = (int[])p_data.pumpkin_sellItem.ElementAt(num25);
-                                                bool flag13 = false;
-                                                for (int num26 = num25 - 1; num26 >= 0; num26--)
+                                                int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(i);
+                                                bool merged = false;
+                                                for (int j = i - 1; j >= 0; j--)
                                                 {
-                                                    int[] array3 = (int[])p_data.pumpkin_sellItem.ElementAt(num26);
-                                                    if (array2[0] == array3[0])
+                                                    int[] earlier = (int[])p_data.pumpkin_sellItem.ElementAt(j);
+                                                    if (item[0] == earlier[0])
                                                     {
-                                                        flag13 = true;
-                                                        array3[1] += array2[1];
+                                                        merged = true;
+                                                        earlier[1] += item[1];
                                                         break;
                                                     }
                                                 }
-                                                if (flag13)
+                                                if (merged)
                                                 {
                                                     // The removal happens after the inner search, and
                                                     // the outer index only moves toward the front, so
                                                     // the indices still to visit stay valid.
-                                                    p_data.pumpkin_sellItem.RemoveElementAt(num25);
+                                                    p_data.pumpkin_sellItem.RemoveElementAt(i);
                                                 }
                                             }
                                             // Only entries with a count above zero count as
                                             // something to show.
-                                            bool flag14 = false;
-                                            for (int num27 = 0; num27 < p_data.pumpkin_sellItem.Size(); num27++)
+                                            bool anyPositive = false;
+                                            for (int i = 0; i < p_data.pumpkin_sellItem.Size(); i++)
                                             {
-                                                int[] array4 = (int[])p_data.pumpkin_sellItem.ElementAt(num27);
-                                                if (array4[1] <= 0)
+                                                int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(i);
+                                                if (item[1] <= 0)
                                                 {
                                                     continue;
                                                 }
-                                                flag14 = true;
+                                                anyPositive = true;
                                                 break;
                                             }
                                             // With no positive count, the window closes and the
-                                            // TYPE_STORE_NEWOPEN event runs. Otherwise the
-                                            // TYPE_NEW_DISH_INFO event runs and this window is not
+                                            // event 73 runs. Otherwise the
+                                            // event 70 runs and this window is not
                                             // popped.
-                                            if (!flag14)
+                                            if (!anyPositive)
                                             {
                                                 formMan_.Pop();
-                                                apdat_.ExecEvent(TYPE_STORE_NEWOPEN, null, null);
+                                                apdat_.ExecEvent(73, null, null);
                                             }
                                             else
                                             {
-                                                apdat_.ExecEvent(TYPE_NEW_DISH_INFO, null, null);
+                                                apdat_.ExecEvent(70, null, null);
                                             }
                                         }
                                         else
@@ -826,21 +826,21 @@ namespace form
                                             if (type_ == TYPE_RECIPE_DICTIONARY)
                                             {
                                                 ary1 = new Vector();
-                                                for (int num28 = 0; num28 < apdat_.recipe_.Length; num28++)
+                                                for (int i = 0; i < apdat_.recipe_.Length; i++)
                                                 {
-                                                    if (apdat_.recipe_[num28].state_ == 0)
+                                                    if (apdat_.recipe_[i].state_ == 0)
                                                     {
                                                         continue;
                                                     }
-                                                    ary1.AddElement(apdat_.recipe_[num28]);
+                                                    ary1.AddElement(apdat_.recipe_[i]);
                                                 }
                                                 // An empty list closes the window, runs the
-                                                // TYPE_STORE_MOVE event and returns before the clamp
+                                                // event 74 and returns before the clamp
                                                 // and event 136 below.
                                                 if (ary1.Size() == 0)
                                                 {
                                                     formMan_.Pop();
-                                                    apdat_.ExecEvent(TYPE_STORE_MOVE, null, null);
+                                                    apdat_.ExecEvent(74, null, null);
                                                     return true;
                                                 }
                                                 // Keeps the remembered recipe selection inside the
@@ -874,48 +874,48 @@ namespace form
                                                     // p_data.Update_subWinTopClerkId runs before the
                                                     // counts are rebuilt.
                                                     p_data.Update_subWinTopClerkId();
-                                                    for (int num29 = 0; num29 < p_data.storeInfoTop_param.Length; num29++)
+                                                    for (int i = 0; i < p_data.storeInfoTop_param.Length; i++)
                                                     {
-                                                        p_data.storeInfoTop_param[num29] = 0;
+                                                        p_data.storeInfoTop_param[i] = 0;
                                                     }
-                                                    for (int num30 = 0; num30 < apdat_.food_.Length; num30++)
+                                                    for (int i = 0; i < apdat_.food_.Length; i++)
                                                     {
-                                                        if (apdat_.food_[num30].state_ != 0)
+                                                        if (apdat_.food_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[0]++;
                                                         }
                                                     }
-                                                    for (int num31 = 0; num31 < apdat_.mplan_.Length; num31++)
+                                                    for (int i = 0; i < apdat_.mplan_.Length; i++)
                                                     {
-                                                        if (apdat_.mplan_[num31].state_ == 2)
+                                                        if (apdat_.mplan_[i].state_ == 2)
                                                         {
                                                             p_data.storeInfoTop_param[1]++;
                                                         }
                                                     }
-                                                    for (int num32 = 0; num32 < apdat_.furnitureSet_.Length; num32++)
+                                                    for (int i = 0; i < apdat_.furnitureSet_.Length; i++)
                                                     {
-                                                        if (apdat_.furnitureSet_[num32].state_ != 0)
+                                                        if (apdat_.furnitureSet_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[2]++;
                                                         }
                                                     }
-                                                    for (int num33 = 0; num33 < apdat_.recipe_.Length; num33++)
+                                                    for (int i = 0; i < apdat_.recipe_.Length; i++)
                                                     {
-                                                        if (apdat_.recipe_[num33].state_ != 0)
+                                                        if (apdat_.recipe_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[3]++;
                                                         }
                                                     }
-                                                    for (int num34 = 0; num34 < apdat_.guest_.Length; num34++)
+                                                    for (int i = 0; i < apdat_.guest_.Length; i++)
                                                     {
-                                                        if (apdat_.guest_[num34].state_ != 0)
+                                                        if (apdat_.guest_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[4]++;
                                                         }
                                                     }
-                                                    for (int num35 = 0; num35 < apdat_.clerkData_.Length; num35++)
+                                                    for (int i = 0; i < apdat_.clerkData_.Length; i++)
                                                     {
-                                                        if (apdat_.clerkData_[num35].state_ != 0)
+                                                        if (apdat_.clerkData_[i].state_ != 0)
                                                         {
                                                             p_data.storeInfoTop_param[5]++;
                                                         }
@@ -954,17 +954,17 @@ namespace form
                                                             // Keeps a copy of the clerk's first four disp_v
                                                             // values from before any change, so the gain can be
                                                             // measured afterwards.
-                                                            int[] array5 = new int[4];
-                                                            ClerkData clerkData2 = apdat_.clerkData_[clerkData_index];
-                                                            for (int num36 = 0; num36 < array5.Length; num36++)
+                                                            int[] oldDispV = new int[4];
+                                                            ClerkData clerkData = apdat_.clerkData_[clerkData_index];
+                                                            for (int i = 0; i < oldDispV.Length; i++)
                                                             {
-                                                                array5[num36] = clerkData2.disp_v[num36];
+                                                                oldDispV[i] = clerkData.disp_v[i];
                                                             }
                                                             // Kind 0 adds the amount to exp_storage_ and reports
                                                             // it unchanged.
                                                             if (data.Menu.MENUPROVIDE_UPPARAM[0] == 0)
                                                             {
-                                                                clerkData2.exp_storage_ += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                clerkData.exp_storage_ += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 data.Menu.MENUPROVIDE_UPPARAM[2] = data.Menu.MENUPROVIDE_UPPARAM[1];
                                                             }
                                                             else
@@ -974,32 +974,32 @@ namespace form
                                                                 // follow the kind number.
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 1)
                                                                 {
-                                                                    clerkData2.bonus_up[1] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                    clerkData.bonus_up[1] += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 2)
                                                                 {
-                                                                    clerkData2.bonus_up[0] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                    clerkData.bonus_up[0] += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 3)
                                                                 {
-                                                                    clerkData2.bonus_up[2] += data.Menu.MENUPROVIDE_UPPARAM[1];
+                                                                    clerkData.bonus_up[2] += data.Menu.MENUPROVIDE_UPPARAM[1];
                                                                 }
                                                                 // SetDispValue recomputes disp_v. The reported gain
                                                                 // is the change in the matching display value, not
                                                                 // the raw amount. For example, if disp_v[1] goes
                                                                 // from 40 to 45 under kind 1, [2] becomes 5.
-                                                                clerkData2.SetDispValue();
+                                                                clerkData.SetDispValue();
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 1)
                                                                 {
-                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[1] - array5[1];
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData.disp_v[1] - oldDispV[1];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 2)
                                                                 {
-                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[0] - array5[0];
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData.disp_v[0] - oldDispV[0];
                                                                 }
                                                                 if (data.Menu.MENUPROVIDE_UPPARAM[0] == 3)
                                                                 {
-                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData2.disp_v[2] - array5[2];
+                                                                    data.Menu.MENUPROVIDE_UPPARAM[2] = clerkData.disp_v[2] - oldDispV[2];
                                                                 }
                                                             }
                                                         }
@@ -1025,8 +1025,8 @@ namespace form
                                                             }
                                                             else if (type_ == TYPE_FOOD_EXPLAIN)
                                                             {
-                                                                Food food2 = apdat_.food_[value1_];
-                                                                if (StringEx.Length(food2.en_explain_) == 0)
+                                                                Food food = apdat_.food_[value1_];
+                                                                if (StringEx.Length(food.en_explain_) == 0)
                                                                 {
                                                                     return base.Pop();
                                                                 }
@@ -1035,7 +1035,7 @@ namespace form
                                                                 textLay_.SetSpeed(2000);
                                                                 textLay_.SetColor(SC_WINDOW_BLACK);
                                                                 textLay_.SetLineSpace(4);
-                                                                textLay_.SetText(food2.en_explain_);
+                                                                textLay_.SetText(food.en_explain_);
                                                                 textLay_.Flush();
                                                             }
                                                         }
@@ -1059,8 +1059,8 @@ namespace form
         /// </summary>
         public override void Draw(Graphics g)
         {
-            int num = x_;
-            int num2 = y_;
+            int x = x_;
+            int y = y_;
             if (view_.GetGameWidth() > 240 || view_.GetGameHeight() > 240)
             {
                 FormBase form = formMan_.GetForm(0);
@@ -1069,17 +1069,17 @@ namespace form
                 // returns true.
                 if (id != 2 || !IsMenu())
                 {
-                    num += (view_.GetGameWidth() - 240) / 2;
-                    num2 += (view_.GetGameHeight() - 240) / 2;
+                    x += (view_.GetGameWidth() - 240) / 2;
+                    y += (view_.GetGameHeight() - 240) / 2;
                 }
             }
-            g.SetOrigin(num, num2);
+            g.SetOrigin(x, y);
             // The origin is reset to zero in finally, so later drawing starts from the screen
-            // corner even if _draw or DrawEnExplainEf throws. The exception is logged only when
+            // corner even if DrawByType or DrawEnExplainEf throws. The exception is logged only when
             // Config.DEBUG_CMD is set, and is then thrown again.
             try
             {
-                _draw(g);
+                DrawByType(g);
                 DrawEnExplainEf(g);
             }
             catch (System.Exception ex)
