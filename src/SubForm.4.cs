@@ -192,12 +192,12 @@ namespace form
 		    }
 		    else if (type_ == SubForm.TYPE_STORE_DATA_ACTION)
 		    {
-			    DrawMenu2(g, 1);
+			    DrawSlotMenu(g, 1);
 			    surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 		    }
 		    else if (type_ == SubForm.TYPE_STORE_NONE_ACTION)
 		    {
-			    DrawMenu2(g, 1);
+			    DrawSlotMenu(g, 1);
 			    surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 		    }
 		    else if (type_ == 0)//通常ウインドウ

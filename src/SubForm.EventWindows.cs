@@ -1,6 +1,6 @@
 /*
  * Renders the body of one pop-up panel per frame by branching on type_, and hands any type not
- * handled here to _draw3. Each branch looks up its record in apdat_ through an index field set
+ * handled here to DrawInfoWindows. Each branch looks up its record in apdat_ through an index field set
  * elsewhere on the form, such as furnitureSet_index, guest_index, menu_index, clerkData_index,
  * job_index or recipe_index. Some branches read PlayerData's menu-development selections or p_data
  * instead. frame_ drives the animation timing, page_ picks which page of a multi-page panel is
@@ -25,7 +25,7 @@ namespace form
 		/// Every PushFontSize, ClipRect and SetFlipMode(1) inside a branch is undone before the
 		/// branch ends, and edits must keep those pairs balanced.
 		/// </summary>
-		private void _draw2_2(Graphics g)
+		private void DrawEventWindows(Graphics g)
 		{
 			int x = 0;
 			int y = 0;
@@ -1114,8 +1114,8 @@ namespace form
 			}
 			else
 			{
-				// Every type without a branch here is drawn by _draw3.
-				this._draw3(g);
+				// Every type without a branch here is drawn by DrawInfoWindows.
+				this.DrawInfoWindows(g);
 			}
 		}
 	}

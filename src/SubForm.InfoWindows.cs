@@ -15,7 +15,7 @@ namespace form
 		///<summary>
 		/// レシピ辞典
 		///</summary>
-		private void _draw3(Graphics g)
+		private void DrawInfoWindows(Graphics g)
 		{
 			Font f = g.GetFont(null);
 			if (type_ == TYPE_RECIPE_DICTIONARY)

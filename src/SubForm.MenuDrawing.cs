@@ -494,7 +494,7 @@ namespace form
             }
         }
 
-        private void DrawMenu2(Graphics g, int type)
+        private void DrawSlotMenu(Graphics g, int type)
         {
             int add_y = 2;
             int window_height = 27 * menus_.Length + 5;

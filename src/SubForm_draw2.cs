@@ -638,7 +638,7 @@ public partial class SubForm : MyFormBase
 						apdat_.resCom_.seb[30].Draw(g, (float)(x + 22 + TYPE_MDEV_CLERK_SELECT + 2), (float)(y + 3 - 3 + 9), apdat_.resCom_.img, -1);
 					}
 				} else {
-					_draw2_2(g);
+					DrawEventWindows(g);
 				}
 			}
 		}
