@@ -41,12 +41,10 @@ namespace form
 				// Furniture-acquired notice: the set is picked by furnitureSet_index and drawn
 				// inside a clipped frame, with an animated caption below.
 				FurnitureSet furnitureSet = this.apdat_.furnitureSet_[this.furnitureSet_index];
-				// The numeric values of these type constants are used directly as pixel positions,
-				// so changing a constant's value also moves this layout.
-				x = TYPE_MEDAL_GET;
-				y = TYPE_REFORM;
+				x = 77;
+				y = 72;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)(y - 4));
-				g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], (float)x, (float)(y - 2));
+				g.DrawImage(this.apdat_.resCom_.img[73], x, y - 2);
 				// Until frame_ passes the last entry of anime_getTable, the two side sprites hold
 				// fixed frames 0 and 1. After that, both switch to the blinking pair of frames 3
 				// and 4.
@@ -60,18 +58,18 @@ namespace form
 					{
 						blink = 1;
 					}
-					this.apdat_.DrawSeb(g, x + 110, y + TYPE_NEW_DISH, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], blink + 3);
-					this.apdat_.DrawSeb(g, x - 22, y + TYPE_NEW_DISH, this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], blink + 3);
+					this.apdat_.DrawSeb(g, x + 110, y + 69, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], blink + 3);
+					this.apdat_.DrawSeb(g, x - 22, y + 69, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], blink + 3);
 				}
 				else
 				{
-					this.apdat_.DrawSeb(g, x + 110, y + TYPE_NEW_DISH, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
-					this.apdat_.DrawSeb(g, x - 22, y + TYPE_NEW_DISH, this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], 1);
+					this.apdat_.DrawSeb(g, x + 110, y + 69, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
+					this.apdat_.DrawSeb(g, x - 22, y + 69, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
 				}
 				// Limits the furniture drawing to an 82 by 67 box at (82, 73). The matching
 				// PopClip must follow before anything else is drawn.
 				g.ClipRect(82f, 73f, 82f, 67f, true);
-				this.Draw_furnitureSet(g, x + TYPE_FOODSEARCH_LIST, y + 20, furnitureSet, null);
+				this.Draw_furnitureSet(g, x + 58, y + 20, furnitureSet, null);
 				g.PopClip();
 				y = 176;
 				// Reveals the caption top-down: as frame_ runs from anime_getTable[0] to
@@ -101,17 +99,17 @@ namespace form
 				// Guest-unlocked notice: same frame as the furniture notice, with two animated
 				// mini characters and the guest sprite.
 				Guest guest = this.apdat_.guest_[this.guest_index];
-				x = TYPE_MEDAL_GET;
-				y = TYPE_REFORM;
+				x = 77;
+				y = 72;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)(y - 4));
-				g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], (float)x, (float)(y - 2));
+				g.DrawImage(this.apdat_.resCom_.img[73], x, y - 2);
 				bool animate = true;
 				y2 = 143;
 				// Two mini characters stand at fixed x positions. i % 2 passes 0 to the left one
 				// and 1 to the right one.
 				int[] charaX = new int[]
 				{
-					TYPE_PAYSALARY,
+					54,
 					188
 				};
 				for (int i = 0; i < 2; i++)
@@ -129,11 +127,10 @@ namespace form
 						this.p_data.Draw_miniChara(g, charaX[i], y2, this.frame_ - this.anime_getTable[1] - delay, i % 2, animate);
 					}
 				}
-				HumanManager.Draw_human(g, tempDisp_human, 120, y + TYPE_TVNEWS, guest.id_, 0, 2, true, null, 0);
+				HumanManager.Draw_human(g, tempDisp_human, 120, y + 51, guest.id_, 0, 2, true, null, 0);
 				y = 168;
-				// This caption has two text lines, so its clip opens to the value of
-				// TYPE_CLERK_MANAGER rather than 13.
-				int clipHeight = GameUtil.RateConvert((int)this.frame_, this.anime_getTable[0], this.anime_getTable[1], 0, TYPE_CLERK_MANAGER, true);
+				// This caption has two text lines, so its clip opens to 29 pixels rather than 13.
+				int clipHeight = GameUtil.RateConvert(this.frame_, this.anime_getTable[0], this.anime_getTable[1], 0, 29, true);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.ClipRect(0f, (float)y, 240f, (float)clipHeight, true);
 				g.DrawString(MyFormBase.LT("<0>さんが", guest.name_), 120f, (float)y, 2);
@@ -148,15 +145,15 @@ namespace form
 				// New-dish notice: the layout matches the guest notice, with the dish icon
 				// replacing the guest sprite.
 				data.Menu menu = this.apdat_.menu_[this.menu_index];
-				x = TYPE_MEDAL_GET;
-				y = TYPE_REFORM;
+				x = 77;
+				y = 72;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)(y - 4));
-				g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], (float)x, (float)(y - 2));
+				g.DrawImage(this.apdat_.resCom_.img[73], x, y - 2);
 				bool animate = true;
 				y2 = 143;
 				int[] charaX = new int[]
 				{
-					TYPE_PAYSALARY,
+					54,
 					188
 				};
 				for (int j = 0; j < 2; j++)
@@ -173,9 +170,9 @@ namespace form
 				}
 				// Icons sit in a sheet of 16-pixel cells, 15 per row. For example, icon_ 37
 				// selects column 37 % 15 = 7 (x 112) and row 37 / 15 = 2 (y 32).
-				g.DrawImage(this.apdat_.resCom_.img[112], 112f, (float)(y + TYPE_TVNEWS - 16), (int)(menu.icon_ % 15 * 16), (int)(menu.icon_ / 15 * 16), 16, 16);
+				g.DrawImage(this.apdat_.resCom_.img[112], 112f, y + 51 - 16, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 				y = 168;
-				int clipHeight = GameUtil.RateConvert((int)this.frame_, this.anime_getTable[0], this.anime_getTable[1], 0, TYPE_CLERK_MANAGER, true);
+				int clipHeight = GameUtil.RateConvert(this.frame_, this.anime_getTable[0], this.anime_getTable[1], 0, 29, true);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.ClipRect(0f, (float)y, 240f, (float)clipHeight, true);
 				g.DrawString(MyFormBase.LT("<0>を", menu.name_), 120f, (float)y, 2);
@@ -192,11 +189,11 @@ namespace form
 				Job job = this.apdat_.job_[this.job_index];
 				this.apdat_.DrawWindow(g, 222, 169, 0, "イベント");
 				this.apdat_.DrawBox(g, 15, 141, 224, 187);
-				y = TYPE_CLERK_LIST;
+				y = 71;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)y);
-				HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 120, y + 71, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
 				x2 = 120;
-				y2 = y + TYPE_CLERK_LIST;
+				y2 = y + 71;
 				int boxWidth = 25;
 				// Nothing of the box is drawn before anime_jobChange[0]. From [0] to [1] the lid
 				// rises 0 to 22 pixels, from [1] to [2] it holds and shakes, and from [2] to [3]
@@ -209,8 +206,8 @@ namespace form
 						// The 4-pixel strip at source y 25 is the box base. The top piece's source
 						// height 3 + lift grows as it is drawn lift pixels higher, so the box
 						// appears to stretch upward.
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4), 0, 25, 25, 4);
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4 - 3 - lift), 0, 0, 25, 3 + lift);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2, y2 - 4, 0, 25, 25, 4);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2, y2 - 4 - 3 - lift, 0, 0, 25, 3 + lift);
 					}
 					else if (this.frame_ < anime_jobChange[2])
 					{
@@ -227,15 +224,15 @@ namespace form
 						{
 							shake = 1;
 						}
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4), 0, 25, 25, 4);
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - TYPE_CLERK_MANAGER), 0, 0, 25, 3);
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2 + shake), (float)(y2 - 26), 0, 3, 25, 22);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2, y2 - 4, 0, 25, 25, 4);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2, y2 - 29, 0, 0, 25, 3);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2 + shake, y2 - 26, 0, 3, 25, 22);
 					}
 					else if (this.frame_ < anime_jobChange[3])
 					{
 						int lift = GameUtil.RateConvert((int)this.frame_, anime_jobChange[2], anime_jobChange[3], 22, 0, true);
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4), 0, 25, 25, 4);
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MEDAL_INFO], (float)(x2 - boxWidth / 2), (float)(y2 - 4 - 3 - lift), 0, 0, 25, 3 + lift);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2, y2 - 4, 0, 25, 25, 4);
+						g.DrawImage(this.apdat_.resCom_.img[76], x2 - boxWidth / 2, y2 - 4 - 3 - lift, 0, 0, 25, 3 + lift);
 					}
 				}
 				// The bubble appears halfway between anime_jobChange[3] and [4]. For example, with
@@ -248,16 +245,16 @@ namespace form
 						// 60-pixel middle slice. Other languages use Draw_fukidashi, which sizes
 						// the bubble itself.
 						int bubbleWidth = 60;
-						y = TYPE_STORE_POPULAR;
-						this.apdat_.DrawSeb(g, 120 - bubbleWidth / 2 - 6, y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
-						this.apdat_.DrawSeb(g, 120 + bubbleWidth / 2, y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], (float)(120 - bubbleWidth / 2), (float)y, TYPE_MENU_DEVELOP - bubbleWidth / 2, 0, bubbleWidth, 21);
+						y = 87;
+						this.apdat_.DrawSeb(g, 120 - bubbleWidth / 2 - 6, y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 0);
+						this.apdat_.DrawSeb(g, 120 + bubbleWidth / 2, y, this.apdat_.resCom_.seb[23], this.apdat_.resCom_.img[37], 1);
+						g.DrawImage(this.apdat_.resCom_.img[37], 120 - bubbleWidth / 2, y, 36 - bubbleWidth / 2, 0, bubbleWidth, 21);
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
 						g.DrawString("がんばるぞ", 120f, (float)(y + 3), 2);
 					}
 					else
 					{
-						y = TYPE_STORE_POPULAR;
+						y = 87;
 						this.apdat_.Draw_fukidashi(g, "がんばるぞ", 120, y);
 					}
 				}
@@ -273,14 +270,14 @@ namespace form
 				{
 					// Lays the four stats out in a 2 by 2 grid, with k % 2 as the column and k / 2
 					// as the row. For example, k = 3 lands in column 1 at y 178.
-					x2 = 21 + k % 2 * MENUSET_TOPINDEX;
+					x2 = 21 + k % 2 * 99;
 					y2 = 157 + k / 2 * 21;
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawRect((float)x2, (float)y2, 91f, 16f);
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect((float)(x2 + 1), (float)(y2 + 1), 40f, 15f);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine((float)(x2 + 1 + TYPE_MDEV_CLERK_SELECT), (float)y2, (float)(x2 + 1 + TYPE_MDEV_CLERK_SELECT), (float)(y2 + 15), 1f);
+					g.DrawLine(x2 + 1 + 40, y2, x2 + 1 + 40, y2 + 15, 1f);
 					g.SetColor(SubForm.SC_WINDOW_BLUE);
 					if (MyFormBase.Jp())
 					{
@@ -301,25 +298,24 @@ namespace form
 						MyFormBase.BackFontSize(g);
 					}
 					int val;
-					// The fourth stat is mapped from the range 3 to MENUSET_TOPINDEX and the
-					// others from 0 to 999. All of them map onto a bar width of 0 up to the value
-					// of TYPE_STORE_START.
+					// The fourth stat is mapped from the range 3 to 99 and the others from 0 to
+					// 999. All of them map onto a bar width of 0 up to 49 pixels.
 					if (k == 3)
 					{
-						val = GameUtil.RateConvert(values[k], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+						val = GameUtil.RateConvert(values[k], 3, 99, 0, 49, true);
 					}
 					else
 					{
-						val = GameUtil.RateConvert(values[k], 0, 999, 0, TYPE_STORE_START, true);
+						val = GameUtil.RateConvert(values[k], 0, 999, 0, 49, true);
 					}
-					g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect((float)(x2 + TYPE_MENU_SELECT), (float)(y2 + 1), (float)val, 15f);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect(x2 + 42, y2 + 1, val, 15f);
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					// Numbers appear only once the last anime_jobChange entry is reached, after
 					// the bars have switched to the new values.
 					if (this.frame_ >= anime_jobChange[anime_jobChange.Length - 1])
 					{
-						this.apdat_.DrawNumImage(g, 14, (long)values[k], x2 + TYPE_JOB_MASTER, y2 + 4, 0, 2);
+						this.apdat_.DrawNumImage(g, 14, values[k], x2 + 68, y2 + 4, 0, 2);
 					}
 				}
 				y = 202;
@@ -339,14 +335,14 @@ namespace form
 				// tappable skill slots.
 				ClerkData clerk = this.apdat_.clerkData_[this.clerkData_index];
 				this.apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
-				this.apdat_.DrawBox(g, 16, TYPE_GUESTOLDER_MENUSELECT, 224, 177);
-				y = TYPE_STORE_EXTEND;
+				this.apdat_.DrawBox(g, 16, 79, 224, 177);
+				y = 75;
 				// nowStoreIndex of -1 means the clerk has no store. In that case only the name and
 				// a fixed label are drawn; otherwise a store sprite and the job-info text are
 				// drawn too.
 				if (clerk.nowStoreIndex != -1)
 				{
-					this.apdat_.DrawSeb(g, 23, y - 3, this.apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], this.apdat_.resCom_.img[TYPE_NEW_DISH_INFO], clerk.nowStoreIndex);
+					this.apdat_.DrawSeb(g, 23, y - 3, this.apdat_.resCom_.seb[55], this.apdat_.resCom_.img[70], clerk.nowStoreIndex);
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					g.DrawString(clerk.name_, 48f, (float)y);
 					if (MyFormBase.Jp())
@@ -387,7 +383,7 @@ namespace form
 				g.DrawString("タッチでｽｷﾙを変更", 120f, 195f, 2);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.DrawString("装備スキル", 120f, 95f, 2);
-				x2 = TYPE_STORE_START;
+				x2 = 49;
 				if (En())
 				{
 					x2 += 7;
@@ -396,8 +392,8 @@ namespace form
 				for (int l = 0; l < 3; l++)
 				{
 					y2 = 108 + 25 * l;
-					g.DrawImage(this.apdat_.resCom_.img[110], (float)x2, (float)y2, TYPE_FOODSEARCH_PLACE, 0, 145, 26);
-					int touchMargin = TYPE_MDEV_CLERK_SELECT;
+					g.DrawImage(this.apdat_.resCom_.img[110], x2, y2, 56, 0, 145, 26);
+					int touchMargin = 40;
 					// The slot index l (0 to 2) is ORed into 131072, so the handler for touch id
 					// 27 can recover which slot was tapped. The hit box is widened by touchMargin.
 					surface.GameView.AddTouch(g, 27, x2 - touchMargin / 2 - 10, y2, 145 + touchMargin, 26, 131072 | l);
@@ -413,17 +409,17 @@ namespace form
 					// skill in learn_skillId[0].
 					if (l == 0 && clerk.job_.learn_skillId[0] != -1)
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MENUPROVIDE_MAIN], 18f, (float)(y2 + 2));
+						g.DrawImage(this.apdat_.resCom_.img[90], 18f, y2 + 2);
 					}
 					if (skill == null)
 					{
 						g.SetColor(SubForm.SC_WINDOW_GRAY);
-						g.DrawString("設定なし", (float)(x2 + TYPE_AREA_INFO), (float)(y2 + 7), 2);
+						g.DrawString("設定なし", x2 + 52, y2 + 7, 2);
 					}
 					else
 					{
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
-						TextLayout.Draw(g, skill.dispName_, (float)x2, (float)(y2 + 7), 104f, 12f, SubForm.SC_WINDOW_BLACK, 0, TYPE_MENU_INFO);
+						TextLayout.Draw(g, skill.dispName_, x2, y2 + 7, 104f, 12f, SubForm.SC_WINDOW_BLACK, 0, 34);
 					}
 					if (skill != null)
 					{
@@ -467,12 +463,12 @@ namespace form
 				ClerkData clerk = this.apdat_.clerkData_[this.clerkData_index];
 				this.apdat_.DrawWindow(g, 222, 170, 0, "イベント");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
-				y = TYPE_JOB_CHANGE_SETSKILL;
+				y = 67;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)y);
 				// Alternates 0 and 1 every 6 frames over a 12-frame cycle.
 				int animeIndex = this.frame_ % 12 / 6;
-				this.apdat_.DrawSeb(g, 120, y + TYPE_MENU_INFO, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_LIST], this.apdat_.resCom_.img[TYPE_CLERK_LIST], animeIndex);
-				HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
+				this.apdat_.DrawSeb(g, 120, y + 34, this.apdat_.resCom_.seb[58], this.apdat_.resCom_.img[71], animeIndex);
+				HumanManager.Draw_clerk(g, tempDisp_human, 120, y + 71, clerk.id_, 13, 1, clerk.jobInfo_, false, clerk.job_);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				if (this.page_ == 0 || this.page_ == 1)
 				{
@@ -497,9 +493,9 @@ namespace form
 			{
 				this.apdat_.DrawWindow(g, 222, 170, 0, "イベント");
 				this.apdat_.DrawBox(g, 15, 139, 224, 202);
-				y = TYPE_SETLAYOUT;
+				y = 62;
 				g.DrawImage(this.apdat_.resCom_.img[130], 30f, (float)(y + 5));
-				g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], 74f, (float)(y + 5 + 2));
+				g.DrawImage(this.apdat_.resCom_.img[73], 74f, y + 5 + 2);
 				// On page 1 the clerk rises as step ramps 0 to 10 over frames 0 to 10. On page 2
 				// step ramps back 10 to 0. Page 0 leaves step at 0 and draws the clerk at rest
 				// with pose 13.
@@ -524,11 +520,11 @@ namespace form
 					speed = (int)GameUtil.SetVStop(-8000f, 10);
 					accel = (int)GameUtil.SetAStop(-8000f, 10);
 					offsetY = speed * step + accel * step * (step + 1) / 2;
-					HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST + offsetY / 1000, data.PlayerData.menuDev_selectClerk.id_, 18, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
+					HumanManager.Draw_clerk(g, tempDisp_human, 120, y + 71 + offsetY / 1000, data.PlayerData.menuDev_selectClerk.id_, 18, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
 				}
 				else
 				{
-					HumanManager.Draw_clerk(g, tempDisp_human, 120, y + TYPE_CLERK_LIST, data.PlayerData.menuDev_selectClerk.id_, 13, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
+					HumanManager.Draw_clerk(g, tempDisp_human, 120, y + 71, data.PlayerData.menuDev_selectClerk.id_, 13, 2, data.PlayerData.menuDev_selectClerk.jobInfo_, false, data.PlayerData.menuDev_selectClerk.job_);
 				}
 				step = 0;
 				// The dish icon starts its own rise after frame 10 on page 1 and is capped at 10
@@ -559,14 +555,14 @@ namespace form
 					// On page 2 an effect sprite cycles through four frames, each lasting 7
 					// frames, in a 28-frame loop.
 					step = this.frame_ % 28 / 7;
-					this.apdat_.DrawSeb(g, 120, y + TYPE_MENU_DEVELOP, this.apdat_.resCom_.seb[TYPE_TVNEWS], this.apdat_.resCom_.img[TYPE_GET_GUEST], step);
+					this.apdat_.DrawSeb(g, 120, y + 36, this.apdat_.resCom_.seb[51], this.apdat_.resCom_.img[64], step);
 				}
 				x = 129;
-				y2 = y + TYPE_MENUSTREN_FOODSELECT + 23;
-				g.DrawImage(this.apdat_.resCom_.img[122], (float)(x - TYPE_MDEV_FOOD_SELECT), (float)(y2 - 10));
-				this.apdat_.DrawSeb(g, x, y2, this.apdat_.resCom_.seb[TYPE_MDEV_FOOD_SELECT], this.apdat_.resCom_.img[121], 0);
-				this.apdat_.DrawSeb(g, x + 14, y2, this.apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT], this.apdat_.resCom_.img[120], 0);
-				this.apdat_.DrawSeb(g, x + 14, y2 - 10, this.apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT], this.apdat_.resCom_.img[120], 1);
+				y2 = y + 43 + 23;
+				g.DrawImage(this.apdat_.resCom_.img[122], x - 39, y2 - 10);
+				this.apdat_.DrawSeb(g, x, y2, this.apdat_.resCom_.seb[39], this.apdat_.resCom_.img[121], 0);
+				this.apdat_.DrawSeb(g, x + 14, y2, this.apdat_.resCom_.seb[38], this.apdat_.resCom_.img[120], 0);
+				this.apdat_.DrawSeb(g, x + 14, y2 - 10, this.apdat_.resCom_.seb[38], this.apdat_.resCom_.img[120], 1);
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				this.textLay_.Draw(g, 24f, 129f);
 				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
@@ -580,10 +576,10 @@ namespace form
 				this.apdat_.DrawWindow(g, 222, 170, 0, "完成");
 				if (this.page_ == 0)
 				{
-					this.apdat_.DrawBox(g, 15, TYPE_NEW_DISH_INFO, 224, 119);
+					this.apdat_.DrawBox(g, 15, 70, 224, 119);
 					this.apdat_.DrawBox(g, 15, 120, 224, 187);
 				}
-				y = TYPE_JOB_CHANGE_SETSKILL;
+				y = 67;
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.DrawString("新メニューの完成!!", 120f, (float)y, 2);
 				// The two clerks come from p_data.clerks at subWin_topClerkId and the next
@@ -593,57 +589,57 @@ namespace form
 				// The clip keeps only a 15-pixel band at the title row, so just part of each clerk
 				// sprite shows beside the heading.
 				g.ClipRect(0f, (float)y, 240f, 15f, true);
-				HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, y + 26, leftClerk.id_, 13, 1, leftClerk.jobInfo_, false, leftClerk.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 42, y + 26, leftClerk.id_, 13, 1, leftClerk.jobInfo_, false, leftClerk.job_);
 				HumanManager.Draw_clerk(g, tempDisp_human, 198, y + 26, rightClerk.id_, 13, 2, rightClerk.jobInfo_, false, rightClerk.job_);
 				g.PopClip();
 				if (this.page_ == 0)
 				{
 					x = 30;
-					y = TYPE_CHANGE_NOWSTOREINDEX;
+					y = 86;
 					g.SetColor(Graphics.GetColorOfRGB(220, 225, 228));
-					g.FillRect((float)(x + TYPE_PAYSALARY), (float)(y + 9), 24f, 24f);
-					g.DrawImage(this.apdat_.resCom_.img[112], (float)(x + TYPE_FOODSEARCH_LIST), (float)(y + 13), newMenu.icon_ % 15 * 16, newMenu.icon_ / 15 * 16, 16, 16);
+					g.FillRect(x + 54, y + 9, 24f, 24f);
+					g.DrawImage(this.apdat_.resCom_.img[112], x + 58, y + 13, newMenu.icon_ % 15 * 16, newMenu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					g.DrawString(newMenu.name_, 119f, (float)(y + 10));
-					this.Draw_star(g, x + TYPE_STORE_POPULAR, y + 26, (int)newMenu.rank_, 6);
+					this.Draw_star(g, x + 87, y + 26, newMenu.rank_, 6);
 					int offset = 0;
 					if (this.frame_ % 6 * 2 < 6)
 					{
 						offset = 1;
 					}
-					this.apdat_.DrawSeb(g, x + 166, y + TYPE_MENU_SET, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], offset + 3);
+					this.apdat_.DrawSeb(g, x + 166, y + 41, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], offset + 3);
 					// Flip mode mirrors the left sprite and must be reset to 0 right after, or
 					// later drawing would be mirrored too.
 					g.SetFlipMode(1);
-					this.apdat_.DrawSeb(g, x + 14, y + TYPE_MENU_SET, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], offset + 5);
+					this.apdat_.DrawSeb(g, x + 14, y + 41, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], offset + 5);
 					g.SetFlipMode(0);
 					// Page-turn touch for page 0. Page 1 registers the same touch id with a value
 					// one lower (851968) and mirrored margins.
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 223, 131, this.apdat_.resCom_.seb[28], 0, 851969, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, 32, 223, 131, this.apdat_.resCom_.seb[28], 0, 851969, kairo.unity.surface.TouchOption.Create().Margin(30, 50, 30, 30));
 					x = 60;
 					y = 141;
 					g.SetColor(SubForm.SC_WINDOW_BLUE);
 					g.DrawString("販売価格", (float)x, (float)y, 2);
 					g.DrawString("味", (float)x, (float)(y + 19), 2);
-					g.DrawString("魅力", (float)x, (float)(y + TYPE_MDEV_MENU_SELECT), 2);
+					g.DrawString("魅力", x, y + 38, 2);
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
 					x2 = x + 140;
 					y2 = y;
 					// The same grade variable is reused in turn for the price grade and the taste
 					// and charm grades.
 					int grade = data.Menu.GetPriceGrade(newMenu.GetMenuPrice());
-					this.apdat_.DrawSeb(g, x2, y2 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					this.apdat_.DrawSeb(g, x2, y2 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], grade);
 					grade = data.Menu.GetMenuPGrade(this.p_data.study_pt_taste);
-					this.apdat_.DrawSeb(g, x2, y2 + 12 + 19, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+					this.apdat_.DrawSeb(g, x2, y2 + 12 + 19, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], grade);
 					grade = data.Menu.GetMenuPGrade(this.p_data.study_pt_charm);
-					this.apdat_.DrawSeb(g, x2, y2 + 12 + TYPE_MDEV_MENU_SELECT, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
-					x2 = x + TYPE_STORE_NONE_ACTION;
+					this.apdat_.DrawSeb(g, x2, y2 + 12 + 38, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], grade);
+					x2 = x + 95;
 					y2 = y + 19;
 					// Study points are stored scaled by 1000 and divided down for display. For
 					// example, 45300 shows as 45.
 					this.apdat_.DrawNumImage(g, 6, (long)(this.p_data.study_pt_taste / 1000), x2, y2, 0, 4);
 					this.apdat_.DrawNumImage(g, 6, (long)(this.p_data.study_pt_charm / 1000), x2, y2 + 19, 0, 4);
-					x2 = x + TYPE_STORE_DATA_ACTION;
+					x2 = x + 96;
 					y2 = y;
 					// Japanese draws a comma-separated number followed by a currency sprite. Other
 					// languages use DrawMoney_en, shifted 8 pixels right.
@@ -659,21 +655,21 @@ namespace form
 				}
 				else if (this.page_ == 1)
 				{
-					this.apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+					this.apdat_.DrawBox(g, 14, 71, 134, 186);
 					x = -2;
 					y = 11;
 					this.DrawGraph_menuElement(g, x, y, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame2_);
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					this.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+					surface.GameView.AddTouch(g, 32, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
+					this.apdat_.DrawBox(g, 136, 71, 227, 186);
 					x = 144;
-					y = TYPE_CHANGE_NOWSTOREINDEX;
+					y = 86;
 					// Each row shows newMenu.v_param_[j], colored by comparing mdev_graphParam2[j]
 					// with mdev_graphParam1[j]: color 6 when higher, 14 when equal, 12 when lower.
 					int[] param = newMenu.v_param_;
 					for (int j = 0; j < 8; j++)
 					{
 						y2 = y + 14 * j;
-						this.apdat_.DrawSeb(g, x - 2, y2, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], j);
+						this.apdat_.DrawSeb(g, x - 2, y2, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], j);
 						g.SetColor(SubForm.SC_WINDOW_BLACK);
 						int numColor = 0;
 						if (data.PlayerData.mdev_graphParam2[j] > data.PlayerData.mdev_graphParam1[j])
@@ -688,7 +684,7 @@ namespace form
 						{
 							numColor = 12;
 						}
-						this.apdat_.DrawNumImage(g, numColor, (long)param[j], x + TYPE_MEDAL_GET, y2 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, numColor, param[j], x + 77, y2 + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(x - 6), (float)(y2 - 1), 85f, 13f);
 					}
@@ -703,9 +699,9 @@ namespace form
 				// Salary list: draws clerk names from ary1 starting at scrollValue_, one row every
 				// 16 pixels, through the end of the list.
 				this.apdat_.DrawWindow(g, 230, 192, 0, "給料");
-				this.apdat_.DrawBox(g, 13, TYPE_GET_NEWMENU, 228, 199);
-				x = TYPE_AREA_START;
-				y = TYPE_AREA_START;
+				this.apdat_.DrawBox(g, 13, 65, 228, 199);
+				x = 50;
+				y = 50;
 				for (int index = this.scrollValue_; index < this.ary1.Size(); index++)
 				{
 					int row = index - this.scrollValue_;
@@ -805,12 +801,12 @@ namespace form
 				ClerkData candidate = (ClerkData)this.ary1.ElementAt(this.page_);
 				Job candidateJob = candidate.job_;
 				this.apdat_.DrawWindow(g, 222, 170, 0, MyFormBase.LT("求人募集 <0>/<1>", string.Concat((object)(this.page_ + 1), "\t", (object)this.ary1.Size())));
-				this.apdat_.DrawBox(g, TYPE_MENU_INFO, 104, 212, 126);
+				this.apdat_.DrawBox(g, 34, 104, 212, 126);
 				this.apdat_.DrawBox(g, 15, 128, 224, 187);
 				// Both arrows bob outward by 0 to 3 pixels: frame_ % 20 / 5 steps every 5 frames.
 				// The values 16 and 18 tell the left arrow from the right one.
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, TYPE_PAYSALARY, this.apdat_.resCom_.seb[28], 3, 16);
-				surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, TYPE_PAYSALARY, this.apdat_.resCom_.seb[28], 0, 18);
+				surface.GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 54, this.apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 54, this.apdat_.resCom_.seb[28], 0, 18);
 				y = 121;
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				g.DrawString(candidate.name_, 120f, (float)y, 2);
@@ -821,23 +817,23 @@ namespace form
 				int[] dispValue = candidate.GetDispValue(candidateJob);
 				for (int n = 0; n < 4; n++)
 				{
-					x2 = 21 + n % 2 * MENUSET_TOPINDEX;
+					x2 = 21 + n % 2 * 99;
 					y2 = 144 + n / 2 * 21;
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawRect((float)x2, (float)y2, 91f, 16f);
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect((float)(x2 + 1), (float)(y2 + 1), 40f, 15f);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine((float)(x2 + 1 + TYPE_MDEV_CLERK_SELECT), (float)y2, (float)(x2 + 1 + TYPE_MDEV_CLERK_SELECT), (float)(y2 + 15), 1f);
+					g.DrawLine(x2 + 1 + 40, y2, x2 + 1 + 40, y2 + 15, 1f);
 					g.SetColor(SubForm.SC_WINDOW_BLUE);
 					g.DrawString(ClerkData.PARAM_STR[n], (float)(x2 + 1 + 20), (float)(y2 + 3), 2);
-					int val = GameUtil.RateConvert(dispValue[n], 0, 999, 0, TYPE_STORE_START, true);
-					g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect((float)(x2 + TYPE_MENU_SELECT), (float)(y2 + 1), (float)val, 15f);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					int val = GameUtil.RateConvert(dispValue[n], 0, 999, 0, 49, true);
+					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect(x2 + 42, y2 + 1, val, 15f);
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					// Unlike the job-change panel, values here are drawn as plain text at once,
 					// with no reveal timing.
-					g.DrawString(string.Empty + dispValue[n], (float)(x2 + TYPE_JOB_MASTER), (float)(y2 + 3), 2);
+					g.DrawString(string.Empty + dispValue[n], x2 + 68, y2 + 3, 2);
 				}
 			}
 			else if (this.type_ == TYPE_PUMPKIN)
@@ -845,13 +841,13 @@ namespace form
 				// Supplier shop list: shows up to six stock rows with scrolling, a selection
 				// highlight, and the held count of the selected food.
 				this.apdat_.DrawWindow(g, 222, 165, 0, "パンプキン商会");
-				this.apdat_.DrawBox(g, 16, TYPE_STORE_EXTEND, 224, 177);
+				this.apdat_.DrawBox(g, 16, 75, 224, 177);
 				this.apdat_.DrawBox(g, 16, 178, 224, 200);
 				// The clip shows only a 16 by 18 window of the shopkeeper sprite.
 				g.ClipRect(23f, 68f, 16f, 18f, true);
-				this.apdat_.DrawSeb(g, TYPE_CLERK_JOBSELECT, TYPE_STORE_NONE_ACTION, this.apdat_.resCom_.seb[TYPE_GET_NEWMENU], this.apdat_.resCom_.img[198], 1);
+				this.apdat_.DrawSeb(g, 31, 95, this.apdat_.resCom_.seb[65], this.apdat_.resCom_.img[198], 1);
 				g.PopClip();
-				y = TYPE_CLERK_LIST;
+				y = 71;
 				g.SetColor(SubForm.SC_WINDOW_BLACK);
 				if (MyFormBase.Jp())
 				{
@@ -866,7 +862,7 @@ namespace form
 					g.DrawString("価格", 187f, (float)y);
 				}
 				x = 20;
-				y = TYPE_MENUPROVIDE_MAIN;
+				y = 90;
 				// Walks every item, skips rows above scrollValue_, and stops after six visible
 				// rows. For example, with scrollValue_ 3 the rows drawn are items 3 to 8.
 				for (int index = 0; index < this.p_data.pumpkin_sellItem.Size(); index++)
@@ -940,12 +936,12 @@ namespace form
 						// A marker is added for foods with state_ 0 and none held.
 						if (food.state_ == 0 && food.haveNum_ == 0)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(x - 3), (float)(y2 + 6));
+							g.DrawImage(this.apdat_.resCom_.img[91], x - 3, y2 + 6);
 						}
 					}
 				}
 				// The scroll bar's maximum is the item count minus one, with six rows visible.
-				this.apdat_.DrawVerticalScroll2(g, 225, TYPE_STORE_POPULAR, 4, 103, this.scrollValue_, this.p_data.pumpkin_sellItem.Size() - 1, 6);
+				this.apdat_.DrawVerticalScroll2(g, 225, 87, 4, 103, this.scrollValue_, this.p_data.pumpkin_sellItem.Size() - 1, 6);
 				// Read unconditionally, so the list must be non-empty and select_ must be a valid
 				// item index whenever this panel draws.
 				int[] selected = (int[])this.p_data.pumpkin_sellItem.ElementAt((int)this.select_);
@@ -958,7 +954,7 @@ namespace form
 			else if (this.type_ == TYPE_RECIPE_GET)
 			{
 				this.apdat_.DrawWindow(g, 222, 140, 0, "新規レシピ");
-				this.apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, 228, 172);
+				this.apdat_.DrawBox(g, 12, 87, 228, 172);
 				// New-recipe panel: lists the base menu and up to two foods, each marked by
 				// whether the player has it.
 				data.Recipe recipe = this.apdat_.recipe_[this.recipe_index];
@@ -978,7 +974,7 @@ namespace form
 				}
 				int textOffset = 1;
 				MyFormBase.PushFontSize(g, 10);
-				y = TYPE_RECIPE_GET;
+				y = 81;
 				string text = MyFormBase.LT("<0>の作り方", newMenu.name_);
 				// The width counts the 16-pixel icon plus a 2-pixel gap, and the block is centred
 				// on x 120. For example, a 100-pixel text gives width 118, puts the icon at x 61
@@ -994,14 +990,14 @@ namespace form
 				{
 					if (MyFormBase.Jp())
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], 28f, (float)(y + 3));
+						g.DrawImage(this.apdat_.resCom_.img[91], 28f, y + 3);
 					}
 					else
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(120 - titleWidth / 2 - 26), (float)(y + 3));
+						g.DrawImage(this.apdat_.resCom_.img[91], 120 - titleWidth / 2 - 26, y + 3);
 					}
 				}
-				x = TYPE_CLERK_JOBSELECT;
+				x = 31;
 				y = 109;
 				for (int row = 0; row < 3; row++)
 				{

@@ -22,10 +22,10 @@ namespace form
 			{
 				// フレームの描画/ステータスグラフが入るのでオリジナルより横にサイズを大きく
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 18, 140, 0, LT("レシピ辞典 <0>/<1>", (p_data.subWindow_recipeSelect_ + 1) + "\t" + ary1.Size()));
-				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, MyFormBase.WIDTH - 12, 172);
+				apdat_.DrawBox(g, 12, 87, MyFormBase.WIDTH - 12, 172);
 				// ページ送り、ページ戻りボタン
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_NEW_DISH_INFO, apdat_.resCom_.seb[28], 3, 16);
-				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_NEW_DISH_INFO, apdat_.resCom_.seb[28], 0, 18);
+				surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 70, apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 70, apdat_.resCom_.seb[28], 0, 18);
 				// 背景画面をタッチできないように
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 				Recipe recipe = (Recipe)ary1.ElementAt(p_data.subWindow_recipeSelect_);
@@ -45,7 +45,7 @@ namespace form
 				int offY = 1;
 				PushFontSize(g, 10);
 				// 完成品名
-				int temp_y = TYPE_RECIPE_GET;
+				int temp_y = 81;
 				string menustr = LT("<0>の作り方", menu.name_);
 				int width = 18 + f.StringWidth(menustr);
 				g.DrawImage(apdat_.resCom_.img[112], 120 - width / 2, temp_y,
@@ -56,10 +56,10 @@ namespace form
 				// 新メニュー
 				if (recipe.new_)
 				{
-					if (Jp()) g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], 28, temp_y + 3);
-					else g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], 120 - width / 2 - 26, temp_y + 3);
+					if (Jp()) g.DrawImage(apdat_.resCom_.img[91], 28, temp_y + 3);
+					else g.DrawImage(apdat_.resCom_.img[91], 120 - width / 2 - 26, temp_y + 3);
 				}
-				int temp_x = TYPE_CLERK_JOBSELECT;
+				int temp_x = 31;
 				temp_y = 109;
 				for (int i = 0; i < 3; i++)
 				{
@@ -233,16 +233,16 @@ namespace form
 				int store_num = p_data.nowStoreNum + 1; // 出店数
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 19, 176, 0, LT("店舗情報 <0>/<1>", ((page_ + 1) + "\t" + store_num)));
 				// フレームの描画/ステータスグラフが入るのでオリジナルより横にサイズを大きく
-				apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, MyFormBase.WIDTH - 17, 188);
+				apdat_.DrawBox(g, 16, 67, MyFormBase.WIDTH - 17, 188);
 				// ページ送り、ページ戻りボタン
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_TVNEWS, apdat_.resCom_.seb[28], 3, 16);
-				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_TVNEWS, apdat_.resCom_.seb[28], 0, 18);
+				surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 51, apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 51, apdat_.resCom_.seb[28], 0, 18);
 				// 店舗目標達成度
 				if (select_ == 0 && page_ != 0) // 前半２個目
 				{
 					Draw_storePopularBar(g, page_ - 1);
 					// スクロールバー
-					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, 79, 4, 122, select_, select_num - 1, 1);
 					return;
 				}
 				// 店舗収入
@@ -251,7 +251,7 @@ namespace form
 					if (page_ == 0) Draw_storeIncomeGraph(g, -1);
 					else Draw_storeIncomeGraph(g, page_ - 1);
 					// スクロールバー
-					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, 79, 4, 122, select_, select_num - 1, 1);
 					return;
 				}
 				// 収支報告
@@ -259,11 +259,11 @@ namespace form
 				{
 					Draw_storeReport(g);
 					// スクロールバー
-					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+					apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, 79, 4, 122, select_, select_num - 1, 1);
 					return;
 				}
 
-				int temp_y = TYPE_GET_GUEST;
+				int temp_y = 64;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp()) g.DrawString(LT("<0> 全店舗", apdat_.save_.strs[0]), 120, temp_y, 2);
 				else
@@ -277,21 +277,21 @@ namespace form
 				g.ClipRect(0, temp_y - 5, 240, 20, true);
 				if (Jp())
 				{
-					HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, temp_y + 26,
+					HumanManager.Draw_clerk(g, tempDisp_human, 42, temp_y + 26,
 						clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
 					HumanManager.Draw_clerk(g, tempDisp_human, 198, temp_y + 26,
 						clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
 				}
 				else
 				{
-					HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, temp_y + 26,
+					HumanManager.Draw_clerk(g, tempDisp_human, 36, temp_y + 26,
 						clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
 					HumanManager.Draw_clerk(g, tempDisp_human, 204, temp_y + 26,
 						clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
 				}
 				g.PopClip();
 				int temp_x = 23;
-				temp_y = TYPE_STORE_POPULAR;
+				temp_y = 87;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(LT("創業 <0>年", (apdat_.save_.ints[1] + 1)), 120, temp_y, 2);
 				temp_y = 107;
@@ -356,7 +356,7 @@ namespace form
 				}
 
 				// スクロールバー
-				apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, TYPE_GUESTOLDER_MENUSELECT, 4, 122, select_, select_num - 1, 1);
+				apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 16, 79, 4, 122, select_, select_num - 1, 1);
 			}
 			else if (type_ == TYPE_GUEST_STOREEVA) // 口コミ
 			{
@@ -365,12 +365,12 @@ namespace form
 			{
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 23, 175, 0, LT("店員一覧 <0>/4", (page_ + 1)));
 				// フレームの描画
-				apdat_.DrawBox(g, 20, TYPE_NEW_DISH, MyFormBase.WIDTH - 19, 205);
+				apdat_.DrawBox(g, 20, 69, MyFormBase.WIDTH - 19, 205);
 				// ページ送り、ページ戻りボタン
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_AREA_INFO, apdat_.resCom_.seb[28], 3, 16);
-				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_AREA_INFO, apdat_.resCom_.seb[28], 0, 18);
+				surface.GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 52, apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 52, apdat_.resCom_.seb[28], 0, 18);
 				int offY = 0;
-				int temp_x = TYPE_JOB_CHANGE_SETSKILL;
+				int temp_x = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (page_ == 0)
 				{
@@ -476,7 +476,7 @@ namespace form
 					}
 				}
 				int temp_x2 = 24; // 店員リスト描画横基準
-				int temp_y2 = TYPE_GUEST_STOREEVA; // 店員リスト描画縦基準
+				int temp_y2 = 85; // 店員リスト描画縦基準
 				for (int i = scrollValue_; i < p_data.clerks.Size(); i++)
 				{
 					int j = i - scrollValue_;
@@ -520,15 +520,15 @@ namespace form
 					{
 						if (Jp())
 						{
-							apdat_.DrawNumImage(g, 6, temp_num[0], temp_x2 + TYPE_STORE_START, temp_y + 4, 0, 4);
-							apdat_.DrawNumImage(g, 6, temp_num[1], temp_x2 + TYPE_MENU_EXPLAIN, temp_y + 4, 0, 4);
+							apdat_.DrawNumImage(g, 6, temp_num[0], temp_x2 + 49, temp_y + 4, 0, 4);
+							apdat_.DrawNumImage(g, 6, temp_num[1], temp_x2 + 92, temp_y + 4, 0, 4);
 							apdat_.DrawNumImageComma(g, 6, cdata.salary_, 195, temp_y + 4, 0, 0, 4);
 							apdat_.DrawSeb(g, 195, temp_y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 12);
 						}
 						else
 						{
-							apdat_.DrawNumImage(g, 6, temp_num[0], temp_x2 + TYPE_STORE_START + 12, temp_y + 4, 0, 4);
-							apdat_.DrawNumImage(g, 6, temp_num[1], temp_x2 + TYPE_MENU_EXPLAIN + 16, temp_y + 4, 0, 4);
+							apdat_.DrawNumImage(g, 6, temp_num[0], temp_x2 + 49 + 12, temp_y + 4, 0, 4);
+							apdat_.DrawNumImage(g, 6, temp_num[1], temp_x2 + 92 + 16, temp_y + 4, 0, 4);
 							apdat_.DrawMoney_en(g, 6, cdata.salary_, 205, temp_y + 4, 0, 0, 4);
 						}
 					}
@@ -542,15 +542,15 @@ namespace form
 								month++;
 							}
 						}
-						apdat_.DrawNumImage(g, 6, month, temp_x2 + TYPE_AREA_INFO, temp_y + 4, 0, 4);
+						apdat_.DrawNumImage(g, 6, month, temp_x2 + 52, temp_y + 4, 0, 4);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (Jp())
 						{
-							g.DrawString("ヵ月", temp_x2 + TYPE_AREA_INFO, temp_y + 3);
+							g.DrawString("ヵ月", temp_x2 + 52, temp_y + 3);
 						}
 						else
 						{
-							g.DrawString("ヵ月", temp_x2 + TYPE_AREA_INFO + 6, temp_y + 3);
+							g.DrawString("ヵ月", temp_x2 + 52 + 6, temp_y + 3);
 						}
 						if (Jp())
 						{
@@ -565,9 +565,9 @@ namespace form
 					else if (page_ == 3)
 					{
 						// Lv
-						apdat_.DrawNumImage(g, 6, cdata.job_lv_[cdata.job_id_], temp_x2 + TYPE_TABLE_CHANGE, temp_y + 4, 0, 4);
+						apdat_.DrawNumImage(g, 6, cdata.job_lv_[cdata.job_id_], temp_x2 + 48, temp_y + 4, 0, 4);
 						// Lvアップ回数
-						apdat_.DrawNumImage(g, 6, cdata.lvUp_num_, temp_x2 + TYPE_MENUPROVIDE_MAIN, temp_y + 4, 0, 4);
+						apdat_.DrawNumImage(g, 6, cdata.lvUp_num_, temp_x2 + 90, temp_y + 4, 0, 4);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (cdata.nowStoreIndex != -1)
 						{
@@ -580,13 +580,13 @@ namespace form
 					}
 				}
 				// スクロールバー
-				apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 18, TYPE_RECIPE_GET, 4, 136, scrollValue_, p_data.clerks.Size() - 1, 8);
+				apdat_.DrawVerticalScroll2(g, MyFormBase.WIDTH - 18, 81, 4, 136, scrollValue_, p_data.clerks.Size() - 1, 8);
 			}
 			else if (type_ == TYPE_STORE_POPULAR) // 人気
 			{
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 19, 176, 0, "店舗情報");
 				// フレームの描画/ステータスグラフが入るのでオリジナルより横にサイズを大きく
-				apdat_.DrawBox(g, 16, TYPE_JOB_CHANGE_SETSKILL, MyFormBase.WIDTH - 17, 188);
+				apdat_.DrawBox(g, 16, 67, MyFormBase.WIDTH - 17, 188);
 
 				Draw_storePopularBar(g, nowStore_index);
 				// タッチ透過防止
@@ -596,29 +596,29 @@ namespace form
 			{
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 19, 159, 0, "新規開店");
 				// フレームの描画
-				apdat_.DrawBox(g, 18, TYPE_MEDAL_INFO, MyFormBase.WIDTH - 14, 103);
+				apdat_.DrawBox(g, 18, 76, MyFormBase.WIDTH - 14, 103);
 				apdat_.DrawBox(g, 18, 105, MyFormBase.WIDTH - 14, 179);
-				int temp_y = TYPE_STORE_MOVE;
+				int temp_y = 74;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("開店の準備", 120, temp_y, 2);
 				g.ClipRect(0, 70, 240, 18, true);
 				if (Jp())
 				{
-					apdat_.DrawSeb(g, 120 + 185 - 120, temp_y + 23, apdat_.resCom_.seb[TYPE_CLERK_ALL],
+					apdat_.DrawSeb(g, 120 + 185 - 120, temp_y + 23, apdat_.resCom_.seb[33],
 						apdat_.resCom_.img[200], 0);
-					apdat_.DrawSeb(g, TYPE_FOODSEARCH_PLACE, temp_y + 23, apdat_.resCom_.seb[TYPE_SETLAYOUT],
+					apdat_.DrawSeb(g, 56, temp_y + 23, apdat_.resCom_.seb[62],
 						apdat_.resCom_.img[199], 1);
 				}
 				else
 				{
 					int sebOffX = 18;
-					apdat_.DrawSeb(g, 120 + 185 - 120 + sebOffX, temp_y + 23, apdat_.resCom_.seb[TYPE_CLERK_ALL],
+					apdat_.DrawSeb(g, 120 + 185 - 120 + sebOffX, temp_y + 23, apdat_.resCom_.seb[33],
 						apdat_.resCom_.img[200], 0);
-					apdat_.DrawSeb(g, TYPE_FOODSEARCH_PLACE - sebOffX, temp_y + 23, apdat_.resCom_.seb[TYPE_SETLAYOUT],
+					apdat_.DrawSeb(g, 56 - sebOffX, temp_y + 23, apdat_.resCom_.seb[62],
 						apdat_.resCom_.img[199], 1);
 				}
 				g.PopClip();
-				temp_y = TYPE_STORE_DATA_ACTION;
+				temp_y = 96;
 				if (select_ == 0)
 				{
 					g.SetColor(SC_WINDOW_SELECT);
@@ -653,7 +653,7 @@ namespace form
 					g.SetColor(SC_WINDOW_SELECT);
 					g.FillRect(129, temp_y - 2, 66, 17);
 				}
-				surface.GameView.AddTouch(g, 27, 119, temp_y - 2 - 5, TYPE_CHANGE_NOWSTOREINDEX, 27, 131072 | 1);
+				surface.GameView.AddTouch(g, 27, 119, temp_y - 2 - 5, 86, 27, 131072 | 1);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(NEWGAME_BFORM_STR[p_data.initMenuSelect_], 160 + 2, temp_y, 2);
 				temp_y = 141;
@@ -673,7 +673,7 @@ namespace form
 						}
 						else
 						{
-							int menu_x = TYPE_MEDAL_GET;
+							int menu_x = 77;
 							g.DrawImage(apdat_.resCom_.img[112], menu_x, menu_y,
 								menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 							g.SetColor(SC_WINDOW_BLUE);
@@ -700,7 +700,7 @@ namespace form
 					g.SetColor(SC_WINDOW_SELECT);
 					g.FillRect(120 - (temp_x + 16) / 2, temp_y2, temp_x + 16, 16);
 				}
-				int offX = TYPE_MDEV_CLERK_SELECT;
+				int offX = 40;
 				int offY = 30;
 				surface.GameView.AddTouch(g, 11, 120 - (temp_x + 16) / 2 + 6 - offX / 2, (temp_y2 - 3) - offY / 2,
 					(temp_x + 16) + offX, 16 + offY, 131072 | 2);
@@ -708,7 +708,7 @@ namespace form
 				g.DrawString(str, 120, temp_y2 + 2, 2);
 				if (select_ == 0)
 				{
-					temp_y = TYPE_STORE_DATA_ACTION;
+					temp_y = 96;
 					apdat_.resCom_.seb[30].Draw(g, 120 + 91, temp_y + 6, apdat_.resCom_.img, -1);
 				}
 				else if (select_ == 1)
@@ -736,25 +736,25 @@ namespace form
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 18, 169, 0, "イベント");
 				apdat_.DrawBox(g, 15, 141, MyFormBase.WIDTH - 16, 187);
 				int temp_x = 30;
-				int temp_y = TYPE_CLERK_LIST;
+				int temp_y = 71;
 				//アルバイト店員
 				g.DrawImage(apdat_.resCom_.img[130], temp_x, temp_y);
-				HumanManager.Draw_clerk(g, tempDisp_human, 120, temp_y + TYPE_CLERK_LIST,
+				HumanManager.Draw_clerk(g, tempDisp_human, 120, temp_y + 71,
 					cdata.id_, 13, 2, cdata.jobInfo_, false, cdata.job_);
 				int temp_x2 = 120;
-				int temp_y2 = temp_y + TYPE_CLERK_LIST;
+				int temp_y2 = temp_y + 71;
 				if (frame_ >= anime_menuProvide_fuki[0])
 				{
 					int last = 60;
-					temp_y = TYPE_STORE_POPULAR;
+					temp_y = 87;
 					if (frame_ < anime_menuProvide_fuki[1])
 					{
 						apdat_.DrawSeb(g, 120 - last / 2 - 6, temp_y, apdat_.resCom_.seb[23],
-							apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
+							apdat_.resCom_.img[37], 0);
 						apdat_.DrawSeb(g, 120 + last / 2, temp_y, apdat_.resCom_.seb[23],
-							apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
-						g.DrawImage(apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 120 - last / 2, temp_y,
-							TYPE_MENU_DEVELOP - last / 2, 0, last, 21);
+							apdat_.resCom_.img[37], 1);
+						g.DrawImage(apdat_.resCom_.img[37], 120 - last / 2, temp_y,
+							36 - last / 2, 0, last, 21);
 
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(LT(Menu.MENUPROVIDE_MEM[0]), 120, temp_y + 3, 2);
@@ -762,11 +762,11 @@ namespace form
 					else if (frame_ >= anime_menuProvide_fuki[2])
 					{
 						apdat_.DrawSeb(g, 120 - last / 2 - 6, temp_y, apdat_.resCom_.seb[23],
-							apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
+							apdat_.resCom_.img[37], 0);
 						apdat_.DrawSeb(g, 120 + last / 2, temp_y, apdat_.resCom_.seb[23],
-							apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
-						g.DrawImage(apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 120 - last / 2, temp_y,
-							TYPE_MENU_DEVELOP - last / 2, 0, last, 21);
+							apdat_.resCom_.img[37], 1);
+						g.DrawImage(apdat_.resCom_.img[37], 120 - last / 2, temp_y,
+							36 - last / 2, 0, last, 21);
 
 						g.SetColor(SC_WINDOW_BLACK);
 						int mes_sel = 1;
@@ -786,19 +786,19 @@ namespace form
 				{
 
 				}
-				else if (frame_ < TYPE_AREA_START) // 上に上がって非表示
+				else if (frame_ < 50) // 上に上がって非表示
 				{
 					int temp_frame = frame_ - 10;
-					int t_y = game.GameUtil.RateConvert(temp_frame, 0, 30, TYPE_FOOD_EXPLAIN, 120 + 15, true);
+					int t_y = game.GameUtil.RateConvert(temp_frame, 0, 30, 93, 120 + 15, true);
 					g.DrawImage(apdat_.resCom_.img[112], 120 - 8,
 						t_y - 16, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 				}
-				else if (frame_ < TYPE_SETLAYOUT) // イベント画面
+				else if (frame_ < 62) // イベント画面
 				{
-					int temp_frame = frame_ - TYPE_AREA_START;
+					int temp_frame = frame_ - 50;
 					int state = (temp_frame % 12) / 4; // 0-2
-					apdat_.DrawSeb(g, 120, 184 - 57, apdat_.resCom_.seb[TYPE_JOB_CHANGE],
-						apdat_.resCom_.img[TYPE_STORE_INFO_TOP], state);
+					apdat_.DrawSeb(g, 120, 184 - 57, apdat_.resCom_.seb[66],
+						apdat_.resCom_.img[84], state);
 				}
 
 				temp_y = 120 + 50;
@@ -845,10 +845,10 @@ namespace form
 			else if (type_ == TYPE_MENU_EXPLAIN || type_ == TYPE_FOOD_EXPLAIN)
 			{
 				apdat_.DrawWindow(g, MyFormBase.WIDTH - 18, 140, 0, "説明");
-				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, MyFormBase.WIDTH - 12, 172);
+				apdat_.DrawBox(g, 12, 87, MyFormBase.WIDTH - 12, 172);
 				int temp_x = 0;
 				int temp_y = 0;
-				temp_y = TYPE_RECIPE_GET;
+				temp_y = 81;
 				if (type_ == TYPE_MENU_EXPLAIN)
 				{
 					Menu menu = apdat_.menu_[value1_];
@@ -872,7 +872,7 @@ namespace form
 				ClerkData clerk1 = apdat_.clerkData_[((JInteger)p_data.clerks.ElementAt(p_data.subWin_topClerkId)).IntValue()];
 				ClerkData clerk2 = apdat_.clerkData_[((JInteger)p_data.clerks.ElementAt(p_data.subWin_topClerkId + 1)).IntValue()];
 				g.ClipRect(0, temp_y - 5, 240, 23, true);
-				HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_DEVELOP, temp_y + 26,
+				HumanManager.Draw_clerk(g, tempDisp_human, 36, temp_y + 26,
 					clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
 				HumanManager.Draw_clerk(g, tempDisp_human, 204, temp_y + 26,
 					clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);

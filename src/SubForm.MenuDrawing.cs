@@ -203,10 +203,10 @@ namespace form
                         if (fl)
                         {
                             if (Jp())
-                                g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 4),(float) (mojiy + 4 + add_y));
+                                g.DrawImage(apdat_.resCom_.img[91], dx + 4, mojiy + 4 + add_y);
                             else
                             {
-                                g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 4 + 56), (float)(mojiy + 4 + add_y));
+                                g.DrawImage(apdat_.resCom_.img[91], dx + 4 + 56, mojiy + 4 + add_y);
                             }
                         }
                     }
@@ -228,10 +228,10 @@ namespace form
                         if (fl)
                         {
                             if (Jp())
-                                g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 4), (float)(mojiy + 4 + add_y));
+                                g.DrawImage(apdat_.resCom_.img[91], dx + 4, mojiy + 4 + add_y);
                             else
                             {
-                                g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 4 + 56), (float)(mojiy + 4 + add_y));
+                                g.DrawImage(apdat_.resCom_.img[91], dx + 4 + 56, mojiy + 4 + add_y);
                             }
                         }
                     }
@@ -273,7 +273,7 @@ namespace form
                 }
                 if (b5)
                 {
-                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx +7), (float)(dy +7+18-1+add_y));
+                    g.DrawImage(apdat_.resCom_.img[91], dx +7, dy +7+18-1+add_y);
                 }
                 b5 = false;
                 for (int i = 0; i < apdat_.mplan_.Length; i++)
@@ -286,7 +286,7 @@ namespace form
                 }
                 if (b5)
                 {
-                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx +7), (float)(dy +7+43-1+add_y));
+                    g.DrawImage(apdat_.resCom_.img[91], dx +7, dy +7+43-1+add_y);
                 }
                 b5 = false;
                 if (menus_.Length == 7)
@@ -304,7 +304,7 @@ namespace form
                     }
                     if (b6)
                     {
-                        g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 7), (float)(dy + 7+68 - 1 + add_y));
+                        g.DrawImage(apdat_.resCom_.img[91], dx + 7, dy + 7+68 - 1 + add_y);
                     }
                 }
                 b5 = false;
@@ -324,7 +324,7 @@ namespace form
                     {
                         add_yyy = 25;
                     }
-                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 7), (float)(dy + 7+68 - 1 + add_yyy + add_y));
+                    g.DrawImage(apdat_.resCom_.img[91], dx + 7, dy + 7+68 - 1 + add_yyy + add_y);
                 }
 
                 b5 = false;
@@ -343,7 +343,7 @@ namespace form
                     {
                         add_yyy = 25;
                     }
-                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(dx + 7), (float)(dy + 7+93 - 1 + add_yyy + add_y));
+                    g.DrawImage(apdat_.resCom_.img[91], dx + 7, dy + 7+93 - 1 + add_yyy + add_y);
                 }
                 bool drva = false;
                 if (PlayerData.menuDev_selectMenu != null)
@@ -432,7 +432,7 @@ namespace form
                     int rate = GameUtil.RateConvert(p.acting_cnt, (p.term_ * 3 * 3600) / 24, 0, 0, 100);
                     int w = GameUtil.RateConvert(frame_, 0, 3, 0, 113);
                     int h = GameUtil.RateConvert(frame_, 0, 3, 0, 130 / 8 + 2);
-                    g.DrawImage(apdat_.resCom_.img[TYPE_PUMPKIN], window_x - 3, window_y + 2 + (hdh - 1) * i, 0, 0, w, h);
+                    g.DrawImage(apdat_.resCom_.img[80], window_x - 3, window_y + 2 + (hdh - 1) * i, 0, 0, w, h);
                     g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
                     g.DrawRect(window_x - 3 - 1, window_y + 1 + (hdh - 1) * i, w + 1, h + 1);
                     g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
@@ -680,12 +680,12 @@ namespace form
             {
                 for (int i = star_num - 1; i >= 0; i--)
                 {
-                    this.apdat_.DrawSeb(g, dx + haba * i, dy, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], this.apdat_.resCom_.img[TYPE_LEADER_STUDY], 0);
+                    this.apdat_.DrawSeb(g, dx + haba * i, dy, this.apdat_.resCom_.seb[37], this.apdat_.resCom_.img[45], 0);
                 }
             }
             else
             {
-                this.apdat_.DrawSeb(g, dx, dy, this.apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], this.apdat_.resCom_.img[TYPE_LEADER_STUDY], 0);
+                this.apdat_.DrawSeb(g, dx, dy, this.apdat_.resCom_.seb[37], this.apdat_.resCom_.img[45], 0);
                 g.SetColor(SubForm.SC_WINDOW_BLACK);
                 this.apdat_.DrawNumImage(g, 9, (long)star_num, dx + 12, dy + 2, 0, 1);
             }
@@ -724,13 +724,13 @@ namespace form
             for (int i = max - 1; i >= 0; i--)
             {
                 if (fs.conquest[i][0] == 2)
-                    this.apdat_.DrawSeb(g, dx + peni * i, dy, this.apdat_.resCom_.seb[TYPE_MENU_SET], this.apdat_.resCom_.img[TYPE_TVNEWS], 1);
+                    this.apdat_.DrawSeb(g, dx + peni * i, dy, this.apdat_.resCom_.seb[41], this.apdat_.resCom_.img[51], 1);
             }
 
             for (int i = max - 1; i >= 0; i--)
             {
                 if (fs.conquest[i][0] == 1)
-                    this.apdat_.DrawSeb(g, dx + peni * i, dy, this.apdat_.resCom_.seb[TYPE_MENU_SET], this.apdat_.resCom_.img[TYPE_TVNEWS], 0);
+                    this.apdat_.DrawSeb(g, dx + peni * i, dy, this.apdat_.resCom_.seb[41], this.apdat_.resCom_.img[51], 0);
             }
         }
         public static void Draw_heart(Graphics g, int x, int y, int heart_param)
@@ -750,13 +750,13 @@ namespace form
                     break;
                 if (heart >= 2)
                 {
-                    g.DrawImage(appData.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x + i * 10, y, add_x, 0, 9, 8);
+                    g.DrawImage(appData.resCom_.img[67], x + i * 10, y, add_x, 0, 9, 8);
                     heart -= 2;
                 }
                 else if (heart == 1)
                 {
-                    g.DrawImage(appData.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x + i * 10, y, add_x, 0, 4, 8);
-                    g.DrawImage(appData.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x + i * 10 + 4, y, 22, 0, 5, 8);
+                    g.DrawImage(appData.resCom_.img[67], x + i * 10, y, add_x, 0, 4, 8);
+                    g.DrawImage(appData.resCom_.img[67], x + i * 10 + 4, y, 22, 0, 5, 8);
                     break;
                 }
             }
