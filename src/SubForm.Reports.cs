@@ -24,18 +24,18 @@ namespace form
 		/// </summary>
 		public void Draw_storeReport(Graphics g)
 		{
-			int num = 64;
+			int y = 64;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (SubForm.Jp())
 			{
 				// Anchor 2 centres the title on x 120, the middle of the 240-pixel-wide clip strip
 				// used below.
-				g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120, num, 2);
+				g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120, y, 2);
 			}
 			else
 			{
 				MyFormBase.PushFontSize(g, 10);
-				g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120, num + 1, 2);
+				g.DrawString(MyFormBase.LT("<0> 全店舗", this.apdat_.save_.strs[0]), 120, y + 1, 2);
 				MyFormBase.BackFontSize(g);
 			}
 			// Two clerks are taken from p_data.clerks at subWin_topClerkId and the next index, so
@@ -46,56 +46,57 @@ namespace form
 			// Clips the clerk sprites to a 20-pixel strip starting 5 pixels above the title, so
 			// only their top part shows beside the heading; PopClip below must pair with this
 			// push.
-			g.ClipRect(0, num - 5, 240, 20, true);
+			g.ClipRect(0, y - 5, 240, 20, true);
 			if (SubForm.Jp())
 			{
-				game.HumanManager.Draw_clerk(g, human, 42, num + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
-				game.HumanManager.Draw_clerk(g, human, 198, num + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, human, 42, y + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+				game.HumanManager.Draw_clerk(g, human, 198, y + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
 			}
 			else
 			{
-				game.HumanManager.Draw_clerk(g, human, 36, num + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
-				game.HumanManager.Draw_clerk(g, human, 204, num + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, human, 36, y + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+				game.HumanManager.Draw_clerk(g, human, 204, y + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
 			}
 			g.PopClip();
-			num = 85;
-			int ww = 29;
+			y = 85;
+			int x = 29;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (SubForm.Jp())
 			{
 				if (this.select_ == 2)
 				{
-					g.DrawString("月間", ww, num);
+					g.DrawString("月間", x, y);
 				}
 				else if (this.select_ == 3)
 				{
-					g.DrawString("年間", ww, num);
+					g.DrawString("年間", x, y);
 				}
 				g.SetColor(SC_WINDOW_GRAY);
-				g.DrawString("収入", ww + 69, num);
-				g.DrawString("支出", ww + 145, num);
+				g.DrawString("収入", x + 69, y);
+				g.DrawString("支出", x + 145, y);
 			}
 			else
 			{
-				int num3 = 1;
+				int fontOffset = 1;
 				MyFormBase.PushFontSize(g, 10);
 				if (this.select_ == 2)
 				{
-					g.DrawString("月間", ww, num + num3);
+					g.DrawString("月間", x, y + fontOffset);
 				}
 				else if (this.select_ == 3)
 				{
-					g.DrawString("年間", ww, num + num3);
+					g.DrawString("年間", x, y + fontOffset);
 				}
 				g.SetColor(SC_WINDOW_GRAY);
-				g.DrawString("収入", ww + 69, num + num3);
-				g.DrawString("支出", ww + 145, num + num3);
+				g.DrawString("収入", x + 69, y + fontOffset);
+				g.DrawString("支出", x + 145, y + fontOffset);
 				MyFormBase.BackFontSize(g);
 			}
-			num = 101;
+			y = 101;
 			// The last label must stay the totals row: the loops draw every earlier row first and
-			// add it into num5 and num6, and the last row prints whatever has been added so far.
-			string[] array = new string[]
+			// add it into incomeTotal and costTotal, and the last row prints whatever has been
+			// added so far.
+			string[] labels = new string[]
 			{
 				"建設費",
 				"店舗",
@@ -104,184 +105,184 @@ namespace form
 				"その他",
 				"合計"
 			};
-			// num5 and num6 hold the running income and cost totals in whole yen; num4 is scratch
-			// space for the yearly per-row sums.
-			int num4 = 0;
-			int num5 = 0;
-			int num6 = 0;
+			// incomeTotal and costTotal hold the running income and cost totals in whole yen; sum is
+			// scratch space for the yearly per-row sums.
+			int sum = 0;
+			int incomeTotal = 0;
+			int costTotal = 0;
 			g.SetColor(Graphics.GetColorOfRGB(200, 200, 245));
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < labels.Length; i++)
 			{
 				// Draws a separator 2 pixels above each 16-pixel row, starting at y 99 for the
 				// first row.
-				g.DrawLine(24, num + i * 16 - 2, 216, num + i * 16 - 2, 1);
+				g.DrawLine(24, y + i * 16 - 2, 216, y + i * 16 - 2, 1);
 			}
 			if (this.select_ == 2)
 			{
 				MyFormBase.PushFontSize(g, 10);
-				int num7 = 0;
+				int fontOffset = 0;
 				if (SubForm.En())
 				{
 					// English text is drawn one pixel lower in the rows below.
-					num7 = 1;
+					fontOffset = 1;
 				}
-				for (int j = 0; j < array.Length; j++)
+				for (int j = 0; j < labels.Length; j++)
 				{
-					if (j == array.Length - 1)
+					if (j == labels.Length - 1)
 					{
 						g.SetColor(SC_WINDOW_BLUE);
-						g.DrawString(array[j], ww, num + j * 16 + num7);
+						g.DrawString(labels[j], x, y + j * 16 + fontOffset);
 						g.SetColor(SC_WINDOW_BLUE);
 						// Totals are divided once, after summing, so truncation can differ from
 						// the shown rows: two rows of 15,000 each show 1 and 1, while the total of
 						// 30,000 shows 3.
-						g.DrawString(MyFormBase.YEN("万", (long)(num5 / 10000)), 138, num + j * 16 + num7, 4);
+						g.DrawString(MyFormBase.YEN("万", incomeTotal / 10000), 138, y + j * 16 + fontOffset, 4);
 						g.SetColor(SC_WINDOW_RED);
-						g.DrawString(MyFormBase.YEN("万", (long)(num6 / 10000)), 220, num + j * 16 + num7, 4);
+						g.DrawString(MyFormBase.YEN("万", costTotal / 10000), 220, y + j * 16 + fontOffset, 4);
 					}
 					else
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(array[j], ww, num + j * 16 + num7);
+						g.DrawString(labels[j], x, y + j * 16 + fontOffset);
 						// The store row (index 1) is built from per-store income instead of
 						// player_report, summing only store slots that are not null.
 						if (j == 1)
 						{
-							int num8 = 0;
-							int num9 = 0;
+							int storeIncome = 0;
+							int storeCost = 0;
 							for (int k = 0; k < this.p_data.now_store.Length; k++)
 							{
 								if (this.p_data.now_store[k] != null)
 								{
 									// In player_income[k][0][period], the last index 0 holds
 									// income and 1 holds cost, the same layout as player_report.
-									num8 += this.p_data.player_income[k][0][(int)this.apdat_.save_.ints[2]][0];
-									num9 += this.p_data.player_income[k][0][(int)this.apdat_.save_.ints[2]][1];
+									storeIncome += this.p_data.player_income[k][0][this.apdat_.save_.ints[2]][0];
+									storeCost += this.p_data.player_income[k][0][this.apdat_.save_.ints[2]][1];
 								}
 							}
 							g.SetColor(SC_WINDOW_BLUE);
-							g.DrawString(MyFormBase.YEN("万", (long)(num8 / 10000)), 138, num + j * 16 + num7, 4);
-							num5 += num8;
+							g.DrawString(MyFormBase.YEN("万", storeIncome / 10000), 138, y + j * 16 + fontOffset, 4);
+							incomeTotal += storeIncome;
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString(MyFormBase.YEN("万", (long)(num9 / 10000)), 220, num + j * 16 + num7, 4);
-							num6 += num9;
+							g.DrawString(MyFormBase.YEN("万", storeCost / 10000), 220, y + j * 16 + fontOffset, 4);
+							costTotal += storeCost;
 						}
 						else
 						{
 							g.SetColor(SC_WINDOW_BLUE);
 							// Integer division by 10,000 gives the figure in 万 units and drops the
 							// rest: 123,456,789 becomes 12,345.
-							g.DrawString(MyFormBase.YEN("万", (long)(this.p_data.player_report[j][0][(int)this.apdat_.save_.ints[2]][0] / 10000)), 138, num + j * 16 + num7, 4);
-							num5 += this.p_data.player_report[j][0][(int)this.apdat_.save_.ints[2]][0];
+							g.DrawString(MyFormBase.YEN("万", this.p_data.player_report[j][0][this.apdat_.save_.ints[2]][0] / 10000), 138, y + j * 16 + fontOffset, 4);
+							incomeTotal += this.p_data.player_report[j][0][this.apdat_.save_.ints[2]][0];
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString(MyFormBase.YEN("万", (long)(this.p_data.player_report[j][0][(int)this.apdat_.save_.ints[2]][1] / 10000)), 220, num + j * 16 + num7, 4);
-							num6 += this.p_data.player_report[j][0][(int)this.apdat_.save_.ints[2]][1];
+							g.DrawString(MyFormBase.YEN("万", this.p_data.player_report[j][0][this.apdat_.save_.ints[2]][1] / 10000), 220, y + j * 16 + fontOffset, 4);
+							costTotal += this.p_data.player_report[j][0][this.apdat_.save_.ints[2]][1];
 						}
 					}
 				}
 				MyFormBase.BackFontSize(g);
-				num = 203;
+				y = 203;
 				g.SetColor(SC_WINDOW_BLUE);
-				g.DrawString("来客数", 48, num);
-				int num10 = 0;
+				g.DrawString("来客数", 48, y);
+				int guests = 0;
 				// The guest count reads only the first three store slots and skips empty ones.
 				for (int l = 0; l < 3; l++)
 				{
 					if (this.p_data.now_store[l] != null)
 					{
-						num10 += this.p_data.player_restComeNum[l][(int)this.apdat_.save_.ints[2]];
+						guests += this.p_data.player_restComeNum[l][this.apdat_.save_.ints[2]];
 					}
 				}
 				// The count is drawn with thousands separators and anchor 4, which the amount
 				// columns also use for right-edge alignment.
-				g.DrawString(MyFormBase.LT("<0>人", main.AppData.CommaSeparate(num10)), 194, num, 4);
+				g.DrawString(MyFormBase.LT("<0>人", main.AppData.CommaSeparate(guests)), 194, y, 4);
 			}
 			else
 			{
 				// The yearly branch uses the same row layout as the monthly branch, with every
 				// cell summed over the 12 period slots.
-				int num11 = (!SubForm.En()) ? 0 : 1;
+				int fontOffset = (!SubForm.En()) ? 0 : 1;
 				MyFormBase.PushFontSize(g, 10);
-				for (int m = 0; m < array.Length; m++)
+				for (int m = 0; m < labels.Length; m++)
 				{
-					if (m == array.Length - 1)
+					if (m == labels.Length - 1)
 					{
 						g.SetColor(SC_WINDOW_BLUE);
-						g.DrawString(array[m], ww, num + m * 16 + num11);
+						g.DrawString(labels[m], x, y + m * 16 + fontOffset);
 						g.SetColor(SC_WINDOW_BLUE);
-						g.DrawString(MyFormBase.YEN("万", (long)(num5 / 10000)), 138, num + m * 16 + num11, 4);
+						g.DrawString(MyFormBase.YEN("万", incomeTotal / 10000), 138, y + m * 16 + fontOffset, 4);
 						g.SetColor(SC_WINDOW_RED);
-						g.DrawString(MyFormBase.YEN("万", (long)(num6 / 10000)), 220, num + m * 16 + num11, 4);
+						g.DrawString(MyFormBase.YEN("万", costTotal / 10000), 220, y + m * 16 + fontOffset, 4);
 					}
 					else
 					{
-						// num4 is cleared before each row so the income sum starts at zero; it is
+						// sum is cleared before each row so the income sum starts at zero; it is
 						// cleared again between the income and cost sums.
-						num4 = 0;
+						sum = 0;
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(array[m], ww, num + m * 16 + num11);
+						g.DrawString(labels[m], x, y + m * 16 + fontOffset);
 						if (m == 1)
 						{
-							int num12 = 0;
-							int num13 = 0;
+							int storeIncome = 0;
+							int storeCost = 0;
 							for (int n = 0; n < this.p_data.now_store.Length; n++)
 							{
 								if (this.p_data.now_store[n] != null)
 								{
 									// Yearly store figures add all 12 slots of each open store, so
 									// with three stores the row sums 36 entries.
-									for (int num14 = 0; num14 < 12; num14++)
+									for (int period = 0; period < 12; period++)
 									{
-										num12 += this.p_data.player_income[n][0][num14][0];
-										num13 += this.p_data.player_income[n][0][num14][1];
+										storeIncome += this.p_data.player_income[n][0][period][0];
+										storeCost += this.p_data.player_income[n][0][period][1];
 									}
 								}
 							}
 							g.SetColor(SC_WINDOW_BLUE);
-							g.DrawString(MyFormBase.YEN("万", (long)(num12 / 10000)), 138, num + m * 16 + num11, 4);
-							num5 += num12;
+							g.DrawString(MyFormBase.YEN("万", storeIncome / 10000), 138, y + m * 16 + fontOffset, 4);
+							incomeTotal += storeIncome;
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString(MyFormBase.YEN("万", (long)(num13 / 10000)), 220, num + m * 16 + num11, 4);
-							num6 += num13;
+							g.DrawString(MyFormBase.YEN("万", storeCost / 10000), 220, y + m * 16 + fontOffset, 4);
+							costTotal += storeCost;
 						}
 						else
 						{
 							g.SetColor(SC_WINDOW_BLUE);
-							for (int num15 = 0; num15 < 12; num15++)
+							for (int period = 0; period < 12; period++)
 							{
-								num4 += this.p_data.player_report[m][0][num15][0];
+								sum += this.p_data.player_report[m][0][period][0];
 							}
-							g.DrawString(MyFormBase.YEN("万", (long)(num4 / 10000)), 138, num + m * 16 + num11, 4);
-							num5 += num4;
-							num4 = 0;
+							g.DrawString(MyFormBase.YEN("万", sum / 10000), 138, y + m * 16 + fontOffset, 4);
+							incomeTotal += sum;
+							sum = 0;
 							g.SetColor(SC_WINDOW_RED);
-							for (int num16 = 0; num16 < 12; num16++)
+							for (int period = 0; period < 12; period++)
 							{
-								num4 += this.p_data.player_report[m][0][num16][1];
+								sum += this.p_data.player_report[m][0][period][1];
 							}
-							g.DrawString(MyFormBase.YEN("万", (long)(num4 / 10000)), 220, num + m * 16 + num11, 4);
-							num6 += num4;
+							g.DrawString(MyFormBase.YEN("万", sum / 10000), 220, y + m * 16 + fontOffset, 4);
+							costTotal += sum;
 						}
 					}
 				}
 				MyFormBase.BackFontSize(g);
-				num4 = 0;
-				num = 203;
+				sum = 0;
+				y = 203;
 				g.SetColor(SC_WINDOW_BLUE);
-				g.DrawString("来客数", 48, num);
-				int num17 = 0;
+				g.DrawString("来客数", 48, y);
+				int guests = 0;
 				// As in the monthly view, only the first three store slots count toward guests.
-				for (int num18 = 0; num18 < 3; num18++)
+				for (int store = 0; store < 3; store++)
 				{
-					if (this.p_data.now_store[num18] != null)
+					if (this.p_data.now_store[store] != null)
 					{
-						for (int num19 = 0; num19 < 12; num19++)
+						for (int period = 0; period < 12; period++)
 						{
-							num17 += this.p_data.player_restComeNum[num18][num19];
+							guests += this.p_data.player_restComeNum[store][period];
 						}
 					}
 				}
-				g.DrawString(MyFormBase.LT("<0>人", main.AppData.CommaSeparate(num17)), 194, num, 4);
+				g.DrawString(MyFormBase.LT("<0>人", main.AppData.CommaSeparate(guests)), 194, y, 4);
 			}
 		}
 
@@ -294,18 +295,18 @@ namespace form
 		public void Draw_storePopularBar(Graphics g, int nowStore_index)
 		{
 			data.Store store = this.p_data.now_store[nowStore_index];
-			int num = 64;
+			int titleY = 64;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (SubForm.Jp())
 			{
 				// The tab joins the two values that LT puts into its <0> and <1> slots, here the
 				// 1-based store number and the name.
-				g.DrawString(MyFormBase.LT("<0>号店 <1>", nowStore_index + 1 + "\t" + store.name_), 120, num, 2);
+				g.DrawString(MyFormBase.LT("<0>号店 <1>", nowStore_index + 1 + "\t" + store.name_), 120, titleY, 2);
 			}
 			else
 			{
 				MyFormBase.PushFontSize(g, 10);
-				g.DrawString(MyFormBase.LT("<0>号店 <1>", nowStore_index + 1 + "\t" + store.name_), 120, num + 1, 2);
+				g.DrawString(MyFormBase.LT("<0>号店 <1>", nowStore_index + 1 + "\t" + store.name_), 120, titleY + 1, 2);
 				MyFormBase.BackFontSize(g);
 			}
 			// Same clerk pair and 20-pixel clip as the finance report, so both screens share one
@@ -313,146 +314,146 @@ namespace form
 			data.ClerkData clerkData = this.apdat_.clerkData_[((JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId)).IntValue()];
 			data.ClerkData clerkData2 = this.apdat_.clerkData_[((JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
 			game.Human human = SubForm.tempDisp_human;
-			g.ClipRect(0, num - 5, 240, 20, true);
+			g.ClipRect(0, titleY - 5, 240, 20, true);
 			if (SubForm.Jp())
 			{
-				game.HumanManager.Draw_clerk(g, human, 42, num + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
-				game.HumanManager.Draw_clerk(g, human, 198, num + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, human, 42, titleY + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+				game.HumanManager.Draw_clerk(g, human, 198, titleY + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
 			}
 			else
 			{
-				game.HumanManager.Draw_clerk(g, human, 36, num + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
-				game.HumanManager.Draw_clerk(g, human, 204, num + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, human, 36, titleY + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+				game.HumanManager.Draw_clerk(g, human, 204, titleY + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
 			}
 			g.PopClip();
-			int num3 = 82;
+			int y = 82;
 			g.SetColor(SC_WINDOW_BLUE);
-			g.DrawString("お客さんの人気", 120, num3, 2);
-			num3 = 95;
-			int num4;
-			int num5;
+			g.DrawString("お客さんの人気", 120, y, 2);
+			y = 95;
+			int rowY;
+			int x;
 			int i = 0;
 			// One row for each of six age groups, 17 pixels apart from y 96; i also picks the icon
 			// frame passed to DrawSeb and the entry in Generation.NAME.
 			while (i < 6)
 			{
-				num4 = num3 + 1 + i * 17;
-				num5 = 22;
-				this.apdat_.DrawSeb(g, num5, num4, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], i);
+				rowY = y + 1 + i * 17;
+				x = 22;
+				this.apdat_.DrawSeb(g, x, rowY, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], i);
 				g.SetColor(Graphics.GetColorOfRGB(221, 190, 195));
-				g.DrawLine((float)num5, (float)(num4 + 16), (float)(num5 + 194), (float)(num4 + 16), 1f);
-				num5 += 17;
+				g.DrawLine(x, rowY + 16, x + 194, rowY + 16, 1f);
+				x += 17;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (SubForm.Jp())
 				{
-					g.DrawString(data.Generation.NAME[i], num5, num4 + 2);
+					g.DrawString(data.Generation.NAME[i], x, rowY + 2);
 				}
 				else
 				{
 					MyFormBase.PushFontSize(g, 10);
-					g.DrawString(data.Generation.NAME[i], num5, num4 + 2);
+					g.DrawString(data.Generation.NAME[i], x, rowY + 2);
 					MyFormBase.BackFontSize(g);
 				}
-				num5 += 41;
+				x += 41;
 				// Two hearts mark the two bar segments, matching the legend drawn below: the first
 				// style pairs with the first value and the second with the second.
-				Draw_heart(g, num5, num4 + 1, 2, true);
-				Draw_heart(g, num5 + 4, num4 + 1 + 7, 2, false);
-				num5 += 14;
+				Draw_heart(g, x, rowY + 1, 2, true);
+				Draw_heart(g, x + 4, rowY + 1 + 7, 2, false);
+				x += 14;
 				g.SetColor(Graphics.GetColorOfRGB(104, 23, 40));
 				// The bar is a 91 by 5 outline around a dark 90 by 4 fill, so 90 pixels is the
 				// full width.
-				g.DrawRect((float)num5, (float)(num4 + 5), 91f, 5f);
+				g.DrawRect(x, rowY + 5, 91f, 5f);
 				g.SetColor(Graphics.GetColorOfRGB(46, 65, 46));
-				g.FillRect((float)(num5 + 1), (float)(num4 + 5 + 1), 90f, 4f);
+				g.FillRect(x + 1, rowY + 5 + 1, 90f, 4f);
 				// Both values are mapped from the 0–100 range onto 0–90 pixels, and the segments
 				// are drawn one after the other.
-				int num6 = game.GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, 90, true);
-				int num7 = game.GameUtil.RateConvert(data.Store.generation_eva[i][1], 0, 100, 0, 90, true);
+				int populationWidth = game.GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, 90, true);
+				int popularWidth = game.GameUtil.RateConvert(data.Store.generation_eva[i][1], 0, 100, 0, 90, true);
 				// The second segment is cut so that both fit in 90 pixels: values 60 and 50 map to
 				// 54 and 45, which is 99, so the pink part shrinks to 36.
-				if (num6 + num7 > 90)
+				if (populationWidth + popularWidth > 90)
 				{
-					num7 = 90 - num6;
+					popularWidth = 90 - populationWidth;
 				}
 				g.SetColor(Graphics.GetColorOfRGB(170, 239, 170));
-				g.FillRect((float)(num5 + 1), (float)(num4 + 5 + 1), (float)num6, 4f);
+				g.FillRect(x + 1, rowY + 5 + 1, populationWidth, 4f);
 				g.SetColor(Graphics.GetColorOfRGB(255, 154, 255));
-				g.FillRect((float)(num5 + 1 + num6), (float)(num4 + 5 + 1), (float)num7, 4f);
-				num5 += 119;
+				g.FillRect(x + 1 + populationWidth, rowY + 5 + 1, popularWidth, 4f);
+				x += 119;
 				// The number is the raw sum of both values, not the clipped bar, so it can go
 				// above 100, for example 110 for 60 and 50.
-				this.apdat_.DrawNumImage(g, 6, (long)(data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1]), num5, num4 + 4, 0, 4);
+				this.apdat_.DrawNumImage(g, 6, data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1], x, rowY + 4, 0, 4);
 				i++;
 			}
-			num5 = 21;
-			num4 = num3;
+			x = 21;
+			rowY = y;
 			g.SetColor(Graphics.GetColorOfRGB(221, 190, 195));
-			g.DrawRect((float)num5, (float)num4, 195f, 102f);
+			g.DrawRect(x, rowY, 195f, 102f);
 			// The vertical line at x 78 splits the icon and name column from the bars; the frame's
 			// 102-pixel height fits six 17-pixel rows.
-			g.DrawLine((float)(num5 + 57), (float)num4, (float)(num5 + 57), (float)(num4 + 101), 1);
+			g.DrawLine(x + 57, rowY, x + 57, rowY + 101, 1);
 			if (SubForm.Jp())
 			{
 				// The Japanese legend uses two fixed 74-pixel boxes, each with a tinted 18-pixel
 				// heart cell and a white text cell.
-				num5 = 33;
-				num4 = 202;
+				x = 33;
+				rowY = 202;
 				g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-				g.DrawRect((float)num5, (float)num4, 74f, 15f);
-				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, 14f);
+				g.DrawRect(x, rowY, 74f, 15f);
+				g.FillRect(x + 1, rowY + 1, 18f, 14f);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect((float)(num5 + 20 - 1), (float)(num4 + 1), 55f, 14f);
-				Draw_heart(g, num5 + 5, num4 + 4, 2, true);
+				g.FillRect(x + 20 - 1, rowY + 1, 55f, 14f);
+				Draw_heart(g, x + 5, rowY + 4, 2, true);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString("地域人口", num5 + 22, num4 + 2);
-				num5 = 134;
-				num4 = 202;
+				g.DrawString("地域人口", x + 22, rowY + 2);
+				x = 134;
+				rowY = 202;
 				g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-				g.DrawRect((float)num5, (float)num4, 74f, 15f);
-				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, 14f);
+				g.DrawRect(x, rowY, 74f, 15f);
+				g.FillRect(x + 1, rowY + 1, 18f, 14f);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect((float)(num5 + 20 - 1), (float)(num4 + 1), 55f, 14f);
-				Draw_heart(g, num5 + 5, num4 + 4, 2, false);
+				g.FillRect(x + 20 - 1, rowY + 1, 55f, 14f);
+				Draw_heart(g, x + 5, rowY + 4, 2, false);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString("店舗人気", num5 + 22, num4 + 2);
+				g.DrawString("店舗人気", x + 22, rowY + 2);
 			}
 			else
 			{
-				int num8 = 2;
+				int fontOffset = 2;
 				MyFormBase.PushFontSize(g, 8);
-				string text = "地域人口";
-				string text2 = "店舗人気";
+				string leftLabel = "地域人口";
+				string rightLabel = "店舗人気";
 				// English boxes are sized to their text: a 20-pixel heart cell plus the text width
 				// plus 4 pixels of padding, measured in the 8-point font pushed above.
-				int num9 = 20 + g.GetFont(null).StringWidth(text) + 4;
-				int num10 = 20 + g.GetFont(null).StringWidth(text2) + 4;
-				int num11 = num9;
-				int num12 = num10;
+				int leftWidth = 20 + g.GetFont(null).StringWidth(leftLabel) + 4;
+				int rightWidth = 20 + g.GetFont(null).StringWidth(rightLabel) + 4;
+				int leftBoxWidth = leftWidth;
+				int rightBoxWidth = rightWidth;
 				// Both boxes and a 12-pixel gap are centred on x 120. With box widths 64 and 74
 				// the total is 150, so the left box starts at 45 and ends at 109, and the right
 				// box starts at 120 + 75 − 74 = 121.
-				num5 = 120 - (num9 + num10 + 12) / 2;
-				num4 = 202;
-				int num13 = 15;
+				x = 120 - (leftWidth + rightWidth + 12) / 2;
+				rowY = 202;
+				int boxHeight = 15;
 				g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-				g.DrawRect((float)num5, (float)num4, (float)num11, (float)num13);
-				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, (float)(num13 - 1));
+				g.DrawRect(x, rowY, leftBoxWidth, boxHeight);
+				g.FillRect(x + 1, rowY + 1, 18f, boxHeight - 1);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect((float)(num5 + 20), (float)(num4 + 1), (float)(num11 - 19), (float)(num13 - 1));
-				Draw_heart(g, num5 + 5, num4 + 4, 2, true);
+				g.FillRect(x + 20, rowY + 1, leftBoxWidth - 19, boxHeight - 1);
+				Draw_heart(g, x + 5, rowY + 4, 2, true);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text, num5 + 22, num4 + 2 + num8);
-				num5 = 120 + (num9 + num10 + 12) / 2 - num10;
-				num4 = 202;
+				g.DrawString(leftLabel, x + 22, rowY + 2 + fontOffset);
+				x = 120 + (leftWidth + rightWidth + 12) / 2 - rightWidth;
+				rowY = 202;
 				g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-				g.DrawRect((float)num5, (float)num4, (float)num12, (float)num13);
-				g.FillRect((float)(num5 + 1), (float)(num4 + 1), 18f, (float)(num13 - 1));
+				g.DrawRect(x, rowY, rightBoxWidth, boxHeight);
+				g.FillRect(x + 1, rowY + 1, 18f, boxHeight - 1);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect((float)(num5 + 20), (float)(num4 + 1), (float)(num12 - 19), (float)(num13 - 1));
-				Draw_heart(g, num5 + 5, num4 + 4, 2, false);
+				g.FillRect(x + 20, rowY + 1, rightBoxWidth - 19, boxHeight - 1);
+				Draw_heart(g, x + 5, rowY + 4, 2, false);
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(text2, num5 + 22, num4 + 2 + num8);
+				g.DrawString(rightLabel, x + 22, rowY + 2 + fontOffset);
 				MyFormBase.BackFontSize(g);
 			}
 		}
