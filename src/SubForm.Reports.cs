@@ -465,38 +465,38 @@ namespace form
 		private string GetGuestMessage(data.Guest guest)
 		{
 			// Age band is generation_ halved and capped at 2: generation 3 gives 1, and 5 gives 2.
-			int num = guest.generation_ / 2;
-			if (num > 2)
+			int ageBand = guest.generation_ / 2;
+			if (ageBand > 2)
 			{
-				num = 2;
+				ageBand = 2;
 			}
-			int num2 = 0;
-			int num3 = 0;
+			int bestIndex = 0;
+			int bestValue = 0;
 			// The strict comparison keeps the first maximum on ties: {3, 7, 7, 1} picks index 1.
 			// If no element is above 0, index 0 is used.
 			for (int i = 0; i < guest.w_element_.Length; i++)
 			{
-				if (num3 < guest.w_element_[i])
+				if (bestValue < guest.w_element_[i])
 				{
-					num3 = guest.w_element_[i];
-					num2 = i;
+					bestValue = guest.w_element_[i];
+					bestIndex = i;
 				}
 			}
-			return SubForm.GUESTINFO_EVA_MEM[num2][num];
+			return SubForm.GUESTINFO_EVA_MEM[bestIndex][ageBand];
 		}
 
 		private string GetGuestEatMem(data.Guest guest)
 		{
 			// Maps appetite from 0–100 onto the table's index range, so the table may be any
 			// length and the last index stays inside it.
-			int num = game.GameUtil.RateConvert(guest.appetite_, 0, 100, 0, SubForm.GUESTINFO_EAT_MEM.Length - 1, true);
-			return SubForm.GUESTINFO_EAT_MEM[num];
+			int index = game.GameUtil.RateConvert(guest.appetite_, 0, 100, 0, SubForm.GUESTINFO_EAT_MEM.Length - 1, true);
+			return SubForm.GUESTINFO_EAT_MEM[index];
 		}
 
 		private string GetGuestFriendMem(data.Guest guest)
 		{
-			int num = game.GameUtil.RateConvert(guest.friend_, 0, 100, 0, SubForm.GUESTINFO_FRIEND_MEM.Length - 1, true);
-			return SubForm.GUESTINFO_FRIEND_MEM[num];
+			int index = game.GameUtil.RateConvert(guest.friend_, 0, 100, 0, SubForm.GUESTINFO_FRIEND_MEM.Length - 1, true);
+			return SubForm.GUESTINFO_FRIEND_MEM[index];
 		}
 
 		/// <summary>
@@ -507,10 +507,10 @@ namespace form
 		{
 			for (int i = 0; i < this.ary1.Size(); i++)
 			{
-				int num = ((JInteger)this.ary1.ElementAt(i)).IntValue();
-				if (num != -1)
+				int setIndex = ((JInteger)this.ary1.ElementAt(i)).IntValue();
+				if (setIndex != -1)
 				{
-					this.apdat_.furnitureSet_[num].new_ = false;
+					this.apdat_.furnitureSet_[setIndex].new_ = false;
 				}
 			}
 		}
@@ -697,15 +697,15 @@ namespace form
 			y = 181;
 			if (this.clearPoint_mode == 4)
 			{
-				int num = 0;
-				// The precedence gives (frame_ % 6) * 2, so num is 1 for three frames out of six
+				int blink = 0;
+				// The precedence gives (frame_ % 6) * 2, so blink is 1 for three frames out of six
 				// and the two characters switch pose frames in the new-record step.
 				if (this.frame_ % 6 * 2 < 6)
 				{
-					num = 1;
+					blink = 1;
 				}
-				this.apdat_.DrawSeb(g, 190, y, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], num + 3);
-				this.apdat_.DrawSeb(g, 51, y, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], num + 3);
+				this.apdat_.DrawSeb(g, 190, y, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], blink + 3);
+				this.apdat_.DrawSeb(g, 51, y, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], blink + 3);
 			}
 			else
 			{
@@ -801,13 +801,13 @@ namespace form
 					string text = MyFormBase.LT("点追加!!");
 					// Centres the points and the suffix text as one line with a 6-pixel gap:
 					// widths of 30 and 50 start the points at 120 − 43 = 77.
-					int num2 = 120 - (font.StringWidth(s) + 6 + font.StringWidth(text)) / 2;
+					int x = 120 - (font.StringWidth(s) + 6 + font.StringWidth(text)) / 2;
 					y = 117;
 					g.SetColor(SubForm.SC_WINDOW_BLUE);
-					g.DrawString(s, num2, y);
-					num2 += font.StringWidth(s) + 6;
+					g.DrawString(s, x, y);
+					x += font.StringWidth(s) + 6;
 					g.SetColor(SubForm.SC_WINDOW_BLACK);
-					g.DrawString(text, num2, y);
+					g.DrawString(text, x, y);
 				}
 				if (this.clearPoint_cnt == SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] && this.frame_ % 40 > 20)
 				{
