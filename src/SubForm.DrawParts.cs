@@ -128,55 +128,55 @@ namespace form
     private void DrawMeter(Graphics g, int x, int y, int value, int max, int scaleNum, bool rev)
     {
       value = AppData.Clamp(value, 0, max);
-      int x1 = x - 28;
-      int num1 = y - 2;
+      int left = x - 28;
+      int top = y - 2;
       g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
-      g.FillRect((float) (x1 + 28), (float) (num1 + 2), (float) (scaleNum * 2 + 3), 8f);
+      g.FillRect(left + 28, top + 2, scaleNum * 2 + 3, 8f);
       g.SetColor(Graphics.GetColorOfRGB(64, 64, 64));
-      g.FillRect((float) (x1 + 29), (float) (num1 + 3), (float) (scaleNum * 2 + 1), 6f);
-      int num2 = max / scaleNum;
-      int num3 = value;
-      int num4 = x1 + 30;
+      g.FillRect(left + 29, top + 3, scaleNum * 2 + 1, 6f);
+      int step = max / scaleNum;
+      int rest = value;
+      int barX = left + 30;
       if (rev)
-        num4 += (scaleNum - 1) * 2;
+        barX += (scaleNum - 1) * 2;
       for (int index = 0; index < scaleNum; ++index)
       {
         g.SetColor(Graphics.GetColorOfRGB(32, 32, 32));
-        g.FillRect((float) num4, (float) (num1 + 4), 1f, 4f);
-        int num5 = AppData.ClampMax(num3 * 4 / num2, 4);
-        if (num5 > 0)
+        g.FillRect(barX, top + 4, 1f, 4f);
+        int level = AppData.ClampMax(rest * 4 / step, 4);
+        if (level > 0)
         {
           g.SetColor(Graphics.GetColorOfRGB(64, 255, 128));
-          g.FillRect((float) num4, (float) (num1 + 4 + 4 - num5), 1f, (float) num5);
+          g.FillRect(barX, top + 4 + 4 - level, 1f, level);
         }
-        num3 -= num2;
+        rest -= step;
         if (rev)
-          num4 -= 2;
+          barX -= 2;
         else
-          num4 += 2;
+          barX += 2;
       }
     }
 
     public void DrawGraph_menuElement(Graphics g, int ox, int oy, int[] param1, int[] param2, int frame)
     {
-      int num1 = 1;
+      int lineWidth = 1;
       g.SetColor(Graphics.GetColorOfRGB(214, 214, 214));
       for (int index = 0; index < 8; ++index)
       {
-        int num2 = ox + this.MENUGRAPH_POINTPOS[8][0];
-        int num3 = oy + this.MENUGRAPH_POINTPOS[8][1];
-        int num4 = ox + this.MENUGRAPH_POINTPOS[index][0];
-        int num5 = oy + this.MENUGRAPH_POINTPOS[index][1];
-        g.DrawLine((float) num2, (float) num3, (float) num4, (float) num5, (float) num1);
+        int x1 = ox + this.MENUGRAPH_POINTPOS[8][0];
+        int y1 = oy + this.MENUGRAPH_POINTPOS[8][1];
+        int x2 = ox + this.MENUGRAPH_POINTPOS[index][0];
+        int y2 = oy + this.MENUGRAPH_POINTPOS[index][1];
+        g.DrawLine(x1, y1, x2, y2, lineWidth);
       }
       g.SetColor(Graphics.GetColorOfRGB(160, 160, 160));
       for (int index = 0; index < 8; ++index)
       {
-        int num2 = ox + this.MENUGRAPH_POINTPOS[index][0];
-        int num3 = oy + this.MENUGRAPH_POINTPOS[index][1];
-        int num4 = ox + this.MENUGRAPH_POINTPOS[(index + 1) % 8][0];
-        int num5 = oy + this.MENUGRAPH_POINTPOS[(index + 1) % 8][1];
-        g.DrawLine((float) num2, (float) num3, (float) num4, (float) num5, (float) num1);
+        int x1 = ox + this.MENUGRAPH_POINTPOS[index][0];
+        int y1 = oy + this.MENUGRAPH_POINTPOS[index][1];
+        int x2 = ox + this.MENUGRAPH_POINTPOS[(index + 1) % 8][0];
+        int y2 = oy + this.MENUGRAPH_POINTPOS[(index + 1) % 8][1];
+        g.DrawLine(x1, y1, x2, y2, lineWidth);
       }
       for (int index = 0; index < 8; ++index)
       {
@@ -186,23 +186,23 @@ namespace form
       }
       for (int index = 0; index < 8; ++index)
       {
-        int num2 = GameUtil.RateConvert(frame, 0, 25, param1[index], param2[index], true);
-        int num3 = GameUtil.RateConvert(frame, 0, 25, param1[(index + 1) % 8], param2[(index + 1) % 8], true);
-        int x1 = ox + GameUtil.RateConvert(num2, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[index][0], true);
-        int y1 = oy + GameUtil.RateConvert(num2, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[index][1], true);
-        int x2 = ox + GameUtil.RateConvert(num3, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[(index + 1) % 8][0], true);
-        int y2 = oy + GameUtil.RateConvert(num3, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[(index + 1) % 8][1], true);
-        for (int index1 = 4; index1 >= 0; --index1)
+        int rate1 = GameUtil.RateConvert(frame, 0, 25, param1[index], param2[index], true);
+        int rate2 = GameUtil.RateConvert(frame, 0, 25, param1[(index + 1) % 8], param2[(index + 1) % 8], true);
+        int x1 = ox + GameUtil.RateConvert(rate1, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[index][0], true);
+        int y1 = oy + GameUtil.RateConvert(rate1, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[index][1], true);
+        int x2 = ox + GameUtil.RateConvert(rate2, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[(index + 1) % 8][0], true);
+        int y2 = oy + GameUtil.RateConvert(rate2, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[(index + 1) % 8][1], true);
+        for (int layer = 4; layer >= 0; --layer)
         {
-          if (index1 > 0)
+          if (layer > 0)
           {
-            x1 += this.MENUGRAPH_OFF[index1 - 1][0];
-            y1 += this.MENUGRAPH_OFF[index1 - 1][1];
-            x2 += this.MENUGRAPH_OFF[index1 - 1][0];
-            y2 += this.MENUGRAPH_OFF[index1 - 1][1];
+            x1 += this.MENUGRAPH_OFF[layer - 1][0];
+            y1 += this.MENUGRAPH_OFF[layer - 1][1];
+            x2 += this.MENUGRAPH_OFF[layer - 1][0];
+            y2 += this.MENUGRAPH_OFF[layer - 1][1];
           }
-          g.SetColor(index1 != 0 ? Graphics.GetColorOfRGB(255, 128, 100) : Graphics.GetColorOfRGB(199, 0, 46));
-          g.DrawLine((float) x1, (float) y1, (float) x2, (float) y2, (float) num1);
+          g.SetColor(layer != 0 ? Graphics.GetColorOfRGB(255, 128, 100) : Graphics.GetColorOfRGB(199, 0, 46));
+          g.DrawLine(x1, y1, x2, y2, lineWidth);
         }
       }
     }
