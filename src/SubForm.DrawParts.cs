@@ -15,77 +15,77 @@ namespace form
     public void Draw_furnitureSet(Graphics g, int x, int y, FurnitureSet furniture_set, SetMath sm)
     {
       int[] setOff = furniture_set.set_off_;
-      int index1 = 0;
+      int sizeType = 0;
       if (sm == null)
       {
         int setSize = furniture_set.setSize_;
-        index1 = setSize == 1 ? 0 : (setSize == 2 ? 1 : (setSize == 4 ? 2 : setSize));
+        sizeType = setSize == 1 ? 0 : (setSize == 2 ? 1 : (setSize == 4 ? 2 : setSize));
       }
       else
-        index1 = sm.data[5];
-      int index2 = SetMath.S_MATH[index1][0];
-      int index3 = SetMath.S_MATH[index1][1];
-      if (index1 == 0)
+        sizeType = sm.data[5];
+      int cellsX = SetMath.S_MATH[sizeType][0];
+      int cellsY = SetMath.S_MATH[sizeType][1];
+      if (sizeType == 0)
       {
         x -= 16;
         y += 8;
       }
-      for (int index4 = 0; index4 < 3; ++index4)
+      for (int order = 0; order < 3; ++order)
       {
-        int index5;
-        switch (index4)
+        int part;
+        switch (order)
         {
           case 0:
-            index5 = 1;
+            part = 1;
             break;
           case 1:
-            index5 = 0;
+            part = 0;
             break;
           default:
-            index5 = 2;
+            part = 2;
             break;
         }
         Furniture furniture = null;
-        if (furniture_set.funiture_[index5] != -1)
-          furniture = apdat_.furniture_[furniture_set.funiture_[index5]];
+        if (furniture_set.funiture_[part] != -1)
+          furniture = apdat_.furniture_[furniture_set.funiture_[part]];
         else
           continue;
-        int num2;
-        if (index5 == 0)
+        int frame;
+        if (part == 0)
         {
-          num2 = furniture.frame_;
+          frame = furniture.frame_;
         }
         else
         {
-          switch (index5)
+          switch (part)
           {
             case 1:
-              num2 = 0;
+              frame = 0;
               break;
             default:
-              num2 = 1;
+              frame = 1;
               break;
           }
         }
-        for (int index6 = 0; index6 < 2; ++index6)
+        for (int copy = 0; copy < 2; ++copy)
         {
-          if (index6 == 1 && index5 == 0)
+          if (copy == 1 && part == 0)
           {
             if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, 32))
               continue;
           }
-          else if (index6 == 1 && !kairo.unity.util.BitUtil.Check(furniture_set.flag_, 64))
+          else if (copy == 1 && !kairo.unity.util.BitUtil.Check(furniture_set.flag_, 64))
             continue;
-          int num3 = setOff[index5 * 2] * (30 * index2) / 100;
-          int num4 = setOff[index5 * 2] * (15 * index2) / 100;
-          int num5 = num3 + setOff[index5 * 2 + 1] * -30 * index3 / 100;
-          int num6 = num4 + setOff[index5 * 2 + 1] * 15 * index3 / 100;
-          if (index6 == 1)
+          int ax = setOff[part * 2] * (30 * cellsX) / 100;
+          int ay = setOff[part * 2] * (15 * cellsX) / 100;
+          int dx = ax + setOff[part * 2 + 1] * -30 * cellsY / 100;
+          int dy = ay + setOff[part * 2 + 1] * 15 * cellsY / 100;
+          if (copy == 1)
           {
-            num5 += furniture_set.set_offSize4_[0];
-            num6 += furniture_set.set_offSize4_[1];
+            dx += furniture_set.set_offSize4_[0];
+            dy += furniture_set.set_offSize4_[1];
           }
-          apdat_.DrawSeb(g, x + num5, y + num6, apdat_.resFurniture_.seb[furniture.seb_], apdat_.resFurniture_.img[furniture.img_], num2);
+          apdat_.DrawSeb(g, x + dx, y + dy, apdat_.resFurniture_.seb[furniture.seb_], apdat_.resFurniture_.img[furniture.img_], frame);
         }
       }
     }
