@@ -266,16 +266,16 @@ namespace form
           }
         }
       }
-      int[] numArray = new int[5]{ 60, 85, 95, 99, 100 };
+      int[] rankRates = new int[5]{ 60, 85, 95, 99, 100 };
       for (int index = 0; index < 3; ++index)
       {
-        int num = GameUtil.Random(numArray[numArray.Length - 1]);
-        int index1 = 0;
-        for (; index1 < numArray.Length && num >= numArray[index1]; ++index1)
+        int roll = GameUtil.Random(rankRates[rankRates.Length - 1]);
+        int rank = 0;
+        for (; rank < rankRates.Length && roll >= rankRates[rank]; ++rank)
           ;
         for (int index2 = 0; index2 < SubForm.clerk_r.Length; ++index2)
         {
-          int index3 = (index2 + index1) % SubForm.clerk_r.Length;
+          int index3 = (index2 + rank) % SubForm.clerk_r.Length;
           if (SubForm.clerk_r[index3].Size() != 0)
           {
             ClerkData clerkData = (ClerkData) SubForm.clerk_r[index3].ElementAt(GameUtil.Random(SubForm.clerk_r[index3].Size()));
