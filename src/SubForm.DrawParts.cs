@@ -15,77 +15,77 @@ namespace form
     public void Draw_furnitureSet(Graphics g, int x, int y, FurnitureSet furniture_set, SetMath sm)
     {
       int[] setOff = furniture_set.set_off_;
-      int index1 = 0;
+      int sizeType = 0;
       if (sm == null)
       {
         int setSize = furniture_set.setSize_;
-        index1 = setSize == 1 ? 0 : (setSize == 2 ? 1 : (setSize == 4 ? 2 : setSize));
+        sizeType = setSize == 1 ? 0 : (setSize == 2 ? 1 : (setSize == 4 ? 2 : setSize));
       }
       else
-        index1 = sm.data[5];
-      int index2 = SetMath.S_MATH[index1][0];
-      int index3 = SetMath.S_MATH[index1][1];
-      if (index1 == 0)
+        sizeType = sm.data[5];
+      int cellsX = SetMath.S_MATH[sizeType][0];
+      int cellsY = SetMath.S_MATH[sizeType][1];
+      if (sizeType == 0)
       {
         x -= 16;
         y += 8;
       }
-      for (int index4 = 0; index4 < 3; ++index4)
+      for (int order = 0; order < 3; ++order)
       {
-        int index5;
-        switch (index4)
+        int part;
+        switch (order)
         {
           case 0:
-            index5 = 1;
+            part = 1;
             break;
           case 1:
-            index5 = 0;
+            part = 0;
             break;
           default:
-            index5 = 2;
+            part = 2;
             break;
         }
         Furniture furniture = null;
-        if (furniture_set.funiture_[index5] != -1)
-          furniture = apdat_.furniture_[furniture_set.funiture_[index5]];
+        if (furniture_set.funiture_[part] != -1)
+          furniture = apdat_.furniture_[furniture_set.funiture_[part]];
         else
           continue;
-        int num2;
-        if (index5 == 0)
+        int frame;
+        if (part == 0)
         {
-          num2 = furniture.frame_;
+          frame = furniture.frame_;
         }
         else
         {
-          switch (index5)
+          switch (part)
           {
             case 1:
-              num2 = 0;
+              frame = 0;
               break;
             default:
-              num2 = 1;
+              frame = 1;
               break;
           }
         }
-        for (int index6 = 0; index6 < 2; ++index6)
+        for (int copy = 0; copy < 2; ++copy)
         {
-          if (index6 == 1 && index5 == 0)
+          if (copy == 1 && part == 0)
           {
             if (!kairo.unity.util.BitUtil.Check(furniture_set.flag_, 32))
               continue;
           }
-          else if (index6 == 1 && !kairo.unity.util.BitUtil.Check(furniture_set.flag_, 64))
+          else if (copy == 1 && !kairo.unity.util.BitUtil.Check(furniture_set.flag_, 64))
             continue;
-          int num3 = setOff[index5 * 2] * (30 * index2) / 100;
-          int num4 = setOff[index5 * 2] * (15 * index2) / 100;
-          int num5 = num3 + setOff[index5 * 2 + 1] * -30 * index3 / 100;
-          int num6 = num4 + setOff[index5 * 2 + 1] * 15 * index3 / 100;
-          if (index6 == 1)
+          int ax = setOff[part * 2] * (30 * cellsX) / 100;
+          int ay = setOff[part * 2] * (15 * cellsX) / 100;
+          int dx = ax + setOff[part * 2 + 1] * -30 * cellsY / 100;
+          int dy = ay + setOff[part * 2 + 1] * 15 * cellsY / 100;
+          if (copy == 1)
           {
-            num5 += furniture_set.set_offSize4_[0];
-            num6 += furniture_set.set_offSize4_[1];
+            dx += furniture_set.set_offSize4_[0];
+            dy += furniture_set.set_offSize4_[1];
           }
-          apdat_.DrawSeb(g, x + num5, y + num6, apdat_.resFurniture_.seb[furniture.seb_], apdat_.resFurniture_.img[furniture.img_], num2);
+          apdat_.DrawSeb(g, x + dx, y + dy, apdat_.resFurniture_.seb[furniture.seb_], apdat_.resFurniture_.img[furniture.img_], frame);
         }
       }
     }
@@ -128,55 +128,55 @@ namespace form
     private void DrawMeter(Graphics g, int x, int y, int value, int max, int scaleNum, bool rev)
     {
       value = AppData.Clamp(value, 0, max);
-      int x1 = x - 28;
-      int num1 = y - 2;
+      int left = x - 28;
+      int top = y - 2;
       g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
-      g.FillRect((float) (x1 + 28), (float) (num1 + 2), (float) (scaleNum * 2 + 3), 8f);
+      g.FillRect(left + 28, top + 2, scaleNum * 2 + 3, 8f);
       g.SetColor(Graphics.GetColorOfRGB(64, 64, 64));
-      g.FillRect((float) (x1 + 29), (float) (num1 + 3), (float) (scaleNum * 2 + 1), 6f);
-      int num2 = max / scaleNum;
-      int num3 = value;
-      int num4 = x1 + 30;
+      g.FillRect(left + 29, top + 3, scaleNum * 2 + 1, 6f);
+      int step = max / scaleNum;
+      int rest = value;
+      int barX = left + 30;
       if (rev)
-        num4 += (scaleNum - 1) * 2;
+        barX += (scaleNum - 1) * 2;
       for (int index = 0; index < scaleNum; ++index)
       {
         g.SetColor(Graphics.GetColorOfRGB(32, 32, 32));
-        g.FillRect((float) num4, (float) (num1 + 4), 1f, 4f);
-        int num5 = AppData.ClampMax(num3 * 4 / num2, 4);
-        if (num5 > 0)
+        g.FillRect(barX, top + 4, 1f, 4f);
+        int level = AppData.ClampMax(rest * 4 / step, 4);
+        if (level > 0)
         {
           g.SetColor(Graphics.GetColorOfRGB(64, 255, 128));
-          g.FillRect((float) num4, (float) (num1 + 4 + 4 - num5), 1f, (float) num5);
+          g.FillRect(barX, top + 4 + 4 - level, 1f, level);
         }
-        num3 -= num2;
+        rest -= step;
         if (rev)
-          num4 -= 2;
+          barX -= 2;
         else
-          num4 += 2;
+          barX += 2;
       }
     }
 
     public void DrawGraph_menuElement(Graphics g, int ox, int oy, int[] param1, int[] param2, int frame)
     {
-      int num1 = 1;
+      int lineWidth = 1;
       g.SetColor(Graphics.GetColorOfRGB(214, 214, 214));
       for (int index = 0; index < 8; ++index)
       {
-        int num2 = ox + this.MENUGRAPH_POINTPOS[8][0];
-        int num3 = oy + this.MENUGRAPH_POINTPOS[8][1];
-        int num4 = ox + this.MENUGRAPH_POINTPOS[index][0];
-        int num5 = oy + this.MENUGRAPH_POINTPOS[index][1];
-        g.DrawLine((float) num2, (float) num3, (float) num4, (float) num5, (float) num1);
+        int x1 = ox + this.MENUGRAPH_POINTPOS[8][0];
+        int y1 = oy + this.MENUGRAPH_POINTPOS[8][1];
+        int x2 = ox + this.MENUGRAPH_POINTPOS[index][0];
+        int y2 = oy + this.MENUGRAPH_POINTPOS[index][1];
+        g.DrawLine(x1, y1, x2, y2, lineWidth);
       }
       g.SetColor(Graphics.GetColorOfRGB(160, 160, 160));
       for (int index = 0; index < 8; ++index)
       {
-        int num2 = ox + this.MENUGRAPH_POINTPOS[index][0];
-        int num3 = oy + this.MENUGRAPH_POINTPOS[index][1];
-        int num4 = ox + this.MENUGRAPH_POINTPOS[(index + 1) % 8][0];
-        int num5 = oy + this.MENUGRAPH_POINTPOS[(index + 1) % 8][1];
-        g.DrawLine((float) num2, (float) num3, (float) num4, (float) num5, (float) num1);
+        int x1 = ox + this.MENUGRAPH_POINTPOS[index][0];
+        int y1 = oy + this.MENUGRAPH_POINTPOS[index][1];
+        int x2 = ox + this.MENUGRAPH_POINTPOS[(index + 1) % 8][0];
+        int y2 = oy + this.MENUGRAPH_POINTPOS[(index + 1) % 8][1];
+        g.DrawLine(x1, y1, x2, y2, lineWidth);
       }
       for (int index = 0; index < 8; ++index)
       {
@@ -186,23 +186,23 @@ namespace form
       }
       for (int index = 0; index < 8; ++index)
       {
-        int num2 = GameUtil.RateConvert(frame, 0, 25, param1[index], param2[index], true);
-        int num3 = GameUtil.RateConvert(frame, 0, 25, param1[(index + 1) % 8], param2[(index + 1) % 8], true);
-        int x1 = ox + GameUtil.RateConvert(num2, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[index][0], true);
-        int y1 = oy + GameUtil.RateConvert(num2, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[index][1], true);
-        int x2 = ox + GameUtil.RateConvert(num3, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[(index + 1) % 8][0], true);
-        int y2 = oy + GameUtil.RateConvert(num3, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[(index + 1) % 8][1], true);
-        for (int index1 = 4; index1 >= 0; --index1)
+        int rate1 = GameUtil.RateConvert(frame, 0, 25, param1[index], param2[index], true);
+        int rate2 = GameUtil.RateConvert(frame, 0, 25, param1[(index + 1) % 8], param2[(index + 1) % 8], true);
+        int x1 = ox + GameUtil.RateConvert(rate1, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[index][0], true);
+        int y1 = oy + GameUtil.RateConvert(rate1, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[index][1], true);
+        int x2 = ox + GameUtil.RateConvert(rate2, 0, 100, this.MENUGRAPH_POINTPOS[8][0], this.MENUGRAPH_POINTPOS[(index + 1) % 8][0], true);
+        int y2 = oy + GameUtil.RateConvert(rate2, 0, 100, this.MENUGRAPH_POINTPOS[8][1], this.MENUGRAPH_POINTPOS[(index + 1) % 8][1], true);
+        for (int layer = 4; layer >= 0; --layer)
         {
-          if (index1 > 0)
+          if (layer > 0)
           {
-            x1 += this.MENUGRAPH_OFF[index1 - 1][0];
-            y1 += this.MENUGRAPH_OFF[index1 - 1][1];
-            x2 += this.MENUGRAPH_OFF[index1 - 1][0];
-            y2 += this.MENUGRAPH_OFF[index1 - 1][1];
+            x1 += this.MENUGRAPH_OFF[layer - 1][0];
+            y1 += this.MENUGRAPH_OFF[layer - 1][1];
+            x2 += this.MENUGRAPH_OFF[layer - 1][0];
+            y2 += this.MENUGRAPH_OFF[layer - 1][1];
           }
-          g.SetColor(index1 != 0 ? Graphics.GetColorOfRGB(255, 128, 100) : Graphics.GetColorOfRGB(199, 0, 46));
-          g.DrawLine((float) x1, (float) y1, (float) x2, (float) y2, (float) num1);
+          g.SetColor(layer != 0 ? Graphics.GetColorOfRGB(255, 128, 100) : Graphics.GetColorOfRGB(199, 0, 46));
+          g.DrawLine(x1, y1, x2, y2, lineWidth);
         }
       }
     }
@@ -266,16 +266,16 @@ namespace form
           }
         }
       }
-      int[] numArray = new int[5]{ 60, 85, 95, 99, 100 };
+      int[] rankRates = new int[5]{ 60, 85, 95, 99, 100 };
       for (int index = 0; index < 3; ++index)
       {
-        int num = GameUtil.Random(numArray[numArray.Length - 1]);
-        int index1 = 0;
-        for (; index1 < numArray.Length && num >= numArray[index1]; ++index1)
+        int roll = GameUtil.Random(rankRates[rankRates.Length - 1]);
+        int rank = 0;
+        for (; rank < rankRates.Length && roll >= rankRates[rank]; ++rank)
           ;
         for (int index2 = 0; index2 < SubForm.clerk_r.Length; ++index2)
         {
-          int index3 = (index2 + index1) % SubForm.clerk_r.Length;
+          int index3 = (index2 + rank) % SubForm.clerk_r.Length;
           if (SubForm.clerk_r[index3].Size() != 0)
           {
             ClerkData clerkData = (ClerkData) SubForm.clerk_r[index3].ElementAt(GameUtil.Random(SubForm.clerk_r[index3].Size()));
