@@ -89,14 +89,14 @@ namespace surface
         static readonly int[][]    TEXTURES = {
             new int[] { 0,  0, 0, 0,   0, 320, 160 },
             new int[] { 1,  0, 0, 0,   0, 320, 65  },
-            new int[] { 1,  0, 0, 0,  67, 320, TEX_BATTERY_CHARGE },
+            new int[] { 1,  0, 0, 0,  67, 320,  50 },
             new int[] { 1,  0, 0, 0, 118, 320, 90  },
-            new int[] { 0,  0, 0, 1, 161,  73, TEX_BATTERY1  },
-            new int[] { 0, -5,-7,75, 161,  81, TEX_BATTERY11 },
-            new int[] { 0, -1, 1,237, 161,  73, TEX_9 },
-            new int[] { 0,  0, 0, 0, 198, Config.DEBUG ? TEX_BATTERY5 : 75, 20  },
-            new int[] { 0, -2,-2,320, 230, Config.DEBUG ? TEX_BATTERY5 : 82, 22 },
-            new int[] { 0,  2, 0,237, 196, Config.DEBUG ? TEX_BATTERY1 : 73, 17 },
+            new int[] { 0,  0, 0, 1, 161,  73,  37 },
+            new int[] { 0, -5,-7,75, 161,  81,  47 },
+            new int[] { 0, -1, 1,237, 161,  73,  34 },
+            new int[] { 0,  0, 0, 0, 198, Config.DEBUG ? 41 : 75, 20  },
+            new int[] { 0, -2,-2,320, 230, Config.DEBUG ? 41 : 82, 22 },
+            new int[] { 0,  2, 0,237, 196, Config.DEBUG ? 37 : 73, 17 },
 
             new int[] { 0,  0, 0,322,   1, 109,  57 },
             new int[] { 0,  0, 0,322,  59, 109,  57 },
@@ -111,8 +111,8 @@ namespace surface
             new int[] { 0,  0, 0,432,  65,  20,  12 },
             new int[] { 0,  0, 0,453,  65,  22,  12 },
 
-            new int[] { 1, -1, 0,320,   0,  85, TEX_BATTERY10 },
-            new int[] { 1,  1, 0,320, TEX_BATTERY10,  85, TEX_BATTERY10 },
+            new int[] { 1, -1, 0,320,   0,  85,  46 },
+            new int[] { 1,  1, 0,320,  46,  85,  46 },
 
             // ヘッダ：1文字8*10
             new int[] { 2,  0, 0,106,   1,  10,   5 },
@@ -121,8 +121,8 @@ namespace surface
             new int[] { 2,  0, 0,  2,   1,   8,  10 },
             new int[] { 2,  0, 0, 12,   1,   8,  10 },
             new int[] { 2,  0, 0, 22,   1,   8,  10 },
-            new int[] { 2,  0, 0, TEX_7,   1,   8,  10 },
-            new int[] { 2,  0, 0, TEX_BATTERY6,   1,   8,  10 },
+            new int[] { 2,  0, 0, 32,   1,   8,  10 },
+            new int[] { 2,  0, 0, 42,   1,   8,  10 },
             new int[] { 2,  0, 0, 52,   1,   8,  10 },
 
             new int[] { 2,  0, 0, 62,   1,   8,  10 },
@@ -133,19 +133,19 @@ namespace surface
 
             new int[] { 2,  0, 0,  0,  15,  21,  11 },
             new int[] { 2,  0, 0, 21,  15,  21,  11 },
-            new int[] { 2,  0, 0, TEX_BATTERY6,  15,  21,  11 },
+            new int[] { 2,  0, 0, 42,  15,  21,  11 },
             new int[] { 2,  0, 0, 63,  15,  21,  11 },
             new int[] { 2,  0, 0, 84,  15,  21,  11 },
-            new int[] { 2,  0, 0,  0,  TEX_2,  21,  11 },
-            new int[] { 2,  0, 0, 21,  TEX_2,  21,  11 },
-            new int[] { 2,  0, 0, TEX_BATTERY6,  TEX_2,  21,  11 },
-            new int[] { 2,  0, 0, 63,  TEX_2,  21,  11 },
-            new int[] { 2,  0, 0, 84,  TEX_2,  21,  11 },
-            new int[] { 2,  0, 0,  0, TEX_BATTERY3,  21,  11 },
-            new int[] { 2,  0, 0, 21, TEX_BATTERY3,  21,  11 },
-            new int[] { 2,  0, 0, TEX_BATTERY6, TEX_BATTERY3,  21,  11 },
-            new int[] { 2,  0, 0, 63, TEX_BATTERY3,  21,  11 },
-            new int[] { 2,  0, 0, 84, TEX_BATTERY3,  21,  11 },
+            new int[] { 2,  0, 0,  0,  27,  21,  11 },
+            new int[] { 2,  0, 0, 21,  27,  21,  11 },
+            new int[] { 2,  0, 0, 42,  27,  21,  11 },
+            new int[] { 2,  0, 0, 63,  27,  21,  11 },
+            new int[] { 2,  0, 0, 84,  27,  21,  11 },
+            new int[] { 2,  0, 0,  0,  39,  21,  11 },
+            new int[] { 2,  0, 0, 21,  39,  21,  11 },
+            new int[] { 2,  0, 0, 42,  39,  21,  11 },
+            new int[] { 2,  0, 0, 63,  39,  21,  11 },
+            new int[] { 2,  0, 0, 84,  39,  21,  11 },
         };
 
         internal const int T_IMG = 0, T_X = 1, T_Y = 2, T_U = 3, T_V = 4, T_W = 5, T_H = 6;
@@ -190,13 +190,13 @@ namespace surface
             // サイト（web）
             new int[] { 10,-7, 10, 10,  4,  5,  6 },
             // 方向キー-上
-            new int[] { TEX_0, TEX_4,  0, -9, 10, 10, -1 },
+            new int[] { 25, 29,  0, -9, 10, 10, -1 },
             // 方向キー-下
-            new int[] { TEX_2, TEX_2, -5, 20, 11, 11, -1 },
+            new int[] { 27, 27, -5, 20, 11, 11, -1 },
             // 方向キー-左
-            new int[] { TEX_5, -8, TEX_2, TEX_2, 12, 12, -1 },
+            new int[] { 30, -8, 27, 27, 12, 12, -1 },
             // 方向キー-右
-            new int[] { -7, TEX_5, TEX_0, TEX_1, 13, 13, -1 },
+            new int[] { -7, 30, 25, 26, 13, 13, -1 },
             // 決定
             new int[] { -16, -15, -16, -15, 14, 14, -1 },
             // デバッグ用ボタン
@@ -283,7 +283,7 @@ namespace surface
                     images_[i] = Image.Load(jar.GetData(FILENAMES[i]), (Image.Format)(-1), (Image.Filter)(-1));
                 }
 
-                int imageSize = images_[TEX_BG_SHOW].GetWidth();
+                int imageSize = images_[0].GetWidth();
                 if (imageSize != 384 && imageSize != 512 && imageSize != 576 && imageSize != 768) {
                     IMAGE_WIDTH[0] = 484;
                     IMAGE_WIDTH[1] = 405;
@@ -427,7 +427,7 @@ namespace surface
                                     g.PushFont(font);
                                 }
                                 g.SetColor(0, 0, 0);
-                                g.DrawText(Language.TranslateSoftLabel(text), cx-30, cy, 60, TEX_9);
+                                g.DrawText(Language.TranslateSoftLabel(text), cx-30, cy, 60, 34);
                                 if (component[C_TEX] == TEX_SBUTTON) {
                                     g.PopFont();
                                 }
@@ -733,7 +733,7 @@ namespace surface
                     if (id2 == 1 && AppData.sdkFormState_ != 1 || id2 == 0 || id2 == 2) {
                         int py = posY - 1 + 5 + 20 + 10 + 10;
                         Font font2 = g.GetFont(null);
-                        font2.SetSize(TEX_AM, true);
+                        font2.SetSize(23, true);
                         g.SetFont(font2);
                         int width = GetWidth();
                         int height = GetHeight();
@@ -741,12 +741,12 @@ namespace surface
                         int trColor = Graphics.GetColorOfRGB(255, 255, 255);
                         py = py + dh + 5;
                         string title = "《健康游戏忠告》";
-                        TextLayout.Draw(g, title, 0f, py - 5, width, dh - 3, trColor, 2, TEX_9);
+                        TextLayout.Draw(g, title, 0f, py - 5, width, dh - 3, trColor, 2, 34);
                         string line1 = "抵制不良游戏，拒绝盗版游戏。注意自我保护，谨防受骗上当";
-                        TextLayout.Draw(g, line1, 0f, py + dh - 5 - 3, width, dh - 3, trColor, 0, TEX_9);
+                        TextLayout.Draw(g, line1, 0f, py + dh - 5 - 3, width, dh - 3, trColor, 0, 34);
                         string line2 = "适度游戏益脑，沉迷游戏伤身。合理安排时间，享受健康生活";
                         int y = py + dh - 8 + dh + 5 - 3;
-                        TextLayout.Draw(g, line2, 0f, y, width, dh - 3, trColor, 0, TEX_9);
+                        TextLayout.Draw(g, line2, 0f, y, width, dh - 3, trColor, 0, 34);
                         g.PopOrigin();
                         font2.SetSize(0, true);
                         g.SetFont(font2);
@@ -848,7 +848,7 @@ namespace surface
                     
                     if(hide_){
                         // 常に表示
-                        this.AddTouchComponent(ID_HIDE, 0, g.GetOriginY() + butY2 - 30, this.GetWidth(), TEX_COLON, 0, null);
+                        this.AddTouchComponent(ID_HIDE, 0, g.GetOriginY() + butY2 - 30, this.GetWidth(), 35, 0, null);
                     }else if(adVisible && !kairo.common.cfg.Config.DEBUG && id == 2){
                         // 広告表示中の場合は、パッドの表示/非表示ボタン
                         float gameHeight = Canvas.GetInstance().GetHeight() - 240f * view.GetScaleRatio() / 100.0f - (kairo.common.cfg.Config.ADMOB_ENABLE ? AdMobView.GetAdHeight() : 0);
@@ -962,7 +962,7 @@ namespace surface
                             g.SetFont(font2);
                             int trColor = Graphics.GetColorOfRGB(45, 66, 84);
                             string line = "健康游戏忠告: 抵制不良游戏，拒绝盗版游戏。注意自我保护，谨防受骗上当。适度游戏益脑，沉迷游戏伤身。合理安排时间，享受健康生活。";
-                            TextLayout.Draw(g, line, x, button_y - 5 + 20 + 10, cWidth, 10, trColor, 2, TEX_9);
+                            TextLayout.Draw(g, line, x, button_y - 5 + 20 + 10, cWidth, 10, trColor, 2, 34);
                             g.PopOrigin();
                             font2.SetSize(0, true);
                             g.SetFont(font2);
@@ -1133,12 +1133,12 @@ namespace surface
             g.SetFont(font);
             g.SetColor(255, 255, 255);
             if (mode_ == MODE_OVERLAP) {
-                int x = GetGameWidth() - TEX_BATTERY4;
+                int x = GetGameWidth() - 40;
                 int y = GetGameHeight() - 63;
 g.DrawStringBold(ver, x, y, Graphics.GetColorOfRGB(44, 46, 91), 2);
 
             } else {
-                g.DrawString(ver, 277, OFFSET_Y+TEX_BATTERY2, 2);
+                g.DrawString(ver, 277, OFFSET_Y+38, 2);
             }
             font.SetSize(0, true);
             g.SetFont(font);
