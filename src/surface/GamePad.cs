@@ -912,15 +912,15 @@ namespace surface
                     }
                 }else if(mode_ == MODE_OVERLAP){
                     int x = 0;
-                    int y = cWidth - TEXTURES[TEX_SOFT2_FRAME][T_W];
+                    int rightX = cWidth - TEXTURES[TEX_SOFT2_FRAME][T_W];
                     int button_y = cHeight - TEXTURES[TEX_SOFT1_FRAME][T_H];
                     if(canvas_.GetSoftLabelL() != null) {
                         DrawImage(g, x, button_y, TEX_SOFT1_FRAME);
                     }
                     if(canvas_.GetSoftLabelR() != null) {
-                        DrawImage(g, y, button_y, TEX_SOFT2_FRAME);
+                        DrawImage(g, rightX, button_y, TEX_SOFT2_FRAME);
                     }
-                    x += 3; y += 9; button_y += 7;
+                    x += 3; rightX += 9; button_y += 7;
 
                     // ベゼルがある場合は下部のソフトキーの下に画像を挿入する
                     if (GetBezellessSafeArea().Bottom > 0) {
@@ -937,7 +937,7 @@ namespace surface
 
                     if(web){
                         AddTouch(g, x, button_y, ID_WEB, 2097152);
-                        AddTouch(g, y, button_y, ID_SOFT2, 4194304, java.lang.StringEx.Length(canvas_.GetSoftLabelR()) > 0);
+                        AddTouch(g, rightX, button_y, ID_SOFT2, 4194304, java.lang.StringEx.Length(canvas_.GetSoftLabelR()) > 0);
                         if (Language.Japanese()) {
                             DrawImage(g, x+10, button_y-20, TEX_COPYLIGHT);
                         } else {
@@ -945,12 +945,12 @@ namespace surface
                         }
                     }else{
                         AddTouch(g, x, button_y, ID_SOFT1, 2097152, java.lang.StringEx.Length(canvas_.GetSoftLabelL()) > 0);
-                        AddTouch(g, y, button_y, ID_SOFT2, 4194304, java.lang.StringEx.Length(canvas_.GetSoftLabelR()) > 0);
+                        AddTouch(g, rightX, button_y, ID_SOFT2, 4194304, java.lang.StringEx.Length(canvas_.GetSoftLabelR()) > 0);
                     }
                     if(kairo.common.cfg.Config.DEBUG){
                         if(!fm.IsPause() && !fm.IsCapturing()){
-                            AddTouch(g, y, button_y-46, ID_SKIP, 16);
-                            AddTouch(g, y, button_y-46-30, ID_HITTEST);
+                            AddTouch(g, rightX, button_y-46, ID_SKIP, 16);
+                            AddTouch(g, rightX, button_y-46-30, ID_HITTEST);
                         }
                     }
 
