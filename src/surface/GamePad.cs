@@ -956,7 +956,7 @@ namespace surface
 
                     if(id == 4){
                         SubForm subForm = (SubForm)fb;
-                        if(subForm.type_ == 3){
+                        if(subForm.type_ == SubForm.TYPE_MAIN_MENU){
                             Font font2 = g.GetFont(null);
                             font2.SetSize(8, true);
                             g.SetFont(font2);
