@@ -695,9 +695,9 @@ namespace surface
 
                 // web用ソフトキーかどうかを判定する
                 bool web = false;
-                string swab = canvas_.GetSoftLabelL();
+                string softLabelL = canvas_.GetSoftLabelL();
                 for(int i = 0; i < WEB_NAMES.Length; i++){
-                    if(java.lang.StringEx.EqualsIgnoreCase(WEB_NAMES[i], swab)){
+                    if(java.lang.StringEx.EqualsIgnoreCase(WEB_NAMES[i], softLabelL)){
                         web = true;
                         break;
                     }
