@@ -487,9 +487,9 @@ namespace surface
                         tx += 30;
                         width -= 30;
                     }
-                    TouchComponent component2 = AddTouchComponent(id, (int)tx, (int)ty, width, height, value, option);
-                    if(component2 != null){
-                        component2.SetPaint((int)(x), (int)(y));
+                    TouchComponent tc = AddTouchComponent(id, (int)tx, (int)ty, width, height, value, option);
+                    if(tc != null){
+                        tc.SetPaint((int)(x), (int)(y));
                     }
                 }
             }finally{
