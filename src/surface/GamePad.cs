@@ -570,7 +570,7 @@ namespace surface
                 }
                 if(type == 5){
                     AppData data = AppData.GetInstance();
-                    int val = id == ID_PAD_ON ? 0 : 1;
+                    int val = id == ID_PAD_ON ? MODE_FULL : MODE_PLAIN;
                     SetMode(val);
                     if(data.frmGame_ != null){
                         data.frmGame_.update_staticRender();
