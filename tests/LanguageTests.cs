@@ -5,7 +5,7 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Job 26 (English explanations of dishes and foods) in a language other than Japanese.</summary>
+    /// <summary>The English explanations of dishes and foods in a language other than Japanese.</summary>
     public class LanguageTests
     {
         [Fact]

@@ -7,8 +7,8 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Jobs 1-6 and 27: talk and dialogs, the in-game menu, save, settings, manual, score tally, update dialog.</summary>
-    public class JobsaTests
+    /// <summary>Talk and dialogs, the in-game menu, save, settings, manual, score tally, update dialog.</summary>
+    public class DialogAndMenuTests
     {
 
         /// <summary>Screen position of a text drawn in the last frame, plus a few pixels (for taps).</summary>

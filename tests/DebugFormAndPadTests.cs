@@ -8,8 +8,8 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Jobs 28 (DebugForm) and 29 (GamePad).</summary>
-    public class JobsfTests
+    /// <summary>The DebugForm and the on-screen pad (GamePad).</summary>
+    public class DebugFormAndPadTests
     {
         const int KEY_DEBUG = 1;
 

@@ -5,8 +5,8 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Jobs 13 (dish research), 14 (menu line-up and strengthening), 22 (a customer's order), 23 (food shop).</summary>
-    public class JobsdTests
+    /// <summary>Dish research, menu line-up and strengthening, a customer's order, food shop.</summary>
+    public class DishAndFoodTests
     {
         static void MarkEvent(int id)
         {

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Jobs 10, 11, 12, 21, 24: staff arrangement, clerk profile and list, job change and skills, hiring, feeding a clerk.</summary>
-    public class JobscTests
+    /// <summary>Clerks: staff arrangement, clerk profile and list, job change and skills, hiring, feeding a clerk.</summary>
+    public class ClerkTests
     {
         static AppData Ap()
         {

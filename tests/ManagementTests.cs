@@ -5,8 +5,8 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Jobs 15-19: management plans, tables, area info, pay day, ingredient search.</summary>
-    public class JobseTests
+    /// <summary>Management plans, tables, area info, pay day, ingredient search.</summary>
+    public class ManagementTests
     {
         static AppData Ap()
         {

@@ -5,8 +5,8 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>Jobs 7, 8, 9, 20, 25, 26: title side, store switch, customers, reward notices, store info, explanations.</summary>
-    public class JobsbTests
+    /// <summary>Title side, store switch, customers, reward notices, store info, explanations.</summary>
+    public class TitleStoreAndNoticeTests
     {
         [Fact]
         public void Job7_SlotMenusReturnTheRowAndNewGameStartsTheChosenCuisineAndName()
