@@ -42,7 +42,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job10_ManagerSwapsClerksPlacesOneFromTheBreakRoomAndLeaves()
+        public void ManagerSwapsClerksPlacesOneFromTheBreakRoomAndLeaves()
         {
             OpenManager();
             Store st = PlayerData.GetInstance().now_store[0];
@@ -74,7 +74,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job11_ProfileShowsTheClerkAndBrowsesColleaguesAndTheStaffListOpensOne()
+        public void ProfileShowsTheClerkAndBrowsesColleaguesAndTheStaffListOpensOne()
         {
             OpenManager();
             Ap().clerkData_[0].goWorkMonthNum_ = 5;
@@ -106,7 +106,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job12_JobChangeAnimatesSetsTheJobAndReequipsSkills()
+        public void JobChangeAnimatesSetsTheJobAndReequipsSkills()
         {
             OpenManager();
             ClerkData c = Ap().clerkData_[0];
@@ -159,7 +159,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job21_HiringAnApplicantAddsThemAndDecliningFailsThePlan()
+        public void HiringAnApplicantAddsThemAndDecliningFailsThePlan()
         {
             TestGame.Reset(false);
             PlayerData pd = PlayerData.GetInstance();
@@ -193,7 +193,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job24_FeedingADishUsesItAndRaisesTheClerk()
+        public void FeedingADishUsesItAndRaisesTheClerk()
         {
             OpenManager();
             TestGame.Run("right", "soft1", "wait:3", "ok", "wait:3");

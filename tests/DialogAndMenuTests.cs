@@ -25,7 +25,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job1_EventTalkPagesThroughAndDialogReturnsTheChosenButton()
+        public void EventTalkPagesThroughAndDialogReturnsTheChosenButton()
         {
             TestGame.Reset(false);
             AppData apdat = AppData.GetInstance();
@@ -61,7 +61,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job1_SystemMessageEventCardNewsAndWaitCloseAsScripted()
+        public void SystemMessageEventCardNewsAndWaitCloseAsScripted()
         {
             TestGame.Reset(false);
             AppData apdat = AppData.GetInstance();
@@ -96,7 +96,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job2_MenuRowsOpenTheirWindowsAndTrialHasNoSaveOrHighScore()
+        public void MenuRowsOpenTheirWindowsAndTrialHasNoSaveOrHighScore()
         {
             // {keys from the main menu, window that opens}
             object[][] rows = {
@@ -125,7 +125,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job2_TheFirstDaysEndsOpenTheFoodShopAndResearchRows()
+        public void TheFirstDaysEndsOpenTheFoodShopAndResearchRows()
         {
             TestGame.Reset(false);
             AppData apdat = AppData.GetInstance();
@@ -150,7 +150,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job3_SaveWindowWritesTheGameAndReportsAFailure()
+        public void SaveWindowWritesTheGameAndReportsAFailure()
         {
             TestGame.Reset();
             AppData apdat = AppData.GetInstance();
@@ -179,7 +179,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job4_SettingsChangeByKeyAndTapAndAreKeptInTheSystemSave()
+        public void SettingsChangeByKeyAndTapAndAreKeptInTheSystemSave()
         {
             TestGame.Reset();
             AppData apdat = AppData.GetInstance();
@@ -222,7 +222,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job5_ManualPagesBothWaysAndWraps()
+        public void ManualPagesBothWaysAndWraps()
         {
             TestGame.Reset();
             int pages = AppData.GetInstance().manualTexts_.Length;
@@ -253,7 +253,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job6_TallyAddsTheSixItemsAndKeepsOnlyABetterHighScore()
+        public void TallyAddsTheSixItemsAndKeepsOnlyABetterHighScore()
         {
             TestGame.Reset(false);
             AppData apdat = AppData.GetInstance();
@@ -282,7 +282,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job27_UpdateDialogAnswersButNeverCloses()
+        public void UpdateDialogAnswersButNeverCloses()
         {
             TestGame.Reset(false);
             SubForm dialog = SubForm.MakeUpdateDialog("新しいバージョンがあります");

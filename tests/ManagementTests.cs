@@ -38,7 +38,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job15_ReformPlanChargesTheLayoutsAndTheFadeAppliesThem()
+        public void ReformPlanChargesTheLayoutsAndTheFadeAppliesThem()
         {
             ChoosePlan(1);
             Assert.Equal(SubForm.TYPE_SETLAYOUT, TestGame.Top().type_);
@@ -69,7 +69,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job15_StorePlansPayOnTheAreaMapAndTheirFadesOpenMoveOrExtend()
+        public void StorePlansPayOnTheAreaMapAndTheirFadesOpenMoveOrExtend()
         {
             ChoosePlan(2);
             Assert.Equal(SubForm.TYPE_AREA_INFO, TestGame.Top().type_);
@@ -98,7 +98,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job15_TheFoodBuyInPlanRestocksTheFoodShopAndOpensIt()
+        public void TheFoodBuyInPlanRestocksTheFoodShopAndOpensIt()
         {
             ChoosePlan(4);
             Assert.Equal(8, Pd().now_store[0].acting_leaderInstructId_);
@@ -116,7 +116,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job15_PlanRefusals()
+        public void PlanRefusals()
         {
             // the layouts the store already has: event 62, nothing charged
             ChoosePlan(1);
@@ -145,7 +145,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job16_TableInfoChangesPlacesAndBuysTableSets()
+        public void TableInfoChangesPlacesAndBuysTableSets()
         {
             TestGame.Reset(false);
             FurnitureSet wood = Ap().furnitureSet_[0], round = Ap().furnitureSet_[1];
@@ -176,7 +176,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job16_BuyOnlyKeepsTheListAndTablesLastAcrossSaveAndNewGame()
+        public void BuyOnlyKeepsTheListAndTablesLastAcrossSaveAndNewGame()
         {
             TestGame.Reset(false);
             FurnitureSet round = Ap().furnitureSet_[1];
@@ -208,7 +208,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job17_AreaInfoFromTheInfoMenuBrowsesTheStores()
+        public void AreaInfoFromTheInfoMenuBrowsesTheStores()
         {
             TestGame.Reset();
             TestGame.Run("down", "down", "down", "ok", "wait:3", "down", "ok", "wait:3");
@@ -225,7 +225,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job18_PayDayPaysTheWorkedMonthsOrShowsTheDetails()
+        public void PayDayPaysTheWorkedMonthsOrShowsTheDetails()
         {
             TestGame.Reset(false);
             ClerkData c0 = Ap().clerkData_[0];
@@ -253,7 +253,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job19_IngredientSearchPaysGoesAndBringsTheFindsHome()
+        public void IngredientSearchPaysGoesAndBringsTheFindsHome()
         {
             TestGame.Reset(false);
             game.GameUtil.SetSeed(5);

@@ -9,7 +9,7 @@ namespace tests
     public class TitleStoreAndNoticeTests
     {
         [Fact]
-        public void Job7_SlotMenusReturnTheRowAndNewGameStartsTheChosenCuisineAndName()
+        public void SlotMenusReturnTheRowAndNewGameStartsTheChosenCuisineAndName()
         {
             TestGame.Reset();
             TestGame.Run("open:20", "wait:2", "down", "ok", "wait:2");
@@ -48,7 +48,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job8_StoreSwitcherAndCommandChangeTheShownStore()
+        public void StoreSwitcherAndCommandChangeTheShownStore()
         {
             TestGame.Reset();
             PlayerData.GetInstance().AddNewStore(1, 1, 0);
@@ -70,7 +70,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job9_CustomerCardsFromTheListAndFromTheStore()
+        public void CustomerCardsFromTheListAndFromTheStore()
         {
             TestGame.Reset();
             AppData ap = AppData.GetInstance();
@@ -96,7 +96,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job20_RewardNoticesShowTheirTextAndCloseOnTheSecondOk()
+        public void RewardNoticesShowTheirTextAndCloseOnTheSecondOk()
         {
             TestGame.Reset();
             string[][] cases = {
@@ -127,7 +127,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job25_StoreInfoRecipeBookAndPopularity()
+        public void StoreInfoRecipeBookAndPopularity()
         {
             TestGame.Reset();
             AppData ap = AppData.GetInstance();
@@ -175,7 +175,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job25_AYearsEndKeepsTheBestYearsSalesAndTheNewMonthStartsEmpty()
+        public void AYearsEndKeepsTheBestYearsSalesAndTheNewMonthStartsEmpty()
         {
             TestGame.Reset(false);
             AppData ap = AppData.GetInstance();
@@ -207,7 +207,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job25_TheNightsReportOpensOnlyWithItsSettingOn()
+        public void TheNightsReportOpensOnlyWithItsSettingOn()
         {
             TestGame.Reset(false);
             AppData ap = AppData.GetInstance();
@@ -226,7 +226,7 @@ namespace tests
         }
 
         [Fact]
-        public void Job26_ExplanationsShowTheEnglishText()
+        public void ExplanationsShowTheEnglishText()
         {
             TestGame.Reset();
             AppData ap = AppData.GetInstance();
