@@ -33,7 +33,7 @@ namespace tests
         }
 
         /// <summary>Main menu → 店員編成 (row 2), past its first-time talk.</summary>
-        static void OpenManager()
+        static void OpenClerkManager()
         {
             TestGame.Reset();
             TestGame.Run("down", "down", "ok", "wait:3");
@@ -44,7 +44,7 @@ namespace tests
         [Fact]
         public void ManagerSwapsClerksPlacesOneFromTheBreakRoomAndLeaves()
         {
-            OpenManager();
+            OpenClerkManager();
             Store st = PlayerData.GetInstance().now_store[0];
             Assert.Contains("店員編成を行えます。", TestGame.Texts());
             // kitchen slot 0 (clerk 0): catch, 入れ替え, then hall slot 0 (clerk 2)
@@ -76,7 +76,7 @@ namespace tests
         [Fact]
         public void ProfileShowsTheClerkAndBrowsesColleaguesAndTheStaffListOpensOne()
         {
-            OpenManager();
+            OpenClerkManager();
             Ap().clerkData_[0].goWorkMonthNum_ = 5;
             TestGame.Run("right", "soft1", "wait:3");
             Assert.Equal(SubForm.TYPE_CLERK_INFO, TopType());
@@ -108,7 +108,7 @@ namespace tests
         [Fact]
         public void JobChangeAnimatesSetsTheJobAndReequipsSkills()
         {
-            OpenManager();
+            OpenClerkManager();
             ClerkData c = Ap().clerkData_[0];
             // profile → 転職 → キッチン (default button)
             TestGame.Run("right", "soft1", "wait:3", "soft1", "wait:3", "ok", "wait:3");
@@ -195,7 +195,7 @@ namespace tests
         [Fact]
         public void FeedingADishUsesItAndRaisesTheClerk()
         {
-            OpenManager();
+            OpenClerkManager();
             TestGame.Run("right", "soft1", "wait:3", "ok", "wait:3");
             TestGame.CloseTalks();
             Assert.Equal(SubForm.TYPE_MENUPROVIDE, TopType());
@@ -215,7 +215,7 @@ namespace tests
         [Fact]
         public void EmptyBreakRoomNoDishesAndNoSkillLeftEachRefuseWithATalk()
         {
-            OpenManager();
+            OpenClerkManager();
             // fill hall slot 1 from the break room, then hall slot 2 finds it empty
             TestGame.Run("right", "down", "right", "ok", "wait:3", "ok", "wait:3");
             TestGame.CloseTalks();

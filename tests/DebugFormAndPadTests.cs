@@ -13,7 +13,7 @@ namespace tests
     {
         const int KEY_DEBUG = 1;
 
-        static void DebugKey()
+        static void PressDebugKey()
         {
             Canvas.GetInstance().KeyClick(KEY_DEBUG);
             TestGame.Run("wait:1");
@@ -36,7 +36,7 @@ namespace tests
             long money = apdat.save_.lngs[0];
             TestGame.Run("debug", "wait:2");
             Assert.Contains("DEBUG パラメータ", TestGame.Texts());
-            DebugKey();
+            PressDebugKey();
             Assert.Contains("DEBUG ゲーム", TestGame.Texts());
             // row 0: every clerk; row 9: money
             TestGame.Run("ok", "down", "down", "down", "down", "down", "down", "down", "down", "down", "ok", "wait:1");
@@ -63,7 +63,7 @@ namespace tests
             place.furniture_set.haveNum_++;
             place.furniture_set = null;
             TestGame.Run("debug", "wait:2");
-            DebugKey();
+            PressDebugKey();
             // rows 10-13: treasures, guests' score, clerks' abilities, line-up stock
             string[] down10 = { "down", "down", "down", "down", "down", "down", "down", "down", "down", "down" };
             TestGame.Run(down10);
@@ -107,8 +107,8 @@ namespace tests
             TestGame.Run("down", "down", "down", "down", "down", "down", "right", "wait:1");
             Assert.NotEqual(floor, store.root_floor_);
             Assert.Equal(wall, store.root_wall_);
-            DebugKey();
-            DebugKey();
+            PressDebugKey();
+            PressDebugKey();
             Assert.Contains("DEBUG ウィンドウ", TestGame.Texts());
             // window type 26 (clerk info) with the second clerk
             for (int i = 0; i < 26; i++)
