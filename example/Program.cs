@@ -88,7 +88,7 @@ namespace example
         }
 
         /// <summary>
-        /// ウィンドウ type を作る. 最初のコミットが作り方 (Make…) で作るものはその作り方で (arg は id か文字列),
+        /// ウィンドウ type を作る. ゲームのコードが作り方 (Make…) で作るものはその作り方で (arg は id か文字列),
         /// ほかは new SubForm(type[, arg]).
         /// </summary>
         static SubForm Make(int type, string arg)
