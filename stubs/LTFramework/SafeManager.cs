@@ -3,10 +3,10 @@ namespace LTFramework
 {
     public class SafeManager
     {
-        public static global::LTFramework.SafeManager Instance { get; set; } = new SafeManager();
+        public static SafeManager Instance { get; set; } = new SafeManager();
 
         /// <summary>名前の確認結果を callback に渡す（HTTP 200, status 0, data.code 1 = そのまま使える）.</summary>
-        public void PostCheckName(string name, System.Action<int, global::LTFramework.SafeManager.ReturnJsonObject> callback)
+        public void PostCheckName(string name, System.Action<int, ReturnJsonObject> callback)
         {
             ReturnJsonObject json = new ReturnJsonObject();
             json.status = 0;
@@ -18,7 +18,7 @@ namespace LTFramework
 
         public class ReturnJsonObject
         {
-            public global::LTFramework.SafeManager.ReturnJsonObject.ResultData data;
+            public ResultData data;
             public int status;
             public class ResultData
             {

@@ -5,7 +5,7 @@ namespace main
     {
         static LogMonitorManager instance_;
 
-        public static global::main.LogMonitorManager GetInstance()
+        public static LogMonitorManager GetInstance()
         {
             if (instance_ == null)
             {
@@ -18,7 +18,7 @@ namespace main
         {
         }
 
-        public void LoginReport(string name, string saveFile, global::main.BuriedPointData data)
+        public void LoginReport(string name, string saveFile, BuriedPointData data)
         {
         }
     }

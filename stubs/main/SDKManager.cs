@@ -5,7 +5,7 @@ namespace main
     {
         static SDKManager instance_;
 
-        public static global::main.SDKManager GetInstance()
+        public static SDKManager GetInstance()
         {
             if (instance_ == null)
             {

@@ -11,7 +11,7 @@ namespace java.util
         System.DateTime time_;
 
         /// <summary>現在時刻のカレンダー.</summary>
-        public static global::java.util.JCalendar GetInstance()
+        public static JCalendar GetInstance()
         {
             JCalendar cal = new JCalendar();
             cal.time_ = System.DateTime.Now;
@@ -30,7 +30,7 @@ namespace java.util
             throw new System.ArgumentException("field " + field);
         }
 
-        public void SetTime(global::java.util.JDate date)
+        public void SetTime(JDate date)
         {
             SetTimeInMillis(date.time_);
         }

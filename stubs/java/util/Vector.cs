@@ -1,7 +1,7 @@
 // Stand-in for java.util.Vector: a growable list (raw Vector holds objects).
 namespace java.util
 {
-    public class Vector : global::java.util.Vector<object>
+    public class Vector : Vector<object>
     {
         public Vector() { }
     }

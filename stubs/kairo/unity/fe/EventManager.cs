@@ -7,7 +7,7 @@ namespace kairo.unity.fe
 
         System.Collections.Generic.Dictionary<int, System.Action<object>> listeners_ = new System.Collections.Generic.Dictionary<int, System.Action<object>>();
 
-        public static global::kairo.unity.fe.EventManager GetInstance()
+        public static EventManager GetInstance()
         {
             if (instance_ == null)
             {

@@ -1,7 +1,7 @@
 // Stand-in for the framework's save file (kairo.unity.util.Property): a binary file NAME.dat in Property.directory_.
 namespace kairo.unity.util
 {
-    public class Property : global::kairo.unity.util.PropertyBase
+    public class Property : PropertyBase
     {
         /// <summary>保存先のフォルダ（起動時に設定される）.</summary>
         public static string directory_ = System.IO.Path.Combine(System.AppContext.BaseDirectory, "save");
