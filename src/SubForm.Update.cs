@@ -2546,7 +2546,7 @@ namespace form
 			}
 			else
 			{
-				return this.Update2();
+				return this.UpdateManagementWindows();
 			}
 			return true;
 		}

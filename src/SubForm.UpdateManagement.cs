@@ -1,6 +1,6 @@
 /*
  * Runs one frame of input and timed logic for a pop-up SubForm, choosing the behaviour from type_
- * and handing every other type except TYPE_CLERK_JOBOFFER to Update3. Each branch advances frame_,
+ * and handing every other type except TYPE_CLERK_JOBOFFER to UpdateRemainingWindows. Each branch advances frame_,
  * reads cursor and confirm keys from canvas_ and soft labels from apdat_, and moves between
  * screens by pushing child forms or dialogs and popping itself through FormManager. A pushed
  * dialog or child form stays in dialog_ or subForm_, and its result_ is checked on a later update
@@ -22,7 +22,7 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		private bool Update2()
+		private bool UpdateManagementWindows()
 		{
 			FormManager instance = FormManager.GetInstance();
 			// Menu setup. On page_ 0 a cursor moves over the current store's menu_set slots, three
@@ -1986,9 +1986,9 @@ namespace form
 			}
 			else if (this.type_ != TYPE_CLERK_JOBOFFER)
 			{
-				// Every other type goes to Update3. TYPE_CLERK_JOBOFFER is excluded, so it does
+				// Every other type goes to UpdateRemainingWindows. TYPE_CLERK_JOBOFFER is excluded, so it does
 				// nothing in this method and returns true.
-				this.Update3();
+				this.UpdateRemainingWindows();
 			}
 			return true;
 		}

@@ -20,7 +20,7 @@ namespace form
         private const int SE_POPUP_ID = 13;
         private const int MONEY_TYPE_SHOP = 4;
 
-        new private bool Update3()
+        private bool UpdateRemainingWindows()
         {
             FormManager man = FormManager.GetInstance();
             
