@@ -54,7 +54,7 @@ namespace form
 				{
 					this.select_ = (this.select_ - 1 + this.selectButtons_.Length) % this.selectButtons_.Length;
 				}
-				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.result_ = this.select_;
 					DebugUtil.ShowMsg("jump TYPE_UPDATE_DIALOG!");
@@ -71,7 +71,7 @@ namespace form
 				{
 					this.select_ = (this.select_ - 1 + this.selectButtons_.Length) % this.selectButtons_.Length;
 				}
-				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.result_ = this.select_;
 					formManager.Pop();
@@ -405,7 +405,7 @@ namespace form
 			else if (this.type_ == 0)
 			{
 				this.textLay_.Frame();
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.textLay_.IsEnd())
 					{
@@ -454,7 +454,7 @@ namespace form
 					}
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ < 60)
 					{
@@ -713,7 +713,7 @@ namespace form
 				{
 					this.page_ = (this.page_ + 1 + this.pagesNum_) % this.pagesNum_;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.page_++;
 					if (this.page_ >= this.pagesNum_)
@@ -744,7 +744,7 @@ namespace form
 				this.formMan_.DrawAllForms();
 				if (this.frame_ > 3)
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						formManager.Pop();
 					}
@@ -786,7 +786,7 @@ namespace form
 						}
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					formManager.Pop();
 				}
@@ -803,7 +803,7 @@ namespace form
 			else if (this.type_ == 24 || this.type_ == 25)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.type_ == 24)
 					{
@@ -1012,7 +1012,7 @@ namespace form
 						this.SetClerkWindowData(this.type_);
 						this.page_ = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.page_ == 0)
 						{
@@ -1107,7 +1107,7 @@ namespace form
 						this.SetClerkWindowData(this.type_);
 						this.page_ = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						data.ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 						if (plan.task_ == 8)
@@ -1147,7 +1147,7 @@ namespace form
 						this.SetClerkWindowData(this.type_);
 						this.page_ = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.page_ == 0)
 						{
@@ -1260,7 +1260,7 @@ namespace form
 				}
 				else
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.page_ == 0)
 						{
@@ -1601,7 +1601,7 @@ namespace form
 				{
 					targetClerkId = ((java.lang.JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page2_ == 1 || this.page2_ == 2 || this.page2_ == 5)
 					{
@@ -1760,7 +1760,7 @@ namespace form
 				{
 					this.page_ = (this.page_ + 1) % jobCount;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (job.temp_possibleJobChange || data.Job.JOBCHANGE_ALLOK)
 					{
@@ -1852,7 +1852,7 @@ namespace form
 					this.textLay_.SetText(skill.explain_);
 					this.textLay_.Flush();
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					data.ClerkData skillClerk = this.apdat_.clerkData_[this.clerkData_index];
 					int equipSkillId = ((java.lang.JInteger)this.ary1.ElementAt(this.select_)).IntValue();
@@ -1913,7 +1913,7 @@ namespace form
 						this.scrollValue_ = this.value1_ - visibleRows + 1;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					SubForm menuSelectForm = new SubForm(TYPE_MENU_SELECT);
 					return base.Push(menuSelectForm);
@@ -1926,7 +1926,7 @@ namespace form
 			else if (this.type_ == TYPE_MENU_GRAPH)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					formManager.Pop();
 				}
@@ -1985,7 +1985,7 @@ namespace form
 						this.select_ = (this.select_ + 1) % rowCount;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page_ == 0)
 					{
@@ -2140,7 +2140,7 @@ namespace form
 							this.page_ = 1;
 							this.p_data.SetMDevGraphParam(data.PlayerData.develFinsh_menu, data.PlayerData.develFinsh_menu);
 						}
-						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 						{
 							data.PlayerData.ChangeStudyState(0);
 							formManager.Pop();
@@ -2207,7 +2207,7 @@ namespace form
 				{
 					return false;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.type_ == TYPE_MDEV_MENU_SELECT)
 					{
@@ -2291,7 +2291,7 @@ namespace form
 				{
 					return false;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (menu2.haveNum_ > 0)
 					{
@@ -2329,7 +2329,7 @@ namespace form
 				data.Food food7 = this.apdat_.food_[global::data.Menu.menuStren_foodId];
 				if (this.frame_ < this.anime_strenFinish[6])
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.frame_ <= 25)
 						{
@@ -2383,7 +2383,7 @@ namespace form
 						{
 							this.page_ = 0;
 						}
-						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 						{
 							formManager.Pop();
 							global::data.Menu.MstrenEnd_setValue(data.PlayerData.menu_stren, menu3, true, food7);
@@ -2445,7 +2445,7 @@ namespace form
 						return false;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (foodId == -1)
 					{
@@ -2533,7 +2533,7 @@ namespace form
 				{
 					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.p_data.menuDev_scrollValue[0] = this.scrollValue_;
 					data.PlayerData.menuDev_selectClerk = this.apdat_.clerkData_[((java.lang.JInteger)global::data.Menu.subwin_disp[0].ElementAt(this.select_)).IntValue()];

@@ -109,8 +109,8 @@ namespace form
 					}
 				}
 				// Confirm is a pulse of key 1048576. In DEBUG_CMD builds, holding the key state
-				// TYPE_GET_GUEST also confirms. Every branch below repeats the same test.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				// 64 also confirms. Every branch below repeats the same test.
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
 					{
@@ -274,7 +274,7 @@ namespace form
 						data.Menu.menuSet_index = (data.Menu.menuSet_index + 1 + menuCount) % menuCount;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
 					{
@@ -308,7 +308,7 @@ namespace form
 				// SelectMoveStoreIndexUpDown.
 				this.frame_++;
 				this.select_ = p_data.SelectMoveStoreIndexUpDown(this.select_);
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					Store store = p_data.now_store[this.select_];
 					if (store == null)
@@ -437,7 +437,7 @@ namespace form
 				// returned, it is pushed with this slot and the plan id, and the commit waits for
 				// its result_. When none is returned, the plan is decided at once, with the same
 				// results 1 and 2 as above.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					ManagePlan decidedPlan = (ManagePlan)this.ary1.ElementAt(this.select_);
 					decidedPlan.new_ = false;
@@ -499,7 +499,7 @@ namespace form
 					this.dialog_ = null;
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					SubForm changeForm = new SubForm(TYPE_TABLE_CHANGE);
 					changeForm.setMath_index = this.setMath_index;
@@ -608,7 +608,7 @@ namespace form
 				}
 				// Confirm without a dialog. Id -1 asks to store the current set away and does
 				// nothing on an empty table.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					SetMath targetMath = this.apdat_.GetMaps()[this.apdat_.GetNowStoreIndex()].setmath_node[this.setMath_index];
 					int selectedId = ((JInteger)this.ary1.ElementAt(this.select_)).IntValue();
@@ -714,7 +714,7 @@ namespace form
 			{
 				// Notice screens up to TYPE_TVNEWS only close: confirm and soft label 2 both pop.
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -726,7 +726,7 @@ namespace form
 			else if (this.type_ == TYPE_AREA_START)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -738,7 +738,7 @@ namespace form
 			else if (this.type_ == TYPE_TVNEWS)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -758,7 +758,7 @@ namespace form
 				{
 					return true;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					// In TYPE_AREA_INFO, page_ holds a store id and mplan_index the plan being set
 					// up. The loop finds the now_store slot whose store has that id, and
@@ -890,7 +890,7 @@ namespace form
 				// Two entries. Entry 0 charges GetSalaryPay through SubMoney(pay, 2), calls
 				// ResetClerkWorkMonthNum, pops and then runs the salary event. Entry 1 opens
 				// TYPE_CLERK_ALL on page_ 2. This screen checks no soft label.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.select_ == 0)
 					{
@@ -919,7 +919,7 @@ namespace form
 				{
 					this.select_ = (this.select_ + 1) % 2;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -970,7 +970,7 @@ namespace form
 				// through SubMoney(cost, 4), and its id and GetMeterIndex are stored in p_data for
 				// the search. After the place event runs and every new_ flag is cleared, the main
 				// search form is pushed and the result of base.Pop() is returned.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					FoodSeach selectedPlace = (FoodSeach)this.ary1.ElementAt(this.select_);
 					if (selectedPlace.cost_ > this.apdat_.save_.lngs[0])
@@ -1007,11 +1007,11 @@ namespace form
 				{
 					updateCount = 2;
 				}
-				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_CLERK_SKILL_SELECT))
+				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(32))
 				{
 					updateCount = 20;
 				}
-				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST))
+				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64))
 				{
 					updateCount = 10;
 				}
@@ -1019,7 +1019,7 @@ namespace form
 				{
 					p_data.Update_fs();
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					// Confirm ends the search only once fs_end is 2. It pops, runs
 					// EVENTID_187_LOCATION_RET if not already run, calls End_fs and plays BGM 1.
@@ -1062,7 +1062,7 @@ namespace form
 				{
 					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1074,7 +1074,7 @@ namespace form
 			else if (this.type_ == TYPE_MASKCLERK)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1094,7 +1094,7 @@ namespace form
 				{
 					Store.SetPopularEvaFromSubForm(this.page_);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1172,7 +1172,7 @@ namespace form
 						this.select_ = (this.select_ + 4 + 8) % 8;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.select_ != MENUSET_TOPINDEX)
 					{
@@ -1240,7 +1240,7 @@ namespace form
 				// Confirm on a category row jumps to the confirm row. On the confirm row the three
 				// chosen costs are summed and checked against lngs[0] first, so the dialog for a
 				// cost above the funds appears even when the choice matches the store.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page_ < 3)
 					{
@@ -1330,7 +1330,7 @@ namespace form
 					this.apdat_.PlayJingle(10);
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ >= this.anime_getTable[this.anime_getTable.Length - 1])
 					{
@@ -1350,7 +1350,7 @@ namespace form
 					this.apdat_.PlayJingle(10);
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ >= this.anime_getTable[this.anime_getTable.Length - 1])
 					{
@@ -1370,7 +1370,7 @@ namespace form
 					this.apdat_.PlayJingle(10);
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ >= this.anime_getTable[this.anime_getTable.Length - 1])
 					{
@@ -1437,7 +1437,7 @@ namespace form
 				// After the animation, confirm pops. The flag checked on job_ depends on jobInfo_:
 				// 4 for jobInfo_ 1, and 2 otherwise. When BitUtil.Check reports that flag unset,
 				// the TYPE_AREA_INFO_FROM_M event runs.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 					bool hasFlag = false;
@@ -1484,7 +1484,7 @@ namespace form
 				{
 					this.select_ = (this.select_ + 1) % slotCount;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 					{
@@ -1558,7 +1558,7 @@ namespace form
 					// Confirm while the text is not at IsEnd calls Flush; only a confirm after
 					// IsEnd moves on to page_ 2.
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1573,7 +1573,7 @@ namespace form
 				else if (this.page_ == 1)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1595,7 +1595,7 @@ namespace form
 					{
 						this.select_ = (this.select_ + 1) % 2;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.select_ == 0)
 						{
@@ -1680,7 +1680,7 @@ namespace form
 				if (this.page_ == 0)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1707,7 +1707,7 @@ namespace form
 				else if (this.page_ == 1)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1730,7 +1730,7 @@ namespace form
 				else if (this.page_ == 2)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1759,7 +1759,7 @@ namespace form
 					this.page_ = 1;
 					p_data.SetMDevGraphParam(newMenu, newMenu);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					data.PlayerData.ChangeStudyState(0);
 					this.formMan_.Pop();
@@ -1768,7 +1768,7 @@ namespace form
 			else if (this.type_ == TYPE_CLERK_LIST)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1958,7 +1958,7 @@ namespace form
 			else if (this.type_ == TYPE_MEDAL_INFO)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1974,7 +1974,7 @@ namespace form
 				this.frame_++;
 				if (this.frame_ > 3)
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						instance.Pop();
 					}
