@@ -864,7 +864,7 @@ namespace form
 								{
 									this.apdat_.ExecEvent(185, null, null);
 								}
-								SubForm talkForm = this.apdat_.ExecEvent(TYPE_CLERK_ALL, clerkData.name_, null);
+								SubForm talkForm = this.apdat_.ExecEvent(33, clerkData.name_, null);
 								talkForm.humanCharaIndex_ = clerkData.id_ + 1000;
 								this.p_data.AddNewClerk(clerkData.id_);
 								this.p_data.SetClerkRestroomToStore(clerkData);
@@ -1028,7 +1028,7 @@ namespace form
 						{
 							if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 							{
-								this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+								this.apdat_.ExecEvent(51, null, null);
 							}
 							else
 							{
@@ -1112,7 +1112,7 @@ namespace form
 						data.ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 						if (plan.task_ == 8)
 						{
-							this.apdat_.ExecEvent(TYPE_CLERK_SKILL_SELECT, clerkData.name_, null);
+							this.apdat_.ExecEvent(32, clerkData.name_, null);
 							this.apdat_.frmMiniGame_.clerkData_index = clerkData.id_;
 							this.apdat_.frmMiniGame_.mplan_index = plan.id_;
 							base.Push(this.apdat_.frmMiniGame_);
@@ -1159,7 +1159,7 @@ namespace form
 						{
 							if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 							{
-								this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+								this.apdat_.ExecEvent(51, null, null);
 								return true;
 							}
 							this.p_data.clerk_skillSet_index = this.select_;
@@ -1272,7 +1272,7 @@ namespace form
 						{
 							if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 							{
-								this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+								this.apdat_.ExecEvent(51, null, null);
 								return true;
 							}
 							this.p_data.clerk_skillSet_index = this.select_;
@@ -1772,7 +1772,7 @@ namespace form
 							SubForm setSkillForm = new SubForm(TYPE_JOB_CHANGE_SETSKILL);
 							setSkillForm.clerkData_index = this.clerkData_index;
 							this.apdat_.Push(setSkillForm);
-							this.apdat_.ExecEvent(TYPE_MENU_SET, null, null);
+							this.apdat_.ExecEvent(41, null, null);
 							SubForm jobChangeForm = new SubForm(TYPE_JOB_CHANGE);
 							jobChangeForm.clerkData_index = this.clerkData_index;
 							jobChangeForm.job_index = job.id_;
@@ -1781,7 +1781,7 @@ namespace form
 					}
 					else
 					{
-						this.apdat_.ExecEvent(TYPE_PAYSALARY, null, null);
+						this.apdat_.ExecEvent(54, null, null);
 					}
 				}
 				else if (this.apdat_.IsPushSoftLabel(2))
@@ -1811,7 +1811,7 @@ namespace form
 					}
 					else
 					{
-						this.apdat_.ExecEvent(TYPE_CLERK_MANAGER, null, null);
+						this.apdat_.ExecEvent(29, null, null);
 					}
 				}
 			}
@@ -2041,7 +2041,7 @@ namespace form
 							}
 							else
 							{
-								this.apdat_.ExecEvent(TYPE_PAYSALARY_LIST, null, null);
+								this.apdat_.ExecEvent(55, null, null);
 							}
 						}
 					}

@@ -132,13 +132,13 @@ namespace form
 					else if (this.page_ == 1)
 					{
 						// page_ is reset before the push, so this form is back on the grid when
-						// the child closes. Entry 0 runs the TYPE_GET_NEWMENU event and opens food
+						// the child closes. Entry 0 runs event 65 and opens food
 						// selection, entry 1 opens menu selection, and entry 2 opens the
 						// information screen.
 						this.page_ = 0;
 						if (this.select_ == 0)
 						{
-							this.apdat_.ExecEvent(TYPE_GET_NEWMENU, null, null);
+							this.apdat_.ExecEvent(65, null, null);
 							return base.Push(new SubForm(TYPE_MENUSTREN_FOODSELECT));
 						}
 						if (this.select_ == 1)
@@ -317,7 +317,7 @@ namespace form
 					}
 					// A null slot is ignored. A store with no acting instruction (-1) opens the
 					// instruction list for that slot. A store already running one gets the
-					// TYPE_TABLE_CHANGE event with the one-based slot and the plan name joined by
+					// event 48 with the one-based slot and the plan name joined by
 					// a tab; select_ 0 and plan name N give "1\tN".
 					if (store.acting_leaderInstructId_ == -1)
 					{
@@ -326,7 +326,7 @@ namespace form
 						return base.Push(studyForm);
 					}
 					ManagePlan managePlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
-					this.apdat_.ExecEvent(TYPE_TABLE_CHANGE, (this.select_ + 1) + "\t" + managePlan.name_, null);
+					this.apdat_.ExecEvent(48, (this.select_ + 1) + "\t" + managePlan.name_, null);
 					return true;
 				}
 				else if (this.apdat_.IsPushSoftLabel(2))
@@ -796,7 +796,7 @@ namespace form
 								Store store = this.apdat_.store_[this.page_];
 								if (store.extend_num >= 2)
 								{
-									this.apdat_.ExecEvent(TYPE_STORE_INFO_TOP, null, null);
+									this.apdat_.ExecEvent(84, null, null);
 									return true;
 								}
 								if (store.acting_leaderInstructId_ != -1)
@@ -804,7 +804,7 @@ namespace form
 									ManagePlan actingPlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
 									if (actingPlan.task_ == 4)
 									{
-										this.apdat_.ExecEvent(TYPE_GUEST_STOREEVA, null, null);
+										this.apdat_.ExecEvent(85, null, null);
 										return true;
 									}
 								}
@@ -833,14 +833,14 @@ namespace form
 							}
 							else
 							{
-								this.apdat_.ExecEvent(TYPE_RECIPE_GET, null, null);
+								this.apdat_.ExecEvent(81, null, null);
 							}
 						}
 						else if (storeIndex != -1)
 						{
 							// Any other plan on a store already held gets an event carrying the
 							// one-based slot as text; slot 1 gives "2".
-							this.apdat_.ExecEvent(TYPE_AREA_INFO, storeIndex + 1 + string.Empty, null);
+							this.apdat_.ExecEvent(52, storeIndex + 1 + string.Empty, null);
 						}
 						else
 						{
@@ -1177,14 +1177,14 @@ namespace form
 					if (this.select_ != MENUSET_TOPINDEX)
 					{
 						// The guest is guest_[8 * generation.id_ + select_], so generation id 2
-						// and select_ 5 give 21. state_ 0 runs the TYPE_NEW_DISH event instead of
+						// and select_ 5 give 21. state_ 0 runs event 69 instead of
 						// opening the guest. Any other state pushes form type 25 with the guest
 						// id.
 						Generation generation = this.apdat_.generation_[this.page_];
 						Guest guest = this.apdat_.guest_[8 * generation.id_ + this.select_];
 						if (guest.state_ == 0)
 						{
-							this.apdat_.ExecEvent(TYPE_NEW_DISH, null, null);
+							this.apdat_.ExecEvent(69, null, null);
 						}
 						else
 						{
@@ -1292,7 +1292,7 @@ namespace form
 							}
 							if (unchanged)
 							{
-								this.apdat_.ExecEvent(TYPE_SETLAYOUT, null, null);
+								this.apdat_.ExecEvent(62, null, null);
 							}
 							else
 							{
@@ -1436,7 +1436,7 @@ namespace form
 				}
 				// After the animation, confirm pops. The flag checked on job_ depends on jobInfo_:
 				// 4 for jobInfo_ 1, and 2 otherwise. When BitUtil.Check reports that flag unset,
-				// the TYPE_AREA_INFO_FROM_M event runs.
+				// event 53 runs.
 				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
@@ -1454,7 +1454,7 @@ namespace form
 					}
 					if (!hasFlag)
 					{
-						this.apdat_.ExecEvent(TYPE_AREA_INFO_FROM_M, null, null);
+						this.apdat_.ExecEvent(53, null, null);
 					}
 				}
 			}
@@ -1488,7 +1488,7 @@ namespace form
 				{
 					if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 					{
-						this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+						this.apdat_.ExecEvent(51, null, null);
 					}
 					else
 					{
@@ -1870,11 +1870,11 @@ namespace form
 						// Events and forms are queued in the order shown, and the two forms get
 						// the second constructor argument 1.
 						this.formMan_.Pop();
-						this.apdat_.ExecEvent(TYPE_MENU_DEVELOP_FINISH, null, null);
+						this.apdat_.ExecEvent(37, null, null);
 						this.apdat_.Push(new SubForm(TYPE_MENU_SET, 1));
-						this.apdat_.ExecEvent(TYPE_MENU_DEVELOP, null, null);
+						this.apdat_.ExecEvent(36, null, null);
 						this.apdat_.Push(new SubForm(TYPE_CLERK_MANAGER, 1));
-						this.apdat_.ExecEvent(TYPE_MENU_GRAPH, null, null);
+						this.apdat_.ExecEvent(35, null, null);
 					}
 				}
 			}
@@ -1915,11 +1915,11 @@ namespace form
 					if (this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 					{
 						this.formMan_.Pop();
-						this.apdat_.ExecEvent(TYPE_MENUSTREN_UP, null, null);
+						this.apdat_.ExecEvent(44, null, null);
 						this.apdat_.Push(new SubForm(TYPE_MENU_SET, 1));
-						this.apdat_.ExecEvent(TYPE_MENU_DEVELOP, null, null);
+						this.apdat_.ExecEvent(36, null, null);
 						this.apdat_.Push(new SubForm(TYPE_CLERK_MANAGER, 1));
-						this.apdat_.ExecEvent(TYPE_MENUSTREN_FOODSELECT, null, null);
+						this.apdat_.ExecEvent(43, null, null);
 					}
 				}
 			}
@@ -1952,7 +1952,7 @@ namespace form
 				else if (this.frame_ >= FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V && this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 				{
 					this.formMan_.Pop();
-					this.apdat_.ExecEvent(TYPE_STORE_REPORT, null, null);
+					this.apdat_.ExecEvent(83, null, null);
 				}
 			}
 			else if (this.type_ == TYPE_MEDAL_INFO)

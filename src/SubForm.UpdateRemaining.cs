@@ -47,7 +47,7 @@ namespace form
                 if (!is_not)
                 {
                     man.Pop();
-                    apdat_.ExecEvent(TYPE_REFORM, null, null);
+                    apdat_.ExecEvent(72, null, null);
                     return true;
                 }
                 
@@ -86,7 +86,7 @@ namespace form
                     {
                         return base.Push(MakeDialog("それ以上所持できません"));
                     }
-                    apdat_.ExecEvent(TYPE_CLERK_LIST, null, null);
+                    apdat_.ExecEvent(71, null, null);
                     apdat_.SubMoney(price, MONEY_TYPE_SHOP);
                     Food.FindFood(food);
                     item[1]--;
