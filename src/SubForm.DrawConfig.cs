@@ -80,7 +80,7 @@ namespace form {
         /// </summary>
         private void DrawConfig_jp(Graphics g)
         {
-            int[] retBoxLTRB = DrawWindow(g, 210, 210, "設定", 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, WNDFLAG_BOX);
+            int[] retBoxLTRB = DrawWindow(g, 210, 210, "設定", 4, 4, 39, 80, WNDFLAG_BOX);
             // The name column starts 10 pixels inside the box. The choice area starts 65 pixels
             // further right and ends 15 pixels before the box's right edge, and every choice cell
             // and volume area below is placed between dx2 and right.
@@ -90,21 +90,20 @@ namespace form {
             int right = retBoxLTRB[WNDRET_BOX_RIGHT] - 15;
             for (int i = 0; i < CONFIG_NAMES.Length; i++)
             {
-                // The highlight behind a row name is TYPE_PAYSALARY wide for volume rows,
-                // TYPE_TABLE_CHANGE for orientation and report, and TYPE_MENU_DEVELOP otherwise.
-                // These constants are used here as FillRect widths.
-                int selectWidth = TYPE_MENU_DEVELOP;
+                // The highlight behind a row name is 54 pixels wide for volume rows, 48 for
+                // orientation and report, and 36 otherwise.
+                int selectWidth = 36;
                 if (i == CONFIG_BGM || i == CONFIG_SE)
                 {
-                    selectWidth = TYPE_PAYSALARY;
+                    selectWidth = 54;
                 }
                 else if (i == CONFIG_ORIENTATION)
                 {
-                    selectWidth = TYPE_TABLE_CHANGE;
+                    selectWidth = 48;
                 }
                 else if (i == CONFIG_REPORT)
                 {
-                    selectWidth = TYPE_TABLE_CHANGE;
+                    selectWidth = 48;
                 }
 
                 if (select_ == i)
@@ -302,12 +301,12 @@ namespace form {
         /// <summary>
         /// Follows the DrawConfig_jp layout but with the CONFIG_EN_* lists, 22-pixel rows and a box
         /// 10 pixels taller at 220. It has an extra currency row that shares the wider
-        /// TYPE_TABLE_CHANGE highlight with orientation, and here the report row keeps the default
+        /// 48-pixel highlight with orientation, and here the report row keeps the default
         /// width.
         /// </summary>
         private void DrawConfig_en(Graphics g)
         {
-            int[] retBoxLTRB = DrawWindow(g, 210, 220, LT("設定"), 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, WNDFLAG_BOX);
+            int[] retBoxLTRB = DrawWindow(g, 210, 220, LT("設定"), 4, 4, 39, 80, WNDFLAG_BOX);
             int dx = retBoxLTRB[WNDRET_BOX_LEFT] + 10;
             // Rows start one pixel higher than in the Japanese layout, and everything below uses
             // 22 instead of 24 for row height and spacing.
@@ -316,14 +315,14 @@ namespace form {
             int right = retBoxLTRB[WNDRET_BOX_RIGHT] - 15;
             for (int i = 0; i < CONFIG_EN_NAMES.Length; i++)
             {
-                int selectWidth = TYPE_MENU_DEVELOP;
+                int selectWidth = 36;
                 if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE)
                 {
-                    selectWidth = TYPE_PAYSALARY;
+                    selectWidth = 54;
                 }
                 else if (i == CONFIG_EN_CURRENCY || i == CONFIG_EN_ORIENTATION)
                 {
-                    selectWidth = TYPE_TABLE_CHANGE;
+                    selectWidth = 48;
                 }
 
                 if (select_ == i)
@@ -512,7 +511,7 @@ namespace form {
         /// </summary>
         private void DrawConfig_lang(Graphics g)
         {
-            int[] retBoxLTRB = DrawWindow(g, 210, 198, LT("設定"), 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, WNDFLAG_BOX);
+            int[] retBoxLTRB = DrawWindow(g, 210, 198, LT("設定"), 4, 4, 39, 80, WNDFLAG_BOX);
             int dx = retBoxLTRB[WNDRET_BOX_LEFT] + 10;
             int dy = retBoxLTRB[WNDRET_BOX_TOP] + 10 - 1;
             int dx2 = dx + 65;
@@ -526,16 +525,16 @@ namespace form {
                             if (i == CONFIG_EN_CURRENCY){
                                 dy -= 22;
                             } else {
-                int selectWidth = TYPE_MENU_DEVELOP;
+                int selectWidth = 36;
                 if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE)
                 {
-                    selectWidth = TYPE_PAYSALARY;
+                    selectWidth = 54;
                 }
                 else if (i == CONFIG_EN_ORIENTATION)
                 {
-                    // With currency gone, only orientation gets the TYPE_TABLE_CHANGE highlight
+                    // With currency gone, only orientation gets the 48-pixel highlight
                     // width here.
-                    selectWidth = TYPE_TABLE_CHANGE;
+                    selectWidth = 48;
                 }
 
                 if (select_ == i)

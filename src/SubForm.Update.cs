@@ -39,8 +39,8 @@ namespace form
 			}
 			this.jingle_ = -1;
 			this.apdat_.resCom_.seb[30].Frame();
-			this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Frame();
-			this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Frame();
+			this.apdat_.resCom_.seb[31].Frame();
+			this.apdat_.resCom_.seb[32].Frame();
 			tempDisp_human.frame = (tempDisp_human.frame + 1) % 2147483647;
 			this.apdat_.UpdateEffectSubWin();
 			this.UpdateEnExplainEf();
@@ -2125,7 +2125,7 @@ namespace form
 								this.apdat_.AddEffectMDevFinishEnMoney(0, moveFrames, showFrames, 201, baseY * 1000, velocity, acceleration, baseY * 1000, priceDiff);
 							}
 							this.apdat_.AddEffectMDevFinish(delayStep, moveFrames, showFrames - delayStep, 201, (baseY + 19) * 1000, velocity, acceleration, (baseY + 19) * 1000, tasteDiff);
-							this.apdat_.AddEffectMDevFinish(delayStep * 2, moveFrames, showFrames - delayStep * 2, 201, (baseY + TYPE_MDEV_MENU_SELECT) * 1000, velocity, acceleration, (baseY + TYPE_MDEV_MENU_SELECT) * 1000, charmDiff);
+							this.apdat_.AddEffectMDevFinish(delayStep * 2, moveFrames, showFrames - delayStep * 2, 201, (baseY + 38) * 1000, velocity, acceleration, (baseY + 38) * 1000, charmDiff);
 						}
 					}
 					else

@@ -445,7 +445,7 @@ namespace form
             {
                 ++frame_;
 
-                if (this.frame_ == TYPE_AREA_START)
+                if (this.frame_ == 50)
                 {
                     apdat_.PlaySe(SE_POPUP_ID);
                 }
@@ -455,7 +455,7 @@ namespace form
                 {
                     if (this.frame_ < anime_menuProvide[anime_menuProvide.Length - 1])
                     {
-                        if (this.frame_ <= TYPE_AREA_START)
+                        if (this.frame_ <= 50)
                         {
                             apdat_.PlaySe(SE_POPUP_ID);
                         }
