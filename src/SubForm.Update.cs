@@ -247,7 +247,7 @@ namespace form
 				{
 					if (this.dialog_.result_ == 0)
 					{
-						if (this.dialog_.dialogId_ == MENUSET_TOPINDEX)
+						if (this.dialog_.dialogId_ == 99)
 						{
 							this.dialog_ = null;
 						}
@@ -2059,7 +2059,7 @@ namespace form
 							if (data.PlayerData.menuDev_selectFood[n] != null)
 							{
 								data.Food food5 = data.PlayerData.menuDev_selectFood[n];
-								food5.haveNum_ = main.AppData.ClampMax(food5.haveNum_ + 1, MENUSET_TOPINDEX);
+								food5.haveNum_ = main.AppData.ClampMax(food5.haveNum_ + 1, 99);
 							}
 						}
 						this.p_data.ChMenuAndFoodNewMark();
@@ -2082,7 +2082,7 @@ namespace form
 								if (data.PlayerData.menuDev_selectFood[this.select_ - 2] != null)
 								{
 									data.Food food6 = data.PlayerData.menuDev_selectFood[this.select_ - 2];
-									food6.haveNum_ = main.AppData.ClampMax(food6.haveNum_ + 1, MENUSET_TOPINDEX);
+									food6.haveNum_ = main.AppData.ClampMax(food6.haveNum_ + 1, 99);
 									data.PlayerData.menuDev_selectFood[this.select_ - 2] = null;
 								}
 							}
@@ -2452,7 +2452,7 @@ namespace form
 						data.Food food9 = data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2];
 						if (food9 != null)
 						{
-							food9.haveNum_ = main.AppData.ClampMax(food9.haveNum_ + 1, MENUSET_TOPINDEX);
+							food9.haveNum_ = main.AppData.ClampMax(food9.haveNum_ + 1, 99);
 							data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2] = null;
 						}
 						return formManager.Pop();
@@ -2478,11 +2478,11 @@ namespace form
 							}
 							if (data.PlayerData.mdev_index == 2 && data.PlayerData.menuDev_selectFood[0] != null)
 							{
-								data.PlayerData.menuDev_selectFood[0].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[0].haveNum_ + 1, MENUSET_TOPINDEX);
+								data.PlayerData.menuDev_selectFood[0].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[0].haveNum_ + 1, 99);
 							}
 							else if (data.PlayerData.mdev_index == 3 && data.PlayerData.menuDev_selectFood[1] != null)
 							{
-								data.PlayerData.menuDev_selectFood[1].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[1].haveNum_ + 1, MENUSET_TOPINDEX);
+								data.PlayerData.menuDev_selectFood[1].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[1].haveNum_ + 1, 99);
 							}
 							food10.haveNum_--;
 							if (data.PlayerData.mdev_index == 2)

@@ -1424,7 +1424,7 @@ namespace form
 					int accel = (int)game.GameUtil.SetAStop(-5000f, moveTime / 2);
 					for (int i = 0; i < disp_v_nonSkill.Length; i++)
 					{
-						int x = MENUSET_TOPINDEX + i % 2 * 98;
+						int x = 99 + i % 2 * 98;
 						int y = 161 + i / 2 * 20;
 						this.apdat_.AddEffectMDevFinish(delayStep * i, moveTime, showTime - delayStep * i, x, y * 1000, velocity, accel, y * 1000, upValues[i]);
 					}

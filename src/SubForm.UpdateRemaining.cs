@@ -82,7 +82,7 @@ namespace form
                     {
                         return base.Push(MakeDialog("資金が足りません"));
                     }
-                    if (food.haveNum_ >= MENUSET_TOPINDEX)
+                    if (food.haveNum_ >= 99)
                     {
                         return base.Push(MakeDialog("それ以上所持できません"));
                     }
