@@ -625,11 +625,11 @@ namespace form
 							this.apdat_.SaveSystem();
 							this.apdat_.frmGame_.SetAllDraw();
 						}
-						catch (Exception exception2)
+						catch (Exception exception)
 						{
 							if (kairo.common.cfg.Config.PRINT)
 							{
-								Log.Info(exception2);
+								Log.Info(exception);
 							}
 							return base.Push(MakeDialog("セーブに失敗しました"));
 						}
@@ -687,13 +687,13 @@ namespace form
 						this.apdat_.SaveGame();
 						this.text_ = "ゲームセーブ完了";
 					}
-					catch (Exception exception3)
+					catch (Exception exception)
 					{
 						if (kairo.common.cfg.Config.PRINT)
 						{
-							Log.Info(exception3);
+							Log.Info(exception);
 						}
-						this.text_ = MyFormBase.LT("セーブに失敗しました【<0>】", (long)this.apdat_.saveLine_) + exception3;
+						this.text_ = MyFormBase.LT("セーブに失敗しました【<0>】", this.apdat_.saveLine_) + exception;
 					}
 					this.saveState_ = 2;
 				}
@@ -1947,16 +1947,16 @@ namespace form
 						data.Menu selectMenu = data.PlayerData.menuDev_selectMenu;
 						this.apdat_.ExecEvent(5, selectMenu.name_, null);
 						data.Food food = null;
-						data.Food food2 = null;
+						data.Food secondFood = null;
 						if (data.PlayerData.menuDev_selectFood[0] != null)
 						{
 							food = data.PlayerData.menuDev_selectFood[0];
 						}
 						if (data.PlayerData.menuDev_selectFood[1] != null)
 						{
-							food2 = data.PlayerData.menuDev_selectFood[1];
+							secondFood = data.PlayerData.menuDev_selectFood[1];
 						}
-						this.p_data.Start_developMenu(selectMenu, food, food2);
+						this.p_data.Start_developMenu(selectMenu, food, secondFood);
 						this.p_data.ChMenuAndFoodNewMark();
 						return true;
 					}
@@ -2022,13 +2022,13 @@ namespace form
 							}
 							if (data.PlayerData.menuDev_selectFood[0] != null)
 							{
-								data.Food food3 = data.PlayerData.menuDev_selectFood[0];
-								requiredPower += food3.star_;
+								data.Food selectFood = data.PlayerData.menuDev_selectFood[0];
+								requiredPower += selectFood.star_;
 							}
 							if (data.PlayerData.menuDev_selectFood[1] != null)
 							{
-								data.Food food4 = data.PlayerData.menuDev_selectFood[1];
-								requiredPower += food4.star_;
+								data.Food selectFood = data.PlayerData.menuDev_selectFood[1];
+								requiredPower += selectFood.star_;
 							}
 							if (clerkPower >= requiredPower)
 							{
@@ -2058,8 +2058,8 @@ namespace form
 						{
 							if (data.PlayerData.menuDev_selectFood[n] != null)
 							{
-								data.Food food5 = data.PlayerData.menuDev_selectFood[n];
-								food5.haveNum_ = main.AppData.ClampMax(food5.haveNum_ + 1, 99);
+								data.Food selectFood = data.PlayerData.menuDev_selectFood[n];
+								selectFood.haveNum_ = main.AppData.ClampMax(selectFood.haveNum_ + 1, 99);
 							}
 						}
 						this.p_data.ChMenuAndFoodNewMark();
@@ -2081,8 +2081,8 @@ namespace form
 							{
 								if (data.PlayerData.menuDev_selectFood[this.select_ - 2] != null)
 								{
-									data.Food food6 = data.PlayerData.menuDev_selectFood[this.select_ - 2];
-									food6.haveNum_ = main.AppData.ClampMax(food6.haveNum_ + 1, 99);
+									data.Food selectFood = data.PlayerData.menuDev_selectFood[this.select_ - 2];
+									selectFood.haveNum_ = main.AppData.ClampMax(selectFood.haveNum_ + 1, 99);
 									data.PlayerData.menuDev_selectFood[this.select_ - 2] = null;
 								}
 							}
@@ -2286,27 +2286,27 @@ namespace form
 				{
 					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				data.Menu menu2 = (data.Menu)global::data.Menu.subwin_disp[this.page_].ElementAt(this.select_);
-				if (this.DispEnExplain(menu2, null))
+				data.Menu menu = (data.Menu)global::data.Menu.subwin_disp[this.page_].ElementAt(this.select_);
+				if (this.DispEnExplain(menu, null))
 				{
 					return false;
 				}
 				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
-					if (menu2.haveNum_ > 0)
+					if (menu.haveNum_ > 0)
 					{
 						if (this.type_ == TYPE_MENU_SELECT)
 						{
-							global::data.Menu.SetMenuSet(this.p_data.now_store[global::data.Menu.menuSet_storeIndex], global::data.Menu.menuSet_index, menu2);
+							global::data.Menu.SetMenuSet(this.p_data.now_store[global::data.Menu.menuSet_storeIndex], global::data.Menu.menuSet_index, menu);
 							return formManager.Pop();
 						}
 						if (this.type_ == TYPE_MENUPROVIDE)
 						{
-							menu2.haveNum_ = main.AppData.ClampMin(menu2.haveNum_ - 1, 0);
-							menu2.new_ = false;
+							menu.haveNum_ = main.AppData.ClampMin(menu.haveNum_ - 1, 0);
+							menu.new_ = false;
 							SubForm provideMainForm = new SubForm(TYPE_MENUPROVIDE_MAIN);
 							provideMainForm.clerkData_index = this.clerkData_index;
-							provideMainForm.menu_index = menu2.id_;
+							provideMainForm.menu_index = menu.id_;
 							return base.Push(provideMainForm);
 						}
 					}
@@ -2320,13 +2320,13 @@ namespace form
 			{
 				this.frame_++;
 				this.frame2_++;
-				data.Menu menu3 = null;
+				data.Menu setMenu = null;
 				int setMenuId = this.p_data.now_store[global::data.Menu.menuSet_storeIndex].menu_set[global::data.Menu.menuSet_index];
 				if (setMenuId != -1)
 				{
-					menu3 = this.apdat_.menu_[setMenuId];
+					setMenu = this.apdat_.menu_[setMenuId];
 				}
-				data.Food food7 = this.apdat_.food_[global::data.Menu.menuStren_foodId];
+				data.Food strenFood = this.apdat_.food_[global::data.Menu.menuStren_foodId];
 				if (this.frame_ < this.anime_strenFinish[6])
 				{
 					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
@@ -2352,22 +2352,22 @@ namespace form
 					{
 						if (this.frame_ == this.anime_strenFinish[5])
 						{
-							int priceDiff = data.PlayerData.menu_stren.GetMenuPrice() - menu3.GetMenuPrice();
-							int tasteDiff = data.PlayerData.menu_stren.menu_taste_ / 1000 - menu3.menu_taste_ / 1000;
-							int charmDiff = data.PlayerData.menu_stren.menu_charm_ / 1000 - menu3.menu_charm_ / 1000;
+							int priceDiff = data.PlayerData.menu_stren.GetMenuPrice() - setMenu.GetMenuPrice();
+							int tasteDiff = data.PlayerData.menu_stren.menu_taste_ / 1000 - setMenu.menu_taste_ / 1000;
+							int charmDiff = data.PlayerData.menu_stren.menu_charm_ / 1000 - setMenu.menu_charm_ / 1000;
 							bool sameGrade = true;
-							int menuPGrade = global::data.Menu.GetPriceGrade(menu3.GetMenuPrice());
-							if (menuPGrade != global::data.Menu.GetPriceGrade(menu3.GetMenuPrice() + priceDiff))
+							int menuPGrade = global::data.Menu.GetPriceGrade(setMenu.GetMenuPrice());
+							if (menuPGrade != global::data.Menu.GetPriceGrade(setMenu.GetMenuPrice() + priceDiff))
 							{
 								sameGrade = false;
 							}
-							menuPGrade = global::data.Menu.GetMenuPGrade(menu3.menu_taste_);
-							if (menuPGrade != global::data.Menu.GetMenuPGrade(menu3.menu_taste_ + tasteDiff))
+							menuPGrade = global::data.Menu.GetMenuPGrade(setMenu.menu_taste_);
+							if (menuPGrade != global::data.Menu.GetMenuPGrade(setMenu.menu_taste_ + tasteDiff))
 							{
 								sameGrade = false;
 							}
-							menuPGrade = global::data.Menu.GetMenuPGrade(menu3.menu_charm_);
-							if (menuPGrade != global::data.Menu.GetMenuPGrade(menu3.menu_charm_ + charmDiff))
+							menuPGrade = global::data.Menu.GetMenuPGrade(setMenu.menu_charm_);
+							if (menuPGrade != global::data.Menu.GetMenuPGrade(setMenu.menu_charm_ + charmDiff))
 							{
 								sameGrade = false;
 							}
@@ -2386,10 +2386,10 @@ namespace form
 						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 						{
 							formManager.Pop();
-							global::data.Menu.MstrenEnd_setValue(data.PlayerData.menu_stren, menu3, true, food7);
-							if (menu3.v_param_[7] == 100 && menu3.v_param_[4] == 100 && menu3.v_param_[5] == 100 && !this.apdat_.CheckAlreadyEvent(193))
+							global::data.Menu.MstrenEnd_setValue(data.PlayerData.menu_stren, setMenu, true, strenFood);
+							if (setMenu.v_param_[7] == 100 && setMenu.v_param_[4] == 100 && setMenu.v_param_[5] == 100 && !this.apdat_.CheckAlreadyEvent(193))
 							{
-								this.apdat_.ExecEvent(193, menu3.name_, null);
+								this.apdat_.ExecEvent(193, setMenu.name_, null);
 							}
 						}
 						else if (this.apdat_.IsPushSoftLabel(2))
@@ -2439,8 +2439,8 @@ namespace form
 				int foodId = ((java.lang.JInteger)global::data.Menu.subwin_disp[this.page_].ElementAt(this.select_)).IntValue();
 				if (foodId != -1)
 				{
-					data.Food food8 = this.apdat_.food_[foodId];
-					if (this.DispEnExplain(null, food8))
+					data.Food food = this.apdat_.food_[foodId];
+					if (this.DispEnExplain(null, food))
 					{
 						return false;
 					}
@@ -2449,16 +2449,16 @@ namespace form
 				{
 					if (foodId == -1)
 					{
-						data.Food food9 = data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2];
-						if (food9 != null)
+						data.Food selectFood = data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2];
+						if (selectFood != null)
 						{
-							food9.haveNum_ = main.AppData.ClampMax(food9.haveNum_ + 1, 99);
+							selectFood.haveNum_ = main.AppData.ClampMax(selectFood.haveNum_ + 1, 99);
 							data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2] = null;
 						}
 						return formManager.Pop();
 					}
-					data.Food food10 = this.apdat_.food_[foodId];
-					if (food10.haveNum_ > 0)
+					data.Food food = this.apdat_.food_[foodId];
+					if (food.haveNum_ > 0)
 					{
 						if (this.type_ == TYPE_MDEV_FOOD_SELECT)
 						{
@@ -2484,22 +2484,22 @@ namespace form
 							{
 								data.PlayerData.menuDev_selectFood[1].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[1].haveNum_ + 1, 99);
 							}
-							food10.haveNum_--;
+							food.haveNum_--;
 							if (data.PlayerData.mdev_index == 2)
 							{
-								data.PlayerData.menuDev_selectFood[0] = food10;
+								data.PlayerData.menuDev_selectFood[0] = food;
 							}
 							else
 							{
-								data.PlayerData.menuDev_selectFood[1] = food10;
+								data.PlayerData.menuDev_selectFood[1] = food;
 							}
 							formManager.Pop();
 						}
 						else if (this.type_ == TYPE_MENUSTREN_FOODSELECT)
 						{
-							food10.haveNum_--;
-							global::data.Menu.menuStren_foodId = food10.id_;
-							food10.new_ = false;
+							food.haveNum_--;
+							global::data.Menu.menuStren_foodId = food.id_;
+							food.new_ = false;
 							return base.Push(new SubForm(TYPE_MENUSTREN_UP));
 						}
 					}
