@@ -138,7 +138,7 @@ namespace form {
                 if (i == CONFIG_BGM || i == CONFIG_SE)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString((long)n, dx2 - 12, dy, 4);
+                    g.DrawString(n, dx2 - 12, dy, 4);
                     // A volume row draws its current value and registers three areas. The first
                     // runs from _touch_dx to dx2 + 20 and the second starts at right - 20; both
                     // carry the row tag but different ExtendValues. The third is a drag strip from
@@ -355,7 +355,7 @@ namespace form {
                 if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString((long)n, dx2 - 12, dy, 4);
+                    g.DrawString(n, dx2 - 12, dy, 4);
                     surface.GameView.AddTouch(g, 21, _touch_dx, dy - 6, dx2 + 20 - _touch_dx, 22, 131072 | i, TouchOption.Create().ExtendValues(65552));
                     surface.GameView.AddTouch(g, 20, right - 20, dy - 6, 240, 22, 131072 | i, TouchOption.Create().ExtendValues(65554));
                     surface.GameView.AddTouch(g, 19, dx2 + 25, dy - 6, right - dx2 - 50, 22, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + dx2 + 25, g.GetOriginY(), right - dx2 - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
@@ -573,7 +573,7 @@ namespace form {
                 if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE)
                 {
                     g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString((long)n, dx2 - 12, dy, 4);
+                    g.DrawString(n, dx2 - 12, dy, 4);
                     surface.GameView.AddTouch(g, 21, _touch_dx, dy - 6, dx2 + 20 - _touch_dx, 22, 131072 | i, TouchOption.Create().ExtendValues(65552));
                     surface.GameView.AddTouch(g, 20, right - 20, dy - 6, 240, 22, 131072 | i, TouchOption.Create().ExtendValues(65554));
                     surface.GameView.AddTouch(g, 19, dx2 + 25, dy - 6, right - dx2 - 50, 22, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + dx2 + 25, g.GetOriginY(), right - dx2 - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));

@@ -704,7 +704,7 @@ namespace form
 					if (buyId != -1)
 					{
 						FurnitureSet buySet = this.apdat_.furnitureSet_[buyId];
-						this.dialog_ = MakeDialog(LT("<0>を購入しますか<br>購入費：<1>", buySet.name_ + "\t" + YEN("円", (long)buySet.cost_)), BUTTONSTR_HAI_IIE);
+						this.dialog_ = MakeDialog(LT("<0>を購入しますか<br>購入費：<1>", buySet.name_ + "\t" + YEN("円", buySet.cost_)), BUTTONSTR_HAI_IIE);
 						this.dialog_.value1_ = 2;
 						return base.Push(this.dialog_);
 					}

@@ -394,7 +394,7 @@ namespace form
                                 String stateData = "nothing";
                                 Property sysSave_ = apdat_.sysSave_;
                                 int Type = 0;
-                                if (((PropertyBase)sysSave_).bins[Type].Length > 0)
+                                if (sysSave_.bins[Type].Length > 0)
                                 {
                                     stateData = "done";
                                 }
