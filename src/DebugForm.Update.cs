@@ -133,9 +133,9 @@ namespace form
 			case 6:
 			case 7:
 			case 8:
-				// CH_ID_LAYOUT は {床, 壁, レジ}, ary1 は {床, レジ, 壁} の順
+				// CH_ID_LAYOUT は {床, 壁, レジ}, layout_v は {床, レジ, 壁} の順
 				int k = row - 6;
-				java.util.Vector layouts = (java.util.Vector)ary1.ElementAt(k == 0 ? 0 : 3 - k);
+				java.util.Vector layouts = (java.util.Vector)layout_v.ElementAt(k == 0 ? 0 : 3 - k);
 				if (add != 0 && layouts.Size() > 0)
 				{
 					int j = 0;

@@ -59,7 +59,7 @@ namespace form
 		
 		private int guest_script_index;
 		
-		private java.util.Vector ary1;
+		private java.util.Vector layout_v;
 		
 		private int CH_ID_ALLFIND_CLERK, CH_ID_ALLFIND_FSET, CH_ID_ALLFIND_FS, CH_ID_ALLFIND_FS_TRESURE, CH_ID_ALLFIND_MENU, CH_ID_ALLFIND_FOOD, CH_ID_ALLFIND_JOB, CH_ID_ALLFIND_GUEST;
 		
@@ -120,7 +120,7 @@ namespace form
 				CH_ID_LAYOUT[1] = c0.root_wall_;
 				CH_ID_LAYOUT[2] = c0.root_regi_;
 			}
-			ary1 = new java.util.Vector();
+			layout_v = new java.util.Vector();
 			for (int i = 0; i < 3; i++)
 			{
 				java.util.Vector layouts = new java.util.Vector();
@@ -131,7 +131,7 @@ namespace form
 						layouts.AddElement(apdat_.layout_[j]);
 					}
 				}
-				ary1.AddElement(layouts);
+				layout_v.AddElement(layouts);
 			}
 			state_ = 23;
 			mode = MODE_PARAM;
