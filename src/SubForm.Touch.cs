@@ -117,14 +117,14 @@ namespace form
                         int value = tc.value & 65535;
                         page_ = (value - 100) / 10;
                         int position = (value - 100) % 10;
-                        int num = ((Vector)ary1.ElementAt(page_)).Size();
+                        int layoutCount = ((Vector)ary1.ElementAt(page_)).Size();
                         if (position == 0)
                         {
-                            p_data.reform_index[page_] = (p_data.reform_index[page_] + num - 1) % num;
+                            p_data.reform_index[page_] = (p_data.reform_index[page_] + layoutCount - 1) % layoutCount;
                         }
                         else if (position == 1)
                         {
-                            p_data.reform_index[page_] = (p_data.reform_index[page_] + 1) % num;
+                            p_data.reform_index[page_] = (p_data.reform_index[page_] + 1) % layoutCount;
                         }
                         surface.TouchEffect effect = view_.AddEffect(0, tc.paintX, tc.paintY, (position == 0) ? 2 : 3, tc);
                         if (position == 0)
