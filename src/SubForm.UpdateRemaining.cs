@@ -20,7 +20,7 @@ namespace form
         private const int SE_POPUP_ID = 13;
         private const int MONEY_TYPE_SHOP = 4;
 
-        new private bool Update3()
+        private bool UpdateRemainingWindows()
         {
             FormManager man = FormManager.GetInstance();
             
@@ -47,7 +47,7 @@ namespace form
                 if (!is_not)
                 {
                     man.Pop();
-                    apdat_.ExecEvent(TYPE_REFORM, null, null);
+                    apdat_.ExecEvent(72, null, null);
                     return true;
                 }
                 
@@ -82,11 +82,11 @@ namespace form
                     {
                         return base.Push(MakeDialog("資金が足りません"));
                     }
-                    if (food.haveNum_ >= MENUSET_TOPINDEX)
+                    if (food.haveNum_ >= 99)
                     {
                         return base.Push(MakeDialog("それ以上所持できません"));
                     }
-                    apdat_.ExecEvent(TYPE_CLERK_LIST, null, null);
+                    apdat_.ExecEvent(71, null, null);
                     apdat_.SubMoney(price, MONEY_TYPE_SHOP);
                     Food.FindFood(food);
                     item[1]--;
@@ -394,7 +394,7 @@ namespace form
                                 String stateData = "nothing";
                                 Property sysSave_ = apdat_.sysSave_;
                                 int Type = 0;
-                                if (((PropertyBase)sysSave_).bins[Type].Length > 0)
+                                if (sysSave_.bins[Type].Length > 0)
                                 {
                                     stateData = "done";
                                 }
@@ -445,7 +445,7 @@ namespace form
             {
                 ++frame_;
 
-                if (this.frame_ == TYPE_AREA_START)
+                if (this.frame_ == 50)
                 {
                     apdat_.PlaySe(SE_POPUP_ID);
                 }
@@ -455,7 +455,7 @@ namespace form
                 {
                     if (this.frame_ < anime_menuProvide[anime_menuProvide.Length - 1])
                     {
-                        if (this.frame_ <= TYPE_AREA_START)
+                        if (this.frame_ <= 50)
                         {
                             apdat_.PlaySe(SE_POPUP_ID);
                         }

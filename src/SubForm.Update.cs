@@ -39,8 +39,8 @@ namespace form
 			}
 			this.jingle_ = -1;
 			this.apdat_.resCom_.seb[30].Frame();
-			this.apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Frame();
-			this.apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Frame();
+			this.apdat_.resCom_.seb[31].Frame();
+			this.apdat_.resCom_.seb[32].Frame();
 			tempDisp_human.frame = (tempDisp_human.frame + 1) % 2147483647;
 			this.apdat_.UpdateEffectSubWin();
 			this.UpdateEnExplainEf();
@@ -54,7 +54,7 @@ namespace form
 				{
 					this.select_ = (this.select_ - 1 + this.selectButtons_.Length) % this.selectButtons_.Length;
 				}
-				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.result_ = this.select_;
 					DebugUtil.ShowMsg("jump TYPE_UPDATE_DIALOG!");
@@ -71,7 +71,7 @@ namespace form
 				{
 					this.select_ = (this.select_ - 1 + this.selectButtons_.Length) % this.selectButtons_.Length;
 				}
-				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				else if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.result_ = this.select_;
 					formManager.Pop();
@@ -247,7 +247,7 @@ namespace form
 				{
 					if (this.dialog_.result_ == 0)
 					{
-						if (this.dialog_.dialogId_ == MENUSET_TOPINDEX)
+						if (this.dialog_.dialogId_ == 99)
 						{
 							this.dialog_ = null;
 						}
@@ -405,7 +405,7 @@ namespace form
 			else if (this.type_ == 0)
 			{
 				this.textLay_.Frame();
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.textLay_.IsEnd())
 					{
@@ -454,7 +454,7 @@ namespace form
 					}
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ < 60)
 					{
@@ -625,11 +625,11 @@ namespace form
 							this.apdat_.SaveSystem();
 							this.apdat_.frmGame_.SetAllDraw();
 						}
-						catch (Exception exception2)
+						catch (Exception exception)
 						{
 							if (kairo.common.cfg.Config.PRINT)
 							{
-								Log.Info(exception2);
+								Log.Info(exception);
 							}
 							return base.Push(MakeDialog("セーブに失敗しました"));
 						}
@@ -687,13 +687,13 @@ namespace form
 						this.apdat_.SaveGame();
 						this.text_ = "ゲームセーブ完了";
 					}
-					catch (Exception exception3)
+					catch (Exception exception)
 					{
 						if (kairo.common.cfg.Config.PRINT)
 						{
-							Log.Info(exception3);
+							Log.Info(exception);
 						}
-						this.text_ = MyFormBase.LT("セーブに失敗しました【<0>】", (long)this.apdat_.saveLine_) + exception3;
+						this.text_ = MyFormBase.LT("セーブに失敗しました【<0>】", this.apdat_.saveLine_) + exception;
 					}
 					this.saveState_ = 2;
 				}
@@ -713,7 +713,7 @@ namespace form
 				{
 					this.page_ = (this.page_ + 1 + this.pagesNum_) % this.pagesNum_;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.page_++;
 					if (this.page_ >= this.pagesNum_)
@@ -744,7 +744,7 @@ namespace form
 				this.formMan_.DrawAllForms();
 				if (this.frame_ > 3)
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						formManager.Pop();
 					}
@@ -786,7 +786,7 @@ namespace form
 						}
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					formManager.Pop();
 				}
@@ -803,7 +803,7 @@ namespace form
 			else if (this.type_ == 24 || this.type_ == 25)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.type_ == 24)
 					{
@@ -864,7 +864,7 @@ namespace form
 								{
 									this.apdat_.ExecEvent(185, null, null);
 								}
-								SubForm talkForm = this.apdat_.ExecEvent(TYPE_CLERK_ALL, clerkData.name_, null);
+								SubForm talkForm = this.apdat_.ExecEvent(33, clerkData.name_, null);
 								talkForm.humanCharaIndex_ = clerkData.id_ + 1000;
 								this.p_data.AddNewClerk(clerkData.id_);
 								this.p_data.SetClerkRestroomToStore(clerkData);
@@ -1012,7 +1012,7 @@ namespace form
 						this.SetClerkWindowData(this.type_);
 						this.page_ = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.page_ == 0)
 						{
@@ -1028,7 +1028,7 @@ namespace form
 						{
 							if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 							{
-								this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+								this.apdat_.ExecEvent(51, null, null);
 							}
 							else
 							{
@@ -1107,12 +1107,12 @@ namespace form
 						this.SetClerkWindowData(this.type_);
 						this.page_ = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						data.ManagePlan plan = this.apdat_.mplan_[this.mplan_index];
 						if (plan.task_ == 8)
 						{
-							this.apdat_.ExecEvent(TYPE_CLERK_SKILL_SELECT, clerkData.name_, null);
+							this.apdat_.ExecEvent(32, clerkData.name_, null);
 							this.apdat_.frmMiniGame_.clerkData_index = clerkData.id_;
 							this.apdat_.frmMiniGame_.mplan_index = plan.id_;
 							base.Push(this.apdat_.frmMiniGame_);
@@ -1147,7 +1147,7 @@ namespace form
 						this.SetClerkWindowData(this.type_);
 						this.page_ = 0;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.page_ == 0)
 						{
@@ -1159,7 +1159,7 @@ namespace form
 						{
 							if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 							{
-								this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+								this.apdat_.ExecEvent(51, null, null);
 								return true;
 							}
 							this.p_data.clerk_skillSet_index = this.select_;
@@ -1260,7 +1260,7 @@ namespace form
 				}
 				else
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.page_ == 0)
 						{
@@ -1272,7 +1272,7 @@ namespace form
 						{
 							if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 							{
-								this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+								this.apdat_.ExecEvent(51, null, null);
 								return true;
 							}
 							this.p_data.clerk_skillSet_index = this.select_;
@@ -1601,7 +1601,7 @@ namespace form
 				{
 					targetClerkId = ((java.lang.JInteger)this.p_data.clerks_stock.ElementAt(this.select_)).IntValue();
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page2_ == 1 || this.page2_ == 2 || this.page2_ == 5)
 					{
@@ -1760,7 +1760,7 @@ namespace form
 				{
 					this.page_ = (this.page_ + 1) % jobCount;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (job.temp_possibleJobChange || data.Job.JOBCHANGE_ALLOK)
 					{
@@ -1772,7 +1772,7 @@ namespace form
 							SubForm setSkillForm = new SubForm(TYPE_JOB_CHANGE_SETSKILL);
 							setSkillForm.clerkData_index = this.clerkData_index;
 							this.apdat_.Push(setSkillForm);
-							this.apdat_.ExecEvent(TYPE_MENU_SET, null, null);
+							this.apdat_.ExecEvent(41, null, null);
 							SubForm jobChangeForm = new SubForm(TYPE_JOB_CHANGE);
 							jobChangeForm.clerkData_index = this.clerkData_index;
 							jobChangeForm.job_index = job.id_;
@@ -1781,7 +1781,7 @@ namespace form
 					}
 					else
 					{
-						this.apdat_.ExecEvent(TYPE_PAYSALARY, null, null);
+						this.apdat_.ExecEvent(54, null, null);
 					}
 				}
 				else if (this.apdat_.IsPushSoftLabel(2))
@@ -1811,7 +1811,7 @@ namespace form
 					}
 					else
 					{
-						this.apdat_.ExecEvent(TYPE_CLERK_MANAGER, null, null);
+						this.apdat_.ExecEvent(29, null, null);
 					}
 				}
 			}
@@ -1852,7 +1852,7 @@ namespace form
 					this.textLay_.SetText(skill.explain_);
 					this.textLay_.Flush();
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					data.ClerkData skillClerk = this.apdat_.clerkData_[this.clerkData_index];
 					int equipSkillId = ((java.lang.JInteger)this.ary1.ElementAt(this.select_)).IntValue();
@@ -1913,7 +1913,7 @@ namespace form
 						this.scrollValue_ = this.value1_ - visibleRows + 1;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					SubForm menuSelectForm = new SubForm(TYPE_MENU_SELECT);
 					return base.Push(menuSelectForm);
@@ -1926,7 +1926,7 @@ namespace form
 			else if (this.type_ == TYPE_MENU_GRAPH)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					formManager.Pop();
 				}
@@ -1947,16 +1947,16 @@ namespace form
 						data.Menu selectMenu = data.PlayerData.menuDev_selectMenu;
 						this.apdat_.ExecEvent(5, selectMenu.name_, null);
 						data.Food food = null;
-						data.Food food2 = null;
+						data.Food secondFood = null;
 						if (data.PlayerData.menuDev_selectFood[0] != null)
 						{
 							food = data.PlayerData.menuDev_selectFood[0];
 						}
 						if (data.PlayerData.menuDev_selectFood[1] != null)
 						{
-							food2 = data.PlayerData.menuDev_selectFood[1];
+							secondFood = data.PlayerData.menuDev_selectFood[1];
 						}
-						this.p_data.Start_developMenu(selectMenu, food, food2);
+						this.p_data.Start_developMenu(selectMenu, food, secondFood);
 						this.p_data.ChMenuAndFoodNewMark();
 						return true;
 					}
@@ -1985,7 +1985,7 @@ namespace form
 						this.select_ = (this.select_ + 1) % rowCount;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page_ == 0)
 					{
@@ -2022,13 +2022,13 @@ namespace form
 							}
 							if (data.PlayerData.menuDev_selectFood[0] != null)
 							{
-								data.Food food3 = data.PlayerData.menuDev_selectFood[0];
-								requiredPower += food3.star_;
+								data.Food selectFood = data.PlayerData.menuDev_selectFood[0];
+								requiredPower += selectFood.star_;
 							}
 							if (data.PlayerData.menuDev_selectFood[1] != null)
 							{
-								data.Food food4 = data.PlayerData.menuDev_selectFood[1];
-								requiredPower += food4.star_;
+								data.Food selectFood = data.PlayerData.menuDev_selectFood[1];
+								requiredPower += selectFood.star_;
 							}
 							if (clerkPower >= requiredPower)
 							{
@@ -2041,7 +2041,7 @@ namespace form
 							}
 							else
 							{
-								this.apdat_.ExecEvent(TYPE_PAYSALARY_LIST, null, null);
+								this.apdat_.ExecEvent(55, null, null);
 							}
 						}
 					}
@@ -2058,8 +2058,8 @@ namespace form
 						{
 							if (data.PlayerData.menuDev_selectFood[n] != null)
 							{
-								data.Food food5 = data.PlayerData.menuDev_selectFood[n];
-								food5.haveNum_ = main.AppData.ClampMax(food5.haveNum_ + 1, MENUSET_TOPINDEX);
+								data.Food selectFood = data.PlayerData.menuDev_selectFood[n];
+								selectFood.haveNum_ = main.AppData.ClampMax(selectFood.haveNum_ + 1, 99);
 							}
 						}
 						this.p_data.ChMenuAndFoodNewMark();
@@ -2081,8 +2081,8 @@ namespace form
 							{
 								if (data.PlayerData.menuDev_selectFood[this.select_ - 2] != null)
 								{
-									data.Food food6 = data.PlayerData.menuDev_selectFood[this.select_ - 2];
-									food6.haveNum_ = main.AppData.ClampMax(food6.haveNum_ + 1, MENUSET_TOPINDEX);
+									data.Food selectFood = data.PlayerData.menuDev_selectFood[this.select_ - 2];
+									selectFood.haveNum_ = main.AppData.ClampMax(selectFood.haveNum_ + 1, 99);
 									data.PlayerData.menuDev_selectFood[this.select_ - 2] = null;
 								}
 							}
@@ -2125,7 +2125,7 @@ namespace form
 								this.apdat_.AddEffectMDevFinishEnMoney(0, moveFrames, showFrames, 201, baseY * 1000, velocity, acceleration, baseY * 1000, priceDiff);
 							}
 							this.apdat_.AddEffectMDevFinish(delayStep, moveFrames, showFrames - delayStep, 201, (baseY + 19) * 1000, velocity, acceleration, (baseY + 19) * 1000, tasteDiff);
-							this.apdat_.AddEffectMDevFinish(delayStep * 2, moveFrames, showFrames - delayStep * 2, 201, (baseY + TYPE_MDEV_MENU_SELECT) * 1000, velocity, acceleration, (baseY + TYPE_MDEV_MENU_SELECT) * 1000, charmDiff);
+							this.apdat_.AddEffectMDevFinish(delayStep * 2, moveFrames, showFrames - delayStep * 2, 201, (baseY + 38) * 1000, velocity, acceleration, (baseY + 38) * 1000, charmDiff);
 						}
 					}
 					else
@@ -2140,7 +2140,7 @@ namespace form
 							this.page_ = 1;
 							this.p_data.SetMDevGraphParam(data.PlayerData.develFinsh_menu, data.PlayerData.develFinsh_menu);
 						}
-						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 						{
 							data.PlayerData.ChangeStudyState(0);
 							formManager.Pop();
@@ -2207,7 +2207,7 @@ namespace form
 				{
 					return false;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.type_ == TYPE_MDEV_MENU_SELECT)
 					{
@@ -2286,27 +2286,27 @@ namespace form
 				{
 					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				data.Menu menu2 = (data.Menu)global::data.Menu.subwin_disp[this.page_].ElementAt(this.select_);
-				if (this.DispEnExplain(menu2, null))
+				data.Menu menu = (data.Menu)global::data.Menu.subwin_disp[this.page_].ElementAt(this.select_);
+				if (this.DispEnExplain(menu, null))
 				{
 					return false;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
-					if (menu2.haveNum_ > 0)
+					if (menu.haveNum_ > 0)
 					{
 						if (this.type_ == TYPE_MENU_SELECT)
 						{
-							global::data.Menu.SetMenuSet(this.p_data.now_store[global::data.Menu.menuSet_storeIndex], global::data.Menu.menuSet_index, menu2);
+							global::data.Menu.SetMenuSet(this.p_data.now_store[global::data.Menu.menuSet_storeIndex], global::data.Menu.menuSet_index, menu);
 							return formManager.Pop();
 						}
 						if (this.type_ == TYPE_MENUPROVIDE)
 						{
-							menu2.haveNum_ = main.AppData.ClampMin(menu2.haveNum_ - 1, 0);
-							menu2.new_ = false;
+							menu.haveNum_ = main.AppData.ClampMin(menu.haveNum_ - 1, 0);
+							menu.new_ = false;
 							SubForm provideMainForm = new SubForm(TYPE_MENUPROVIDE_MAIN);
 							provideMainForm.clerkData_index = this.clerkData_index;
-							provideMainForm.menu_index = menu2.id_;
+							provideMainForm.menu_index = menu.id_;
 							return base.Push(provideMainForm);
 						}
 					}
@@ -2320,16 +2320,16 @@ namespace form
 			{
 				this.frame_++;
 				this.frame2_++;
-				data.Menu menu3 = null;
+				data.Menu setMenu = null;
 				int setMenuId = this.p_data.now_store[global::data.Menu.menuSet_storeIndex].menu_set[global::data.Menu.menuSet_index];
 				if (setMenuId != -1)
 				{
-					menu3 = this.apdat_.menu_[setMenuId];
+					setMenu = this.apdat_.menu_[setMenuId];
 				}
-				data.Food food7 = this.apdat_.food_[global::data.Menu.menuStren_foodId];
+				data.Food strenFood = this.apdat_.food_[global::data.Menu.menuStren_foodId];
 				if (this.frame_ < this.anime_strenFinish[6])
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.frame_ <= 25)
 						{
@@ -2352,22 +2352,22 @@ namespace form
 					{
 						if (this.frame_ == this.anime_strenFinish[5])
 						{
-							int priceDiff = data.PlayerData.menu_stren.GetMenuPrice() - menu3.GetMenuPrice();
-							int tasteDiff = data.PlayerData.menu_stren.menu_taste_ / 1000 - menu3.menu_taste_ / 1000;
-							int charmDiff = data.PlayerData.menu_stren.menu_charm_ / 1000 - menu3.menu_charm_ / 1000;
+							int priceDiff = data.PlayerData.menu_stren.GetMenuPrice() - setMenu.GetMenuPrice();
+							int tasteDiff = data.PlayerData.menu_stren.menu_taste_ / 1000 - setMenu.menu_taste_ / 1000;
+							int charmDiff = data.PlayerData.menu_stren.menu_charm_ / 1000 - setMenu.menu_charm_ / 1000;
 							bool sameGrade = true;
-							int menuPGrade = global::data.Menu.GetPriceGrade(menu3.GetMenuPrice());
-							if (menuPGrade != global::data.Menu.GetPriceGrade(menu3.GetMenuPrice() + priceDiff))
+							int menuPGrade = global::data.Menu.GetPriceGrade(setMenu.GetMenuPrice());
+							if (menuPGrade != global::data.Menu.GetPriceGrade(setMenu.GetMenuPrice() + priceDiff))
 							{
 								sameGrade = false;
 							}
-							menuPGrade = global::data.Menu.GetMenuPGrade(menu3.menu_taste_);
-							if (menuPGrade != global::data.Menu.GetMenuPGrade(menu3.menu_taste_ + tasteDiff))
+							menuPGrade = global::data.Menu.GetMenuPGrade(setMenu.menu_taste_);
+							if (menuPGrade != global::data.Menu.GetMenuPGrade(setMenu.menu_taste_ + tasteDiff))
 							{
 								sameGrade = false;
 							}
-							menuPGrade = global::data.Menu.GetMenuPGrade(menu3.menu_charm_);
-							if (menuPGrade != global::data.Menu.GetMenuPGrade(menu3.menu_charm_ + charmDiff))
+							menuPGrade = global::data.Menu.GetMenuPGrade(setMenu.menu_charm_);
+							if (menuPGrade != global::data.Menu.GetMenuPGrade(setMenu.menu_charm_ + charmDiff))
 							{
 								sameGrade = false;
 							}
@@ -2383,13 +2383,13 @@ namespace form
 						{
 							this.page_ = 0;
 						}
-						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 						{
 							formManager.Pop();
-							global::data.Menu.MstrenEnd_setValue(data.PlayerData.menu_stren, menu3, true, food7);
-							if (menu3.v_param_[7] == 100 && menu3.v_param_[4] == 100 && menu3.v_param_[5] == 100 && !this.apdat_.CheckAlreadyEvent(193))
+							global::data.Menu.MstrenEnd_setValue(data.PlayerData.menu_stren, setMenu, true, strenFood);
+							if (setMenu.v_param_[7] == 100 && setMenu.v_param_[4] == 100 && setMenu.v_param_[5] == 100 && !this.apdat_.CheckAlreadyEvent(193))
 							{
-								this.apdat_.ExecEvent(193, menu3.name_, null);
+								this.apdat_.ExecEvent(193, setMenu.name_, null);
 							}
 						}
 						else if (this.apdat_.IsPushSoftLabel(2))
@@ -2439,26 +2439,26 @@ namespace form
 				int foodId = ((java.lang.JInteger)global::data.Menu.subwin_disp[this.page_].ElementAt(this.select_)).IntValue();
 				if (foodId != -1)
 				{
-					data.Food food8 = this.apdat_.food_[foodId];
-					if (this.DispEnExplain(null, food8))
+					data.Food food = this.apdat_.food_[foodId];
+					if (this.DispEnExplain(null, food))
 					{
 						return false;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (foodId == -1)
 					{
-						data.Food food9 = data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2];
-						if (food9 != null)
+						data.Food selectFood = data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2];
+						if (selectFood != null)
 						{
-							food9.haveNum_ = main.AppData.ClampMax(food9.haveNum_ + 1, MENUSET_TOPINDEX);
+							selectFood.haveNum_ = main.AppData.ClampMax(selectFood.haveNum_ + 1, 99);
 							data.PlayerData.menuDev_selectFood[data.PlayerData.mdev_index - 2] = null;
 						}
 						return formManager.Pop();
 					}
-					data.Food food10 = this.apdat_.food_[foodId];
-					if (food10.haveNum_ > 0)
+					data.Food food = this.apdat_.food_[foodId];
+					if (food.haveNum_ > 0)
 					{
 						if (this.type_ == TYPE_MDEV_FOOD_SELECT)
 						{
@@ -2478,28 +2478,28 @@ namespace form
 							}
 							if (data.PlayerData.mdev_index == 2 && data.PlayerData.menuDev_selectFood[0] != null)
 							{
-								data.PlayerData.menuDev_selectFood[0].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[0].haveNum_ + 1, MENUSET_TOPINDEX);
+								data.PlayerData.menuDev_selectFood[0].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[0].haveNum_ + 1, 99);
 							}
 							else if (data.PlayerData.mdev_index == 3 && data.PlayerData.menuDev_selectFood[1] != null)
 							{
-								data.PlayerData.menuDev_selectFood[1].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[1].haveNum_ + 1, MENUSET_TOPINDEX);
+								data.PlayerData.menuDev_selectFood[1].haveNum_ = main.AppData.ClampMax(data.PlayerData.menuDev_selectFood[1].haveNum_ + 1, 99);
 							}
-							food10.haveNum_--;
+							food.haveNum_--;
 							if (data.PlayerData.mdev_index == 2)
 							{
-								data.PlayerData.menuDev_selectFood[0] = food10;
+								data.PlayerData.menuDev_selectFood[0] = food;
 							}
 							else
 							{
-								data.PlayerData.menuDev_selectFood[1] = food10;
+								data.PlayerData.menuDev_selectFood[1] = food;
 							}
 							formManager.Pop();
 						}
 						else if (this.type_ == TYPE_MENUSTREN_FOODSELECT)
 						{
-							food10.haveNum_--;
-							global::data.Menu.menuStren_foodId = food10.id_;
-							food10.new_ = false;
+							food.haveNum_--;
+							global::data.Menu.menuStren_foodId = food.id_;
+							food.new_ = false;
 							return base.Push(new SubForm(TYPE_MENUSTREN_UP));
 						}
 					}
@@ -2533,7 +2533,7 @@ namespace form
 				{
 					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					this.p_data.menuDev_scrollValue[0] = this.scrollValue_;
 					data.PlayerData.menuDev_selectClerk = this.apdat_.clerkData_[((java.lang.JInteger)global::data.Menu.subwin_disp[0].ElementAt(this.select_)).IntValue()];
@@ -2546,7 +2546,7 @@ namespace form
 			}
 			else
 			{
-				return this.Update2();
+				return this.UpdateManagementWindows();
 			}
 			return true;
 		}

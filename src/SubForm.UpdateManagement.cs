@@ -1,6 +1,6 @@
 /*
  * Runs one frame of input and timed logic for a pop-up SubForm, choosing the behaviour from type_
- * and handing every other type except TYPE_CLERK_JOBOFFER to Update3. Each branch advances frame_,
+ * and handing every other type except TYPE_CLERK_JOBOFFER to UpdateRemainingWindows. Each branch advances frame_,
  * reads cursor and confirm keys from canvas_ and soft labels from apdat_, and moves between
  * screens by pushing child forms or dialogs and popping itself through FormManager. A pushed
  * dialog or child form stays in dialog_ or subForm_, and its result_ is checked on a later update
@@ -22,7 +22,7 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		private bool Update2()
+		private bool UpdateManagementWindows()
 		{
 			FormManager instance = FormManager.GetInstance();
 			// Menu setup. On page_ 0 a cursor moves over the current store's menu_set slots, three
@@ -109,8 +109,8 @@ namespace form
 					}
 				}
 				// Confirm is a pulse of key 1048576. In DEBUG_CMD builds, holding the key state
-				// TYPE_GET_GUEST also confirms. Every branch below repeats the same test.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				// 64 also confirms. Every branch below repeats the same test.
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
 					{
@@ -132,13 +132,13 @@ namespace form
 					else if (this.page_ == 1)
 					{
 						// page_ is reset before the push, so this form is back on the grid when
-						// the child closes. Entry 0 runs the TYPE_GET_NEWMENU event and opens food
+						// the child closes. Entry 0 runs event 65 and opens food
 						// selection, entry 1 opens menu selection, and entry 2 opens the
 						// information screen.
 						this.page_ = 0;
 						if (this.select_ == 0)
 						{
-							this.apdat_.ExecEvent(TYPE_GET_NEWMENU, null, null);
+							this.apdat_.ExecEvent(65, null, null);
 							return base.Push(new SubForm(TYPE_MENUSTREN_FOODSELECT));
 						}
 						if (this.select_ == 1)
@@ -274,7 +274,7 @@ namespace form
 						data.Menu.menuSet_index = (data.Menu.menuSet_index + 1 + menuCount) % menuCount;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
 					{
@@ -308,7 +308,7 @@ namespace form
 				// SelectMoveStoreIndexUpDown.
 				this.frame_++;
 				this.select_ = p_data.SelectMoveStoreIndexUpDown(this.select_);
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					Store store = p_data.now_store[this.select_];
 					if (store == null)
@@ -317,7 +317,7 @@ namespace form
 					}
 					// A null slot is ignored. A store with no acting instruction (-1) opens the
 					// instruction list for that slot. A store already running one gets the
-					// TYPE_TABLE_CHANGE event with the one-based slot and the plan name joined by
+					// event 48 with the one-based slot and the plan name joined by
 					// a tab; select_ 0 and plan name N give "1\tN".
 					if (store.acting_leaderInstructId_ == -1)
 					{
@@ -326,7 +326,7 @@ namespace form
 						return base.Push(studyForm);
 					}
 					ManagePlan managePlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
-					this.apdat_.ExecEvent(TYPE_TABLE_CHANGE, (this.select_ + 1) + "\t" + managePlan.name_, null);
+					this.apdat_.ExecEvent(48, (this.select_ + 1) + "\t" + managePlan.name_, null);
 					return true;
 				}
 				else if (this.apdat_.IsPushSoftLabel(2))
@@ -437,7 +437,7 @@ namespace form
 				// returned, it is pushed with this slot and the plan id, and the commit waits for
 				// its result_. When none is returned, the plan is decided at once, with the same
 				// results 1 and 2 as above.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					ManagePlan decidedPlan = (ManagePlan)this.ary1.ElementAt(this.select_);
 					decidedPlan.new_ = false;
@@ -499,7 +499,7 @@ namespace form
 					this.dialog_ = null;
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					SubForm changeForm = new SubForm(TYPE_TABLE_CHANGE);
 					changeForm.setMath_index = this.setMath_index;
@@ -608,7 +608,7 @@ namespace form
 				}
 				// Confirm without a dialog. Id -1 asks to store the current set away and does
 				// nothing on an empty table.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					SetMath targetMath = this.apdat_.GetMaps()[this.apdat_.GetNowStoreIndex()].setmath_node[this.setMath_index];
 					int selectedId = ((JInteger)this.ary1.ElementAt(this.select_)).IntValue();
@@ -704,7 +704,7 @@ namespace form
 					if (buyId != -1)
 					{
 						FurnitureSet buySet = this.apdat_.furnitureSet_[buyId];
-						this.dialog_ = MakeDialog(LT("<0>を購入しますか<br>購入費：<1>", buySet.name_ + "\t" + YEN("円", (long)buySet.cost_)), BUTTONSTR_HAI_IIE);
+						this.dialog_ = MakeDialog(LT("<0>を購入しますか<br>購入費：<1>", buySet.name_ + "\t" + YEN("円", buySet.cost_)), BUTTONSTR_HAI_IIE);
 						this.dialog_.value1_ = 2;
 						return base.Push(this.dialog_);
 					}
@@ -714,7 +714,7 @@ namespace form
 			{
 				// Notice screens up to TYPE_TVNEWS only close: confirm and soft label 2 both pop.
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -726,7 +726,7 @@ namespace form
 			else if (this.type_ == TYPE_AREA_START)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -738,7 +738,7 @@ namespace form
 			else if (this.type_ == TYPE_TVNEWS)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -758,7 +758,7 @@ namespace form
 				{
 					return true;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					// In TYPE_AREA_INFO, page_ holds a store id and mplan_index the plan being set
 					// up. The loop finds the now_store slot whose store has that id, and
@@ -796,7 +796,7 @@ namespace form
 								Store store = this.apdat_.store_[this.page_];
 								if (store.extend_num >= 2)
 								{
-									this.apdat_.ExecEvent(TYPE_STORE_INFO_TOP, null, null);
+									this.apdat_.ExecEvent(84, null, null);
 									return true;
 								}
 								if (store.acting_leaderInstructId_ != -1)
@@ -804,7 +804,7 @@ namespace form
 									ManagePlan actingPlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
 									if (actingPlan.task_ == 4)
 									{
-										this.apdat_.ExecEvent(TYPE_GUEST_STOREEVA, null, null);
+										this.apdat_.ExecEvent(85, null, null);
 										return true;
 									}
 								}
@@ -833,14 +833,14 @@ namespace form
 							}
 							else
 							{
-								this.apdat_.ExecEvent(TYPE_RECIPE_GET, null, null);
+								this.apdat_.ExecEvent(81, null, null);
 							}
 						}
 						else if (storeIndex != -1)
 						{
 							// Any other plan on a store already held gets an event carrying the
 							// one-based slot as text; slot 1 gives "2".
-							this.apdat_.ExecEvent(TYPE_AREA_INFO, storeIndex + 1 + string.Empty, null);
+							this.apdat_.ExecEvent(52, storeIndex + 1 + string.Empty, null);
 						}
 						else
 						{
@@ -890,7 +890,7 @@ namespace form
 				// Two entries. Entry 0 charges GetSalaryPay through SubMoney(pay, 2), calls
 				// ResetClerkWorkMonthNum, pops and then runs the salary event. Entry 1 opens
 				// TYPE_CLERK_ALL on page_ 2. This screen checks no soft label.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.select_ == 0)
 					{
@@ -919,7 +919,7 @@ namespace form
 				{
 					this.select_ = (this.select_ + 1) % 2;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -970,7 +970,7 @@ namespace form
 				// through SubMoney(cost, 4), and its id and GetMeterIndex are stored in p_data for
 				// the search. After the place event runs and every new_ flag is cleared, the main
 				// search form is pushed and the result of base.Pop() is returned.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					FoodSeach selectedPlace = (FoodSeach)this.ary1.ElementAt(this.select_);
 					if (selectedPlace.cost_ > this.apdat_.save_.lngs[0])
@@ -1007,11 +1007,11 @@ namespace form
 				{
 					updateCount = 2;
 				}
-				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_CLERK_SKILL_SELECT))
+				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(32))
 				{
 					updateCount = 20;
 				}
-				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST))
+				else if (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64))
 				{
 					updateCount = 10;
 				}
@@ -1019,7 +1019,7 @@ namespace form
 				{
 					p_data.Update_fs();
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					// Confirm ends the search only once fs_end is 2. It pops, runs
 					// EVENTID_187_LOCATION_RET if not already run, calls End_fs and plays BGM 1.
@@ -1062,7 +1062,7 @@ namespace form
 				{
 					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1074,7 +1074,7 @@ namespace form
 			else if (this.type_ == TYPE_MASKCLERK)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1094,7 +1094,7 @@ namespace form
 				{
 					Store.SetPopularEvaFromSubForm(this.page_);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1172,19 +1172,19 @@ namespace form
 						this.select_ = (this.select_ + 4 + 8) % 8;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.select_ != MENUSET_TOPINDEX)
 					{
 						// The guest is guest_[8 * generation.id_ + select_], so generation id 2
-						// and select_ 5 give 21. state_ 0 runs the TYPE_NEW_DISH event instead of
+						// and select_ 5 give 21. state_ 0 runs event 69 instead of
 						// opening the guest. Any other state pushes form type 25 with the guest
 						// id.
 						Generation generation = this.apdat_.generation_[this.page_];
 						Guest guest = this.apdat_.guest_[8 * generation.id_ + this.select_];
 						if (guest.state_ == 0)
 						{
-							this.apdat_.ExecEvent(TYPE_NEW_DISH, null, null);
+							this.apdat_.ExecEvent(69, null, null);
 						}
 						else
 						{
@@ -1240,7 +1240,7 @@ namespace form
 				// Confirm on a category row jumps to the confirm row. On the confirm row the three
 				// chosen costs are summed and checked against lngs[0] first, so the dialog for a
 				// cost above the funds appears even when the choice matches the store.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.page_ < 3)
 					{
@@ -1292,7 +1292,7 @@ namespace form
 							}
 							if (unchanged)
 							{
-								this.apdat_.ExecEvent(TYPE_SETLAYOUT, null, null);
+								this.apdat_.ExecEvent(62, null, null);
 							}
 							else
 							{
@@ -1330,7 +1330,7 @@ namespace form
 					this.apdat_.PlayJingle(10);
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ >= this.anime_getTable[this.anime_getTable.Length - 1])
 					{
@@ -1350,7 +1350,7 @@ namespace form
 					this.apdat_.PlayJingle(10);
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ >= this.anime_getTable[this.anime_getTable.Length - 1])
 					{
@@ -1370,7 +1370,7 @@ namespace form
 					this.apdat_.PlayJingle(10);
 				}
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.frame_ >= this.anime_getTable[this.anime_getTable.Length - 1])
 					{
@@ -1424,7 +1424,7 @@ namespace form
 					int accel = (int)game.GameUtil.SetAStop(-5000f, moveTime / 2);
 					for (int i = 0; i < disp_v_nonSkill.Length; i++)
 					{
-						int x = MENUSET_TOPINDEX + i % 2 * 98;
+						int x = 99 + i % 2 * 98;
 						int y = 161 + i / 2 * 20;
 						this.apdat_.AddEffectMDevFinish(delayStep * i, moveTime, showTime - delayStep * i, x, y * 1000, velocity, accel, y * 1000, upValues[i]);
 					}
@@ -1436,8 +1436,8 @@ namespace form
 				}
 				// After the animation, confirm pops. The flag checked on job_ depends on jobInfo_:
 				// 4 for jobInfo_ 1, and 2 otherwise. When BitUtil.Check reports that flag unset,
-				// the TYPE_AREA_INFO_FROM_M event runs.
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				// event 53 runs.
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 					bool hasFlag = false;
@@ -1454,7 +1454,7 @@ namespace form
 					}
 					if (!hasFlag)
 					{
-						this.apdat_.ExecEvent(TYPE_AREA_INFO_FROM_M, null, null);
+						this.apdat_.ExecEvent(53, null, null);
 					}
 				}
 			}
@@ -1484,11 +1484,11 @@ namespace form
 				{
 					this.select_ = (this.select_ + 1) % slotCount;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					if (this.select_ == 0 && clerkData.job_.learn_skillId[0] != -1)
 					{
-						this.apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+						this.apdat_.ExecEvent(51, null, null);
 					}
 					else
 					{
@@ -1558,7 +1558,7 @@ namespace form
 					// Confirm while the text is not at IsEnd calls Flush; only a confirm after
 					// IsEnd moves on to page_ 2.
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1573,7 +1573,7 @@ namespace form
 				else if (this.page_ == 1)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1595,7 +1595,7 @@ namespace form
 					{
 						this.select_ = (this.select_ + 1) % 2;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.select_ == 0)
 						{
@@ -1680,7 +1680,7 @@ namespace form
 				if (this.page_ == 0)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1707,7 +1707,7 @@ namespace form
 				else if (this.page_ == 1)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1730,7 +1730,7 @@ namespace form
 				else if (this.page_ == 2)
 				{
 					this.textLay_.Frame();
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						if (this.textLay_.IsEnd())
 						{
@@ -1759,7 +1759,7 @@ namespace form
 					this.page_ = 1;
 					p_data.SetMDevGraphParam(newMenu, newMenu);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					data.PlayerData.ChangeStudyState(0);
 					this.formMan_.Pop();
@@ -1768,7 +1768,7 @@ namespace form
 			else if (this.type_ == TYPE_CLERK_LIST)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1870,11 +1870,11 @@ namespace form
 						// Events and forms are queued in the order shown, and the two forms get
 						// the second constructor argument 1.
 						this.formMan_.Pop();
-						this.apdat_.ExecEvent(TYPE_MENU_DEVELOP_FINISH, null, null);
+						this.apdat_.ExecEvent(37, null, null);
 						this.apdat_.Push(new SubForm(TYPE_MENU_SET, 1));
-						this.apdat_.ExecEvent(TYPE_MENU_DEVELOP, null, null);
+						this.apdat_.ExecEvent(36, null, null);
 						this.apdat_.Push(new SubForm(TYPE_CLERK_MANAGER, 1));
-						this.apdat_.ExecEvent(TYPE_MENU_GRAPH, null, null);
+						this.apdat_.ExecEvent(35, null, null);
 					}
 				}
 			}
@@ -1915,11 +1915,11 @@ namespace form
 					if (this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 					{
 						this.formMan_.Pop();
-						this.apdat_.ExecEvent(TYPE_MENUSTREN_UP, null, null);
+						this.apdat_.ExecEvent(44, null, null);
 						this.apdat_.Push(new SubForm(TYPE_MENU_SET, 1));
-						this.apdat_.ExecEvent(TYPE_MENU_DEVELOP, null, null);
+						this.apdat_.ExecEvent(36, null, null);
 						this.apdat_.Push(new SubForm(TYPE_CLERK_MANAGER, 1));
-						this.apdat_.ExecEvent(TYPE_MENUSTREN_FOODSELECT, null, null);
+						this.apdat_.ExecEvent(43, null, null);
 					}
 				}
 			}
@@ -1952,13 +1952,13 @@ namespace form
 				else if (this.frame_ >= FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V && this.frame_ == FADE_TIME_V + FADE_TIME_WAIT + FADE_TIME_V + NEWOPEN_WAIT)
 				{
 					this.formMan_.Pop();
-					this.apdat_.ExecEvent(TYPE_STORE_REPORT, null, null);
+					this.apdat_.ExecEvent(83, null, null);
 				}
 			}
 			else if (this.type_ == TYPE_MEDAL_INFO)
 			{
 				this.frame_++;
-				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 				{
 					instance.Pop();
 				}
@@ -1974,7 +1974,7 @@ namespace form
 				this.frame_++;
 				if (this.frame_ > 3)
 				{
-					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					if (this.canvas_.CheckKeyPulse(1048576) || (kairo.common.cfg.Config.DEBUG_CMD && this.canvas_.CheckKeyState(64)))
 					{
 						instance.Pop();
 					}
@@ -1986,9 +1986,9 @@ namespace form
 			}
 			else if (this.type_ != TYPE_CLERK_JOBOFFER)
 			{
-				// Every other type goes to Update3. TYPE_CLERK_JOBOFFER is excluded, so it does
+				// Every other type goes to UpdateRemainingWindows. TYPE_CLERK_JOBOFFER is excluded, so it does
 				// nothing in this method and returns true.
-				this.Update3();
+				this.UpdateRemainingWindows();
 			}
 			return true;
 		}
