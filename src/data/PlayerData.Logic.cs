@@ -669,7 +669,7 @@ namespace data
             Menu menu = AppData.GetInstance().menu_[recipe.new_menu_];
             menu.state_ = 1;
             menu.new_ = true;
-            menu.haveNum_ = AppData.ClampMax(menu.haveNum_ + 1, SubForm.MENUSET_TOPINDEX);
+            menu.haveNum_ = AppData.ClampMax(menu.haveNum_ + 1, 99);
             menu.menu_taste_ = pd.study_pt_taste;
             menu.menu_charm_ = pd.study_pt_charm;
         }
@@ -842,7 +842,7 @@ namespace data
                 else if (item[0] == 1)
                 {
                     Menu menu = ap.menu_[item[1]];
-                    menu.haveNum_ = AppData.ClampMax(menu.haveNum_ + 1, SubForm.MENUSET_TOPINDEX);
+                    menu.haveNum_ = AppData.ClampMax(menu.haveNum_ + 1, 99);
                     menu.state_ = 1;
                     menu.new_ = true;
                 }
