@@ -12,16 +12,16 @@ namespace data
         static readonly int[] SKILL_UP = { 20, 20, 20, 2 };
 
         /// <summary>
-        /// 職業 p0 に就いたときの能力 (スキルを除く). 基本の能力 param_ にその職業の倍率 (%) を掛け,
+        /// 職業 job に就いたときの能力 (スキルを除く). 基本の能力 param_ にその職業の倍率 (%) を掛け,
         /// その職業のレベル 2 から 1 つごとに倍率を 10% 足し, ごちそうで上がった分 bonus_up を足す.
         /// </summary>
-        public int[] GetDispValue(global::data.Job p0)
+        public int[] GetDispValue(global::data.Job job)
         {
-            int lv = main.AppData.ClampMin(job_lv_[p0.id_], 1);
+            int lv = main.AppData.ClampMin(job_lv_[job.id_], 1);
             int[] value = new int[4];
             for (int i = 0; i < value.Length; i++)
             {
-                value[i] = param_[i] * p0.clerkParam_rate_[i] * (100 + (lv - 1) * LV_RATE) / 10000;
+                value[i] = param_[i] * job.clerkParam_rate_[i] * (100 + (lv - 1) * LV_RATE) / 10000;
                 if (i < bonus_up.Length)
                 {
                     value[i] += bonus_up[i];
@@ -31,9 +31,9 @@ namespace data
             return value;
         }
 
-        /// <summary>分類 p0 のスキルのうち, この店員が覚えたいちばん高いレベルのものの id (無ければ -1).
+        /// <summary>分類 category のスキルのうち, この店員が覚えたいちばん高いレベルのものの id (無ければ -1).
         /// 覚えたスキルは, 就いたことのある職業ごとに learn_skillId の先頭からその職業のレベルの数だけ.</summary>
-        public int GetSkillIdFromCategory(int p0)
+        public int GetSkillIdFromCategory(int category)
         {
             main.AppData ap = main.AppData.GetInstance();
             int skillId = -1;
@@ -42,7 +42,7 @@ namespace data
                 int[] learn = ap.job_[j].learn_skillId;
                 for (int k = 0; k < job_lv_[j] && k < learn.Length; k++)
                 {
-                    if (learn[k] == -1 || ap.skill_[learn[k]].category_ != p0)
+                    if (learn[k] == -1 || ap.skill_[learn[k]].category_ != category)
                     {
                         continue;
                     }
@@ -78,17 +78,17 @@ namespace data
         }
 
         /// <summary>
-        /// 職業 p0 に就く. はじめての職業はレベル 1 になり, 固有スキル (learn_skillId[0]) があれば枠 0 に入る
+        /// 職業 jobId に就く. はじめての職業はレベル 1 になり, 固有スキル (learn_skillId[0]) があれば枠 0 に入る
         /// (同じ分類のスキルがほかの枠にあれば外す). 能力を求め直す.
         /// </summary>
-        public void SetJob(int p0)
+        public void SetJob(int jobId)
         {
             main.AppData ap = main.AppData.GetInstance();
-            job_ = ap.job_[p0];
-            job_id_ = p0;
-            if (job_lv_[p0] == 0)
+            job_ = ap.job_[jobId];
+            job_id_ = jobId;
+            if (job_lv_[jobId] == 0)
             {
-                job_lv_[p0] = 1;
+                job_lv_[jobId] = 1;
             }
             int fixedSkill = job_.learn_skillId[0];
             if (fixedSkill != -1)

@@ -2,10 +2,10 @@ namespace data
 {
     public partial class FurnitureSet
     {
-        /// <summary>テーブルセット p0 が人気の世代を人気の高い順に 3 つ (足りない分は -1).</summary>
-        public static int[] GetGenerationAry(global::data.FurnitureSet p0)
+        /// <summary>テーブルセット furnitureSet が人気の世代を人気の高い順に 3 つ (足りない分は -1).</summary>
+        public static int[] GetGenerationAry(global::data.FurnitureSet furnitureSet)
         {
-            return GetGenerationAry(p0.popular_, 3);
+            return GetGenerationAry(furnitureSet.popular_, 3);
         }
 
         /// <summary>popular (世代ごとの人気) が 0 より大きい世代を人気の高い順に num 個 (足りない分は -1).</summary>

@@ -12,11 +12,11 @@ namespace data
         }
 
         /// <summary>
-        /// 店 p0 (now_store の番号) でこの計画を実施する. 1: 決定, 2: 資金が足りない.
+        /// 店 storeIndex (now_store の番号) でこの計画を実施する. 1: 決定, 2: 資金が足りない.
         /// 改装・出店・移転・拡張 (task 2, 3, 4, 12) は選択の画面ですでに払っているので, それ以外の計画だけ cost_ を払う.
         /// 店はこの計画を実施中になり, 残りカウント acting_cnt は term_ * 3 * 3600 / 24 から始まる.
         /// </summary>
-        public int DecideLeaderInstruct(int p0)
+        public int DecideLeaderInstruct(int storeIndex)
         {
             main.AppData ap = main.AppData.GetInstance();
             if (OptionFormType() == -1)
@@ -27,7 +27,7 @@ namespace data
                 }
                 ap.SubMoney(cost_, 3);
             }
-            global::data.PlayerData.GetInstance().now_store[p0].acting_leaderInstructId_ = id_;
+            global::data.PlayerData.GetInstance().now_store[storeIndex].acting_leaderInstructId_ = id_;
             acting_cnt = term_ * 3 * 3600 / 24;
             ChangeState(STATE_ACTING);
             return 1;

@@ -24,13 +24,13 @@ namespace data
         static readonly int[] PRICE_BORDER = { 500, 1000, 2000, 5000, 10000 };
 
         /// <summary>
-        /// 料理 p0 を食材 p2, p3 (null は無し) で作ったときの完成予想を p1 に入れる.
+        /// 料理 menu を食材 food1, food2 (null は無し) で作ったときの完成予想を finish に入れる.
         /// 食材ごとに相性 COMPATIBILITY_MENUFOOD で, その分類の要素と味が星の数だけ増減し, 要素の増減が魅力になる.
         /// </summary>
-        public static void CreateFinishMenu(global::data.Menu p0, global::data.Menu p1, global::data.Food p2, global::data.Food p3)
+        public static void CreateFinishMenu(global::data.Menu menu, global::data.Menu finish, global::data.Food food1, global::data.Food food2)
         {
-            Copy(p0, p1);
-            global::data.Food[] foods = { p2, p3 };
+            Copy(menu, finish);
+            global::data.Food[] foods = { food1, food2 };
             for (int i = 0; i < foods.Length; i++)
             {
                 global::data.Food food = foods[i];
@@ -38,82 +38,82 @@ namespace data
                 {
                     continue;
                 }
-                int match = COMPATIBILITY_MENUFOOD[p0.id_][food.id_];
+                int match = COMPATIBILITY_MENUFOOD[menu.id_][food.id_];
                 int element = FOOD_ELEMENT[food.category_ % FOOD_ELEMENT.Length];
-                int up = AddElement(p1, element, food.star_ * ELEMENT_UP[match]);
+                int up = AddElement(finish, element, food.star_ * ELEMENT_UP[match]);
                 // 抜群の組み合わせはカリスマも上がる
                 if (match == 0)
                 {
-                    up += AddElement(p1, 7, food.star_ * 2);
+                    up += AddElement(finish, 7, food.star_ * 2);
                 }
-                p1.menu_taste_ = main.AppData.Clamp(p1.menu_taste_ + food.star_ * TASTE_UP[match] * 1000, 0, PARAM_MAX);
-                p1.menu_charm_ = main.AppData.Clamp(p1.menu_charm_ + up * CHARM_PER_ELEMENT, 0, PARAM_MAX);
+                finish.menu_taste_ = main.AppData.Clamp(finish.menu_taste_ + food.star_ * TASTE_UP[match] * 1000, 0, PARAM_MAX);
+                finish.menu_charm_ = main.AppData.Clamp(finish.menu_charm_ + up * CHARM_PER_ELEMENT, 0, PARAM_MAX);
             }
         }
 
-        /// <summary>強化: 料理 p0 に食材 p2 を 1 つ加えた結果を p1 に入れる.</summary>
-        public static void CreateFinishMenuStren(global::data.Menu p0, global::data.Menu p1, global::data.Food p2)
+        /// <summary>強化: 料理 menu に食材 food を 1 つ加えた結果を finish に入れる.</summary>
+        public static void CreateFinishMenuStren(global::data.Menu menu, global::data.Menu finish, global::data.Food food)
         {
-            CreateFinishMenu(p0, p1, p2, null);
+            CreateFinishMenu(menu, finish, food, null);
         }
 
-        /// <summary>開発の完成品 p1 を作る: 完成予想に, 研究で決まった味と魅力 (study_pt_taste/charm) を入れる.</summary>
-        public static void CookStart_setValue(global::data.Menu p0, global::data.Menu p1, global::data.Food p2, global::data.Food p3)
+        /// <summary>開発の完成品 finish を作る: 完成予想に, 研究で決まった味と魅力 (study_pt_taste/charm) を入れる.</summary>
+        public static void CookStart_setValue(global::data.Menu menu, global::data.Menu finish, global::data.Food food1, global::data.Food food2)
         {
-            CreateFinishMenu(p0, p1, p2, p3);
+            CreateFinishMenu(menu, finish, food1, food2);
             global::data.PlayerData pd = global::data.PlayerData.GetInstance();
-            p1.menu_taste_ = pd.study_pt_taste;
-            p1.menu_charm_ = pd.study_pt_charm;
+            finish.menu_taste_ = pd.study_pt_taste;
+            finish.menu_charm_ = pd.study_pt_charm;
         }
 
-        /// <summary>完成品 p0 の要素を料理 p1 に移す. p2 なら味と魅力も移す.</summary>
-        public static void CookEnd_setValue(global::data.Menu p0, global::data.Menu p1, bool p2)
+        /// <summary>完成品 finish の要素を料理 menu に移す. withTaste なら味と魅力も移す.</summary>
+        public static void CookEnd_setValue(global::data.Menu finish, global::data.Menu menu, bool withTaste)
         {
-            p1.v_param_ = (int[])p0.v_param_.Clone();
-            if (p2)
+            menu.v_param_ = (int[])finish.v_param_.Clone();
+            if (withTaste)
             {
-                p1.menu_taste_ = p0.menu_taste_;
-                p1.menu_charm_ = p0.menu_charm_;
+                menu.menu_taste_ = finish.menu_taste_;
+                menu.menu_charm_ = finish.menu_charm_;
             }
         }
 
-        /// <summary>強化の結果 p0 を料理 p1 に移す (食材 p3 は強化の画面で使い終わっている).</summary>
-        public static void MstrenEnd_setValue(global::data.Menu p0, global::data.Menu p1, bool p2, global::data.Food p3)
+        /// <summary>強化の結果 finish を料理 menu に移す (食材 food は強化の画面で使い終わっている).</summary>
+        public static void MstrenEnd_setValue(global::data.Menu finish, global::data.Menu menu, bool withTaste, global::data.Food food)
         {
-            CookEnd_setValue(p0, p1, p2);
+            CookEnd_setValue(finish, menu, withTaste);
         }
 
-        /// <summary>店 p0 のメニュー枠 p1 に料理 p2 を置く. 料理は在庫から 1 つ減り, 前に置いてあった料理は在庫に戻る.</summary>
-        public static void SetMenuSet(global::data.Store p0, int p1, global::data.Menu p2)
+        /// <summary>店 store のメニュー枠 slot に料理 menu を置く. 料理は在庫から 1 つ減り, 前に置いてあった料理は在庫に戻る.</summary>
+        public static void SetMenuSet(global::data.Store store, int slot, global::data.Menu menu)
         {
-            RemoveMenuSet(p0, p1);
-            p0.menu_set[p1] = p2.id_;
-            p2.haveNum_--;
-            p2.new_ = false;
+            RemoveMenuSet(store, slot);
+            store.menu_set[slot] = menu.id_;
+            menu.haveNum_--;
+            menu.new_ = false;
         }
 
-        /// <summary>店 p0 のメニュー枠 p1 を空き (99) にし, 置いてあった料理を在庫に戻す.</summary>
-        public static void RemoveMenuSet(global::data.Store p0, int p1)
+        /// <summary>店 store のメニュー枠 slot を空き (99) にし, 置いてあった料理を在庫に戻す.</summary>
+        public static void RemoveMenuSet(global::data.Store store, int slot)
         {
-            int menuId = p0.menu_set[p1];
+            int menuId = store.menu_set[slot];
             if (menuId == form.SubForm.MENUSET_TOPINDEX)
             {
                 return;
             }
             main.AppData.GetInstance().menu_[menuId].haveNum_++;
-            p0.menu_set[p1] = form.SubForm.MENUSET_TOPINDEX;
+            store.menu_set[slot] = form.SubForm.MENUSET_TOPINDEX;
         }
 
         /// <summary>
-        /// 店員に料理 p0 をごちそうしたときの効果を MENUPROVIDE_UPPARAM {種類, 上げる量, 0} に入れる.
+        /// 店員に料理 menu をごちそうしたときの効果を MENUPROVIDE_UPPARAM {種類, 上げる量, 0} に入れる.
         /// 種類は料理のいちばん強い要素で決まる (健康・量は速度, 頭脳・食感は調理, 香り・豪華・カリスマは魅力, 珍しさは経験値).
         /// </summary>
-        public static void SetMenuProvideData(global::data.Menu p0)
+        public static void SetMenuProvideData(global::data.Menu menu)
         {
             int top = 0;
-            for (int i = 1; i < p0.v_param_.Length; i++)
+            for (int i = 1; i < menu.v_param_.Length; i++)
             {
-                if (p0.v_param_[i] > p0.v_param_[top])
+                if (menu.v_param_[i] > menu.v_param_[top])
                 {
                     top = i;
                 }
@@ -123,25 +123,25 @@ namespace data
             int amount;
             if (kind == 0)
             {
-                amount = p0.GetMenuPrice() / 10;
+                amount = menu.GetMenuPrice() / 10;
             }
             else
             {
-                amount = p0.rank_ + p0.menu_taste_ / 20000;
+                amount = menu.rank_ + menu.menu_taste_ / 20000;
             }
             MENUPROVIDE_UPPARAM = new int[] { kind, amount, 0 };
         }
 
         /// <summary>味・魅力 (1000 倍の値) の評価 0 ～ 5.</summary>
-        public static int GetMenuPGrade(int p0)
+        public static int GetMenuPGrade(int value)
         {
-            return GetGrade(p0 / 1000, PGRADE_BORDER);
+            return GetGrade(value / 1000, PGRADE_BORDER);
         }
 
         /// <summary>値段 (円) の評価 0 ～ 5.</summary>
-        public static int GetPriceGrade(int p0)
+        public static int GetPriceGrade(int price)
         {
-            return GetGrade(p0, PRICE_BORDER);
+            return GetGrade(price, PRICE_BORDER);
         }
 
         /// <summary>値段: 100 円に, (味 + 魅力) の 2 乗 × (星の数 + 1) / 3 円を足す.</summary>

@@ -16,14 +16,14 @@ namespace data
         public int[] param_ = new int[4];
 
         /// <summary>
-        /// 店 p0 (now_store の番号) の世代ごとの人気 generation_eva を作る.
+        /// 店 storeIndex (now_store の番号) の世代ごとの人気 generation_eva を作る.
         /// [0] は地域人口, [1] は店舗人気 (置いてあるテーブルセットの人気 × 2 と, 店の床・レジ・壁のレイアウトの人気 × 3 の合計, 100 まで).
         /// </summary>
-        public static void SetPopularEvaFromSubForm(int p0)
+        public static void SetPopularEvaFromSubForm(int storeIndex)
         {
             main.AppData ap = main.AppData.GetInstance();
-            global::data.Store store = global::data.PlayerData.GetInstance().now_store[p0];
-            game.SetMath[] nodes = ap.GetMaps()[p0].setmath_node;
+            global::data.Store store = global::data.PlayerData.GetInstance().now_store[storeIndex];
+            game.SetMath[] nodes = ap.GetMaps()[storeIndex].setmath_node;
             int[] roots = { store.root_floor_, store.root_regi_, store.root_wall_ };
             for (int g = 0; g < generation_eva.Length; g++)
             {
