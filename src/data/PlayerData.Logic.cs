@@ -71,21 +71,21 @@ namespace data
         }
 
         /// <summary>
-        /// 店 p1 (AppData.store_ の番号) を拡張 p2 回の状態で now_store[p0] に出す.
+        /// 店 storeId (AppData.store_ の番号) を拡張 extendNum 回の状態で now_store[storeIndex] に出す.
         /// 席は拡張の回数の数だけ空きで作り, メニュー枠は空きにする.
         /// </summary>
-        public void AddNewStore(int p0, int p1, int p2)
+        public void AddNewStore(int storeIndex, int storeId, int extendNum)
         {
-            Store store = AppData.GetInstance().store_[p1];
-            store.extend_num = p2;
-            store.clerk_kitchen = Resize(null, store.capa_kitNum_[p2]);
-            store.clerk_hall = Resize(null, store.capa_hallNum_[p2]);
+            Store store = AppData.GetInstance().store_[storeId];
+            store.extend_num = extendNum;
+            store.clerk_kitchen = Resize(null, store.capa_kitNum_[extendNum]);
+            store.clerk_hall = Resize(null, store.capa_hallNum_[extendNum]);
             for (int i = 0; i < store.menu_set.Length; i++)
             {
                 store.menu_set[i] = SubForm.MENUSET_TOPINDEX;
             }
             store.acting_leaderInstructId_ = -1;
-            now_store[p0] = store;
+            now_store[storeIndex] = store;
             nowStoreNum = 0;
             for (int i = 0; i < now_store.Length; i++)
             {
@@ -97,14 +97,14 @@ namespace data
         }
 
         /// <summary>
-        /// now_store[p0] の店を店 p1 (AppData.store_ の番号) へ移す. 店員, メニュー, 実施中の計画は新しい店へ移る.
+        /// now_store[storeIndex] の店を店 storeId (AppData.store_ の番号) へ移す. 店員, メニュー, 実施中の計画は新しい店へ移る.
         /// 新しい店の席 (拡張の回数は新しい店のもの) に入りきらない店員は控室へ, 入りきらない料理は在庫へ戻る.
         /// </summary>
-        public void MoveStore(int p0, int p1)
+        public void MoveStore(int storeIndex, int storeId)
         {
             AppData ap = AppData.GetInstance();
-            Store old = now_store[p0];
-            Store store = ap.store_[p1];
+            Store old = now_store[storeIndex];
+            Store store = ap.store_[storeId];
             int[][] olds = { old.clerk_kitchen, old.clerk_hall };
             int[][] news = { Resize(null, store.capa_kitNum_[store.extend_num]), Resize(null, store.capa_hallNum_[store.extend_num]) };
             for (int k = 0; k < olds.Length; k++)
@@ -147,29 +147,29 @@ namespace data
             }
             store.acting_leaderInstructId_ = old.acting_leaderInstructId_;
             old.acting_leaderInstructId_ = -1;
-            now_store[p0] = store;
+            now_store[storeIndex] = store;
             SetClerkBelongStoreId();
         }
 
-        /// <summary>now_store[p0] の店を 1 回拡張する (2 回まで). 席が増える.</summary>
-        public void ExtendStore(int p0)
+        /// <summary>now_store[storeIndex] の店を 1 回拡張する (2 回まで). 席が増える.</summary>
+        public void ExtendStore(int storeIndex)
         {
-            Store store = now_store[p0];
+            Store store = now_store[storeIndex];
             store.extend_num = AppData.ClampMax(store.extend_num + 1, 2);
             store.clerk_kitchen = Resize(store.clerk_kitchen, store.capa_kitNum_[store.extend_num]);
             store.clerk_hall = Resize(store.clerk_hall, store.capa_hallNum_[store.extend_num]);
         }
 
-        /// <summary>左右のキーで, 店の番号 p0 を前後の店 (null の枠は飛ばす) へ動かした値.</summary>
-        public int SelectMoveStoreIndex(int p0)
+        /// <summary>左右のキーで, 店の番号 index を前後の店 (null の枠は飛ばす) へ動かした値.</summary>
+        public int SelectMoveStoreIndex(int index)
         {
-            return SelectMoveStoreIndex(p0, 65536, 262144);
+            return SelectMoveStoreIndex(index, 65536, 262144);
         }
 
-        /// <summary>上下のキーで, 店の番号 p0 を前後の店へ動かした値.</summary>
-        public int SelectMoveStoreIndexUpDown(int p0)
+        /// <summary>上下のキーで, 店の番号 index を前後の店へ動かした値.</summary>
+        public int SelectMoveStoreIndexUpDown(int index)
         {
-            return SelectMoveStoreIndex(p0, 131072, 524288);
+            return SelectMoveStoreIndex(index, 131072, 524288);
         }
 
         int SelectMoveStoreIndex(int index, int keyPrev, int keyNext)
@@ -226,21 +226,21 @@ namespace data
             }
         }
 
-        /// <summary>店 p0 (now_store の番号) の世代ごとの来やすさ humanAppear_ を, その店の人気から作る.</summary>
-        public void SetHumanAppearData(int p0)
+        /// <summary>店 storeIndex (now_store の番号) の世代ごとの来やすさ humanAppear_ を, その店の人気から作る.</summary>
+        public void SetHumanAppearData(int storeIndex)
         {
-            Store.SetPopularEvaFromSubForm(p0);
+            Store.SetPopularEvaFromSubForm(storeIndex);
             for (int g = 0; g < Store.generation_eva.Length; g++)
             {
-                humanAppear_[p0][g] = Store.generation_eva[g][0] + Store.generation_eva[g][1];
+                humanAppear_[storeIndex][g] = Store.generation_eva[g][0] + Store.generation_eva[g][1];
             }
         }
 
         /// <summary>
-        /// 売上のグラフ storeIncome[店][月] (売上 - 経費) を作る. p0 が -1 なら全店 (積み上げ), ほかはその店だけ.
+        /// 売上のグラフ storeIncome[店][月] (売上 - 経費) を作る. storeIndex が -1 なら全店 (積み上げ), ほかはその店だけ.
         /// storeIncome_max はグラフのいちばん高い棒, storeIncome_min は 0 でないいちばん小さい値 (max と同じなら 0).
         /// </summary>
-        public void SetStoreIncomeGraph(int p0)
+        public void SetStoreIncomeGraph(int storeIndex)
         {
             if (storeIncome == null)
             {
@@ -257,7 +257,7 @@ namespace data
                 int total = 0;
                 for (int s = 0; s < now_store.Length; s++)
                 {
-                    if (now_store[s] == null || (p0 != -1 && s != p0))
+                    if (now_store[s] == null || (storeIndex != -1 && s != storeIndex))
                     {
                         continue;
                     }
@@ -280,25 +280,25 @@ namespace data
 
         // ---------------------------------------------------------------- 店員
 
-        /// <summary>店員 p0 を雇う: 雇っている状態にして店員の一覧と控室に入れ, 能力を求める.</summary>
-        public void AddNewClerk(int p0)
+        /// <summary>店員 clerkId を雇う: 雇っている状態にして店員の一覧と控室に入れ, 能力を求める.</summary>
+        public void AddNewClerk(int clerkId)
         {
-            ClerkData clerk = AppData.GetInstance().clerkData_[p0];
+            ClerkData clerk = AppData.GetInstance().clerkData_[clerkId];
             clerk.state_ = 1;
             clerk.new_ = true;
             clerk.nowStoreIndex = -1;
-            clerks.AddElement(new JInteger(p0));
-            clerks_stock.AddElement(new JInteger(p0));
+            clerks.AddElement(new JInteger(clerkId));
+            clerks_stock.AddElement(new JInteger(clerkId));
             clerk.SetDispValue();
         }
 
         /// <summary>
-        /// 控室の店員 p0 を, 空いている店の席に入れる. キッチンの職業ならキッチン, ほかはホールを先に探し,
+        /// 控室の店員 clerk を, 空いている店の席に入れる. キッチンの職業ならキッチン, ほかはホールを先に探し,
         /// 無ければもう一方を探す. どこも空いていなければ控室のまま.
         /// </summary>
-        public void SetClerkRestroomToStore(ClerkData p0)
+        public void SetClerkRestroomToStore(ClerkData clerk)
         {
-            int first = kairo.unity.util.BitUtil.Check(p0.job_.flag_, 2) ? 1 : 2;
+            int first = kairo.unity.util.BitUtil.Check(clerk.job_.flag_, 2) ? 1 : 2;
             for (int k = 0; k < 2; k++)
             {
                 int page2 = k == 0 ? first : 3 - first;
@@ -313,54 +313,54 @@ namespace data
                     {
                         continue;
                     }
-                    TakeOutClerk(-1, 5, 0, p0.id_);
-                    PutInClerk(s, page2, index, p0.id_);
+                    TakeOutClerk(-1, 5, 0, clerk.id_);
+                    PutInClerk(s, page2, index, clerk.id_);
                     SetClerkBelongStoreId();
-                    AppData.GetInstance().hm.AddClerk(s, p0.jobInfo_, p0.id_);
+                    AppData.GetInstance().hm.AddClerk(s, clerk.jobInfo_, clerk.id_);
                     return;
                 }
             }
         }
 
         /// <summary>
-        /// つかんでいる店員 (s1_page 店, s1_page2 場所, s1_aryIndex 席, s1_clerkId) を, 店 p0 (控室は -1) の場所 p1
-        /// (1:キッチン, 2:ホール, 5:控室) の席 p2 へ移す. そこにいた店員 p3 (いなければ -1) はつかんだ店員の元の席へ入れ替わる.
+        /// つかんでいる店員 (s1_page 店, s1_page2 場所, s1_aryIndex 席, s1_clerkId) を, 店 store (控室は -1) の場所 page2
+        /// (1:キッチン, 2:ホール, 5:控室) の席 index へ移す. そこにいた店員 clerkId (いなければ -1) はつかんだ店員の元の席へ入れ替わる.
         /// </summary>
-        public void Proc_clerkChange(int p0, int p1, int p2, int p3)
+        public void Proc_clerkChange(int store, int page2, int index, int clerkId)
         {
-            if (p3 == s1_clerkId)
+            if (clerkId == s1_clerkId)
             {
                 return;
             }
             TakeOutClerk(s1_page, s1_page2, s1_aryIndex, s1_clerkId);
-            if (p3 != -1)
+            if (clerkId != -1)
             {
-                TakeOutClerk(p0, p1, p2, p3);
+                TakeOutClerk(store, page2, index, clerkId);
             }
-            PutInClerk(p0, p1, p2, s1_clerkId);
-            if (p3 != -1)
+            PutInClerk(store, page2, index, s1_clerkId);
+            if (clerkId != -1)
             {
-                PutInClerk(s1_page, s1_page2, s1_aryIndex, p3);
+                PutInClerk(s1_page, s1_page2, s1_aryIndex, clerkId);
             }
             SetClerkBelongStoreId();
             ShowClerkHuman(s1_clerkId);
-            if (p3 != -1)
+            if (clerkId != -1)
             {
-                ShowClerkHuman(p3);
+                ShowClerkHuman(clerkId);
             }
         }
 
-        /// <summary>店 p0 の場所 p1 の席 p2 にいる店員 p3 を控室へ移す.</summary>
-        public void Proc_clerkStock(int p0, int p1, int p2, int p3)
+        /// <summary>店 store の場所 page2 の席 index にいる店員 clerkId を控室へ移す.</summary>
+        public void Proc_clerkStock(int store, int page2, int index, int clerkId)
         {
-            if (p1 == 5)
+            if (page2 == 5)
             {
                 return;
             }
-            TakeOutClerk(p0, p1, p2, p3);
-            PutInClerk(-1, 5, 0, p3);
+            TakeOutClerk(store, page2, index, clerkId);
+            PutInClerk(-1, 5, 0, clerkId);
             SetClerkBelongStoreId();
-            RemoveClerkHuman(p3);
+            RemoveClerkHuman(clerkId);
         }
 
         /// <summary>つかんでいる店員を離す.</summary>
@@ -517,14 +517,14 @@ namespace data
         // ---------------------------------------------------------------- お客さん
 
         /// <summary>
-        /// お客さん p1 が, 最後に注文した p0 品の料理で店を採点する (0 ～ 100). 好み w_element_ と料理の要素 v_param_ の
+        /// お客さん human が, 最後に注文した menuNum 品の料理で店を採点する (0 ～ 100). 好み w_element_ と料理の要素 v_param_ の
         /// 合い具合を 2 倍し, 料理の味と魅力を足して 4 で割る. その客層の最高得点 storeEva_highScore を更新する.
         /// </summary>
-        public static void CustomerGetStoreEva(int p0, game.Human p1)
+        public static void CustomerGetStoreEva(int menuNum, game.Human human)
         {
             AppData ap = AppData.GetInstance();
-            Guest guest = ap.guest_[p1.data_index];
-            int num = System.Math.Min(p0, p1.older_menu.Size());
+            Guest guest = ap.guest_[human.data_index];
+            int num = System.Math.Min(menuNum, human.older_menu.Size());
             if (num == 0)
             {
                 return;
@@ -537,7 +537,7 @@ namespace data
             int total = 0;
             for (int k = 0; k < num; k++)
             {
-                Menu menu = ap.menu_[((int[])p1.older_menu.ElementAt(p1.older_menu.Size() - 1 - k))[0]];
+                Menu menu = ap.menu_[((int[])human.older_menu.ElementAt(human.older_menu.Size() - 1 - k))[0]];
                 int like = 0;
                 for (int e = 0; e < guest.w_element_.Length; e++)
                 {
@@ -551,18 +551,18 @@ namespace data
 
         // ---------------------------------------------------------------- メニュー開発
 
-        /// <summary>料理 p0 と p1 の要素をグラフの前 (mdev_graphParam1) と後 (mdev_graphParam2) にする.</summary>
-        public void SetMDevGraphParam(Menu p0, Menu p1)
+        /// <summary>料理 before と after の要素をグラフの前 (mdev_graphParam1) と後 (mdev_graphParam2) にする.</summary>
+        public void SetMDevGraphParam(Menu before, Menu after)
         {
-            mdev_graphParam1 = (int[])p0.v_param_.Clone();
-            mdev_graphParam2 = (int[])p1.v_param_.Clone();
+            mdev_graphParam1 = (int[])before.v_param_.Clone();
+            mdev_graphParam2 = (int[])after.v_param_.Clone();
         }
 
-        /// <summary>完成予想 p1 を料理 p0 と比べたグラフと, 料理人のひとこと shef_comment を作る.</summary>
-        public void SetMDevComment(Menu p0, Menu p1)
+        /// <summary>完成予想 finish を料理 menu と比べたグラフと, 料理人のひとこと shef_comment を作る.</summary>
+        public void SetMDevComment(Menu menu, Menu finish)
         {
-            SetMDevGraphParam(p0, p1);
-            int diff = p1.menu_taste_ + p1.menu_charm_ - p0.menu_taste_ - p0.menu_charm_;
+            SetMDevGraphParam(menu, finish);
+            int diff = finish.menu_taste_ + finish.menu_charm_ - menu.menu_taste_ - menu.menu_charm_;
             if (diff >= 10000)
             {
                 shef_comment = "これは期待できますね!";
@@ -624,15 +624,15 @@ namespace data
         }
 
         /// <summary>
-        /// 料理人 menuDev_selectClerk で料理 p0 を食材 p1, p2 で研究しはじめる. 結果は研究のはじめに決まる:
+        /// 料理人 menuDev_selectClerk で料理 menu を食材 food1, food2 で研究しはじめる. 結果は研究のはじめに決まる:
         /// レシピがあればその新しい料理, 無ければ完成予想 (Menu.CreateFinishMenu) の味と魅力に,
         /// 料理人の調理 × 10 と研究 × 50 を足したものが study_pt_taste / study_pt_charm になる.
         /// 研究の進み study_pt は 0 から, 状態は 1 (新しい料理なら 3).
         /// </summary>
-        public void Start_developMenu(Menu p0, Food p1, Food p2)
+        public void Start_developMenu(Menu menu, Food food1, Food food2)
         {
             ClerkData clerk = menuDev_selectClerk;
-            Recipe recipe = Recipe.GetNewRecipe(p0, p1, p2);
+            Recipe recipe = Recipe.GetNewRecipe(menu, food1, food2);
             Menu result;
             if (recipe != null)
             {
@@ -641,24 +641,24 @@ namespace data
             else
             {
                 result = new Menu();
-                Menu.CreateFinishMenu(p0, result, p1, p2);
+                Menu.CreateFinishMenu(menu, result, food1, food2);
             }
             study_pt_taste = AppData.Clamp(result.menu_taste_ + clerk.disp_v[2] * 10, 0, Menu.PARAM_MAX);
             study_pt_charm = AppData.Clamp(result.menu_charm_ + clerk.disp_v[3] * 50, 0, Menu.PARAM_MAX);
             study_pt = 0;
             clerk.study_num_++;
-            p0.devel_num_++;
+            menu.devel_num_++;
             ChangeStudyState(recipe != null ? STUDY_NEWMENU_ACT : STUDY_ACT);
         }
 
         /// <summary>
-        /// 研究の状態を p0 にする. 4 (新しい料理ができた) になったときは, その料理を手に入れる:
+        /// 研究の状態を state にする. 4 (新しい料理ができた) になったときは, その料理を手に入れる:
         /// レシピを辞典に載せ, 料理を 1 つ持ち, 味と魅力は研究で決まった値になる.
         /// </summary>
-        public static void ChangeStudyState(int p0)
+        public static void ChangeStudyState(int state)
         {
-            study_state = p0;
-            if (p0 != STUDY_NEWMENU_END)
+            study_state = state;
+            if (state != STUDY_NEWMENU_END)
             {
                 return;
             }
@@ -816,7 +816,7 @@ namespace data
         }
 
         /// <summary>食材探しの絵の中に, いま見つけた物のアイコンを出す (お金はアイコンなし).</summary>
-        public void Draw_fs(Graphics p0)
+        public void Draw_fs(Graphics g)
         {
             if (fs_show_ == null || fs_show_[0] == 2)
             {
@@ -824,7 +824,7 @@ namespace data
             }
             AppData ap = AppData.GetInstance();
             int icon = fs_show_[0] == 0 ? ap.food_[fs_show_[1]].icon_ : ap.menu_[fs_show_[1]].icon_;
-            p0.DrawImage(ap.resCom_.img[fs_show_[0] == 0 ? 111 : 112], 170f, 113f, icon % 15 * 16, icon / 15 * 16, 16, 16);
+            g.DrawImage(ap.resCom_.img[fs_show_[0] == 0 ? 111 : 112], 170f, 113f, icon % 15 * 16, icon / 15 * 16, 16, 16);
         }
 
         /// <summary>食材探しで見つけた物を手に入れる: 食材は 1 つずつ, 料理は 1 品, お金は足す. 見つけたお宝は発見済みになる.</summary>
@@ -895,19 +895,19 @@ namespace data
 
         // ---------------------------------------------------------------- エリア
 
-        /// <summary>エリアのカーソルを店 p0 (Store.id_) に置く.</summary>
-        public void Area_setPos(int p0)
+        /// <summary>エリアのカーソルを店 storeId (Store.id_) に置く.</summary>
+        public void Area_setPos(int storeId)
         {
-            area_pos_ = p0;
-            area_from_ = p0;
+            area_pos_ = storeId;
+            area_from_ = storeId;
             AREA_MOVE_CNT = 0;
         }
 
         /// <summary>
         /// エリアを 1 フレーム進める. カーソルが動いている間 (AREA_MOVE_CNT) は数えるだけ.
-        /// 左上のキーで前の店, 右下のキーで次の店へ (端はまわる). タッチで p0.page_ が変わったときもそこへ動く.
+        /// 左上のキーで前の店, 右下のキーで次の店へ (端はまわる). タッチで form.page_ が変わったときもそこへ動く.
         /// </summary>
-        public void Area_update(SubForm p0)
+        public void Area_update(SubForm form)
         {
             if (AREA_MOVE_CNT > 0)
             {
@@ -916,7 +916,7 @@ namespace data
             }
             Canvas canvas = Canvas.GetInstance();
             int num = AppData.GetInstance().store_.Length;
-            int next = p0.page_;
+            int next = form.page_;
             if (canvas.CheckKeyRepeat(65536) || canvas.CheckKeyRepeat(131072))
             {
                 next = (area_pos_ - 1 + num) % num;
@@ -929,7 +929,7 @@ namespace data
             {
                 area_from_ = area_pos_;
                 area_pos_ = next;
-                p0.page_ = next;
+                form.page_ = next;
                 AREA_MOVE_CNT = AREA_MOVE_FRAME;
             }
         }
@@ -938,44 +938,44 @@ namespace data
         /// エリアの画面: 店の並び (自分の店は号数), カーソル, カーソルの店の名前・状態・拡張の回数と費用.
         /// 計画から開いたとき (52) は計画の費用 (移転は半額), 情報から (53) は出店費用を出す.
         /// </summary>
-        public void Area_draw(Graphics p0, SubForm p1)
+        public void Area_draw(Graphics g, SubForm form)
         {
             AppData ap = AppData.GetInstance();
-            bool plan = p1.type_ == SubForm.TYPE_AREA_INFO;
-            ap.DrawWindow(p0, 222, 170, 0, plan ? "エリア情報" : "周辺地域");
-            ap.DrawBox(p0, 15, 58, 225, 104);
+            bool plan = form.type_ == SubForm.TYPE_AREA_INFO;
+            ap.DrawWindow(g, 222, 170, 0, plan ? "エリア情報" : "周辺地域");
+            ap.DrawBox(g, 15, 58, 225, 104);
             int num = ap.store_.Length;
             for (int i = 0; i < num; i++)
             {
                 int cx = AreaX(i, num);
                 int slot = GetStoreSlot(i);
-                p0.SetColor(slot != -1 ? SubForm.SC_WINDOW_SELECT : SubForm.SC_WINDOW_GRAY);
-                p0.FillRect(cx - 8, 72, 16, 16);
-                p0.SetColor(SubForm.SC_WINDOW_BLACK);
+                g.SetColor(slot != -1 ? SubForm.SC_WINDOW_SELECT : SubForm.SC_WINDOW_GRAY);
+                g.FillRect(cx - 8, 72, 16, 16);
+                g.SetColor(SubForm.SC_WINDOW_BLACK);
                 if (slot != -1)
                 {
-                    p0.DrawString((slot + 1).ToString(), cx, 74, 2);
+                    g.DrawString((slot + 1).ToString(), cx, 74, 2);
                 }
-                surface.GameView.AddTouch(p0, 3, cx - 10, 64, 20, 32, 0xD0000 | i);
+                surface.GameView.AddTouch(g, 3, cx - 10, 64, 20, 32, 0xD0000 | i);
             }
             int x = game.GameUtil.RateConvert(AREA_MOVE_CNT, AREA_MOVE_FRAME, 0, AreaX(area_from_, num), AreaX(area_pos_, num));
-            p0.SetColor(SubForm.SC_WINDOW_RED);
-            p0.DrawRect(x - 11, 69, 22, 22);
-            surface.GameView.AddTouch(p0, 1, 17, 72, 12, 16, 16);
-            surface.GameView.AddTouch(p0, 1, 211, 72, 12, 16, 18);
+            g.SetColor(SubForm.SC_WINDOW_RED);
+            g.DrawRect(x - 11, 69, 22, 22);
+            surface.GameView.AddTouch(g, 1, 17, 72, 12, 16, 16);
+            surface.GameView.AddTouch(g, 1, 211, 72, 12, 16, 18);
 
             Store store = ap.store_[area_pos_];
             int slotNow = GetStoreSlot(store.id_);
-            ap.DrawBox(p0, 15, 108, 225, 190);
-            p0.SetColor(SubForm.SC_WINDOW_BLACK);
-            p0.DrawString(store.name_, 120, 113, 2);
-            p0.DrawString(slotNow != -1 ? MyFormBase.LT("<0>号店", slotNow + 1) : "未出店", 24, 133);
-            p0.DrawString(MyFormBase.LT("拡張 <0>/2", store.extend_num), 216, 133, 4);
+            ap.DrawBox(g, 15, 108, 225, 190);
+            g.SetColor(SubForm.SC_WINDOW_BLACK);
+            g.DrawString(store.name_, 120, 113, 2);
+            g.DrawString(slotNow != -1 ? MyFormBase.LT("<0>号店", slotNow + 1) : "未出店", 24, 133);
+            g.DrawString(MyFormBase.LT("拡張 <0>/2", store.extend_num), 216, 133, 4);
             string label = null;
             int cost = 0;
             if (plan)
             {
-                ManagePlan mplan = ap.mplan_[p1.mplan_index];
+                ManagePlan mplan = ap.mplan_[form.mplan_index];
                 if (mplan.task_ == 12)
                 {
                     if (slotNow == -1)
@@ -1009,16 +1009,16 @@ namespace data
             }
             if (label != null)
             {
-                p0.DrawString(label, 24, 153);
+                g.DrawString(label, 24, 153);
             }
             if (cost > 0)
             {
-                p0.SetColor(cost > ap.save_.lngs[0] ? SubForm.SC_WINDOW_RED : SubForm.SC_WINDOW_BLUE);
-                p0.DrawString(MyFormBase.YEN("円", cost), 216, 153, 4);
+                g.SetColor(cost > ap.save_.lngs[0] ? SubForm.SC_WINDOW_RED : SubForm.SC_WINDOW_BLUE);
+                g.DrawString(MyFormBase.YEN("円", cost), 216, 153, 4);
             }
-            p0.SetColor(SubForm.SC_WINDOW_BLUE);
-            p0.DrawString(plan ? "タッチで決定" : "タッチで閉じる", 120, 173, 2);
-            surface.GameView.AddTouch(p0, 2, 60, 170, 120, 18, 20);
+            g.SetColor(SubForm.SC_WINDOW_BLUE);
+            g.DrawString(plan ? "タッチで決定" : "タッチで閉じる", 120, 173, 2);
+            surface.GameView.AddTouch(g, 2, 60, 170, 120, 18, 20);
         }
 
         /// <summary>エリアの店の並びで, 店 index の中心の x.</summary>
@@ -1066,9 +1066,9 @@ namespace data
         }
 
         /// <summary>遊び方の最後のページの文章を, 絵の枠 (39, 101, 162 x 46) の下から流れる位置に描く.</summary>
-        public void Draw_manual(Graphics p0)
+        public void Draw_manual(Graphics g)
         {
-            manualLay_.Draw(p0, 39f, 147f - manual_cnt_ / 2);
+            manualLay_.Draw(g, 39f, 147f - manual_cnt_ / 2);
         }
 
         /// <summary>ちびキャラの動きのはじめ. ちびキャラは絵だけ (絵は無い) なので, 準備する物は無い.</summary>
@@ -1076,8 +1076,8 @@ namespace data
         {
         }
 
-        /// <summary>ちびキャラ (p4 の種類, p3 の経過フレーム, p5 なら灰色) を (p1, p2) に描く. 絵が無いので何も描かない.</summary>
-        public void Draw_miniChara(Graphics p0, int p1, int p2, int p3, int p4, bool p5)
+        /// <summary>ちびキャラ (kind の種類, frame の経過フレーム, gray なら灰色) を (x, y) に描く. 絵が無いので何も描かない.</summary>
+        public void Draw_miniChara(Graphics g, int x, int y, int frame, int kind, bool gray)
         {
         }
 
