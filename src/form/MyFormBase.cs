@@ -89,12 +89,12 @@ namespace form
         }
 
         /// <summary>ソフトキーの表示名を設定する (null は表示なし).</summary>
-        public void SetSoftLabel(string left, string right, string p2, string p3)
+        public void SetSoftLabel(string left, string right, string label2, string label3)
         {
             softLabel_[0] = left;
             softLabel_[1] = right;
-            softLabel_[2] = p2;
-            softLabel_[3] = p3;
+            softLabel_[2] = label2;
+            softLabel_[3] = label3;
             RestoreSoftLabel();
         }
 

@@ -230,7 +230,7 @@ namespace game
         {
         }
 
-        public static void Draw_human(global::kairo.unity.ui.Graphics p0, global::game.Human p1, int p2, int p3, int p4, int p5, int p6, bool p7, global::data.Job p8, int p9)
+        public static void Draw_human(global::kairo.unity.ui.Graphics g, global::game.Human h, int x, int y, int id, int p5, int p6, bool p7, global::data.Job job, int p9)
         {
         }
     }

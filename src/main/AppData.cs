@@ -67,27 +67,27 @@ namespace main
         public static int APPSAVEI_PADMODE;
         public global::game.Camera camera;
 
-        public static int Clamp(int p0, int p1, int p2)
+        public static int Clamp(int value, int min, int max)
         {
-            return ClampMin(ClampMax(p0, p2), p1);
+            return ClampMin(ClampMax(value, max), min);
         }
 
-        public static int ClampMax(int p0, int p1)
+        public static int ClampMax(int value, int max)
         {
-            return p0 > p1 ? p1 : p0;
+            return value > max ? max : value;
         }
 
-        public static int ClampMin(int p0, int p1)
+        public static int ClampMin(int value, int min)
         {
-            return p0 < p1 ? p1 : p0;
+            return value < min ? min : value;
         }
 
         public global::data.ClerkData[] clerkData_;
 
         /// <summary>3 桁ごとにカンマを入れる (1234567 → "1,234,567").</summary>
-        public static string CommaSeparate(long p0)
+        public static string CommaSeparate(long value)
         {
-            return p0.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
+            return value.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public global::KairoLibrary.kairo.unity.ui.SDKDataManager dataMgr;
@@ -101,12 +101,12 @@ namespace main
         public global::data.Generation[] generation_;
 
         /// <summary>
-        /// p0 から p1 までを p2 個に等分したうちの p3 番目の {左端, 右端}. 区画の間は p4 あける.
+        /// left から right までを num 個に等分したうちの index 番目の {左端, 右端}. 区画の間は space あける.
         /// </summary>
-        public int[] GetEvenlyDivisionArea(int p0, int p1, int p2, int p3, int p4)
+        public int[] GetEvenlyDivisionArea(int left, int right, int num, int index, int space)
         {
-            int w = (p1 - p0 - p4 * (p2 - 1)) / p2;
-            int x = p0 + (w + p4) * p3;
+            int w = (right - left - space * (num - 1)) / num;
+            int x = left + (w + space) * index;
             return new int[] { x, x + w };
         }
 
@@ -453,18 +453,18 @@ namespace main
             sysSave_.Save();
         }
 
-        /// <summary>お金 p0 を受け取り, 収支報告の項目 p1 (0:建設費, 1:店舗, 2:店員, 3:投資, 4:その他) の収入につける.</summary>
-        public void AddMoney(int p0, int p1)
+        /// <summary>お金 amount を受け取り, 収支報告の項目 reportItem (0:建設費, 1:店舗, 2:店員, 3:投資, 4:その他) の収入につける.</summary>
+        public void AddMoney(int amount, int reportItem)
         {
-            save_.lngs[0] += p0;
-            PlayerData.GetInstance().player_report[p1][0][save_.ints[2]][0] += p0;
+            save_.lngs[0] += amount;
+            PlayerData.GetInstance().player_report[reportItem][0][save_.ints[2]][0] += amount;
         }
 
-        /// <summary>お金 p0 を払い, 収支報告の項目 p1 の支出につける.</summary>
-        public void SubMoney(int p0, int p1)
+        /// <summary>お金 amount を払い, 収支報告の項目 reportItem の支出につける.</summary>
+        public void SubMoney(int amount, int reportItem)
         {
-            save_.lngs[0] -= p0;
-            PlayerData.GetInstance().player_report[p1][0][save_.ints[2]][1] += p0;
+            save_.lngs[0] -= amount;
+            PlayerData.GetInstance().player_report[reportItem][0][save_.ints[2]][1] += amount;
         }
 
         /// <summary>数値・文字列とその配列か.</summary>
