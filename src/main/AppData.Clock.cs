@@ -25,7 +25,10 @@ namespace main
         public int virtualTime_;
 
         /// <summary>経営計画の種類 (task_) ごとの, 終わったときに開く画面 (無しは -1): 求人 78, 改装 72, 出店 73, 移転 74, 食材仕入れ 80, 拡張 75.</summary>
-        static readonly int[] PLAN_END_FORM = { 78, -1, 72, 73, 74, -1, -1, -1, -1, -1, -1, 80, 75 };
+        static readonly int[] PLAN_END_FORM = {
+            SubForm.TYPE_CLERK_JOBOFFER, -1, SubForm.TYPE_REFORM, SubForm.TYPE_STORE_NEWOPEN, SubForm.TYPE_STORE_MOVE,
+            -1, -1, -1, -1, -1, -1, SubForm.TYPE_PUMPKIN, SubForm.TYPE_STORE_EXTEND
+        };
 
         /// <summary>経営計画の食材の買い付け (食材仕入れ) の task_.</summary>
         const int TASK_PUMPKIN = 11;

@@ -203,8 +203,8 @@ namespace main
 
             sysSave_ = new Property("system");
             sysSave_.SetSize(32, 1, 1, 1);
-            // ファイルが無いときのパッドは簡易表示 (GamePad.MODE_PLAIN)
-            sysSave_.ints[SYSI_PADMODE] = 1;
+            // ファイルが無いときのパッドは簡易表示
+            sysSave_.ints[SYSI_PADMODE] = surface.GamePad.MODE_PLAIN;
             sysSave_.Load();
             APPSAVEI_PADMODE = sysSave_.ints[SYSI_PADMODE];
         }
