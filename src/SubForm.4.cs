@@ -1025,7 +1025,7 @@ namespace form
 		    }
 		    else
 		    {
-			    _draw1_1(g);
+			    DrawClerkAndMenuInfoWindows(g);
 		    }
 	    }
     }

@@ -14,7 +14,7 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-		void _draw1_1(kairo.unity.ui.Graphics g){
+		void DrawClerkAndMenuInfoWindows(kairo.unity.ui.Graphics g){
 
 			int i;
 			int x=0, y=0, dispX=0, dispY=0, j, temp, temp2, temp3, w, h, id;
@@ -1065,7 +1065,7 @@ namespace form
 				apdat_.DrawVerticalScroll2(g, 225, 45+2, 4, 115, select_, 1, 1);
 			} else {
 
-				_draw1_2(g);
+				DrawMenuDevelopWindows(g);
 			}
 		
 		

@@ -1,6 +1,6 @@
 /*
  * Draws the dish-development dialogs and the menu picker for SubForm, choosing a layout from type_
- * and passing every other type on to _draw2. Each dialog is split into pages by page_, highlights
+ * and passing every other type on to DrawMenuStrengthenAndStudyWindows. Each dialog is split into pages by page_, highlights
  * the row given by select_, and registers its hit areas with GameView.AddTouch while drawing, so
  * the touch regions always match what was drawn in that frame. The selections come from
  * data.PlayerData fields (chosen clerk, menu, two foods, graph parameters, finished menu) and from
@@ -25,7 +25,7 @@ namespace form
         /// Draws one frame of the current dialog. Nothing is returned; all output goes to g and to
         /// the touch list built by GameView.AddTouch.
         /// </summary>
-        void _draw1_2(Graphics g)
+        void DrawMenuDevelopWindows(Graphics g)
         {
 			int i = 0;
 			int num = 0;
@@ -890,8 +890,8 @@ namespace form
 			}
 			else
 			{
-				// Every other dialog type is drawn by _draw2.
-				this._draw2(g);
+				// Every other dialog type is drawn by DrawMenuStrengthenAndStudyWindows.
+				this.DrawMenuStrengthenAndStudyWindows(g);
 			}
 		}
 	}

@@ -5,7 +5,7 @@ namespace form
 {
 	public partial class SubForm : MyFormBase
 	{
-		private void _draw2(Graphics g)
+		private void DrawMenuStrengthenAndStudyWindows(Graphics g)
 		{
 			Font font = g.GetFont(null);
 			if (this.type_ == TYPE_MENUSTREN_UP)
@@ -1220,7 +1220,7 @@ namespace form
 			}
 			else
 			{
-				this._draw2_1(g);
+				this.DrawTableAndFoodSearchWindows(g);
 			}
 		}
 	}

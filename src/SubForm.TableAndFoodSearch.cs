@@ -2,7 +2,7 @@ namespace form {
 
 public partial class SubForm : MyFormBase
 {
-	private void _draw2_1(kairo.unity.ui.Graphics g) 
+	private void DrawTableAndFoodSearchWindows(kairo.unity.ui.Graphics g) 
 	{
 		int x, y, ex, ey;
 		x = y = ex = ey = 0;
