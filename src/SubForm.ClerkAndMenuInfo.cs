@@ -38,7 +38,7 @@ namespace form
 				}
 
 				x = 18;
-				y = TYPE_AREA_START;
+				y = 50;
 				g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 				g.DrawRect(x, y, 53, 130);
 				g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -66,7 +66,7 @@ namespace form
 							g.SetColor(SC_WINDOW_WHITE);
 							g.DrawString(text, x, dispY, Graphics.HCENTER);
 							if(page2_ == 0){
-								apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, x - 23-4, dispY + 6, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[31].Draw(g, x - 23-4, dispY + 6, apdat_.resCom_.img, -1);
 							}
 						} else {
 							g.SetColor(SC_WINDOW_BLACK);
@@ -86,7 +86,7 @@ namespace form
 							g.SetColor(SC_WINDOW_WHITE);
 							g.DrawString(text, x, dispY + offsetY, Graphics.HCENTER);
 							if(page2_ == 0){
-								apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, x - 23-4, dispY + 6, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[31].Draw(g, x - 23-4, dispY + 6, apdat_.resCom_.img, -1);
 							}
 						} else {
 							g.SetColor(SC_WINDOW_BLACK);
@@ -105,7 +105,7 @@ namespace form
 				index = (int[])p_data.clerkM_menu.ElementAt(page_);
 				if(index[0] == 0){
 					x = 41;
-					y = TYPE_AREA_START;
+					y = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					g.DrawRect(x, y, 147, 51);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -113,7 +113,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
 					g.FillRect(x+2, y+2, 144, 48);
 					g.DrawImage(apdat_.resCom_.img[100], x+1, y+1, 0, 0, 146, 17);
-					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[TYPE_MENU_INFO], apdat_.resCom_.img[102], 1);
+					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 1);
 					
 					st = p_data.now_store[index[1]];
 					int[] kitchenIndex = st.clerk_kitchen;
@@ -156,7 +156,7 @@ namespace form
 							apdat_.DrawNumImage(g, 7, cd.lvUp_num_, dispX+10, y+19, 1, 18);
 							
 							if(cd.new_){
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], dispX-2, y+17);
+								g.DrawImage(apdat_.resCom_.img[91], dispX-2, y+17);
 							}
 						}
 					}
@@ -175,12 +175,12 @@ namespace form
 							if(p_data.s1_clerkId != -1){
 								g.DrawImage(apdat_.resCom_.img[98], dispX+4, y-13);
 							} else {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, y-12, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, dispX + 12, y-12, apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 							
 						} else {
-							apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, y-12+4, apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[32].Draw(g, dispX + 12, y-12+4, apdat_.resCom_.img, -1);
 						}
 					}
 				}
@@ -194,7 +194,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(255, 244, 182));
 					g.FillRect(x+2, y+2, 144, 74);
 					g.DrawImage(apdat_.resCom_.img[100], x+1, y+1, 0, 0, 146, 17);
-					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[TYPE_MENU_INFO], apdat_.resCom_.img[102], 2);
+					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 2);
 					
 					st = p_data.now_store[index[1]];
 					int[] hallIndex = st.clerk_hall;
@@ -224,7 +224,7 @@ namespace form
 							g.DrawImage(apdat_.resCom_.img[103], dispX+6, dispY+5);
 
 							if(page2_ == 2 && i == select_){
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, dispY-12+4, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, dispX + 12, dispY-12+4, apdat_.resCom_.img, -1);
 							}
 						} else { // 表示する店員よんでる
 
@@ -242,7 +242,7 @@ namespace form
 							apdat_.DrawNumImage(g, 7, cd.lvUp_num_, dispX+10, dispY -4+23, 1, 18);
 							
 							if(cd.new_){
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], dispX-2, dispY+17);
+								g.DrawImage(apdat_.resCom_.img[91], dispX-2, dispY+17);
 							}
 						}
 		
@@ -267,17 +267,17 @@ namespace form
 							if(p_data.s1_clerkId != -1){
 								g.DrawImage(apdat_.resCom_.img[98], dispX+4, dispY-13);
 							} else {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, dispY-12, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, dispX + 12, dispY-12, apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						} else {
-							apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, dispY-12+4, apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[32].Draw(g, dispX + 12, dispY-12+4, apdat_.resCom_.img, -1);
 						}
 					}
 				}
 				if(index[0] == 1){
 					x = 41;
-					y = TYPE_AREA_START;
+					y = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					g.DrawRect(x, y, 147, 130);
 					g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -289,7 +289,7 @@ namespace form
 						apdat_.DrawVerticalScroll3(g,225, 107, 4, 107, scrollValue_, (p_data.clerks_stock.Size() + 4) / 5, 4);
 					}
 					g.DrawImage(apdat_.resCom_.img[100], x+1, y+1, 0, 0, 146, 17);
-					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[TYPE_MENU_INFO], apdat_.resCom_.img[102], 0);
+					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 0);
 					
 					for(i = 0;i < p_data.clerks_stock.Size();i++){
 						temp = i - scrollValue_ * 5;
@@ -314,7 +314,7 @@ namespace form
 						if(temp2 == -1){ // 空欄
 							g.DrawImage(apdat_.resCom_.img[103], dispX+6, dispY+5);
 							if(page2_ == 1 && i == select_){
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, dispY-12+4, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, dispX + 12, dispY-12+4, apdat_.resCom_.img, -1);
 							}
 						} else { // 表示する店員よんでる
 							cd = apdat_.clerkData_[temp2];
@@ -332,7 +332,7 @@ namespace form
 							apdat_.DrawNumImage(g, 7, cd.lvUp_num_, dispX+10, dispY -4+23, 1, 18);
 							
 							if(cd.new_){
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], dispX-2, dispY+17);
+								g.DrawImage(apdat_.resCom_.img[91], dispX-2, dispY+17);
 							}
 						}
 						
@@ -352,7 +352,7 @@ namespace form
 							if(p_data.s1_clerkId != -1){
 								g.DrawImage(apdat_.resCom_.img[98], dispX+4, dispY-13);
 							} else {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, dispX + 12, dispY-12, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, dispX + 12, dispY-12, apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						}
@@ -363,7 +363,7 @@ namespace form
 				if(p_data.s1_clerkId != -1 && (int)page2_ != 3){
 					x = 12;
 					y = 183;
-					temp = TYPE_MDEV_CLERK_SELECT;
+					temp = 40;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
 					g.DrawRect(x+0, y+0, temp, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
@@ -386,10 +386,10 @@ namespace form
 						apdat_.DrawNumImage(g, 7, cdata_.lvUp_num_, x+8+19, y+5, 1, 20);
 						game.HumanManager.Draw_clerk(g, tempDisp_human, x + 18, y + 30, cdata_.id_, 0, 1, cdata_.jobInfo_, true, cdata_.job_);
 						if(cdata_.new_){
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x+5, y+22);
+							g.DrawImage(apdat_.resCom_.img[91], x+5, y+22);
 						}
 					}
-					x = TYPE_FOODSEARCH_MAIN;
+					x = 57;
 					y = 183;
 					int boxW = 215-20-25;
 						
@@ -416,14 +416,14 @@ namespace form
 						if(page2_ == 3){
 							id = p_data.s1_clerkId;
 						}
-						x = TYPE_FOODSEARCH_MAIN;
+						x = 57;
 						y = 183;
 						cd = apdat_.clerkData_[id];
 						apdat_.DrawSeb(g, x+8, y+5, apdat_.resCom_.seb[7], apdat_.resCom_.img[14], 10);
 						apdat_.DrawNumImage(g, 7, cd.lvUp_num_, x+8+19, y+5, 1, 20);
 						game.HumanManager.Draw_clerk(g, tempDisp_human, x + 18, y + 30, cd.id_, 0, 1, cd.jobInfo_, true, cd.job_);
 						if(cd.new_){
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x+5, y+22);
+							g.DrawImage(apdat_.resCom_.img[91], x+5, y+22);
 						}
 						int[] v = cd.disp_v;
 						for(i = 0;i < 4;i++){
@@ -450,7 +450,7 @@ namespace form
 						
 						
 					} else if(p_data.s1_clerkId != -1){
-						x = TYPE_FOODSEARCH_MAIN;
+						x = 57;
 						y = 183;
 						g.DrawImage(apdat_.resCom_.img[103], x+18-5, y+30-12);
 						if(page2_ == 0){
@@ -502,7 +502,7 @@ namespace form
 						apdat_.DrawNumImage(g, 7, cd.lvUp_num_, x+8+19, y+5, 1, 20);
 						game.HumanManager.Draw_clerk(g, tempDisp_human, x + 18, y + 30, cd.id_, 0, 1, cd.jobInfo_, true, cd.job_);
 						if(cd.new_){
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x+5, y+22);
+							g.DrawImage(apdat_.resCom_.img[91], x+5, y+22);
 						}
 						int[] v = cd.disp_v;
 						for(i = 0;i < 4;i++){
@@ -572,7 +572,7 @@ namespace form
 				
 				if(p_data.s1_clerkId != -1 && (int)page2_ != 3){
 					temp = (frame_ % 12 / 6);
-					apdat_.DrawSeb(g, TYPE_PAYSALARY_LIST, 220, apdat_.resCom_.seb[TYPE_MENU_DEVELOP], apdat_.resCom_.img[MENUSET_TOPINDEX], temp);
+					apdat_.DrawSeb(g, 55, 220, apdat_.resCom_.seb[36], apdat_.resCom_.img[99], temp);
 					g.DrawImage(apdat_.resCom_.img[97], 38, 196);
 				}
 				
@@ -645,12 +645,12 @@ namespace form
 				Job job = (Job)ary1.ElementAt(page_);
 				apdat_.DrawWindow(g, 222, 170, 0, LT("転職する <0>/<1>", ((page_ + 1) + "\t" + ary1.Size())));
 
-				apdat_.DrawBox(g, TYPE_MENU_INFO, 104, 212, 126);
+				apdat_.DrawBox(g, 34, 104, 212, 126);
 				apdat_.DrawBox(g, 15, 128, 224, 187);
 				
 				y = (4 + 2) * 12 - 4;
 				if(cdata.nowStoreIndex != -1){
-					apdat_.DrawSeb(g, 23, (y-3), apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], cdata.nowStoreIndex);
+					apdat_.DrawSeb(g, 23, (y-3), apdat_.resCom_.seb[55], apdat_.resCom_.img[70], cdata.nowStoreIndex);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(cdata.name_, 47, y);
 					g.SetColor(SC_WINDOW_BLUE);
@@ -701,15 +701,15 @@ namespace form
 				y = 88+33;
 				
 				y = 121;
-				surface.GameView.AddTouch(g, 18, 41-20, y+5, apdat_.resCom_.seb[28], 3, 16, TouchOption.Create().Margin(TYPE_GET_NEWMENU, 15, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
-				surface.GameView.AddTouch(g, 18, 199, y+5, apdat_.resCom_.seb[28], 0, 18, TouchOption.Create().Margin(15, TYPE_GET_NEWMENU, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
+				surface.GameView.AddTouch(g, 18, 41-20, y+5, apdat_.resCom_.seb[28], 3, 16, TouchOption.Create().Margin(65, 15, 45, 45));
+				surface.GameView.AddTouch(g, 18, 199, y+5, apdat_.resCom_.seb[28], 0, 18, TouchOption.Create().Margin(15, 65, 45, 45));
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(job.name_, 64, y);
 				if(cdata.job_lv_[job.id_] == 0){
 					if(Jp()){
-						g.DrawImage(apdat_.resCom_.img[TYPE_STORE_EXTEND], 165, y-2);
+						g.DrawImage(apdat_.resCom_.img[75], 165, y-2);
 					} else {
-						g.DrawImage(apdat_.resCom_.img[TYPE_STORE_EXTEND], 165, y-2+2);
+						g.DrawImage(apdat_.resCom_.img[75], 165, y-2+2);
 					}
 				} else {
 					temp = 0;
@@ -831,7 +831,7 @@ namespace form
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect(x, dispY ,163, 16);
 					}
-					surface.GameView.AddTouch(g, 11, x, dispY, 163, 16, 131072 | i, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+					surface.GameView.AddTouch(g, 11, x, dispY, 163, 16, 131072 | i, TouchOption.Create(16).Margin(29, 29, 0, 0));
 					
 					g.SetColor(SC_WINDOW_BLACK);
 					kairo.unity.ui.TextLayout.Draw(g, Skill.CATEGORY_NAME[s.category_], x+4, dispY+2, 128, 12, SC_WINDOW_BLACK, 0, 1);
@@ -873,8 +873,8 @@ namespace form
 				} else {
 					kairo.unity.surface.TouchOption to1 = kairo.unity.surface.TouchOption.Create();
 					kairo.unity.surface.TouchOption to2 = kairo.unity.surface.TouchOption.Create();
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, x, y+80-10, apdat_.resCom_.seb[28], 0, 17, to1.Margin(15, 15, TYPE_LEADER_STUDY, 0));
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, x, y+temp3-23, apdat_.resCom_.seb[28], 1, 19, to2.Margin(15, 15, -5, 60));
+					surface.GameView.AddTouch(g, 33, x, y+80-10, apdat_.resCom_.seb[28], 0, 17, to1.Margin(15, 15, 45, 0));
+					surface.GameView.AddTouch(g, 33, x, y+temp3-23, apdat_.resCom_.seb[28], 1, 19, to2.Margin(15, 15, -5, 60));
 				}
 				
 			} else if(type_ == TYPE_MENU_INFO){
@@ -888,8 +888,8 @@ namespace form
 				apdat_.DrawWindow(g, 226, 167, 0, LT("ﾒﾆｭｰ情報 <0>/<1>", ((Menu.menuSet_index + 1) + "\t" + setIndex.Length)));
 				
 				temp2 = (frame_ % 20 / 5);
-				surface.GameView.AddTouch(g, 1, 40-temp2, TYPE_PAYSALARY_LIST, apdat_.resCom_.seb[28], 3, 16);
-				surface.GameView.AddTouch(g, 1, 188+temp2, TYPE_PAYSALARY_LIST, apdat_.resCom_.seb[28], 0, 18);
+				surface.GameView.AddTouch(g, 1, 40-temp2, 55, apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 188+temp2, 55, apdat_.resCom_.seb[28], 0, 18);
 
 
 				
@@ -911,7 +911,7 @@ namespace form
 						g.DrawString(menu.name_, 59, 70);
 						g.SetColor(SC_WINDOW_BLUE);
 						g.DrawString("タッチで入れ替えができます", 120, 200+2, Graphics.HCENTER);
-						Draw_star(g, 189, TYPE_NEW_DISH, menu.rank_, 6);
+						Draw_star(g, 189, 69, menu.rank_, 6);
 					}
 				}
 				
@@ -972,23 +972,23 @@ namespace form
 							temp2 = menu.GetMenuPrice();
 							int si = (StringEx.Length(JString.ValueOf(temp2)) * 8+8);
 							if(Jp()){
-								apdat_.DrawNumImageComma(g, 14, temp2, dispX+TYPE_MEDAL_INFO-si/2, dispY+3+1, 0, 0, 1);
-								apdat_.DrawSeb(g, dispX+TYPE_MEDAL_INFO-si/2+(StringEx.Length(JString.ValueOf(temp2)) * 8), dispY+3+1, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
+								apdat_.DrawNumImageComma(g, 14, temp2, dispX+76-si/2, dispY+3+1, 0, 0, 1);
+								apdat_.DrawSeb(g, dispX+76-si/2+(StringEx.Length(JString.ValueOf(temp2)) * 8), dispY+3+1, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
 							} else {
-								apdat_.DrawMoney_en(g, 14, temp2, dispX+TYPE_MEDAL_INFO-si/2+(StringEx.Length(JString.ValueOf(temp2)) * 8), dispY+3+1, 0, 0, 4);
+								apdat_.DrawMoney_en(g, 14, temp2, dispX+76-si/2+(StringEx.Length(JString.ValueOf(temp2)) * 8), dispY+3+1, 0, 0, 4);
 							}
 							temp = Menu.GetPriceGrade(menu.GetMenuPrice());
 						} else if(i == 1){
-							apdat_.DrawNumImage(g, 14, menu.menu_taste_/1000, dispX+TYPE_MEDAL_INFO, dispY+3+1, 0, 2);
+							apdat_.DrawNumImage(g, 14, menu.menu_taste_/1000, dispX+76, dispY+3+1, 0, 2);
 							temp = Menu.GetMenuPGrade(menu.menu_taste_);
 						} else if(i == 2){
-							apdat_.DrawNumImage(g, 14, menu.menu_charm_/1000, dispX+TYPE_MEDAL_INFO, dispY+3+1, 0, 2);
+							apdat_.DrawNumImage(g, 14, menu.menu_charm_/1000, dispX+76, dispY+3+1, 0, 2);
 							temp = Menu.GetMenuPGrade(menu.menu_charm_);
 						}
 						
 						
 						
-						apdat_.DrawSeb(g, dispX+120, dispY+14+1, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], temp);
+						apdat_.DrawSeb(g, dispX+120, dispY+14+1, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], temp);
 					}
 					int tempNum = menu.haveNum_;
 					for(i = 0;i < p_data.now_store.Length;i++){
@@ -1041,7 +1041,7 @@ namespace form
 					int[] vParam = menu.v_param_;
 					for(i = 0;i < 9 - 1;i++){
 						dispY = y + i * 14;
-						apdat_.DrawSeb(g, x-2, dispY, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], i);
+						apdat_.DrawSeb(g, x-2, dispY, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], i);
 
 						g.SetColor(SC_WINDOW_BLACK);
 						temp = 0;
