@@ -42,20 +42,20 @@ namespace form
 			if(this.type_ == TYPE_MENU_DEVELOP)
 			{
 				this.apdat_.DrawWindow(g, 228, 200, 0, "新しい料理を開発");
-				this.apdat_.DrawBox(g, 11, TYPE_MDEV_CLERK_SELECT, 229, 200);
+				this.apdat_.DrawBox(g, 11, 40, 229, 200);
 				// The page arrow's x offset, frame_ % 20 / 5, cycles through 0..3 every 20 frames.
 				// The left arrow subtracts it and the right arrow adds it, so each arrow bobs
 				// outward. Only the arrow leading to the other page is shown.
 				if(this.page_ == 1)
 				{
-					surface.GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, TYPE_MDEV_CLERK_SELECT, this.apdat_.resCom_.seb[28], 3, 16, null);
+					surface.GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 40, this.apdat_.resCom_.seb[28], 3, 16, null);
 				}
 				if(this.page_ == 0)
 				{
-					surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, TYPE_MDEV_CLERK_SELECT, this.apdat_.resCom_.seb[28], 0, 18, null);
+					surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 40, this.apdat_.resCom_.seb[28], 0, 18, null);
 				}
 				num = 20;
-				num2 = TYPE_FOODSEARCH_PLACE;
+				num2 = 56;
 				// Rows 0..3 are clerk, menu, food 1 and food 2; row 4 is the total. num4 collects
 				// the clerk's capacity and num5 sums the stars of the menu and the foods.
 				if(this.page_ == 0)
@@ -101,8 +101,8 @@ namespace form
 									// The clerk sprite is clipped to a 22x20 box beside the label.
 									// PopClip must follow every ClipRect, otherwise later drawing
 									// stays clipped.
-									g.ClipRect((float)(num + TYPE_CLERK_ALL), (float)(num2 + 3), 22f, 20f, true);
-									game.HumanManager.Draw_clerk(g, tempDisp_human, num + TYPE_MENUSTREN_UP, num2 + TYPE_CLERK_SKILL_SELECT, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
+									g.ClipRect((float)(num + 33), (float)(num2 + 3), 22f, 20f, true);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, num + 44, num2 + 32, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
 									g.PopClip();
 								}
 							}
@@ -111,7 +111,7 @@ namespace form
 								// Icon sheets hold 15 cells per row, each 16 px square. For
 								// example, icon 37 comes from x = 37 % 15 * 16 = 112 and y = 37 /
 								// 15 * 16 = 32.
-								g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + TYPE_MENU_DEVELOP), (float)(num3 + 5), data.PlayerData.menuDev_selectMenu.icon_ % 15 * 16, data.PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+								g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + 36), (float)(num3 + 5), data.PlayerData.menuDev_selectMenu.icon_ % 15 * 16, data.PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 							}
 							else if(j == 2 || j == 3)
 							{
@@ -125,23 +125,23 @@ namespace form
 								}
 								if(food != null)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[111], (float)(num + TYPE_MENU_DEVELOP), (float)(num3 + 5), food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
+									g.DrawImage(this.apdat_.resCom_.img[111], (float)(num + 36), (float)(num3 + 5), food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 								}
 								else
 								{
-									g.DrawImage(this.apdat_.resCom_.img[111], (float)(num + TYPE_MENU_DEVELOP), (float)(num3 + 5), 0, 0, 16, 16);
+									g.DrawImage(this.apdat_.resCom_.img[111], (float)(num + 36), (float)(num3 + 5), 0, 0, 16, 16);
 								}
 							}
 							if(j == this.select_)
 							{
 								g.SetColor(SC_WINDOW_SELECT);
-								g.FillRect((float)(num + TYPE_FOODSEARCH_LIST), (float)(num3 + 5), 102f, 17f);
+								g.FillRect((float)(num + 58), (float)(num3 + 5), 102f, 17f);
 							}
 							int i2 = 110;
 							// The hit area is 110 px wider than the 102 px highlight, 55 px on
 							// each side, and is further adjusted by DLGSEL_TRECT[0]. The row index
 							// j is OR-ed into 131072, so each row reports its own index.
-							GameView.AddTouch(g, 27, num + TYPE_FOODSEARCH_LIST + DLGSEL_TRECT[0][0] - i2 / 2, num3 + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + i2, 17 + DLGSEL_TRECT[0][3], 131072 | j, null);
+							GameView.AddTouch(g, 27, num + 58 + DLGSEL_TRECT[0][0] - i2 / 2, num3 + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + i2, 17 + DLGSEL_TRECT[0][3], 131072 | j, null);
 						}
 						// flag decides whether the row gets star icons. It is cleared for the
 						// clerk row, whose capacity is drawn as a number instead, and for empty
@@ -160,7 +160,7 @@ namespace form
 								// The clerk's disp_v[3] becomes the capacity num4, which the total
 								// row compares against.
 								num7 = clerkData.disp_v[3];
-								this.apdat_.DrawNumImage(g, 3, (long)num7, 200, TYPE_GET_TABLE, 0, 2);
+								this.apdat_.DrawNumImage(g, 3, (long)num7, 200, 63, 0, 2);
 								num4 = num7;
 								flag = false;
 							}
@@ -177,7 +177,7 @@ namespace form
 								num5 += num7;
 								if(menu.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num + TYPE_CLERK_SKILL_SELECT), (float)(num3 + 15));
+									g.DrawImage(this.apdat_.resCom_.img[91], (float)(num + 32), (float)(num3 + 15));
 								}
 							}
 						}
@@ -191,7 +191,7 @@ namespace form
 								num5 += num7;
 								if(food2.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num + TYPE_CLERK_SKILL_SELECT), (float)(num3 + 15));
+									g.DrawImage(this.apdat_.resCom_.img[91], (float)(num + 32), (float)(num3 + 15));
 								}
 							}
 							else
@@ -211,7 +211,7 @@ namespace form
 								num5 += num7;
 								if(food3.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num + TYPE_CLERK_SKILL_SELECT), (float)(num3 + 15));
+									g.DrawImage(this.apdat_.resCom_.img[91], (float)(num + 32), (float)(num3 + 15));
 								}
 							}
 							else
@@ -229,7 +229,7 @@ namespace form
 						// cannot.
 						if(j == 4)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[110], (float)num, (float)num3, 0, 0, TYPE_CLERK_SKILL_SELECT, 26);
+							g.DrawImage(this.apdat_.resCom_.img[110], (float)num, (float)num3, 0, 0, 32, 26);
 							g.SetColor(SC_WINDOW_WHITE);
 							if(MyFormBase.Jp())
 							{
@@ -242,23 +242,23 @@ namespace form
 								MyFormBase.BackFontSize(g);
 							}
 							g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
-							g.DrawRect((float)(num + TYPE_CLERK_JOBSELECT), (float)num3, 169f, 25f);
+							g.DrawRect((float)(num + 31), (float)num3, 169f, 25f);
 							g.SetColor(Graphics.GetColorOfRGB(255, 244, 229));
-							g.FillRect((float)(num + TYPE_CLERK_JOBSELECT + 1), (float)(num3 + 1), 168f, 24f);
+							g.FillRect((float)(num + 31 + 1), (float)(num3 + 1), 168f, 24f);
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(num5 + "/" + num4, (float)(num + 196), (float)(num3 + 8), 4);
 							Draw_star(g, num + 150, num3 + 7, 1, 0);
 							if(num5 <= num4)
 							{
 								g.SetColor(SC_WINDOW_BLUE);
-								g.DrawString("調理可能", (float)(num + TYPE_NEW_DISH_INFO), (float)(num3 + 8));
+								g.DrawString("調理可能", (float)(num + 70), (float)(num3 + 8));
 								// Both outcomes break out of the loop. Row 4 is already the last
 								// row, so the break only skips the star and cursor code in the
 								// else branch.
 								break;
 							}
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString("調理不可", (float)(num + TYPE_NEW_DISH_INFO), (float)(num3 + 8));
+							g.DrawString("調理不可", (float)(num + 70), (float)(num3 + 8));
 							break;
 						}
 						else
@@ -336,14 +336,14 @@ namespace form
 					this.DrawGraph_menuElement(g, num12, num13, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame_);
 					this.apdat_.DrawBox(g, 136, 60, 227, 175);
 					int num14 = 144;
-					int num15 = TYPE_STORE_EXTEND;
+					int num15 = 75;
 					// The right box lists the 8 expected parameter values from
 					// p_data.mdev_expect.v_param_, 14 px apart.
 					int[] v_param_ = this.p_data.mdev_expect.v_param_;
 					for(int k = 0; k < 8; k++)
 					{
 						num3 = num15 + 14 * k;
-						this.apdat_.DrawSeb(g, num14 - 2, num3, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], k);
+						this.apdat_.DrawSeb(g, num14 - 2, num3, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], k);
 						g.SetColor(SC_WINDOW_BLACK);
 						int i3;
 						// The digit style depends on how the two graph parameter arrays compare at
@@ -361,7 +361,7 @@ namespace form
 						{
 							i3 = 12;
 						}
-						this.apdat_.DrawNumImage(g, i3, (long)v_param_[k], num14 + TYPE_MEDAL_GET, num3 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, i3, (long)v_param_[k], num14 + 77, num3 + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(num14 - 6), (float)(num3 - 1), 85f, 13f);
 					}
@@ -380,7 +380,7 @@ namespace form
 					g.DrawString(MyFormBase.LT(this.p_data.shef_comment), (float)(num16 + 21), (float)(num17 + 3));
 					g.SetColor(SC_WINDOW_BLACK);
 					num16 = 222;
-					num17 = TYPE_FOODSEARCH_MAIN;
+					num17 = 57;
 					g.DrawString("完成予想", 23f, (float)num17, -1);
 				}
 				// Bottom button, 102 px wide and centred on x = 120. It is highlighted on page 1,
@@ -420,9 +420,9 @@ namespace form
 				this.apdat_.DrawWindow(g, 222, 170, 0, "完成");
 				if(this.page_ == 0)
 				{
-					this.apdat_.DrawBox(g, 15, TYPE_NEW_DISH_INFO, 224, 187);
+					this.apdat_.DrawBox(g, 15, 70, 224, 187);
 				}
-				num2 = TYPE_JOB_CHANGE_SETSKILL;
+				num2 = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("メニューの研究完了", 120f, (float)num2, 2);
 				// The two clerks are the entries of p_data.clerks at subWin_topClerkId and the
@@ -433,41 +433,41 @@ namespace form
 				// The clip is a full-width strip 18 px tall around the heading, so only that band
 				// of the two sprites shows.
 				g.ClipRect(0f, (float)(num2 - 3), 240f, 18f, true);
-				game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, num2 + 26, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 42, num2 + 26, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
 				game.HumanManager.Draw_clerk(g, tempDisp_human, 198, num2 + 26, clerkData3.id_, 13, 2, clerkData3.jobInfo_, false, clerkData3.job_);
 				g.PopClip();
 				if(this.page_ == 0)
 				{
 					data.Menu menuDev_selectMenu = data.PlayerData.menuDev_selectMenu;
 					num = 30;
-					num2 = TYPE_CHANGE_NOWSTOREINDEX;
-					g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + TYPE_NEW_DISH_INFO), (float)(num2 + 1), menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+					num2 = 86;
+					g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + 70), (float)(num2 + 1), menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(menuDev_selectMenu.name_, 120f, 106f, 2);
-					Draw_star(g, 118, TYPE_MENUPROVIDE, menuDev_selectMenu.rank_, 6);
+					Draw_star(g, 118, 89, menuDev_selectMenu.rank_, 6);
 					// The touch to the next page is registered only once frame_ reaches the
 					// second-to-last threshold in anime_develFinish. The 了解 button and the
 					// blinking sprites below use the same point.
 					if(this.frame_ >= this.anime_develFinish[this.anime_develFinish.Length - 2])
 					{
-						GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 223, 131, this.apdat_.resCom_.seb[28], 0, 851969, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+						GameView.AddTouch(g, 32, 223, 131, this.apdat_.resCom_.seb[28], 0, 851969, TouchOption.Create().Margin(30, 50, 30, 30));
 					}
 					// Three table rows, 19 px apart, are labelled 販売価格, 味 and 魅力. Each has a
 					// tinted label cell on the left and a tinted cell on the right after the
 					// divider at x + 129.
 					for(int l = 0; l < 3; l++)
 					{
-						i = TYPE_CLERK_JOBSELECT;
+						i = 31;
 						int num19 = 121 + l * 19;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawRect((float)i, (float)num19, 177f, 16f);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect((float)(i + 1), (float)(num19 + 1), 56f, 15f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(i + 1 + TYPE_FOODSEARCH_PLACE), (float)num19, (float)(i + 1 + TYPE_FOODSEARCH_PLACE), (float)(num19 + 15), 1f);
+						g.DrawLine((float)(i + 1 + 56), (float)num19, (float)(i + 1 + 56), (float)(num19 + 15), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawLine((float)(i + 1 + 128), (float)num19, (float)(i + 1 + 128), (float)(num19 + 15), 1f);
-						g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
 						g.FillRect((float)(i + 1 + 128 + 1), (float)(num19 + 1), 47f, 15f);
 						g.SetColor(SC_WINDOW_BLUE);
 						int num20 = 0;
@@ -490,8 +490,8 @@ namespace form
 					// After it they alternate between frames 4 and 3.
 					if(this.frame_ < this.anime_develFinish[this.anime_develFinish.Length - 2])
 					{
-						this.apdat_.DrawSeb(g, num + 183, num2 + 110, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
-						this.apdat_.DrawSeb(g, num - 2, num2 + 110, this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], 1);
+						this.apdat_.DrawSeb(g, num + 183, num2 + 110, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
+						this.apdat_.DrawSeb(g, num - 2, num2 + 110, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
 					}
 					else
 					{
@@ -503,11 +503,11 @@ namespace form
 						{
 							num21 = 1;
 						}
-						this.apdat_.DrawSeb(g, num + 183, num2 + 110, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], num21 + 3);
-						this.apdat_.DrawSeb(g, num - 2, num2 + 110, this.apdat_.resCom_.seb[TYPE_SETLAYOUT], this.apdat_.resCom_.img[199], num21 + 3);
+						this.apdat_.DrawSeb(g, num + 183, num2 + 110, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], num21 + 3);
+						this.apdat_.DrawSeb(g, num - 2, num2 + 110, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], num21 + 3);
 					}
 					i = num + 155;
-					int num22 = num2 + TYPE_MDEV_MENU_SELECT;
+					int num22 = num2 + 38;
 					// The grade icons appear only from anime_develFinish[5]. Between [5] and [6]
 					// they slide, and from [6] on they sit at a fixed 12 px offset.
 					if(this.frame_ >= this.anime_develFinish[5])
@@ -522,29 +522,29 @@ namespace form
 							// The price grade comes from develFinsh_menu's price, while the taste
 							// and charm grades come from p_data.study_pt_taste and study_pt_charm.
 							int index = data.Menu.GetPriceGrade(data.PlayerData.develFinsh_menu.GetMenuPrice());
-							this.apdat_.DrawSeb(g, i, num22 + num23, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index);
+							this.apdat_.DrawSeb(g, i, num22 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
 							g.ClipRect((float)(i - 10), (float)(num22 + 19), 20f, 12f, true);
 							index = data.Menu.GetMenuPGrade(this.p_data.study_pt_taste);
-							this.apdat_.DrawSeb(g, i, num22 + 19 + num23, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index);
+							this.apdat_.DrawSeb(g, i, num22 + 19 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
-							g.ClipRect((float)(i - 10), (float)(num22 + TYPE_MDEV_MENU_SELECT), 20f, 12f, true);
+							g.ClipRect((float)(i - 10), (float)(num22 + 38), 20f, 12f, true);
 							index = data.Menu.GetMenuPGrade(this.p_data.study_pt_charm);
-							this.apdat_.DrawSeb(g, i, num22 + TYPE_MDEV_MENU_SELECT + num23, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index);
+							this.apdat_.DrawSeb(g, i, num22 + 38 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
 						}
 						else
 						{
 							int index2 = data.Menu.GetPriceGrade(data.PlayerData.develFinsh_menu.GetMenuPrice());
-							this.apdat_.DrawSeb(g, i, num22 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index2);
+							this.apdat_.DrawSeb(g, i, num22 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index2);
 							index2 = data.Menu.GetMenuPGrade(this.p_data.study_pt_taste);
-							this.apdat_.DrawSeb(g, i, num22 + 12 + 19, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index2);
+							this.apdat_.DrawSeb(g, i, num22 + 12 + 19, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index2);
 							index2 = data.Menu.GetMenuPGrade(this.p_data.study_pt_charm);
-							this.apdat_.DrawSeb(g, i, num22 + 12 + TYPE_MDEV_MENU_SELECT, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index2);
+							this.apdat_.DrawSeb(g, i, num22 + 12 + 38, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index2);
 						}
 					}
 					i = num + 120;
-					num22 = num2 + TYPE_FOODSEARCH_MAIN + 1;
+					num22 = num2 + 57 + 1;
 					// Taste and charm are shown divided by 1000. Before [2] they show the menu's
 					// old values; from [2] they roll toward the study results over the window
 					// ending at [3] - 10; from [3] they show the results.
@@ -566,7 +566,7 @@ namespace form
 						this.apdat_.DrawNumImage(g, 6, (long)((int)this.p_data.study_pt_charm / 1000), i, num22 + 19, 0, 4);
 					}
 					i = num + 121;
-					num22 = num2 + TYPE_MDEV_MENU_SELECT + 1;
+					num22 = num2 + 38 + 1;
 					// The price follows the same three phases, from the old menu price to
 					// develFinsh_menu's price. The Japanese layout uses comma digits and adds a
 					// sprite from seb[6]; other layouts use DrawMoney_en.
@@ -606,7 +606,7 @@ namespace form
 				}
 				else if(this.page_ == 1)
 				{
-					this.apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+					this.apdat_.DrawBox(g, 14, 71, 134, 186);
 					int num28 = -2;
 					int num29 = 11;
 					// Page 1 animates the graph with frame2_ instead of frame_, so its animation
@@ -614,17 +614,17 @@ namespace form
 					this.DrawGraph_menuElement(g, num28, num29, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame2_);
 					// The back arrow reports 851968, and page 0's forward arrow reports 851969,
 					// one higher.
-					GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					this.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+					GameView.AddTouch(g, 32, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, TouchOption.Create().Margin(50, 30, 30, 30));
+					this.apdat_.DrawBox(g, 136, 71, 227, 186);
 					int num30 = 144;
-					int num31 = TYPE_CHANGE_NOWSTOREINDEX;
+					int num31 = 86;
 					// The values come from the finished menu, develFinsh_menu.v_param_, and use
 					// the same colour rule as the expected values on the setup page.
 					int[] v_param_ = data.PlayerData.develFinsh_menu.v_param_;
 					for(int m = 0; m < 8; m++)
 					{
 						num3 = num31 + 14 * m;
-						this.apdat_.DrawSeb(g, num30 - 2, num3, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], m);
+						this.apdat_.DrawSeb(g, num30 - 2, num3, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], m);
 						g.SetColor(SC_WINDOW_BLACK);
 						int i4;
 						if((int)data.PlayerData.mdev_graphParam2[m] > (int)data.PlayerData.mdev_graphParam1[m])
@@ -639,7 +639,7 @@ namespace form
 						{
 							i4 = 12;
 						}
-						this.apdat_.DrawNumImage(g, i4, (long)v_param_[m], num30 + TYPE_MEDAL_GET, num3 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, i4, (long)v_param_[m], num30 + 77, num3 + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(num30 - 6), (float)(num3 - 1), 85f, 13f);
 					}
@@ -684,10 +684,10 @@ namespace form
 					this.apdat_.DrawWindow(g, 217, 185 + num32, 0, MyFormBase.LT("メニュー <0>/<1>", this.page2_ + 1 + "\t" + num33));
 				}
 				// The arrows are centred vertically on the window: 8 + (240 - 189) / 2 + 12 = 45.
-				GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, 8 + (240 - (185 + num32)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16, null);
+				GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (185 + num32)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16, null);
 				GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (185 + num32)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18, null);
-				this.apdat_.DrawBox(g, 20, TYPE_SETLAYOUT - num32 / 2, 221, TYPE_SETLAYOUT - num32 / 2 + 106);
-				this.apdat_.DrawBox(g, 20, 170 - num32 / 2, 221, 170 - num32 / 2 + TYPE_MENU_SET);
+				this.apdat_.DrawBox(g, 20, 62 - num32 / 2, 221, 62 - num32 / 2 + 106);
+				this.apdat_.DrawBox(g, 20, 170 - num32 / 2, 221, 170 - num32 / 2 + 41);
 				num17 = 60 - num32 / 2;
 				g.SetColor(SC_WINDOW_BLACK);
 				// The lists, the category title and the item count are all indexed by page_ in all
@@ -696,7 +696,7 @@ namespace form
 				g.SetColor(Graphics.GetColorOfRGB(203, 172, 127));
 				g.DrawString(MyFormBase.LT("全 <0>種", (long)((Vector<object>)data.Menu.subwin_disp[this.page_]).Size()), 167f, (float)num17, -1);
 				num = 30;
-				num17 = TYPE_CLERK_JOBOFFER - num32 / 2;
+				num17 = 78 - num32 / 2;
 				int num34 = 0;
 				// Scrolling window over the category list. Each item's visible row is its index
 				// minus scrollValue_; rows below 0 are skipped and the loop stops at row 6. For
@@ -727,7 +727,7 @@ namespace form
 							// The touch value carries the list index num34, not the visible row,
 							// so select_ is always a list index. This test always holds in this
 							// branch.
-							GameView.AddTouch(g, 11, num + 19, num3 + 1, 163, 16, 131072 | num34, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+							GameView.AddTouch(g, 11, num + 19, num3 + 1, 163, 16, 131072 | num34, TouchOption.Create(16).Margin(29, 29, 0, 0));
 						}
 						else
 						{
@@ -780,13 +780,13 @@ namespace form
 						}
 						if(menu2.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num - 4), (float)(num3 + 8));
+							g.DrawImage(this.apdat_.resCom_.img[91], (float)(num - 4), (float)(num3 + 8));
 						}
 						num34++;
 					}
 				}
 				num = 30;
-				num17 = TYPE_CLERK_JOBOFFER - num32 / 2;
+				num17 = 78 - num32 / 2;
 				// The scroll bar is given scrollValue_, the last index (size - 1) and 6 visible
 				// rows.
 				this.apdat_.DrawVerticalScroll2(g, num + 192, num17 - 3, 4, 105, this.scrollValue_, ((Vector<object>)data.Menu.subwin_disp[this.page_]).Size() - 1, 6);
@@ -796,7 +796,7 @@ namespace form
 				// The footer describes the item at select_, so select_ must be a valid index into
 				// the current category's list.
 				data.Menu menu3 = (data.Menu)((Vector<object>)data.Menu.subwin_disp[this.page_]).ElementAt(this.select_);
-				num = TYPE_CLERK_MANAGER;
+				num = 29;
 				num17 = 187 - num32 / 2;
 				g.SetColor(SC_WINDOW_BLUE);
 				if(MyFormBase.Jp())
@@ -848,21 +848,21 @@ namespace form
 					// Taste and charm are shown as grade sprites chosen by GetMenuPGrade, not as
 					// numbers.
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_taste_);
-					this.apdat_.DrawSeb(g, 197, num17 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index3);
+					this.apdat_.DrawSeb(g, 197, num17 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_charm_);
-					this.apdat_.DrawSeb(g, 197, num17 + 12 + 18, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index3);
+					this.apdat_.DrawSeb(g, 197, num17 + 12 + 18, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 				}
 				else
 				{
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_taste_);
-					this.apdat_.DrawSeb(g, 197 + num38, num17 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index3);
+					this.apdat_.DrawSeb(g, 197 + num38, num17 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_charm_);
-					this.apdat_.DrawSeb(g, 197 + num38, num17 + 12 + 18, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], index3);
+					this.apdat_.DrawSeb(g, 197 + num38, num17 + 12 + 18, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 				}
 				if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 				{
 					num = 120;
-					num17 = TYPE_MENU_DEVELOP_FINISH - num32 / 2;
+					num17 = 37 - num32 / 2;
 					int num40 = 192;
 					// When udArrowCnt is 0 the up and down controls are plain 30 px tall touch
 					// rectangles, 192 px apart, both reporting 1376456. Otherwise they are the
@@ -871,15 +871,15 @@ namespace form
 					{
 						TouchOption touchOption1 = TouchOption.Create();
 						TouchOption touchOption2 = TouchOption.Create();
-						GameView.AddTouch(g, 2, num - 25 - 5, num17, TYPE_NEW_DISH_INFO, 30, 1376456, touchOption1);
-						GameView.AddTouch(g, 2, num - 25 - 5, num17 + num40, TYPE_NEW_DISH_INFO, 30, 1376456, touchOption2);
+						GameView.AddTouch(g, 2, num - 25 - 5, num17, 70, 30, 1376456, touchOption1);
+						GameView.AddTouch(g, 2, num - 25 - 5, num17 + num40, 70, 30, 1376456, touchOption2);
 					}
 					else
 					{
 						TouchOption touchOption3 = TouchOption.Create();
 						TouchOption touchOption4 = TouchOption.Create();
-						GameView.AddTouch(g, TYPE_CLERK_ALL, num, num17 + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[28], 0, 17, touchOption3.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-						GameView.AddTouch(g, TYPE_CLERK_ALL, num, num17 + num40 - 23, this.apdat_.resCom_.seb[28], 1, 19, touchOption4.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -5, 60));
+						GameView.AddTouch(g, 33, num, num17 + 37, this.apdat_.resCom_.seb[28], 0, 17, touchOption3.Margin(40, 40, 45, 0));
+						GameView.AddTouch(g, 33, num, num17 + num40 - 23, this.apdat_.resCom_.seb[28], 1, 19, touchOption4.Margin(40, 40, -5, 60));
 					}
 				}
 				// The same item as menu3 is fetched again and passed to DrawEnExplainNotes after
