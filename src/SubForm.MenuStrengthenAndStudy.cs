@@ -37,31 +37,31 @@ namespace form
 				int compatibility = data.Menu.COMPATIBILITY_MENUFOOD[menu.id_][food.id_];
 				if (this.page_ == 0)
 				{
-					base.apdat_.DrawBox(g, 15, TYPE_AREA_START, 224, 194);
-					g.DrawImage(base.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], 73f, 65f);
+					base.apdat_.DrawBox(g, 15, 50, 224, 194);
+					g.DrawImage(base.apdat_.resCom_.img[73], 73f, 65f);
 					if (this.frame_ < this.anime_strenFinish[0])
 					{
 						g.DrawImage(base.apdat_.resCom_.img[112], 112f, 80f, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
-						this.Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, menu.rank_, 6);
+						this.Draw_star(g, 131, 82, menu.rank_, 6);
 						if (this.frame_ >= 5)
 						{
 							if (this.frame_ < 25)
 							{
 								int fallFrame = this.frame_ - 5;
-								y = game.GameUtil.RateConvert(fallFrame, 0, 19, TYPE_GET_GUEST, TYPE_STORE_DATA_ACTION, true);
+								y = game.GameUtil.RateConvert(fallFrame, 0, 19, 64, 96, true);
 								g.DrawImage(base.apdat_.resCom_.img[111], 112f, (float)(y - 16), food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 							}
-							else if (this.frame_ < TYPE_STORE_START)
+							else if (this.frame_ < 49)
 							{
 								int pattern = (this.frame_ - 5 + 20) % 8 * 3 / 8;
-								base.apdat_.DrawSeb(g, 120, TYPE_NEWGAME, base.apdat_.resCom_.seb[TYPE_JOB_CHANGE], base.apdat_.resCom_.img[TYPE_STORE_INFO_TOP], pattern);
+								base.apdat_.DrawSeb(g, 120, 88, base.apdat_.resCom_.seb[66], base.apdat_.resCom_.img[84], pattern);
 							}
 						}
 					}
 					else
 					{
 						g.DrawImage(base.apdat_.resCom_.img[112], 112f, 80f, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
-						this.Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, menu.rank_, 6);
+						this.Draw_star(g, 131, 82, menu.rank_, 6);
 					}
 					g.SetColor(SC_WINDOW_BLACK);
 					if (MyFormBase.Jp())
@@ -87,7 +87,7 @@ namespace form
 					y = 132;
 					int[] charaX = new int[]
 					{
-						TYPE_TABLE_CHANGE,
+						48,
 						192
 					};
 					for (int i = 0; i < charaX.Length; i++)
@@ -124,7 +124,7 @@ namespace form
 							{
 								y = 0;
 							}
-							base.apdat_.DrawSeb(g, 120, TYPE_STORE_NEWOPEN + y, base.apdat_.resCom_.seb[TYPE_JOB_MASTER], base.apdat_.resCom_.img[TYPE_MENUPROVIDE], expression);
+							base.apdat_.DrawSeb(g, 120, 73 + y, base.apdat_.resCom_.seb[68], base.apdat_.resCom_.img[89], expression);
 						}
 					}
 					for (int j = 0; j < 3; j++)
@@ -136,10 +136,10 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect((float)(x + 1), (float)(y + 1), 56f, 15f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(x + 1 + TYPE_FOODSEARCH_PLACE), (float)y, (float)(x + 1 + TYPE_FOODSEARCH_PLACE), (float)(y + 15), 1f);
+						g.DrawLine((float)(x + 1 + 56), (float)y, (float)(x + 1 + 56), (float)(y + 15), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawLine((float)(x + 1 + 128), (float)y, (float)(x + 1 + 128), (float)(y + 15), 1f);
-						g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
 						g.FillRect((float)(x + 1 + 128 + 1), (float)(y + 1), 57f, 15f);
 						g.SetColor(SC_WINDOW_BLUE);
 						if (MyFormBase.Jp())
@@ -176,18 +176,18 @@ namespace form
 							MyFormBase.BackFontSize(g);
 						}
 					}
-					baseX = TYPE_AREA_START;
+					baseX = 50;
 					baseY = 145;
 					x = baseX + 136;
 					y = baseY;
 					if (this.frame_ < this.anime_strenFinish[5])
 					{
 						int grade = data.Menu.GetPriceGrade(menu.GetMenuPrice());
-						base.apdat_.DrawSeb(g, x, y + 12, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						base.apdat_.DrawSeb(g, x, y + 12, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade);
 						grade = data.Menu.GetMenuPGrade(menu.menu_taste_);
-						base.apdat_.DrawSeb(g, x, y + 12 + 19, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						base.apdat_.DrawSeb(g, x, y + 12 + 19, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade);
 						grade = data.Menu.GetMenuPGrade(menu.menu_charm_);
-						base.apdat_.DrawSeb(g, x, y + 12 + TYPE_MDEV_MENU_SELECT, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						base.apdat_.DrawSeb(g, x, y + 12 + 38, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade);
 					}
 					else if (this.frame_ < this.anime_strenFinish[6])
 					{
@@ -197,33 +197,33 @@ namespace form
 						grade2 = data.Menu.GetPriceGrade(menu.GetMenuPrice() + priceDiff);
 						if (grade2 != data.Menu.GetPriceGrade(menu.GetMenuPrice()))
 						{
-							base.apdat_.DrawSeb(g, x, y + ofsY, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade2);
+							base.apdat_.DrawSeb(g, x, y + ofsY, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						else
 						{
-							base.apdat_.DrawSeb(g, x, y + 12, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade2);
+							base.apdat_.DrawSeb(g, x, y + 12, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						g.PopClip();
 						g.ClipRect((float)(x - 10), (float)(y + 19), 20f, 12f, true);
 						grade2 = data.Menu.GetMenuPGrade(menu.menu_taste_ + tasteDiff * 1000);
 						if (grade2 != data.Menu.GetMenuPGrade(menu.menu_taste_))
 						{
-							base.apdat_.DrawSeb(g, x, y + 19 + ofsY, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade2);
+							base.apdat_.DrawSeb(g, x, y + 19 + ofsY, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						else
 						{
-							base.apdat_.DrawSeb(g, x, y + 19 + 12, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade2);
+							base.apdat_.DrawSeb(g, x, y + 19 + 12, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						g.PopClip();
-						g.ClipRect((float)(x - 10), (float)(y + TYPE_MDEV_MENU_SELECT), 20f, 12f, true);
+						g.ClipRect((float)(x - 10), (float)(y + 38), 20f, 12f, true);
 						grade2 = data.Menu.GetMenuPGrade(menu.menu_charm_ + charmDiff * 1000);
 						if (grade2 != data.Menu.GetMenuPGrade(menu.menu_charm_))
 						{
-							base.apdat_.DrawSeb(g, x, y + TYPE_MDEV_MENU_SELECT + ofsY, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade2);
+							base.apdat_.DrawSeb(g, x, y + 38 + ofsY, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						else
 						{
-							base.apdat_.DrawSeb(g, x, y + TYPE_MDEV_MENU_SELECT + 12, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade2);
+							base.apdat_.DrawSeb(g, x, y + 38 + 12, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						g.PopClip();
 					}
@@ -231,13 +231,13 @@ namespace form
 					{
 						int grade3;
 						grade3 = data.Menu.GetPriceGrade(menu.GetMenuPrice() + priceDiff);
-						base.apdat_.DrawSeb(g, x, y + 12, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade3);
+						base.apdat_.DrawSeb(g, x, y + 12, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade3);
 						grade3 = data.Menu.GetMenuPGrade(menu.menu_taste_ + tasteDiff * 1000);
-						base.apdat_.DrawSeb(g, x, y + 12 + 19, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade3);
+						base.apdat_.DrawSeb(g, x, y + 12 + 19, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade3);
 						grade3 = data.Menu.GetMenuPGrade(menu.menu_charm_ + charmDiff * 1000);
-						base.apdat_.DrawSeb(g, x, y + 12 + TYPE_MDEV_MENU_SELECT, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade3);
+						base.apdat_.DrawSeb(g, x, y + 12 + 38, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade3);
 					}
-					x = baseX + TYPE_STORE_NONE_ACTION;
+					x = baseX + 95;
 					y = baseY + 19;
 					if (this.frame_ < this.anime_strenFinish[2])
 					{
@@ -257,7 +257,7 @@ namespace form
 						base.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000 + charmDiff), x, y + 19, 0, 4);
 					}
 
-					x = baseX + TYPE_STORE_DATA_ACTION;
+					x = baseX + 96;
 					y = baseY;
 					if (MyFormBase.Jp())
 					{
@@ -399,19 +399,19 @@ namespace form
 				}
 				else if (this.page_ == 1)
 				{
-					base.apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+					base.apdat_.DrawBox(g, 14, 71, 134, 186);
 					x = -2;
 					y = 11;
 					this.DrawGraph_menuElement(g, x, y, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame2_);
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, base.apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					base.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+					surface.GameView.AddTouch(g, 32, 19, 129, base.apdat_.resCom_.seb[28], 3, 851968, kairo.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
+					base.apdat_.DrawBox(g, 136, 71, 227, 186);
 					x = 144;
-					y = TYPE_CHANGE_NOWSTOREINDEX;
+					y = 86;
 					int[] v_param_ = data.PlayerData.menu_stren.v_param_;
 					for (int k = 0; k < 8; k++)
 					{
 						int rowY = y + 14 * k;
-						base.apdat_.DrawSeb(g, x - 2, rowY, base.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], base.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], k);
+						base.apdat_.DrawSeb(g, x - 2, rowY, base.apdat_.resCom_.seb[57], base.apdat_.resCom_.img[82], k);
 						g.SetColor(SC_WINDOW_BLACK);
 						int numColor = 0;
 						if (data.PlayerData.mdev_graphParam2[k] > data.PlayerData.mdev_graphParam1[k])
@@ -426,7 +426,7 @@ namespace form
 						{
 							numColor = 12;
 						}
-						base.apdat_.DrawNumImage(g, numColor, (long)v_param_[k], x + TYPE_MEDAL_GET, rowY + 1, 0, 4);
+						base.apdat_.DrawNumImage(g, numColor, (long)v_param_[k], x + 77, rowY + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(x - 6), (float)(rowY - 1), 85f, 13f);
 					}
@@ -444,11 +444,11 @@ namespace form
 			{
 				int winAddH = 1;
 				base.apdat_.DrawWindow(g, 217, 160 + winAddH, 0, MyFormBase.LT("食材 <0>/<1>", "" + (this.page_ + 1) + "\t" + data.Menu.subwin_disp.Length));
-				surface.GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, 8 + (240 - (160 + winAddH)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16);
+				surface.GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (160 + winAddH)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16);
 				surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (160 + winAddH)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18);
-				base.apdat_.DrawBox(g, 20, TYPE_STORE_EXTEND - winAddH / 2, 221, TYPE_STORE_EXTEND - winAddH / 2 + 106);
+				base.apdat_.DrawBox(g, 20, 75 - winAddH / 2, 221, 75 - winAddH / 2 + 106);
 				int listX;
-				int textY = TYPE_STORE_MOVE - winAddH / 2;
+				int textY = 74 - winAddH / 2;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(data.Menu.CATEGORY_F_NAME[data.Menu.subwin_categoryId[this.page_]], 30f, (float)textY, 1);
 				g.SetColor(Graphics.GetColorOfRGB(203, 172, 127));
@@ -522,7 +522,7 @@ namespace form
 					MyFormBase.BackFontSize(g);
 				}
 				listX = 30;
-				textY = TYPE_GET_MONEY - winAddH / 2;
+				textY = 91 - winAddH / 2;
 				{
 					for (int l = 0; l < data.Menu.subwin_disp[this.page_].Size(); l++)
 					{
@@ -582,32 +582,32 @@ namespace form
 								g.DrawString(MyFormBase.LT("<0>個", (long)food4.haveNum_), (float)(listX + 178), (float)(rowY + 3), 4);
 								if (food4.new_)
 								{
-									g.DrawImage(base.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(listX - 4), (float)(rowY + 8));
+									g.DrawImage(base.apdat_.resCom_.img[91], (float)(listX - 4), (float)(rowY + 8));
 								}
 							}
-							surface.GameView.AddTouch(g, 11, listX + 19, rowY + 1, 163, 16, 131072 | l, kairo.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+							surface.GameView.AddTouch(g, 11, listX + 19, rowY + 1, 163, 16, 131072 | l, kairo.unity.surface.TouchOption.Create(16).Margin(29, 29, 0, 0));
 						}
 					}
 				}
 				listX = 30;
-				textY = TYPE_GET_MONEY - winAddH / 2;
+				textY = 91 - winAddH / 2;
 				base.apdat_.DrawVerticalScroll2(g, listX + 192, textY - 3, 4, 105, this.scrollValue_, data.Menu.subwin_disp[this.page_].Size() - 1, 6);
 				listX = 120;
-				textY = TYPE_TVNEWS - winAddH / 2;
+				textY = 51 - winAddH / 2;
 				int arrowSpan = 169;
 				if (this.udArrowCnt == 0)
 				{
 					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create();
 					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create();
-					surface.GameView.AddTouch(g, 2, listX - 25 - 5, textY, TYPE_NEW_DISH_INFO, 30, 1376456, upOption);
-					surface.GameView.AddTouch(g, 2, listX - 25 - 5, textY + arrowSpan, TYPE_NEW_DISH_INFO, 30, 1376456, downOption);
+					surface.GameView.AddTouch(g, 2, listX - 25 - 5, textY, 70, 30, 1376456, upOption);
+					surface.GameView.AddTouch(g, 2, listX - 25 - 5, textY + arrowSpan, 70, 30, 1376456, downOption);
 				}
 				else
 				{
 					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create();
 					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create();
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, textY + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[28], 0, 17, upOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, textY + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, downOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -15, 60));
+					surface.GameView.AddTouch(g, 33, listX, textY + 37, this.apdat_.resCom_.seb[28], 0, 17, upOption.Margin(40, 40, 45, 0));
+					surface.GameView.AddTouch(g, 33, listX, textY + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, downOption.Margin(40, 40, -15, 60));
 				}
 				int explainIndex = ((JInteger)data.Menu.subwin_disp[this.page_].ElementAt(this.select_)).IntValue();
 				if (explainIndex != -1)
@@ -619,7 +619,7 @@ namespace form
 			else if (this.type_ == TYPE_MDEV_CLERK_SELECT)
 			{
 				base.apdat_.DrawWindow(g, 217, 185, 0, "シェフ選択");
-				base.apdat_.DrawBox(g, 20, TYPE_SETLAYOUT, 221, 168);
+				base.apdat_.DrawBox(g, 20, 62, 221, 168);
 				base.apdat_.DrawBox(g, 20, 170, 221, 211);
 				int listX;
 				int y = 60;
@@ -661,7 +661,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect((float)(cellX + 1), (float)(cellY + 1), 40f, 15f);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine((float)(cellX + 1 + TYPE_MDEV_CLERK_SELECT), (float)cellY, (float)(cellX + 1 + TYPE_MDEV_CLERK_SELECT), (float)(cellY + 15), 1f);
+					g.DrawLine((float)(cellX + 1 + 40), (float)cellY, (float)(cellX + 1 + 40), (float)(cellY + 15), 1f);
 					g.SetColor(SC_WINDOW_BLUE);
 					if (MyFormBase.Jp())
 					{
@@ -676,19 +676,19 @@ namespace form
 					int barWidth = 0;
 					if (i == 1)
 					{
-						barWidth = game.GameUtil.RateConvert(disp_v[3], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+						barWidth = game.GameUtil.RateConvert(disp_v[3], 3, 99, 0, 49, true);
 					}
 					else
 					{
-						barWidth = game.GameUtil.RateConvert(disp_v[2], 0, 999, 0, TYPE_STORE_START, true);
+						barWidth = game.GameUtil.RateConvert(disp_v[2], 0, 999, 0, 49, true);
 					}
-					g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect((float)(cellX + TYPE_MENU_SELECT), (float)(cellY + 1), (float)barWidth, 15f);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
-					g.DrawString(string.Empty + disp_v[i + 2], (float)(cellX + TYPE_JOB_MASTER), (float)(cellY + 3), 2);
+					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect((float)(cellX + 42), (float)(cellY + 1), (float)barWidth, 15f);
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
+					g.DrawString(string.Empty + disp_v[i + 2], (float)(cellX + 68), (float)(cellY + 3), 2);
 				}
 				listX = 24;
-				y = TYPE_CLERK_JOBOFFER;
+				y = 78;
 				{
 					for (int j = 0; j < data.Menu.subwin_disp[0].Size(); j++)
 					{
@@ -705,7 +705,7 @@ namespace form
 								g.SetColor(SC_WINDOW_SELECT);
 								g.FillRect((float)listX, (float)rowY, 190f, 16f);
 							}
-							surface.GameView.AddTouch(g, 11, listX, rowY, 190, 16, 131072 | j, kairo.unity.surface.TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+							surface.GameView.AddTouch(g, 11, listX, rowY, 190, 16, 131072 | j, kairo.unity.surface.TouchOption.Create(16).Margin(29, 29, 0, 0));
 							int clerkId = ((JInteger)data.Menu.subwin_disp[0].ElementAt(j)).IntValue();
 							data.ClerkData clerkData = base.apdat_.clerkData_[clerkId];
 							g.ClipRect((float)(listX + 3), (float)rowY, 16f, 16f, true);
@@ -732,33 +732,33 @@ namespace form
 				g.DrawLine(123f, 75f, 123f, 177f, 1f);
 				g.DrawLine(165f, 75f, 165f, 177f, 1f);
 				listX = 24;
-				y = TYPE_CLERK_JOBOFFER;
+				y = 78;
 				base.apdat_.DrawVerticalScroll2(g, listX + 198, y - 3, 4, 105, this.scrollValue_, data.Menu.subwin_disp[0].Size() - 1, 6);
 				listX = 120;
-				y = TYPE_MENU_DEVELOP_FINISH;
+				y = 37;
 				int arrowSpan = 192;
 				if (this.udArrowCnt == 0)
 				{
 					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create(2);
 					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create(2);
-					surface.GameView.AddTouch(g, 2, listX - 25 - 5, y, TYPE_NEW_DISH_INFO, 30, 1376456, upOption);
-					surface.GameView.AddTouch(g, 2, listX - 25 - 5, y + arrowSpan - 30, TYPE_NEW_DISH_INFO, 60, 1376456, downOption);
+					surface.GameView.AddTouch(g, 2, listX - 25 - 5, y, 70, 30, 1376456, upOption);
+					surface.GameView.AddTouch(g, 2, listX - 25 - 5, y + arrowSpan - 30, 70, 60, 1376456, downOption);
 				}
 				else
 				{
 					kairo.unity.surface.TouchOption upOption = kairo.unity.surface.TouchOption.Create(2);
 					kairo.unity.surface.TouchOption downOption = kairo.unity.surface.TouchOption.Create(2);
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, y + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[28], 0, 17, upOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-					surface.GameView.AddTouch(g, TYPE_CLERK_ALL, listX, y + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, downOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, 15, 60));
+					surface.GameView.AddTouch(g, 33, listX, y + 37, this.apdat_.resCom_.seb[28], 0, 17, upOption.Margin(40, 40, 45, 0));
+					surface.GameView.AddTouch(g, 33, listX, y + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, downOption.Margin(40, 40, 15, 60));
 				}
 			}
 			else if (this.type_ == TYPE_MENU_SET || this.type_ == TYPE_GUESTOLDER_MENUSELECT)
 			{
 				base.apdat_.DrawWindow(g, 228, 200, 0, "店内メニュー");
-				base.apdat_.DrawBox(g, 9, TYPE_PAYSALARY_LIST, 231, 174);
+				base.apdat_.DrawBox(g, 9, 55, 231, 174);
 				base.apdat_.DrawBox(g, 9, 176, 231, 217);
 				int baseX;
-				int y = TYPE_TVNEWS;
+				int y = 51;
 				if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
 				{
 					g.SetColor(SC_WINDOW_SELECT);
@@ -766,15 +766,15 @@ namespace form
 				}
 				else if (this.page_ == 0)
 				{
-					surface.GameView.AddTouch(g, 10, TYPE_AREA_START, y, 140, 16, 917603);
+					surface.GameView.AddTouch(g, 10, 50, y, 140, 16, 917603);
 				}
 				int cellX;
 				int cellY;
 				if (this.p_data.nowStoreNum >= 2 && this.page_ == 0)
 				{
 					int nowStoreNum = this.p_data.nowStoreNum;
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_MENU_SELECT, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[28], 3, 1310720 | (data.Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 199, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[28], 0, 1310720 | (data.Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, 32, 38, 57, this.apdat_.resCom_.seb[28], 3, 1310720 | (data.Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, kairo.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
+					surface.GameView.AddTouch(g, 32, 199, 57, this.apdat_.resCom_.seb[28], 0, 1310720 | (data.Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, kairo.unity.surface.TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				if (MyFormBase.Jp())
@@ -789,13 +789,13 @@ namespace form
 					MyFormBase.BackFontSize(g);
 				}
 				baseX = 20;
-				y = TYPE_NEW_DISH;
+				y = 69;
 				int setCount = this.p_data.now_store[data.Menu.menuSet_storeIndex].menu_set.Length;
 				int[] menu_set = this.p_data.now_store[data.Menu.menuSet_storeIndex].menu_set;
 				for (int k = 0; k < setCount; k++)
 				{
-					cellX = baseX + TYPE_JOB_MASTER * (k % 3);
-					cellY = y + TYPE_CLERK_MANAGER * (k / 3);
+					cellX = baseX + 68 * (k % 3);
+					cellY = y + 29 * (k / 3);
 					g.SetColor(Graphics.GetColorOfRGB(236, 211, 206));
 					g.DrawRect((float)cellX, (float)cellY, 65f, 27f);
 					if (this.page_ == 0)
@@ -804,11 +804,11 @@ namespace form
 						{
 							int marginW = 10;
 							int marginH = 10;
-							surface.GameView.AddTouch(g, 27, cellX - marginW / 2, cellY - marginH / 2, TYPE_GET_NEWMENU + marginW, 27 + marginH, 917504 | k);
+							surface.GameView.AddTouch(g, 27, cellX - marginW / 2, cellY - marginH / 2, 65 + marginW, 27 + marginH, 917504 | k);
 						}
 						else
 						{
-							surface.GameView.AddTouch(g, 10, cellX, cellY, TYPE_GET_NEWMENU, 27, 917504 | k, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
+							surface.GameView.AddTouch(g, 10, cellX, cellY, 65, 27, 917504 | k, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
 						}
 					}
 					if (menu_set[k] == MENUSET_TOPINDEX)
@@ -830,16 +830,16 @@ namespace form
 						this.Draw_star(g, cellX + 27, cellY + 3, menu3.rank_, 6);
 						if (MyFormBase.Jp())
 						{
-							base.apdat_.DrawNumImageComma(g, 14, menu3.GetMenuPrice(), cellX + TYPE_PAYSALARY, cellY + 17, 0, 0, 4);
-							base.apdat_.DrawSeb(g, cellX + TYPE_PAYSALARY, cellY + 17, base.apdat_.resCom_.seb[14], base.apdat_.resCom_.img[20], 12);
+							base.apdat_.DrawNumImageComma(g, 14, menu3.GetMenuPrice(), cellX + 54, cellY + 17, 0, 0, 4);
+							base.apdat_.DrawSeb(g, cellX + 54, cellY + 17, base.apdat_.resCom_.seb[14], base.apdat_.resCom_.img[20], 12);
 						}
 						else
 						{
-							base.apdat_.DrawMoney_en(g, 14, (long)menu3.GetMenuPrice(), cellX + TYPE_PAYSALARY + 8, cellY + 17, 0, 0, 4);
+							base.apdat_.DrawMoney_en(g, 14, (long)menu3.GetMenuPrice(), cellX + 54 + 8, cellY + 17, 0, 0, 4);
 						}
 						if (menu3.new_)
 						{
-							g.DrawImage(base.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(cellX + 3), (float)(cellY + 13));
+							g.DrawImage(base.apdat_.resCom_.img[91], (float)(cellX + 3), (float)(cellY + 13));
 						}
 					}
 				}
@@ -847,15 +847,15 @@ namespace form
 				{
 					if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
 					{
-						cellX = baseX + TYPE_NEW_DISH_INFO;
+						cellX = baseX + 70;
 						cellY = y - 21;
-						this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + TYPE_JOB_CHANGE + 28), (float)(cellY + 11), this.apdat_.resCom_.img, -1);
+						this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + 66 + 28), (float)(cellY + 11), this.apdat_.resCom_.img, -1);
 					}
 					else
 					{
-						cellX = baseX + TYPE_JOB_MASTER * (data.Menu.menuSet_index % 3);
-						cellY = y + TYPE_CLERK_MANAGER * (data.Menu.menuSet_index / 3);
-						this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + TYPE_JOB_CHANGE), (float)(cellY + 11), this.apdat_.resCom_.img, -1);
+						cellX = baseX + 68 * (data.Menu.menuSet_index % 3);
+						cellY = y + 29 * (data.Menu.menuSet_index / 3);
+						this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + 66), (float)(cellY + 11), this.apdat_.resCom_.img, -1);
 					}
 				}
 				if (data.Menu.menuSet_index != MENUSET_TOPINDEX)
@@ -884,16 +884,16 @@ namespace form
 							MyFormBase.BackFontSize(g);
 						}
 						int grade = data.Menu.GetMenuPGrade(menu4.menu_taste_);
-						base.apdat_.DrawSeb(g, 110, 223, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						base.apdat_.DrawSeb(g, 110, 223, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade);
 						grade = data.Menu.GetMenuPGrade(menu4.menu_charm_);
-						base.apdat_.DrawSeb(g, 197, 223, base.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], base.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+						base.apdat_.DrawSeb(g, 197, 223, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade);
 					}
 				}
 				if (this.page_ == 1)
 				{
-					baseX = 17 + TYPE_JOB_MASTER * (data.Menu.menuSet_index % 3);
-					y = 98 + TYPE_CLERK_MANAGER * (data.Menu.menuSet_index / 3);
-					int boxW = TYPE_STORE_EXTEND;
+					baseX = 17 + 68 * (data.Menu.menuSet_index % 3);
+					y = 98 + 29 * (data.Menu.menuSet_index / 3);
+					int boxW = 75;
 					int rowH = 26;
 					int overflow = g.GetOriginY() + y + rowH * 3 - (GameForm.VIEW_Y + GameForm.VIEW_H);
 					if (overflow > 0)
@@ -908,24 +908,24 @@ namespace form
 						"入れ替え",
 						"能力を見る"
 					};
-					g.SetColor(Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+					g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
 					g.DrawRect((float)cellX, (float)cellY, (float)boxW, (float)(rowH * 3 + 1));
 					for (int l = 0; l < labels.Length; l++)
 					{
 						cellY = y + rowH * l;
-						g.SetColor(Graphics.GetColorOfRGB(97, TYPE_MENUSTREN_UP, 12));
+						g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
 						g.DrawRect((float)(cellX + 1), (float)(cellY + 1), (float)(boxW - 2), (float)(rowH - 1));
 						if (l == this.select_)
 						{
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 						}
 						else
 						{
-							g.SetColor(Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+							g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
 						}
 						g.FillRect((float)(cellX + 2), (float)(cellY + 2), (float)(boxW - 3), (float)(rowH - 2));
-						int marginW = TYPE_PUMPKIN;
-						int marginH = TYPE_MDEV_CLERK_SELECT;
+						int marginW = 80;
+						int marginH = 40;
 						surface.GameView.AddTouch(g, 27, cellX + 2 - marginW / 2, cellY + 2 - marginH / 2, boxW - 3 + marginW, rowH - 2 + marginH, 131072 | l);
 						g.SetColor(SC_WINDOW_WHITE);
 						g.DrawString(labels[l], (float)(cellX + (boxW / 2 + 1)), (float)(cellY + (rowH - 12) / 2 + 1), 2);
@@ -940,11 +940,11 @@ namespace form
 			else if (this.type_ == TYPE_LEADER_STUDY)
 			{
 				base.apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
-				base.apdat_.DrawBox(g, 9, TYPE_FOODSEARCH_PLACE, 227, 217);
+				base.apdat_.DrawBox(g, 9, 56, 227, 217);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("経営計画を指示", 120f, 53f, 2);
 				int listX = 20;
-				int listY = TYPE_REFORM;
+				int listY = 72;
 				for (int m = 0; m < this.p_data.now_store.Length; m++)
 				{
 					data.Store store = this.p_data.now_store[m];
@@ -956,26 +956,26 @@ namespace form
 							managePlan = base.apdat_.mplan_[store.acting_leaderInstructId_];
 						}
 						int x = listX;
-						int rowY = listY + TYPE_TVNEWS * m;
+						int rowY = listY + 51 * m;
 						if (managePlan != null)
 						{
-							g.DrawImage(base.apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], (float)(x + 14), (float)(rowY + 14), managePlan.icon_ % 6 * 20, managePlan.icon_ / 6 * 20, 20, 20);
+							g.DrawImage(base.apdat_.resCom_.img[79], (float)(x + 14), (float)(rowY + 14), managePlan.icon_ % 6 * 20, managePlan.icon_ / 6 * 20, 20, 20);
 						}
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-						g.DrawLine(12f, (float)(rowY + TYPE_STORE_START), 225f, (float)(rowY + TYPE_STORE_START), 1f);
+						g.DrawLine(12f, (float)(rowY + 49), 225f, (float)(rowY + 49), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 						if (managePlan != null)
 						{
-							g.DrawString(managePlan.name_, (float)(x + 24), (float)(rowY + TYPE_MENU_INFO), 2);
+							g.DrawString(managePlan.name_, (float)(x + 24), (float)(rowY + 34), 2);
 						}
 						else
 						{
-							g.DrawString("設定なし", (float)(x + 24), (float)(rowY + TYPE_MENU_INFO), 2);
+							g.DrawString("設定なし", (float)(x + 24), (float)(rowY + 34), 2);
 						}
 						if (m == this.select_)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
-							g.FillRect((float)(x + TYPE_FOODSEARCH_LIST), (float)rowY, 143f, 17f);
+							g.FillRect((float)(x + 58), (float)rowY, 143f, 17f);
 						}
 						if (managePlan != null)
 						{
@@ -990,31 +990,31 @@ namespace form
 						g.SetColor(SC_WINDOW_BLACK);
 						if (managePlan != null)
 						{
-							g.DrawString("実施中のこり", (float)(x + TYPE_MEDAL_GET), (float)(rowY + 19));
+							g.DrawString("実施中のこり", (float)(x + 77), (float)(rowY + 19));
 							int days = managePlan.acting_cnt / 10800 + 1;
 							g.DrawString(MyFormBase.LT("<0>日", (long)days), (float)(x + 191), (float)(rowY + 19), 4);
 						}
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString("担当", (float)(x + TYPE_MEDAL_GET), (float)(rowY + TYPE_MENU_GRAPH));
-						g.DrawString(MyFormBase.LT("<0>号店", (long)(m + 1)), (float)(x + 119), (float)(rowY + TYPE_MENU_GRAPH));
+						g.DrawString("担当", (float)(x + 77), (float)(rowY + 35));
+						g.DrawString(MyFormBase.LT("<0>号店", (long)(m + 1)), (float)(x + 119), (float)(rowY + 35));
 					}
 				}
 			}
 			else if (this.type_ == TYPE_LEADER_STUDY2)
 			{
 				base.apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
-				base.apdat_.DrawBox(g, 9, TYPE_PAYSALARY, 227, 176);
+				base.apdat_.DrawBox(g, 9, 54, 227, 176);
 				base.apdat_.DrawBox(g, 9, 178, 227, 216);
 				if (this.ary1.Size() == 0)
 				{
 					return;
 				}
 				int listX;
-				int listY = TYPE_AREA_INFO;
+				int listY = 52;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("内容", 48f, (float)listY);
 				listX = 13;
-				listY = TYPE_STORE_NEWOPEN;
+				listY = 73;
 				int index = this.scrollValue_;
 				while (index < this.ary1.Size())
 				{
@@ -1026,7 +1026,7 @@ namespace form
 					data.ManagePlan managePlan2 = (data.ManagePlan)this.ary1.ElementAt(index);
 					int iconX = listX;
 					int rowY = listY + 22 * row;
-					g.DrawImage(this.apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], (float)listX, (float)rowY, managePlan2.icon_ % 6 * 20, managePlan2.icon_ / 6 * 20, 20, 20);
+					g.DrawImage(this.apdat_.resCom_.img[79], (float)listX, (float)rowY, managePlan2.icon_ % 6 * 20, managePlan2.icon_ / 6 * 20, 20, 20);
 					if (this.select_ == index)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
@@ -1097,11 +1097,11 @@ namespace form
 					MyFormBase.BackFontSize(g);
 					if (managePlan2.new_)
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(iconX - 2), (float)(rowY + 9));
+						g.DrawImage(this.apdat_.resCom_.img[91], (float)(iconX - 2), (float)(rowY + 9));
 					}
 					index++;
 				}
-				base.apdat_.DrawVerticalScroll2(g, 228, TYPE_JOB_CHANGE_SETSKILL, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
+				base.apdat_.DrawVerticalScroll2(g, 228, 67, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
 				g.SetColor(SC_WINDOW_BLACK);
 				if (MyFormBase.Jp())
 				{
@@ -1109,7 +1109,7 @@ namespace form
 				}
 				else
 				{
-					this.textLay_.SetAnchor(TYPE_MENU_INFO);
+					this.textLay_.SetAnchor(34);
 					this.textLay_.Draw(g, 9f, 190f);
 				}
 			}
@@ -1118,22 +1118,22 @@ namespace form
 				base.apdat_.DrawWindow(g, 216, 160, 0, "テーブル情報");
 				int setX;
 				int setY;
-				base.apdat_.DrawBox(g, 19, TYPE_STORE_MOVE, 116, 157);
+				base.apdat_.DrawBox(g, 19, 74, 116, 157);
 				base.apdat_.DrawBox(g, 19, 158, 221, 181);
-				base.apdat_.DrawBox(g, 119, TYPE_STORE_MOVE, 221, 157);
+				base.apdat_.DrawBox(g, 119, 74, 221, 157);
 				game.SetMath setMath = base.apdat_.GetMaps()[base.apdat_.GetNowStoreIndex()].setmath_node[this.setMath_index];
 				data.FurnitureSet furniture_set = setMath.furniture_set;
 				if (furniture_set == null)
 				{
 					return;
 				}
-				setY = TYPE_STORE_NEWOPEN;
+				setY = 73;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(furniture_set.name_, 120f, (float)setY, 2);
 				setY = 196;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString("タッチで入れ替えができます", 120f, (float)setY, 2);
-				setX = TYPE_MEDAL_GET;
+				setX = 77;
 				setY = 101;
 				g.ClipRect(22f, 89f, 91f, 62f, true);
 				if (furniture_set.setSize_ == 1)
@@ -1168,7 +1168,7 @@ namespace form
 					MyFormBase.BackFontSize(g);
 				}
 				setX = 159;
-				setY = TYPE_FOOD_EXPLAIN;
+				setY = 93;
 				g.SetColor(SC_WINDOW_BLUE);
 				if (MyFormBase.Jp())
 				{
@@ -1188,7 +1188,7 @@ namespace form
 						g.DrawLine(121f, (float)lineY, 218f, (float)lineY, 1f);
 						g.DrawLine(121f, (float)(lineY + 17), 218f, (float)(lineY + 17), 1f);
 						g.DrawLine(180f, (float)lineY, 180f, (float)(lineY + 17 - 1), 1f);
-						base.apdat_.DrawSeb(g, 124, lineY + 1, base.apdat_.resCom_.seb[TYPE_GET_TABLE], base.apdat_.resCom_.img[TYPE_MEDAL_GET], generationAry[j]);
+						base.apdat_.DrawSeb(g, 124, lineY + 1, base.apdat_.resCom_.seb[63], base.apdat_.resCom_.img[77], generationAry[j]);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (MyFormBase.Jp())
 						{
