@@ -11,9 +11,9 @@ public partial class SubForm : MyFormBase
 		
 		if (type_ == TYPE_TABLE_CHANGE) {
 			apdat_.DrawWindow(g, 216, 200, 0, "ﾃｰﾌﾞﾙ入れ替え");
-			apdat_.DrawBox(g, 18, TYPE_MENU_SET, 115, 124);
+			apdat_.DrawBox(g, 18, 41, 115, 124);
 			apdat_.DrawBox(g, 18, 125, 115, 201);
-			apdat_.DrawBox(g, 118, TYPE_MENU_SET, 218, 201);
+			apdat_.DrawBox(g, 118, 41, 218, 201);
 			game.SetMath sm = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[setMath_index];
 			int furniIndex = ((java.lang.JInteger)((java.util.Vector<object>) this.ary1).ElementAt(select_)).IntValue();
 			data.FurnitureSet fs = null;
@@ -37,8 +37,8 @@ public partial class SubForm : MyFormBase
 			}
 
 			if (fs != null) {
-				x = TYPE_PUMPKIN;
-				y = TYPE_JOB_MASTER;
+				x = 80;
+				y = 68;
 				g.ClipRect(25f, 57f, 81f, 53f, true);
 				Draw_furnitureSet(g, x, y, fs, sm);
 				g.PopClip();
@@ -46,29 +46,29 @@ public partial class SubForm : MyFormBase
 				int t_w = 30;
 				int t_h = 20;
 				
-				surface.GameView.AddTouch(g, 4, 25 - t_w / 2, TYPE_FOODSEARCH_MAIN - t_h / 2, TYPE_RECIPE_GET + t_w, TYPE_AREA_INFO_FROM_M + t_h + 20, 20);
+				surface.GameView.AddTouch(g, 4, 25 - t_w / 2, 57 - t_h / 2, 81 + t_w, 53 + t_h + 20, 20);
 
 				int num = fs.haveNum_;
 				ex = x + 27;
-				ey = y + TYPE_MENU_DEVELOP;
+				ey = y + 36;
 				if (MyFormBase.Jp())
 				{
-					g.DrawImage(apdat_.resCom_.img[TYPE_MENU_EXPLAIN], (float)(ex - TYPE_MENUSTREN_UP), (float)(ey + 3));
+					g.DrawImage(apdat_.resCom_.img[92], (float)(ex - 44), (float)(ey + 3));
 					apdat_.DrawNumImage(g, 13, (long)num, ex - 4, ey + 5, 0, 4);
-					g.DrawImage(apdat_.resCom_.img[118], (float)(ex - 2), (float)(ey + 6), TYPE_CLERK_MANAGER, 0, 6, 8);
+					g.DrawImage(apdat_.resCom_.img[118], (float)(ex - 2), (float)(ey + 6), 29, 0, 6, 8);
 				}
 				else
 				{
-					g.DrawImage(apdat_.resCom_.img[TYPE_MENU_EXPLAIN], (float)(ex - TYPE_MENUSTREN_UP - 13), (float)(ey + 3));
+					g.DrawImage(apdat_.resCom_.img[92], (float)(ex - 44 - 13), (float)(ey + 3));
 					apdat_.DrawNumImage(g, 13, (long)num, ex - 4 + 2, ey + 5, 0, 4);
 				}
 				if (num == 0) {
-					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(TYPE_MENU_GRAPH, 7, 247, 128));
+					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(35, 7, 247, 128));
 					g.FillRect((float)(x - 60), (float)(y + 5 - 16), 93f, 17f);
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219));
 					
 					string s = MyFormBase.LT("タッチで購入");
-					kairo.unity.ui.TextLayout.Draw(g, s, (float)(x - 60 + 1), (float)(y + 5 - 16), 91f, 17f, kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219), 0, TYPE_MENU_INFO);
+					kairo.unity.ui.TextLayout.Draw(g, s, (float)(x - 60 + 1), (float)(y + 5 - 16), 91f, 17f, kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219), 0, 34);
 				}
 				x = 23;
 				y = 120;
@@ -88,7 +88,7 @@ public partial class SubForm : MyFormBase
 				}
 			}
 			if (fs != null) {
-				x = TYPE_FOODSEARCH_PLACE;
+				x = 56;
 				y = 141;
 				g.SetColor(SC_WINDOW_BLUE);
 				if (MyFormBase.Jp())
@@ -102,13 +102,13 @@ public partial class SubForm : MyFormBase
 				{
 					if (genes[i] != -1)
 					{
-						ex = x - TYPE_MDEV_MENU_SELECT;
+						ex = x - 38;
 						ey = y + 15 + 17 * i;
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-						g.DrawLine((float)(ex + 1), (float)ey, (float)(ex + TYPE_UPDATE_DIALOG), (float)ey, 1f);
-						g.DrawLine((float)(ex + 1), (float)(ey + 17), (float)(ex + TYPE_UPDATE_DIALOG), (float)(ey + 17), 1f);
+						g.DrawLine((float)(ex + 1), (float)ey, (float)(ex + 94), (float)ey, 1f);
+						g.DrawLine((float)(ex + 1), (float)(ey + 17), (float)(ex + 94), (float)(ey + 17), 1f);
 						g.DrawLine((float)(x + 21), (float)ey, (float)(x + 21), (float)(ey + 17 - 1), 1f);
-						apdat_.DrawSeb(g, ex + 3, ey + 1, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], genes[i]);
+						apdat_.DrawSeb(g, ex + 3, ey + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], genes[i]);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (MyFormBase.Jp()) {
 							g.DrawString(data.Generation.NAME[genes[i]], (float)(ex + 3 + 17), (float)(ey + 3));
@@ -117,14 +117,14 @@ public partial class SubForm : MyFormBase
 							g.DrawString(data.Generation.NAME[genes[i]], (float)(ex + 3 + 17), (float)(ey + 3 + 1));
 							MyFormBase.BackFontSize(g);
 						}
-						Draw_heart(g, ex + 3 + TYPE_MASKCLERK, ey + 5, fs.popular_[genes[i]]);
+						Draw_heart(g, ex + 3 + 59, ey + 5, fs.popular_[genes[i]]);
 					}
 				}
 			}
-			apdat_.DrawVerticalScroll2(g, 220, TYPE_PAYSALARY, 4, 159, scrollValue_, ((java.util.Vector<object>) this.ary1).Size() - 1, 9);
+			apdat_.DrawVerticalScroll2(g, 220, 54, 4, 159, scrollValue_, ((java.util.Vector<object>) this.ary1).Size() - 1, 9);
 			
 			x = 131;
-			y = TYPE_GET_NEWMENU;
+			y = 65;
 			for (int i = this.scrollValue_; i < ((java.util.Vector<object>) this.ary1).Size(); i++) {
 				int rem = i - this.scrollValue_;
 				if (rem >= 0 && rem < 9) {
@@ -134,7 +134,7 @@ public partial class SubForm : MyFormBase
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect((float)(x - 7), (float)(ey - 3), 89f, 17f);
 					}
-					surface.GameView.AddTouch(g, 11, x - 7, ey - 3, TYPE_MENUPROVIDE, 17, 131072 | i, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
+					surface.GameView.AddTouch(g, 11, x - 7, ey - 3, 89, 17, 131072 | i, kairo.unity.surface.TouchOption.Create(16).Margin(10, 10, 0, 0));
 					g.SetColor(SC_WINDOW_BLACK);
 					int rowIndex = ((java.lang.JInteger)((java.util.Vector<object>) this.ary1).ElementAt(i)).IntValue();
 					if (rowIndex == -1)
@@ -165,12 +165,12 @@ public partial class SubForm : MyFormBase
 						}
 						if (fs2.new_)
 						{
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (float)(x + TYPE_GUEST_INFOALL), (float)ey);
+							g.DrawImage(apdat_.resCom_.img[91], (float)(x + 61), (float)ey);
 						}
 					}
 					if (i == select_)
 					{
-						apdat_.resCom_.seb[30].Draw(g, (float)(x + TYPE_STORE_POPULAR), (float)(ey + 5), apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, (float)(x + 87), (float)(ey + 5), apdat_.resCom_.img, -1);
 					}
 				}
 			}
@@ -180,13 +180,13 @@ public partial class SubForm : MyFormBase
 		} else if (type_ == TYPE_PAYSALARY) {
 			apdat_.DrawWindow(g, 222, 159, 0, "給料");
 			
-			apdat_.DrawBox(g, 20, TYPE_RECIPE_DICTIONARY, 220, 150);
-			g.DrawImage(apdat_.resCom_.img[TYPE_MENU_SET], 191f, 160f);
+			apdat_.DrawBox(g, 20, 82, 220, 150);
+			g.DrawImage(apdat_.resCom_.img[41], 191f, 160f);
 			x = 206;
 			y = 190;
-			apdat_.DrawSeb(g, x, y, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
+			apdat_.DrawSeb(g, x, y, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
 			
-			y = TYPE_STORE_EXTEND;
+			y = 75;
 			
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString(MyFormBase.LT("<0>年目 給料支払い", (long)apdat_.save_.ints[1]), 120f, (float)y, 2);
@@ -195,7 +195,7 @@ public partial class SubForm : MyFormBase
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("今期は総額", (float)x, (float)y, 1);
 			g.DrawString(MyFormBase.YEN("円", (long)value1_), 120f, (float)(y + 22), 2);
-			g.DrawString("を支払いました。", 214f, (float)(y + TYPE_MENUSTREN_FOODSELECT), 4);
+			g.DrawString("を支払いました。", 214f, (float)(y + 43), 4);
 			
 			y = 172;
 			string text = "了解";
@@ -219,19 +219,19 @@ public partial class SubForm : MyFormBase
 			g.DrawString(text2, 120f, (float)(y + 23), 2);
 			
 			int tw = 60;
-			int th = TYPE_MDEV_CLERK_SELECT;
+			int th = 40;
 			for (int i = 0; i < 2; i++) {
-				surface.GameView.AddTouch(g, 10, 102 - tw / 2, y - 2 + 23 * i - th / 2, TYPE_MENU_DEVELOP + tw, 16 + th, 131072 | i);
+				surface.GameView.AddTouch(g, 10, 102 - tw / 2, y - 2 + 23 * i - th / 2, 36 + tw, 16 + th, 131072 | i);
 			}
 		} else {
 			if (type_ == TYPE_PAYSALARY_LIST) {
 				apdat_.DrawWindow(g, 222, 159, 0, "給料");
 				
-				apdat_.DrawBox(g, 20, TYPE_RECIPE_DICTIONARY, 220, 150);
+				apdat_.DrawBox(g, 20, 82, 220, 150);
 			} else if (type_ == TYPE_FOODSEARCH_PLACE) {
 				apdat_.DrawWindow(g, 222, 187, 0, "食材を探す");
-				apdat_.DrawBox(g, 15, TYPE_GET_GUEST, 224, 195);
-				y = TYPE_GUEST_INFOALL;
+				apdat_.DrawBox(g, 15, 64, 224, 195);
+				y = 61;
 				if (page_ == 1) {
 					g.SetColor(SC_WINDOW_SELECT);
 					g.FillRect(72f, (float)(y - 2), 96f, 16f);
@@ -257,27 +257,27 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				g.DrawString(MyFormBase.LT("の活躍する店舗", (long)clerkNum), 96f, (float)y);
-				apdat_.DrawSeb(g, TYPE_STORE_MOVE, y - 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], clerkStoreIndex);
+				apdat_.DrawSeb(g, 74, y - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], clerkStoreIndex);
 				data.ClerkData c1 = apdat_.clerkData_[((java.lang.JInteger) ((java.util.Vector<object>) p_data.clerks).ElementAt(p_data.subWin_topClerkId)).IntValue()];
 				data.ClerkData c2 = apdat_.clerkData_[((java.lang.JInteger) ((java.util.Vector<object>) p_data.clerks).ElementAt(p_data.subWin_topClerkId + 1)).IntValue()];
 				g.ClipRect(0f, (float)(y - 5), 240f, 20f, true);
-				game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, y + 24, c1.id_, 13, 1, c1.jobInfo_, false, c1.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 42, y + 24, c1.id_, 13, 1, c1.jobInfo_, false, c1.job_);
 				game.HumanManager.Draw_clerk(g, tempDisp_human, 198, y + 24, c2.id_, 13, 2, c2.jobInfo_, false, c2.job_);
 				g.PopClip();
 				
-				x = TYPE_MENUSTREN_FOODSELECT;
-				y = TYPE_GUESTOLDER_MENUSELECT;
+				x = 43;
+				y = 79;
 				g.SetColor(SC_WINDOW_BLUE);
 				if (MyFormBase.Jp()) {
 					g.DrawString("場所", (float)x, (float)y);
 				} else {
 					g.DrawString("場所", (float)(x + 12), (float)y, 2);
 				}
-				g.DrawString("費用", (float)(x + TYPE_RECIPE_DICTIONARY), (float)y, 2);
+				g.DrawString("費用", (float)(x + 82), (float)y, 2);
 				g.DrawString("お宝", (float)(x + 147), (float)y, 2);
 				
 				x = 20;
-				y = TYPE_STORE_DATA_ACTION;
+				y = 96;
 				int j2;
 				for (int i = 0; i < ((java.util.Vector<object>) this.ary1).Size(); i++) {
 					j2 = i - this.scrollValue_;
@@ -312,21 +312,21 @@ public partial class SubForm : MyFormBase
 					}
 
 					Draw_treasure(g, x + 142, ey - 2, fs2);
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_INFO], (float)(x + 140), (float)(ey + 9), 0, 0, TYPE_AREA_INFO, 3);
+					g.DrawImage(apdat_.resCom_.img[52], (float)(x + 140), (float)(ey + 9), 0, 0, 52, 3);
 					int meter_length = fs2.GetMeterLength();
 					if (meter_length == -1)
 					{
 						meter_length = fs2.conquestMeterMax_;
 					}
-					int meter_w = game.GameUtil.RateConvert(meter_length, 0, fs2.conquestMeterMax_, 0, TYPE_AREA_START, true);
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_INFO], (float)(x + 140 + 1), (float)(ey + 9 + 1), 1, 3, meter_w, 1);
+					int meter_w = game.GameUtil.RateConvert(meter_length, 0, fs2.conquestMeterMax_, 0, 50, true);
+					g.DrawImage(apdat_.resCom_.img[52], (float)(x + 140 + 1), (float)(ey + 9 + 1), 1, 3, meter_w, 1);
 				}
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
 				g.DrawLine(17f, 92f, 221f, 92f, 1f);
 				g.DrawLine(94f, 78f, 94f, 204f, 1f);
 				g.DrawLine(157f, 78f, 157f, 204f, 1f);
 				
-				apdat_.DrawVerticalScroll2(g, 225, TYPE_MEDAL_INFO, 4, 132, scrollValue_, ((java.util.Vector<object>) this.ary1).Size() - 1, 7);
+				apdat_.DrawVerticalScroll2(g, 225, 76, 4, 132, scrollValue_, ((java.util.Vector<object>) this.ary1).Size() - 1, 7);
 				j2 = select_ - scrollValue_;
 				if (j2 >= 0 && j2 < 7 && page_ == 0) {
 					ey = y + j2 * 16;
@@ -343,7 +343,7 @@ public partial class SubForm : MyFormBase
 			} else if (type_ == TYPE_FOODSEARCH_MAIN) {
 				apdat_.DrawWindow(g, 222, 170, 0, "食材を探す");
 				data.FoodSeach fs3 = apdat_.fs_[p_data.selectFs_index];
-				y = TYPE_JOB_CHANGE_SETSKILL;
+				y = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (MyFormBase.Jp()) {
 					g.DrawString(fs3.name_, 27f, (float)y);
@@ -353,7 +353,7 @@ public partial class SubForm : MyFormBase
 					MyFormBase.BackFontSize(g);
 				}
 				g.SetColor(SC_WINDOW_BLACK);
-				apdat_.DrawBox(g, 15, TYPE_NEW_DISH, 130, 150);
+				apdat_.DrawBox(g, 15, 69, 130, 150);
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(165, 133, 136));
 				g.DrawString("合計", 58f, 87f);
 				x = 27;
@@ -362,14 +362,14 @@ public partial class SubForm : MyFormBase
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(apdat_.resCom_.img[111], (float)x, (float)y, 0, 0, 16, 16);
 					g.DrawString("食材", (float)(x + 16 + 2), (float)(y + 2));
-					g.DrawString(MyFormBase.LT("<0>個", (long)p_data.getFsItem_now[0]), (float)(x + TYPE_RECIPE_DICTIONARY), (float)(y + 2), 4);
+					g.DrawString(MyFormBase.LT("<0>個", (long)p_data.getFsItem_now[0]), (float)(x + 82), (float)(y + 2), 4);
 				}
 				y = y + 16;
 				if (p_data.getFsItem_now[1] > 0) {
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(apdat_.resCom_.img[112], (float)x, (float)y, 0, 0, 16, 16);
 					g.DrawString("ﾒﾆｭｰ", (float)(x + 16 + 2), (float)(y + 2));
-					g.DrawString(MyFormBase.LT("<0>個", (long)p_data.getFsItem_now[1]), (float)(x + TYPE_RECIPE_DICTIONARY), (float)(y + 2), 4);
+					g.DrawString(MyFormBase.LT("<0>個", (long)p_data.getFsItem_now[1]), (float)(x + 82), (float)(y + 2), 4);
 				}
 				y = y + 19;
 				if (p_data.getFsItem_now[2] > 0) {
@@ -378,9 +378,9 @@ public partial class SubForm : MyFormBase
 					g.DrawString(MyFormBase.YEN("円", (long)p_data.getFsItem_now[2]), (float)(x + 98), (float)y, 4);
 				}
 				x = 137;
-				y = TYPE_STORE_REPORT;
-				g.DrawImage(apdat_.resCom_.img[TYPE_GUEST_STOREEVA + fs3.backImgId_], (float)(x + 1), (float)(y + 1));
-				g.DrawImage(apdat_.resCom_.img[TYPE_GUEST_STOREEVA + fs3.backImgId_], (float)(x + 1 + TYPE_MDEV_CLERK_SELECT), (float)(y + 1));
+				y = 83;
+				g.DrawImage(apdat_.resCom_.img[85 + fs3.backImgId_], (float)(x + 1), (float)(y + 1));
+				g.DrawImage(apdat_.resCom_.img[85 + fs3.backImgId_], (float)(x + 1 + 40), (float)(y + 1));
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(202, 169, 138));
 				g.DrawRect((float)x, (float)y, 81f, 76f);
 				p_data.Draw_fs(g);
@@ -402,8 +402,8 @@ public partial class SubForm : MyFormBase
 					g.DrawString("散策が終了しました。", 120f, (float)y, 2);
 				}
 				
-				if (p_data.fs_end == 2 && frame_ % TYPE_AREA_START < 30) {
-					apdat_.DrawSeb(g, 213, 205, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+				if (p_data.fs_end == 2 && frame_ % 50 < 30) {
+					apdat_.DrawSeb(g, 213, 205, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
 				}
 				apdat_.DrawEffectSubWin(g);
 				
@@ -412,11 +412,11 @@ public partial class SubForm : MyFormBase
 				if (type_ == TYPE_FOODSEARCH_LIST || type_ == TYPE_MASKCLERK || type_ == 60) {
 				} else if (type_ == TYPE_GUEST_INFOALL) {
 					apdat_.DrawWindow(g, 216, 168, 0, MyFormBase.LT("客層一覧 <0>/<1>", (page_ + 1) + "\t" + 6));
-					apdat_.DrawBox(g, 19, TYPE_CLERK_LIST, 221, 202);
+					apdat_.DrawBox(g, 19, 71, 221, 202);
 					data.Generation gene = apdat_.generation_[page_];
 					string text3 = "世代";
 					int num2 = 18 + font.StringWidth(gene.name_) + 4 + font.StringWidth(text3);
-					y = TYPE_NEW_DISH;
+					y = 69;
 					
 					if (select_ == MENUSET_TOPINDEX) {
 						g.SetColor(SC_WINDOW_SELECT);
@@ -426,45 +426,45 @@ public partial class SubForm : MyFormBase
 							g.FillRect((float)(120 - (num2 + 10) / 2), (float)(y - 3), (float)(num2 + 10), 16f);
 						}
 					}
-					surface.GameView.AddTouch(g, 11, TYPE_GET_GUEST, y - 3, 127, 16, 131171);
+					surface.GameView.AddTouch(g, 11, 64, y - 3, 127, 16, 131171);
 					if (MyFormBase.Jp()) {
-						surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_STORE_START - frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 3, 851968 | (this.page_ - 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-						surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 188 + frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 0, 851968 | (this.page_ + 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+						surface.GameView.AddTouch(g, 32, 49 - frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 3, 851968 | (this.page_ - 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
+						surface.GameView.AddTouch(g, 32, 188 + frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 0, 851968 | (this.page_ + 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(30, 50, 30, 30));
 					} else {
-						surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_FOOD_SELECT - frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 3, 851968 | (this.page_ - 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-						surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 198 + frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 0, 851968 | (this.page_ + 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+						surface.GameView.AddTouch(g, 32, 39 - frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 3, 851968 | (this.page_ - 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
+						surface.GameView.AddTouch(g, 32, 198 + frame_ % 20 / 5, y + 4, apdat_.resCom_.seb[28], 0, 851968 | (this.page_ + 1 + 6) % 6, kairo.unity.surface.TouchOption.Create().Margin(30, 50, 30, 30));
 					}
 					if (MyFormBase.Jp()) {
-						apdat_.DrawSeb(g, TYPE_CLERK_JOBOFFER, y - 3, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], gene.id_);
+						apdat_.DrawSeb(g, 78, y - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gene.id_);
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(gene.name_, 96f, (float)y);
 						g.DrawString("世代", 138f, (float)y);
 					} else {
-						apdat_.DrawSeb(g, 120 - num2 / 2, y - 3, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], gene.id_);
+						apdat_.DrawSeb(g, 120 - num2 / 2, y - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gene.id_);
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(gene.name_, (float)(120 - num2 / 2 + 18), (float)y);
 						g.DrawString(text3, (float)(120 + num2 / 2), (float)y, 4);
 					}
 					x = 23;
-					y = TYPE_STORE_POPULAR;
+					y = 87;
 					for (int j = 0; j < 8; j++) {
 						ex = x + 97 * (j / 4);
-						ey = y + TYPE_CLERK_JOBSELECT * (j % 4);
+						ey = y + 31 * (j % 4);
 						data.Guest gue = apdat_.guest_[8 * gene.id_ + j];
 						
-						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(255, 191, TYPE_PUMPKIN));
+						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(255, 191, 80));
 						g.FillRect((float)ex, (float)ey, 23f, 30f);
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
 						g.DrawRect((float)(ex - 1), (float)(ey - 1), 96f, 31f);
 						if (j < 4) {
 							surface.GameView.AddTouch(g, 11, ex - 10, ey, 117, 30, 131072 | j);
 						} else {
-							surface.GameView.AddTouch(g, 11, ex + TYPE_PUMPKIN, ey, 117, 30, 131072 | j);
+							surface.GameView.AddTouch(g, 11, ex + 80, ey, 117, 30, 131072 | j);
 						}
 						if (gue.state_ == 0) {
-							g.DrawImage(apdat_.resCom_.img[TYPE_REFORM], (float)(ex + 5), (float)(ey + 10));
+							g.DrawImage(apdat_.resCom_.img[72], (float)(ex + 5), (float)(ey + 10));
 						} else {
-							game.HumanManager.Draw_human(g, tempDisp_human, ex + 12, ey + TYPE_CLERK_MANAGER, gue.id_, 0, 1, false, (data.Job)null, 0);
+							game.HumanManager.Draw_human(g, tempDisp_human, ex + 12, ey + 29, gue.id_, 0, 1, false, (data.Job)null, 0);
 							if (MyFormBase.Jp()) {
 								g.SetColor(SC_WINDOW_BLACK);
 								g.DrawString(gue.name_, (float)(ex + 60), (float)(ey + 2), 2);
@@ -473,8 +473,8 @@ public partial class SubForm : MyFormBase
 									g.SetColor(SC_WINDOW_GRAY);
 									g.DrawString("得点なし", (float)(ex + 60), (float)(ey + 2 + 14), 2);
 								} else {
-									apdat_.DrawNumImage(g, 11, (long) gue.storeEva_highScore, ex + TYPE_REFORM, ey + 19, 0, 4);
-									apdat_.DrawSeb(g, ex + TYPE_REFORM, ey + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
+									apdat_.DrawNumImage(g, 11, (long) gue.storeEva_highScore, ex + 72, ey + 19, 0, 4);
+									apdat_.DrawSeb(g, ex + 72, ey + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
 								}
 							} else {
 								int adjust = 1;
@@ -488,8 +488,8 @@ public partial class SubForm : MyFormBase
 									g.DrawString("得点なし", (float)(ex + 60), (float)(ey + 2 + 14 + adjust), 2);
 									MyFormBase.BackFontSize(g);
 								} else {
-									apdat_.DrawNumImage(g, 11, (long) gue.storeEva_highScore, ex + TYPE_REFORM - 1, ey + 19 - 1, 0, 4);
-									apdat_.DrawSeb(g, ex + TYPE_REFORM, ey + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
+									apdat_.DrawNumImage(g, 11, (long) gue.storeEva_highScore, ex + 72 - 1, ey + 19 - 1, 0, 4);
+									apdat_.DrawSeb(g, ex + 72, ey + 19, apdat_.resCom_.seb[11], apdat_.resCom_.img[18], 13);
 								}
 							}
 						}
@@ -501,8 +501,8 @@ public partial class SubForm : MyFormBase
 							apdat_.resCom_.seb[30].Draw(g, (float)(120 + (num2 + 10) / 2 + 6), 75f, apdat_.resCom_.img, -1);
 						}
 					} else {
-						ex = x + 97 * (select_ / 4) + TYPE_UPDATE_DIALOG;
-						ey = y + TYPE_CLERK_JOBSELECT * (select_ % 4) + 14;
+						ex = x + 97 * (select_ / 4) + 94;
+						ey = y + 31 * (select_ % 4) + 14;
 						apdat_.resCom_.seb[30].Draw(g, (float)ex, (float)ey, apdat_.resCom_.img, -1);
 					}
 				} else if (type_ == TYPE_SETLAYOUT) 
@@ -511,9 +511,9 @@ public partial class SubForm : MyFormBase
 					string[] labels = new string[] { "床", "ﾚｼﾞ", "壁" };
 					for (int i = 0; i < 3; i++) {
 						ex = 20;
-						ey = TYPE_MENU_GRAPH + TYPE_FOODSEARCH_PLACE * i;
-						apdat_.DrawBox(g, ex, ey, ex + TYPE_CHANGE_NOWSTOREINDEX, ey + TYPE_PAYSALARY_LIST);
-						apdat_.DrawBox(g, ex + TYPE_NEWGAME, ey, ex + TYPE_NEWGAME + 112, ey + TYPE_PAYSALARY_LIST);
+						ey = 35 + 56 * i;
+						apdat_.DrawBox(g, ex, ey, ex + 86, ey + 55);
+						apdat_.DrawBox(g, ex + 88, ey, ex + 88 + 112, ey + 55);
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(255, 190, 127));
 						g.FillRect((float)(ex + 3), (float)(ey + 15), 80f, 49f);
 						java.util.Vector v = (java.util.Vector)((java.util.Vector<object>) this.ary1).ElementAt(i);
@@ -521,8 +521,8 @@ public partial class SubForm : MyFormBase
 						g.ClipRect((float)(ex + 3 + 1), (float)(ey + 15 + 1), 78f, 47f, true);
 						if (i == 0) 
 						{
-							x = TYPE_CLERK_SKILL_SELECT;
-							y = TYPE_SETLAYOUT;
+							x = 32;
+							y = 62;
 							int k1 = 3 + 100 * lay.category_;
 							apdat_.DrawSeb(g, x, y, apdat_.resChangeMapChip_.seb[0], apdat_.resChangeMapChip_.img[k1], 0);
 						} 
@@ -530,24 +530,24 @@ public partial class SubForm : MyFormBase
 						{
 							x = 22;
 							y = 129;
-							int k1 = TYPE_MENU_DEVELOP_FINISH + 100 * lay.category_;
-							int k2 = TYPE_MDEV_MENU_SELECT + 100 * lay.category_;
+							int k1 = 37 + 100 * lay.category_;
+							int k2 = 38 + 100 * lay.category_;
 							apdat_.DrawSeb(g, x, y, apdat_.resChangeMapChip_.seb[13], apdat_.resChangeMapChip_.img[k2], 0);
 							apdat_.DrawSeb(g, x + 30, y + 15, apdat_.resChangeMapChip_.seb[12], apdat_.resChangeMapChip_.img[k1], 0);
 						} else if (i == 2) {
 							x = 7;
 							y = 190;
-							int k1 = TYPE_MENU_GRAPH + 100 * lay.category_;
-							int k2 = TYPE_MENU_DEVELOP + 100 * lay.category_;
+							int k1 = 35 + 100 * lay.category_;
+							int k2 = 36 + 100 * lay.category_;
 							apdat_.DrawSeb(g, x, y, apdat_.resChangeMapChip_.seb[10], apdat_.resChangeMapChip_.img[k1], 0);
 							apdat_.DrawSeb(g, x + 30, y + 15, apdat_.resChangeMapChip_.seb[11], apdat_.resChangeMapChip_.img[k2], 0);
 						}
 						g.PopClip();
 						if (page_ == i) {
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString((p_data.reform_index[i] + 1) + "/" + ((java.util.Vector<object>) v).Size(), (float)(ex + TYPE_STORE_REPORT), (float)(ey + 16), 4);
+							g.DrawString((p_data.reform_index[i] + 1) + "/" + ((java.util.Vector<object>) v).Size(), (float)(ex + 83), (float)(ey + 16), 4);
 						}
-						int baseX = ex + TYPE_MENU_EXPLAIN;
+						int baseX = ex + 92;
 						int baseY = ey + 16;
 						ex = baseX;
 						ey = baseY + 1;
@@ -559,13 +559,13 @@ public partial class SubForm : MyFormBase
 							g.SetColor(SC_WINDOW_SELECT);
 							g.FillRect((float)(ex + 26 + 2), (float)(ey - 2), 57f, 14f);
 						}
-						surface.GameView.AddTouch(g, 27, ex + 26 + 2 - 5, ey - 2 - 5, TYPE_JOB_CHANGE_SETSKILL, 24, 851968 | i, kairo.unity.surface.TouchOption.Create(2));
+						surface.GameView.AddTouch(g, 27, ex + 26 + 2 - 5, ey - 2 - 5, 67, 24, 851968 | i, kairo.unity.surface.TouchOption.Create(2));
 						g.SetColor(SC_WINDOW_BLACK);
 						if (MyFormBase.Jp()) {
-							g.DrawString(lay.name_, (float)(ex + TYPE_FOODSEARCH_MAIN), (float)ey, 2);
+							g.DrawString(lay.name_, (float)(ex + 57), (float)ey, 2);
 						} else {
 							MyFormBase.PushFontSize(g, 11);
-							g.DrawString(lay.name_, (float)(ex + TYPE_FOODSEARCH_MAIN), (float)ey, 2);
+							g.DrawString(lay.name_, (float)(ex + 57), (float)ey, 2);
 							MyFormBase.BackFontSize(g);
 						}
 						int[] genes = data.Layout.GetGenerationAry(lay);
@@ -574,8 +574,8 @@ public partial class SubForm : MyFormBase
 							if (genes[j3] != -1) {
 								ey = baseY + 13 + 17 * j3;
 								g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-								g.DrawLine((float)ex, (float)ey, (float)(ex + TYPE_UPDATE_DIALOG), (float)ey, 1f);
-								apdat_.DrawSeb(g, ex + 1, ey + 1, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], genes[j3]);
+								g.DrawLine((float)ex, (float)ey, (float)(ex + 94), (float)ey, 1f);
+								apdat_.DrawSeb(g, ex + 1, ey + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], genes[j3]);
 								g.SetColor(SC_WINDOW_BLACK);
 								if (MyFormBase.Jp()) {
 									g.DrawString(data.Generation.NAME[genes[j3]], (float)(ex + 18), (float)(ey + 3));
@@ -584,16 +584,16 @@ public partial class SubForm : MyFormBase
 									g.DrawString(data.Generation.NAME[genes[j3]], (float)(ex + 18), (float)(ey + 3 + 1));
 									ResetFontSize(g);
 								}
-								Draw_heart(g, ex + TYPE_MASKCLERK, ey + 5, lay.popular_[genes[j3]]);
+								Draw_heart(g, ex + 59, ey + 5, lay.popular_[genes[j3]]);
 								g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
 								g.DrawRect((float)ex, (float)ey, 94f, 17f);
-								g.DrawLine((float)(ex + TYPE_FOODSEARCH_MAIN), (float)ey, (float)(ex + TYPE_FOODSEARCH_MAIN), (float)(ey + 17 - 1), 1f);
+								g.DrawLine((float)(ex + 57), (float)ey, (float)(ex + 57), (float)(ey + 17 - 1), 1f);
 							}
 						}
 						ex = baseX;
 						ey = baseY;
-						surface.GameView.AddTouch(g, 30, 132, ey + 4 + 1, apdat_.resCom_.seb[28], 3, 1179648 | (100 + (i * 10)), kairo.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 5, 30, 30));
-						surface.GameView.AddTouch(g, 30, 200, ey + 4 + 1, apdat_.resCom_.seb[28], 0, 1179648 | (100 + (i * 10) + 1), kairo.unity.surface.TouchOption.Create().Margin(5, TYPE_AREA_START, 30, 30));
+						surface.GameView.AddTouch(g, 30, 132, ey + 4 + 1, apdat_.resCom_.seb[28], 3, 1179648 | (100 + (i * 10)), kairo.unity.surface.TouchOption.Create().Margin(50, 5, 30, 30));
+						surface.GameView.AddTouch(g, 30, 200, ey + 4 + 1, apdat_.resCom_.seb[28], 0, 1179648 | (100 + (i * 10) + 1), kairo.unity.surface.TouchOption.Create().Margin(5, 50, 30, 30));
 						if (i == page_) {
 							apdat_.resCom_.seb[30].Draw(g, (float)(ex + 107), (float)(ey + 6), apdat_.resCom_.img, -1);
 						}
@@ -624,7 +624,7 @@ public partial class SubForm : MyFormBase
 						g.SetColor(SC_WINDOW_SELECT);
 					}
 					g.FillRect((float)(x + 1), (float)(y + 1), 63f, 15f);
-					int rem1 = TYPE_JOB_CHANGE;
+					int rem1 = 66;
 					kairo.unity.surface.TouchOption touchOpt = kairo.unity.surface.TouchOption.Create(18);
 					touchOpt.Margin(10, 10, 10, 10);
 					surface.GameView.AddTouch(g, 10, x, y, rem1, 18, 851971, touchOpt);
@@ -632,10 +632,10 @@ public partial class SubForm : MyFormBase
 					if (MyFormBase.Jp()) {
 						g.DrawString("決定", (float)(x + 22), (float)(y + 3));
 					} else {
-						g.DrawString("決定", (float)(x + TYPE_MENU_INFO - 2), (float)(y + 3), 2);
+						g.DrawString("決定", (float)(x + 34 - 2), (float)(y + 3), 2);
 					}
 					if (page_ == 3) {
-						apdat_.resCom_.seb[30].Draw(g, (float)(x + 22 + TYPE_MDEV_CLERK_SELECT + 2), (float)(y + 3 - 3 + 9), apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, (float)(x + 22 + 40 + 2), (float)(y + 3 - 3 + 9), apdat_.resCom_.img, -1);
 					}
 				} else {
 					_draw2_2(g);
