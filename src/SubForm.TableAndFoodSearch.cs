@@ -409,7 +409,7 @@ public partial class SubForm : MyFormBase
 				
 				surface.GameView.AddTouch(2, kairo.unity.surface.TouchOption.Create(2));
 			} else {
-				if (type_ == TYPE_FOODSEARCH_LIST || type_ == TYPE_MASKCLERK || type_ == 60) {
+				if (type_ == TYPE_FOODSEARCH_LIST || type_ == TYPE_MASKCLERK || type_ == TYPE_STORE_INFO) {
 				} else if (type_ == TYPE_GUEST_INFOALL) {
 					apdat_.DrawWindow(g, 216, 168, 0, MyFormBase.LT("客層一覧 <0>/<1>", (page_ + 1) + "\t" + 6));
 					apdat_.DrawBox(g, 19, 71, 221, 202);
