@@ -647,7 +647,7 @@ namespace form
 				int lvOffset = 0;
 				if (kairo.unity.util.Language.GetLanguageCode() == "zh-CN" || MyFormBase.TH())
 				{
-					lvOffset = UPARROW_ADDH;
+					lvOffset = -10;
 				}
 				TextLayout.Draw(g, "Lv", (float)(159 + lvOffset), (float)y, 25f, 12f, SC_WINDOW_BLACK, 0, 1);
 				base.apdat_.DrawNumImage(g, 3, (long)cd.job_lv_[cd.job_.id_], 174, y, 0, 1);
