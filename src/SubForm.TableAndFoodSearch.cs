@@ -48,21 +48,21 @@ public partial class SubForm : MyFormBase
 				
 				surface.GameView.AddTouch(g, 4, 25 - t_w / 2, 57 - t_h / 2, 81 + t_w, 53 + t_h + 20, 20);
 
-				int num = fs.haveNum_;
+				int haveNum = fs.haveNum_;
 				ex = x + 27;
 				ey = y + 36;
 				if (MyFormBase.Jp())
 				{
 					g.DrawImage(apdat_.resCom_.img[92], (float)(ex - 44), (float)(ey + 3));
-					apdat_.DrawNumImage(g, 13, (long)num, ex - 4, ey + 5, 0, 4);
+					apdat_.DrawNumImage(g, 13, (long)haveNum, ex - 4, ey + 5, 0, 4);
 					g.DrawImage(apdat_.resCom_.img[118], (float)(ex - 2), (float)(ey + 6), 29, 0, 6, 8);
 				}
 				else
 				{
 					g.DrawImage(apdat_.resCom_.img[92], (float)(ex - 44 - 13), (float)(ey + 3));
-					apdat_.DrawNumImage(g, 13, (long)num, ex - 4 + 2, ey + 5, 0, 4);
+					apdat_.DrawNumImage(g, 13, (long)haveNum, ex - 4 + 2, ey + 5, 0, 4);
 				}
-				if (num == 0) {
+				if (haveNum == 0) {
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(35, 7, 247, 128));
 					g.FillRect((float)(x - 60), (float)(y + 5 - 16), 93f, 17f);
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219));
@@ -199,24 +199,24 @@ public partial class SubForm : MyFormBase
 			
 			y = 172;
 			string text = "了解";
-			string text2 = "詳細";
-			int num;
+			string detailText = "詳細";
+			int selectW;
 			if (select_ == 0)
 			{
-				num = font.StringWidth(text) + 12;
+				selectW = font.StringWidth(text) + 12;
 			}
 			else
 			{
-				num = font.StringWidth(text2) + 12;
+				selectW = font.StringWidth(detailText) + 12;
 			}
 			g.SetColor(SC_WINDOW_SELECT);
-			g.FillRect((float)(120 - num / 2), (float)(y - 2 + 23 * select_), (float)num, 16f);
+			g.FillRect((float)(120 - selectW / 2), (float)(y - 2 + 23 * select_), (float)selectW, 16f);
 			
-			apdat_.resCom_.seb[30].Draw(g, (float)(120 + num / 2 + 12), (float)(y - 2 + 8 + 23 * select_), apdat_.resCom_.img, -1);
+			apdat_.resCom_.seb[30].Draw(g, (float)(120 + selectW / 2 + 12), (float)(y - 2 + 8 + 23 * select_), apdat_.resCom_.img, -1);
 
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString(text, 120f, (float)y, 2);
-			g.DrawString(text2, 120f, (float)(y + 23), 2);
+			g.DrawString(detailText, 120f, (float)(y + 23), 2);
 			
 			int tw = 60;
 			int th = 40;
@@ -278,19 +278,19 @@ public partial class SubForm : MyFormBase
 				
 				x = 20;
 				y = 96;
-				int j2;
+				int row;
 				for (int i = 0; i < ((java.util.Vector<object>) this.ary1).Size(); i++) {
-					j2 = i - this.scrollValue_;
-					if (j2 < 0)
+					row = i - this.scrollValue_;
+					if (row < 0)
 					{
 						continue;
 					}
-					if (j2 >= 7)
+					if (row >= 7)
 					{
 						break;
 					}
 					data.FoodSeach fs2 = (data.FoodSeach)((java.util.Vector<object>) this.ary1).ElementAt(i);
-					ey = y + j2 * 16;
+					ey = y + row * 16;
 					if (select_ == i && page_ == 0) {
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect((float)(x - 3), (float)(ey - 3), 205f, 16f);
@@ -327,9 +327,9 @@ public partial class SubForm : MyFormBase
 				g.DrawLine(157f, 78f, 157f, 204f, 1f);
 				
 				apdat_.DrawVerticalScroll2(g, 225, 76, 4, 132, scrollValue_, ((java.util.Vector<object>) this.ary1).Size() - 1, 7);
-				j2 = select_ - scrollValue_;
-				if (j2 >= 0 && j2 < 7 && page_ == 0) {
-					ey = y + j2 * 16;
+				row = select_ - scrollValue_;
+				if (row >= 0 && row < 7 && page_ == 0) {
+					ey = y + row * 16;
 					apdat_.resCom_.seb[30].Draw(g, (float)(x + 202), (float)(ey + 5), apdat_.resCom_.img, -1);
 				}
 				
@@ -414,8 +414,8 @@ public partial class SubForm : MyFormBase
 					apdat_.DrawWindow(g, 216, 168, 0, MyFormBase.LT("客層一覧 <0>/<1>", (page_ + 1) + "\t" + 6));
 					apdat_.DrawBox(g, 19, 71, 221, 202);
 					data.Generation gene = apdat_.generation_[page_];
-					string text3 = "世代";
-					int num2 = 18 + font.StringWidth(gene.name_) + 4 + font.StringWidth(text3);
+					string generationLabel = "世代";
+					int titleW = 18 + font.StringWidth(gene.name_) + 4 + font.StringWidth(generationLabel);
 					y = 69;
 					
 					if (select_ == MENUSET_TOPINDEX) {
@@ -423,7 +423,7 @@ public partial class SubForm : MyFormBase
 						if (MyFormBase.Jp()) {
 							g.FillRect(74f, (float)(y - 3), 92f, 16f);
 						} else {
-							g.FillRect((float)(120 - (num2 + 10) / 2), (float)(y - 3), (float)(num2 + 10), 16f);
+							g.FillRect((float)(120 - (titleW + 10) / 2), (float)(y - 3), (float)(titleW + 10), 16f);
 						}
 					}
 					surface.GameView.AddTouch(g, 11, 64, y - 3, 127, 16, 131171);
@@ -440,10 +440,10 @@ public partial class SubForm : MyFormBase
 						g.DrawString(gene.name_, 96f, (float)y);
 						g.DrawString("世代", 138f, (float)y);
 					} else {
-						apdat_.DrawSeb(g, 120 - num2 / 2, y - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gene.id_);
+						apdat_.DrawSeb(g, 120 - titleW / 2, y - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gene.id_);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(gene.name_, (float)(120 - num2 / 2 + 18), (float)y);
-						g.DrawString(text3, (float)(120 + num2 / 2), (float)y, 4);
+						g.DrawString(gene.name_, (float)(120 - titleW / 2 + 18), (float)y);
+						g.DrawString(generationLabel, (float)(120 + titleW / 2), (float)y, 4);
 					}
 					x = 23;
 					y = 87;
@@ -498,7 +498,7 @@ public partial class SubForm : MyFormBase
 						if (MyFormBase.Jp()) {
 							apdat_.resCom_.seb[30].Draw(g, 172f, 75f, apdat_.resCom_.img, -1);
 						} else {
-							apdat_.resCom_.seb[30].Draw(g, (float)(120 + (num2 + 10) / 2 + 6), 75f, apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[30].Draw(g, (float)(120 + (titleW + 10) / 2 + 6), 75f, apdat_.resCom_.img, -1);
 						}
 					} else {
 						ex = x + 97 * (select_ / 4) + 94;
@@ -598,22 +598,22 @@ public partial class SubForm : MyFormBase
 							apdat_.resCom_.seb[30].Draw(g, (float)(ex + 107), (float)(ey + 6), apdat_.resCom_.img, -1);
 						}
 					}
-					int s4 = 0;
+					int totalCost = 0;
 					for (int i = 0; i < 3; i++) {
 						java.util.Vector v = (java.util.Vector)((java.util.Vector<object>) this.ary1).ElementAt(i);
 						data.Layout lay = (data.Layout)((java.util.Vector<object>) v).ElementAt(p_data.reform_index[i]);
-						s4 += lay.cost_;
+						totalCost += lay.cost_;
 					}
 					x = 21;
 					y = 219;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("合計", (float)x, (float)y);
-					if (apdat_.save_.lngs[0] >= s4) {
+					if (apdat_.save_.lngs[0] >= totalCost) {
 						g.SetColor(SC_WINDOW_BLACK);
 					} else {
 						g.SetColor(SC_WINDOW_RED);
 					}
-					g.DrawString(MyFormBase.YEN("円", (long)s4), (float)(x + 120), (float)y, 4);
+					g.DrawString(MyFormBase.YEN("円", (long)totalCost), (float)(x + 120), (float)y, 4);
 					x = 154;
 					y = 216;
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(208, 213, 190));
@@ -624,10 +624,10 @@ public partial class SubForm : MyFormBase
 						g.SetColor(SC_WINDOW_SELECT);
 					}
 					g.FillRect((float)(x + 1), (float)(y + 1), 63f, 15f);
-					int rem1 = 66;
+					int touchW = 66;
 					kairo.unity.surface.TouchOption touchOpt = kairo.unity.surface.TouchOption.Create(18);
 					touchOpt.Margin(10, 10, 10, 10);
-					surface.GameView.AddTouch(g, 10, x, y, rem1, 18, 851971, touchOpt);
+					surface.GameView.AddTouch(g, 10, x, y, touchW, 18, 851971, touchOpt);
 					g.SetColor(SC_WINDOW_BLACK);
 					if (MyFormBase.Jp()) {
 						g.DrawString("決定", (float)(x + 22), (float)(y + 3));
