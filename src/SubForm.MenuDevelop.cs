@@ -101,7 +101,7 @@ namespace form
 									// The clerk sprite is clipped to a 22x20 box beside the label.
 									// PopClip must follow every ClipRect, otherwise later drawing
 									// stays clipped.
-									g.ClipRect((float)(num + 33), (float)(num2 + 3), 22f, 20f, true);
+									g.ClipRect(num + 33, num2 + 3, 22f, 20f, true);
 									game.HumanManager.Draw_clerk(g, tempDisp_human, num + 44, num2 + 32, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
 									g.PopClip();
 								}
@@ -111,7 +111,7 @@ namespace form
 								// Icon sheets hold 15 cells per row, each 16 px square. For
 								// example, icon 37 comes from x = 37 % 15 * 16 = 112 and y = 37 /
 								// 15 * 16 = 32.
-								g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + 36), (float)(num3 + 5), data.PlayerData.menuDev_selectMenu.icon_ % 15 * 16, data.PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+								g.DrawImage(this.apdat_.resCom_.img[112], num + 36, num3 + 5, data.PlayerData.menuDev_selectMenu.icon_ % 15 * 16, data.PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 							}
 							else if(j == 2 || j == 3)
 							{
@@ -125,17 +125,17 @@ namespace form
 								}
 								if(food != null)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[111], (float)(num + 36), (float)(num3 + 5), food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
+									g.DrawImage(this.apdat_.resCom_.img[111], num + 36, num3 + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 								}
 								else
 								{
-									g.DrawImage(this.apdat_.resCom_.img[111], (float)(num + 36), (float)(num3 + 5), 0, 0, 16, 16);
+									g.DrawImage(this.apdat_.resCom_.img[111], num + 36, num3 + 5, 0, 0, 16, 16);
 								}
 							}
 							if(j == this.select_)
 							{
 								g.SetColor(SC_WINDOW_SELECT);
-								g.FillRect((float)(num + 58), (float)(num3 + 5), 102f, 17f);
+								g.FillRect(num + 58, num3 + 5, 102f, 17f);
 							}
 							int i2 = 110;
 							// The hit area is 110 px wider than the 102 px highlight, 55 px on
@@ -160,7 +160,7 @@ namespace form
 								// The clerk's disp_v[3] becomes the capacity num4, which the total
 								// row compares against.
 								num7 = clerkData.disp_v[3];
-								this.apdat_.DrawNumImage(g, 3, (long)num7, 200, 63, 0, 2);
+								this.apdat_.DrawNumImage(g, 3, num7, 200, 63, 0, 2);
 								num4 = num7;
 								flag = false;
 							}
@@ -177,7 +177,7 @@ namespace form
 								num5 += num7;
 								if(menu.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], (float)(num + 32), (float)(num3 + 15));
+									g.DrawImage(this.apdat_.resCom_.img[91], num + 32, num3 + 15);
 								}
 							}
 						}
@@ -191,7 +191,7 @@ namespace form
 								num5 += num7;
 								if(food2.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], (float)(num + 32), (float)(num3 + 15));
+									g.DrawImage(this.apdat_.resCom_.img[91], num + 32, num3 + 15);
 								}
 							}
 							else
@@ -211,7 +211,7 @@ namespace form
 								num5 += num7;
 								if(food3.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], (float)(num + 32), (float)(num3 + 15));
+									g.DrawImage(this.apdat_.resCom_.img[91], num + 32, num3 + 15);
 								}
 							}
 							else
@@ -229,7 +229,7 @@ namespace form
 						// cannot.
 						if(j == 4)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[110], (float)num, (float)num3, 0, 0, 32, 26);
+							g.DrawImage(this.apdat_.resCom_.img[110], num, num3, 0, 0, 32, 26);
 							g.SetColor(SC_WINDOW_WHITE);
 							if(MyFormBase.Jp())
 							{
@@ -242,23 +242,23 @@ namespace form
 								MyFormBase.BackFontSize(g);
 							}
 							g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
-							g.DrawRect((float)(num + 31), (float)num3, 169f, 25f);
+							g.DrawRect(num + 31, num3, 169f, 25f);
 							g.SetColor(Graphics.GetColorOfRGB(255, 244, 229));
-							g.FillRect((float)(num + 31 + 1), (float)(num3 + 1), 168f, 24f);
+							g.FillRect(num + 31 + 1, num3 + 1, 168f, 24f);
 							g.SetColor(SC_WINDOW_BLACK);
 							g.DrawString(num5 + "/" + num4, (float)(num + 196), (float)(num3 + 8), 4);
 							Draw_star(g, num + 150, num3 + 7, 1, 0);
 							if(num5 <= num4)
 							{
 								g.SetColor(SC_WINDOW_BLUE);
-								g.DrawString("調理可能", (float)(num + 70), (float)(num3 + 8));
+								g.DrawString("調理可能", num + 70, num3 + 8);
 								// Both outcomes break out of the loop. Row 4 is already the last
 								// row, so the break only skips the star and cursor code in the
 								// else branch.
 								break;
 							}
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString("調理不可", (float)(num + 70), (float)(num3 + 8));
+							g.DrawString("調理不可", num + 70, num3 + 8);
 							break;
 						}
 						else
@@ -361,7 +361,7 @@ namespace form
 						{
 							i3 = 12;
 						}
-						this.apdat_.DrawNumImage(g, i3, (long)v_param_[k], num14 + 77, num3 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, i3, v_param_[k], num14 + 77, num3 + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(num14 - 6), (float)(num3 - 1), 85f, 13f);
 					}
@@ -441,7 +441,7 @@ namespace form
 					data.Menu menuDev_selectMenu = data.PlayerData.menuDev_selectMenu;
 					num = 30;
 					num2 = 86;
-					g.DrawImage(this.apdat_.resCom_.img[112], (float)(num + 70), (float)(num2 + 1), menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+					g.DrawImage(this.apdat_.resCom_.img[112], num + 70, num2 + 1, menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(menuDev_selectMenu.name_, 120f, 106f, 2);
 					Draw_star(g, 118, 89, menuDev_selectMenu.rank_, 6);
@@ -464,7 +464,7 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect((float)(i + 1), (float)(num19 + 1), 56f, 15f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(i + 1 + 56), (float)num19, (float)(i + 1 + 56), (float)(num19 + 15), 1f);
+						g.DrawLine(i + 1 + 56, num19, i + 1 + 56, num19 + 15, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawLine((float)(i + 1 + 128), (float)num19, (float)(i + 1 + 128), (float)(num19 + 15), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
@@ -528,7 +528,7 @@ namespace form
 							index = data.Menu.GetMenuPGrade(this.p_data.study_pt_taste);
 							this.apdat_.DrawSeb(g, i, num22 + 19 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
-							g.ClipRect((float)(i - 10), (float)(num22 + 38), 20f, 12f, true);
+							g.ClipRect(i - 10, num22 + 38, 20f, 12f, true);
 							index = data.Menu.GetMenuPGrade(this.p_data.study_pt_charm);
 							this.apdat_.DrawSeb(g, i, num22 + 38 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
@@ -639,7 +639,7 @@ namespace form
 						{
 							i4 = 12;
 						}
-						this.apdat_.DrawNumImage(g, i4, (long)v_param_[m], num30 + 77, num3 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, i4, v_param_[m], num30 + 77, num3 + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(num30 - 6), (float)(num3 - 1), 85f, 13f);
 					}
@@ -780,7 +780,7 @@ namespace form
 						}
 						if(menu2.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[91], (float)(num - 4), (float)(num3 + 8));
+							g.DrawImage(this.apdat_.resCom_.img[91], num - 4, num3 + 8);
 						}
 						num34++;
 					}

@@ -136,7 +136,7 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect((float)(x + 1), (float)(y + 1), 56f, 15f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(x + 1 + 56), (float)y, (float)(x + 1 + 56), (float)(y + 15), 1f);
+						g.DrawLine(x + 1 + 56, y, x + 1 + 56, y + 15, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawLine((float)(x + 1 + 128), (float)y, (float)(x + 1 + 128), (float)(y + 15), 1f);
 						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
@@ -215,7 +215,7 @@ namespace form
 							base.apdat_.DrawSeb(g, x, y + 19 + 12, base.apdat_.resCom_.seb[43], base.apdat_.resCom_.img[55], grade2);
 						}
 						g.PopClip();
-						g.ClipRect((float)(x - 10), (float)(y + 38), 20f, 12f, true);
+						g.ClipRect(x - 10, y + 38, 20f, 12f, true);
 						grade2 = data.Menu.GetMenuPGrade(menu.menu_charm_ + charmDiff * 1000);
 						if (grade2 != data.Menu.GetMenuPGrade(menu.menu_charm_))
 						{
@@ -426,7 +426,7 @@ namespace form
 						{
 							numColor = 12;
 						}
-						base.apdat_.DrawNumImage(g, numColor, (long)v_param_[k], x + 77, rowY + 1, 0, 4);
+						base.apdat_.DrawNumImage(g, numColor, v_param_[k], x + 77, rowY + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect((float)(x - 6), (float)(rowY - 1), 85f, 13f);
 					}
@@ -582,7 +582,7 @@ namespace form
 								g.DrawString(MyFormBase.LT("<0>個", (long)food4.haveNum_), (float)(listX + 178), (float)(rowY + 3), 4);
 								if (food4.new_)
 								{
-									g.DrawImage(base.apdat_.resCom_.img[91], (float)(listX - 4), (float)(rowY + 8));
+									g.DrawImage(base.apdat_.resCom_.img[91], listX - 4, rowY + 8);
 								}
 							}
 							surface.GameView.AddTouch(g, 11, listX + 19, rowY + 1, 163, 16, 131072 | l, kairo.unity.surface.TouchOption.Create(16).Margin(29, 29, 0, 0));
@@ -661,7 +661,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect((float)(cellX + 1), (float)(cellY + 1), 40f, 15f);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine((float)(cellX + 1 + 40), (float)cellY, (float)(cellX + 1 + 40), (float)(cellY + 15), 1f);
+					g.DrawLine(cellX + 1 + 40, cellY, cellX + 1 + 40, cellY + 15, 1f);
 					g.SetColor(SC_WINDOW_BLUE);
 					if (MyFormBase.Jp())
 					{
@@ -683,9 +683,9 @@ namespace form
 						barWidth = game.GameUtil.RateConvert(disp_v[2], 0, 999, 0, 49, true);
 					}
 					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
-					g.FillRect((float)(cellX + 42), (float)(cellY + 1), (float)barWidth, 15f);
+					g.FillRect(cellX + 42, cellY + 1, barWidth, 15f);
 					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
-					g.DrawString(string.Empty + disp_v[i + 2], (float)(cellX + 68), (float)(cellY + 3), 2);
+					g.DrawString(string.Empty + disp_v[i + 2], cellX + 68, cellY + 3, 2);
 				}
 				listX = 24;
 				y = 78;
@@ -839,7 +839,7 @@ namespace form
 						}
 						if (menu3.new_)
 						{
-							g.DrawImage(base.apdat_.resCom_.img[91], (float)(cellX + 3), (float)(cellY + 13));
+							g.DrawImage(base.apdat_.resCom_.img[91], cellX + 3, cellY + 13);
 						}
 					}
 				}
@@ -849,13 +849,13 @@ namespace form
 					{
 						cellX = baseX + 70;
 						cellY = y - 21;
-						this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + 66 + 28), (float)(cellY + 11), this.apdat_.resCom_.img, -1);
+						this.apdat_.resCom_.seb[30].Draw(g, cellX + 66 + 28, cellY + 11, this.apdat_.resCom_.img, -1);
 					}
 					else
 					{
 						cellX = baseX + 68 * (data.Menu.menuSet_index % 3);
 						cellY = y + 29 * (data.Menu.menuSet_index / 3);
-						this.apdat_.resCom_.seb[30].Draw(g, (float)(cellX + 66), (float)(cellY + 11), this.apdat_.resCom_.img, -1);
+						this.apdat_.resCom_.seb[30].Draw(g, cellX + 66, cellY + 11, this.apdat_.resCom_.img, -1);
 					}
 				}
 				if (data.Menu.menuSet_index != MENUSET_TOPINDEX)
@@ -959,23 +959,23 @@ namespace form
 						int rowY = listY + 51 * m;
 						if (managePlan != null)
 						{
-							g.DrawImage(base.apdat_.resCom_.img[79], (float)(x + 14), (float)(rowY + 14), managePlan.icon_ % 6 * 20, managePlan.icon_ / 6 * 20, 20, 20);
+							g.DrawImage(base.apdat_.resCom_.img[79], x + 14, rowY + 14, managePlan.icon_ % 6 * 20, managePlan.icon_ / 6 * 20, 20, 20);
 						}
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-						g.DrawLine(12f, (float)(rowY + 49), 225f, (float)(rowY + 49), 1f);
+						g.DrawLine(12f, rowY + 49, 225f, rowY + 49, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 						if (managePlan != null)
 						{
-							g.DrawString(managePlan.name_, (float)(x + 24), (float)(rowY + 34), 2);
+							g.DrawString(managePlan.name_, x + 24, rowY + 34, 2);
 						}
 						else
 						{
-							g.DrawString("設定なし", (float)(x + 24), (float)(rowY + 34), 2);
+							g.DrawString("設定なし", x + 24, rowY + 34, 2);
 						}
 						if (m == this.select_)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
-							g.FillRect((float)(x + 58), (float)rowY, 143f, 17f);
+							g.FillRect(x + 58, rowY, 143f, 17f);
 						}
 						if (managePlan != null)
 						{
@@ -990,13 +990,13 @@ namespace form
 						g.SetColor(SC_WINDOW_BLACK);
 						if (managePlan != null)
 						{
-							g.DrawString("実施中のこり", (float)(x + 77), (float)(rowY + 19));
+							g.DrawString("実施中のこり", x + 77, rowY + 19);
 							int days = managePlan.acting_cnt / 10800 + 1;
 							g.DrawString(MyFormBase.LT("<0>日", (long)days), (float)(x + 191), (float)(rowY + 19), 4);
 						}
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString("担当", (float)(x + 77), (float)(rowY + 35));
-						g.DrawString(MyFormBase.LT("<0>号店", (long)(m + 1)), (float)(x + 119), (float)(rowY + 35));
+						g.DrawString("担当", x + 77, rowY + 35);
+						g.DrawString(MyFormBase.LT("<0>号店", m + 1), x + 119, rowY + 35);
 					}
 				}
 			}
@@ -1026,7 +1026,7 @@ namespace form
 					data.ManagePlan managePlan2 = (data.ManagePlan)this.ary1.ElementAt(index);
 					int iconX = listX;
 					int rowY = listY + 22 * row;
-					g.DrawImage(this.apdat_.resCom_.img[79], (float)listX, (float)rowY, managePlan2.icon_ % 6 * 20, managePlan2.icon_ / 6 * 20, 20, 20);
+					g.DrawImage(this.apdat_.resCom_.img[79], listX, rowY, managePlan2.icon_ % 6 * 20, managePlan2.icon_ / 6 * 20, 20, 20);
 					if (this.select_ == index)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
@@ -1097,7 +1097,7 @@ namespace form
 					MyFormBase.BackFontSize(g);
 					if (managePlan2.new_)
 					{
-						g.DrawImage(this.apdat_.resCom_.img[91], (float)(iconX - 2), (float)(rowY + 9));
+						g.DrawImage(this.apdat_.resCom_.img[91], iconX - 2, rowY + 9);
 					}
 					index++;
 				}

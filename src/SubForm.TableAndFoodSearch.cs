@@ -53,14 +53,14 @@ public partial class SubForm : MyFormBase
 				ey = y + 36;
 				if (MyFormBase.Jp())
 				{
-					g.DrawImage(apdat_.resCom_.img[92], (float)(ex - 44), (float)(ey + 3));
-					apdat_.DrawNumImage(g, 13, (long)haveNum, ex - 4, ey + 5, 0, 4);
-					g.DrawImage(apdat_.resCom_.img[118], (float)(ex - 2), (float)(ey + 6), 29, 0, 6, 8);
+					g.DrawImage(apdat_.resCom_.img[92], ex - 44, ey + 3);
+					apdat_.DrawNumImage(g, 13, haveNum, ex - 4, ey + 5, 0, 4);
+					g.DrawImage(apdat_.resCom_.img[118], ex - 2, ey + 6, 29, 0, 6, 8);
 				}
 				else
 				{
-					g.DrawImage(apdat_.resCom_.img[92], (float)(ex - 44 - 13), (float)(ey + 3));
-					apdat_.DrawNumImage(g, 13, (long)haveNum, ex - 4 + 2, ey + 5, 0, 4);
+					g.DrawImage(apdat_.resCom_.img[92], ex - 44 - 13, ey + 3);
+					apdat_.DrawNumImage(g, 13, haveNum, ex - 4 + 2, ey + 5, 0, 4);
 				}
 				if (haveNum == 0) {
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(35, 7, 247, 128));
@@ -68,7 +68,7 @@ public partial class SubForm : MyFormBase
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219));
 					
 					string s = MyFormBase.LT("タッチで購入");
-					kairo.unity.ui.TextLayout.Draw(g, s, (float)(x - 60 + 1), (float)(y + 5 - 16), 91f, 17f, kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219), 0, 34);
+					kairo.unity.ui.TextLayout.Draw(g, s, x - 60 + 1, y + 5 - 16, 91f, 17f, kairo.unity.ui.Graphics.GetColorOfRGB(254, 229, 219), 0, 34);
 				}
 				x = 23;
 				y = 120;
@@ -105,8 +105,8 @@ public partial class SubForm : MyFormBase
 						ex = x - 38;
 						ey = y + 15 + 17 * i;
 						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-						g.DrawLine((float)(ex + 1), (float)ey, (float)(ex + 94), (float)ey, 1f);
-						g.DrawLine((float)(ex + 1), (float)(ey + 17), (float)(ex + 94), (float)(ey + 17), 1f);
+						g.DrawLine(ex + 1, ey, ex + 94, ey, 1f);
+						g.DrawLine(ex + 1, ey + 17, ex + 94, ey + 17, 1f);
 						g.DrawLine((float)(x + 21), (float)ey, (float)(x + 21), (float)(ey + 17 - 1), 1f);
 						apdat_.DrawSeb(g, ex + 3, ey + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], genes[i]);
 						g.SetColor(SC_WINDOW_BLACK);
@@ -165,12 +165,12 @@ public partial class SubForm : MyFormBase
 						}
 						if (fs2.new_)
 						{
-							g.DrawImage(apdat_.resCom_.img[91], (float)(x + 61), (float)ey);
+							g.DrawImage(apdat_.resCom_.img[91], x + 61, ey);
 						}
 					}
 					if (i == select_)
 					{
-						apdat_.resCom_.seb[30].Draw(g, (float)(x + 87), (float)(ey + 5), apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, x + 87, ey + 5, apdat_.resCom_.img, -1);
 					}
 				}
 			}
@@ -195,7 +195,7 @@ public partial class SubForm : MyFormBase
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString("今期は総額", (float)x, (float)y, 1);
 			g.DrawString(MyFormBase.YEN("円", (long)value1_), 120f, (float)(y + 22), 2);
-			g.DrawString("を支払いました。", 214f, (float)(y + 43), 4);
+			g.DrawString("を支払いました。", 214f, y + 43, 4);
 			
 			y = 172;
 			string text = "了解";
@@ -210,13 +210,13 @@ public partial class SubForm : MyFormBase
 				selectW = font.StringWidth(detailText) + 12;
 			}
 			g.SetColor(SC_WINDOW_SELECT);
-			g.FillRect((float)(120 - selectW / 2), (float)(y - 2 + 23 * select_), (float)selectW, 16f);
+			g.FillRect(120 - selectW / 2, y - 2 + 23 * select_, selectW, 16f);
 			
-			apdat_.resCom_.seb[30].Draw(g, (float)(120 + selectW / 2 + 12), (float)(y - 2 + 8 + 23 * select_), apdat_.resCom_.img, -1);
+			apdat_.resCom_.seb[30].Draw(g, 120 + selectW / 2 + 12, y - 2 + 8 + 23 * select_, apdat_.resCom_.img, -1);
 
 			g.SetColor(SC_WINDOW_BLACK);
 			g.DrawString(text, 120f, (float)y, 2);
-			g.DrawString(detailText, 120f, (float)(y + 23), 2);
+			g.DrawString(detailText, 120f, y + 23, 2);
 			
 			int tw = 60;
 			int th = 40;
@@ -273,7 +273,7 @@ public partial class SubForm : MyFormBase
 				} else {
 					g.DrawString("場所", (float)(x + 12), (float)y, 2);
 				}
-				g.DrawString("費用", (float)(x + 82), (float)y, 2);
+				g.DrawString("費用", x + 82, y, 2);
 				g.DrawString("お宝", (float)(x + 147), (float)y, 2);
 				
 				x = 20;
@@ -312,14 +312,14 @@ public partial class SubForm : MyFormBase
 					}
 
 					Draw_treasure(g, x + 142, ey - 2, fs2);
-					g.DrawImage(apdat_.resCom_.img[52], (float)(x + 140), (float)(ey + 9), 0, 0, 52, 3);
+					g.DrawImage(apdat_.resCom_.img[52], x + 140, ey + 9, 0, 0, 52, 3);
 					int meter_length = fs2.GetMeterLength();
 					if (meter_length == -1)
 					{
 						meter_length = fs2.conquestMeterMax_;
 					}
 					int meter_w = game.GameUtil.RateConvert(meter_length, 0, fs2.conquestMeterMax_, 0, 50, true);
-					g.DrawImage(apdat_.resCom_.img[52], (float)(x + 140 + 1), (float)(ey + 9 + 1), 1, 3, meter_w, 1);
+					g.DrawImage(apdat_.resCom_.img[52], x + 140 + 1, ey + 9 + 1, 1, 3, meter_w, 1);
 				}
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
 				g.DrawLine(17f, 92f, 221f, 92f, 1f);
@@ -362,14 +362,14 @@ public partial class SubForm : MyFormBase
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(apdat_.resCom_.img[111], (float)x, (float)y, 0, 0, 16, 16);
 					g.DrawString("食材", (float)(x + 16 + 2), (float)(y + 2));
-					g.DrawString(MyFormBase.LT("<0>個", (long)p_data.getFsItem_now[0]), (float)(x + 82), (float)(y + 2), 4);
+					g.DrawString(MyFormBase.LT("<0>個", p_data.getFsItem_now[0]), x + 82, y + 2, 4);
 				}
 				y = y + 16;
 				if (p_data.getFsItem_now[1] > 0) {
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(apdat_.resCom_.img[112], (float)x, (float)y, 0, 0, 16, 16);
 					g.DrawString("ﾒﾆｭｰ", (float)(x + 16 + 2), (float)(y + 2));
-					g.DrawString(MyFormBase.LT("<0>個", (long)p_data.getFsItem_now[1]), (float)(x + 82), (float)(y + 2), 4);
+					g.DrawString(MyFormBase.LT("<0>個", p_data.getFsItem_now[1]), x + 82, y + 2, 4);
 				}
 				y = y + 19;
 				if (p_data.getFsItem_now[2] > 0) {
@@ -379,8 +379,8 @@ public partial class SubForm : MyFormBase
 				}
 				x = 137;
 				y = 83;
-				g.DrawImage(apdat_.resCom_.img[85 + fs3.backImgId_], (float)(x + 1), (float)(y + 1));
-				g.DrawImage(apdat_.resCom_.img[85 + fs3.backImgId_], (float)(x + 1 + 40), (float)(y + 1));
+				g.DrawImage(apdat_.resCom_.img[85 + fs3.backImgId_], x + 1, y + 1);
+				g.DrawImage(apdat_.resCom_.img[85 + fs3.backImgId_], x + 1 + 40, y + 1);
 				g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(202, 169, 138));
 				g.DrawRect((float)x, (float)y, 81f, 76f);
 				p_data.Draw_fs(g);
@@ -423,7 +423,7 @@ public partial class SubForm : MyFormBase
 						if (MyFormBase.Jp()) {
 							g.FillRect(74f, (float)(y - 3), 92f, 16f);
 						} else {
-							g.FillRect((float)(120 - (titleW + 10) / 2), (float)(y - 3), (float)(titleW + 10), 16f);
+							g.FillRect(120 - (titleW + 10) / 2, y - 3, titleW + 10, 16f);
 						}
 					}
 					surface.GameView.AddTouch(g, 11, 64, y - 3, 127, 16, 131171);
@@ -442,8 +442,8 @@ public partial class SubForm : MyFormBase
 					} else {
 						apdat_.DrawSeb(g, 120 - titleW / 2, y - 3, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], gene.id_);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(gene.name_, (float)(120 - titleW / 2 + 18), (float)y);
-						g.DrawString(generationLabel, (float)(120 + titleW / 2), (float)y, 4);
+						g.DrawString(gene.name_, 120 - titleW / 2 + 18, y);
+						g.DrawString(generationLabel, 120 + titleW / 2, y, 4);
 					}
 					x = 23;
 					y = 87;
@@ -462,7 +462,7 @@ public partial class SubForm : MyFormBase
 							surface.GameView.AddTouch(g, 11, ex + 80, ey, 117, 30, 131072 | j);
 						}
 						if (gue.state_ == 0) {
-							g.DrawImage(apdat_.resCom_.img[72], (float)(ex + 5), (float)(ey + 10));
+							g.DrawImage(apdat_.resCom_.img[72], ex + 5, ey + 10);
 						} else {
 							game.HumanManager.Draw_human(g, tempDisp_human, ex + 12, ey + 29, gue.id_, 0, 1, false, (data.Job)null, 0);
 							if (MyFormBase.Jp()) {
@@ -498,7 +498,7 @@ public partial class SubForm : MyFormBase
 						if (MyFormBase.Jp()) {
 							apdat_.resCom_.seb[30].Draw(g, 172f, 75f, apdat_.resCom_.img, -1);
 						} else {
-							apdat_.resCom_.seb[30].Draw(g, (float)(120 + (titleW + 10) / 2 + 6), 75f, apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[30].Draw(g, 120 + (titleW + 10) / 2 + 6, 75f, apdat_.resCom_.img, -1);
 						}
 					} else {
 						ex = x + 97 * (select_ / 4) + 94;
@@ -545,7 +545,7 @@ public partial class SubForm : MyFormBase
 						g.PopClip();
 						if (page_ == i) {
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString((p_data.reform_index[i] + 1) + "/" + ((java.util.Vector<object>) v).Size(), (float)(ex + 83), (float)(ey + 16), 4);
+							g.DrawString((p_data.reform_index[i] + 1) + "/" + ((java.util.Vector<object>) v).Size(), ex + 83, ey + 16, 4);
 						}
 						int baseX = ex + 92;
 						int baseY = ey + 16;
@@ -562,10 +562,10 @@ public partial class SubForm : MyFormBase
 						surface.GameView.AddTouch(g, 27, ex + 26 + 2 - 5, ey - 2 - 5, 67, 24, 851968 | i, kairo.unity.surface.TouchOption.Create(2));
 						g.SetColor(SC_WINDOW_BLACK);
 						if (MyFormBase.Jp()) {
-							g.DrawString(lay.name_, (float)(ex + 57), (float)ey, 2);
+							g.DrawString(lay.name_, ex + 57, ey, 2);
 						} else {
 							MyFormBase.PushFontSize(g, 11);
-							g.DrawString(lay.name_, (float)(ex + 57), (float)ey, 2);
+							g.DrawString(lay.name_, ex + 57, ey, 2);
 							MyFormBase.BackFontSize(g);
 						}
 						int[] genes = data.Layout.GetGenerationAry(lay);
@@ -574,7 +574,7 @@ public partial class SubForm : MyFormBase
 							if (genes[j3] != -1) {
 								ey = baseY + 13 + 17 * j3;
 								g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-								g.DrawLine((float)ex, (float)ey, (float)(ex + 94), (float)ey, 1f);
+								g.DrawLine(ex, ey, ex + 94, ey, 1f);
 								apdat_.DrawSeb(g, ex + 1, ey + 1, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], genes[j3]);
 								g.SetColor(SC_WINDOW_BLACK);
 								if (MyFormBase.Jp()) {
@@ -587,7 +587,7 @@ public partial class SubForm : MyFormBase
 								Draw_heart(g, ex + 59, ey + 5, lay.popular_[genes[j3]]);
 								g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
 								g.DrawRect((float)ex, (float)ey, 94f, 17f);
-								g.DrawLine((float)(ex + 57), (float)ey, (float)(ex + 57), (float)(ey + 17 - 1), 1f);
+								g.DrawLine(ex + 57, ey, ex + 57, ey + 17 - 1, 1f);
 							}
 						}
 						ex = baseX;
@@ -613,7 +613,7 @@ public partial class SubForm : MyFormBase
 					} else {
 						g.SetColor(SC_WINDOW_RED);
 					}
-					g.DrawString(MyFormBase.YEN("円", (long)totalCost), (float)(x + 120), (float)y, 4);
+					g.DrawString(MyFormBase.YEN("円", totalCost), x + 120, y, 4);
 					x = 154;
 					y = 216;
 					g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(208, 213, 190));
@@ -632,10 +632,10 @@ public partial class SubForm : MyFormBase
 					if (MyFormBase.Jp()) {
 						g.DrawString("決定", (float)(x + 22), (float)(y + 3));
 					} else {
-						g.DrawString("決定", (float)(x + 34 - 2), (float)(y + 3), 2);
+						g.DrawString("決定", x + 34 - 2, y + 3, 2);
 					}
 					if (page_ == 3) {
-						apdat_.resCom_.seb[30].Draw(g, (float)(x + 22 + 40 + 2), (float)(y + 3 - 3 + 9), apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, x + 22 + 40 + 2, y + 3 - 3 + 9, apdat_.resCom_.img, -1);
 					}
 				} else {
 					_draw2_2(g);
