@@ -28,12 +28,12 @@ namespace form
         void DrawMenuDevelopWindows(Graphics g)
         {
 			int i = 0;
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
-			// num17 holds a y coordinate that several branches reuse, so it is declared here
+			int x = 0;
+			int y = 0;
+			int rowY = 0;
+			// lineY holds a y coordinate that several branches reuse, so it is declared here
 			// rather than inside one of them.
-			int num17 = 0;
+			int lineY = 0;
 			// The font is captured once, before any PushFontSize call, and is reused later only to
 			// measure the comment text when the layout is not Japanese.
 			Font font = g.GetFont((Font)null);
@@ -54,15 +54,15 @@ namespace form
 				{
 					surface.GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 40, this.apdat_.resCom_.seb[28], 0, 18, null);
 				}
-				num = 20;
-				num2 = 56;
-				// Rows 0..3 are clerk, menu, food 1 and food 2; row 4 is the total. num4 collects
-				// the clerk's capacity and num5 sums the stars of the menu and the foods.
+				x = 20;
+				y = 56;
+				// Rows 0..3 are clerk, menu, food 1 and food 2; row 4 is the total. capacity holds
+				// the clerk's capacity and starTotal sums the stars of the menu and the foods.
 				if(this.page_ == 0)
 				{
-					int num4 = 0;
-					int num5 = 0;
-					string[] array = new string[]
+					int capacity = 0;
+					int starTotal = 0;
+					string[] labels = new string[]
 					{
 						"担当",
 						"ﾒﾆｭｰ",
@@ -72,26 +72,26 @@ namespace form
 					};
 					for(int j = 0; j < 5; j++)
 					{
-						// Rows are 25 px apart, starting at num2.
-						num3 = num2 + 25 * j;
+						// Rows are 25 px apart, starting at y.
+						rowY = y + 25 * j;
 						// Only rows 0..3 get the header plate, an icon and a touch area. Row 4
 						// draws its own header further down and gets no touch area here.
 						if(j < 4)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[110], (float)num, (float)num3);
+							g.DrawImage(this.apdat_.resCom_.img[110], x, rowY);
 							g.SetColor(SC_WINDOW_WHITE);
 							// Japanese labels are drawn at the default size. Other languages drop
 							// to size 10 and move down 1 px; the push is paired with BackFontSize
 							// so later text keeps the previous size.
 							if(MyFormBase.Jp())
 							{
-								g.DrawString(array[j], (float)(num + 4), (float)(num3 + 9));
+								g.DrawString(labels[j], x + 4, rowY + 9);
 							}
 							else
 							{
-								int num6 = 1;
+								int dy = 1;
 								MyFormBase.PushFontSize(g, 10);
-								g.DrawString(array[j], (float)(num + 4), (float)(num3 + 9 + num6));
+								g.DrawString(labels[j], x + 4, rowY + 9 + dy);
 								MyFormBase.BackFontSize(g);
 							}
 							if(j == 0)
@@ -101,8 +101,8 @@ namespace form
 									// The clerk sprite is clipped to a 22x20 box beside the label.
 									// PopClip must follow every ClipRect, otherwise later drawing
 									// stays clipped.
-									g.ClipRect(num + 33, num2 + 3, 22f, 20f, true);
-									game.HumanManager.Draw_clerk(g, tempDisp_human, num + 44, num2 + 32, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
+									g.ClipRect(x + 33, y + 3, 22f, 20f, true);
+									game.HumanManager.Draw_clerk(g, tempDisp_human, x + 44, y + 32, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
 									g.PopClip();
 								}
 							}
@@ -111,7 +111,7 @@ namespace form
 								// Icon sheets hold 15 cells per row, each 16 px square. For
 								// example, icon 37 comes from x = 37 % 15 * 16 = 112 and y = 37 /
 								// 15 * 16 = 32.
-								g.DrawImage(this.apdat_.resCom_.img[112], num + 36, num3 + 5, data.PlayerData.menuDev_selectMenu.icon_ % 15 * 16, data.PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+								g.DrawImage(this.apdat_.resCom_.img[112], x + 36, rowY + 5, data.PlayerData.menuDev_selectMenu.icon_ % 15 * 16, data.PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 							}
 							else if(j == 2 || j == 3)
 							{
@@ -125,30 +125,30 @@ namespace form
 								}
 								if(food != null)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[111], num + 36, num3 + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
+									g.DrawImage(this.apdat_.resCom_.img[111], x + 36, rowY + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
 								}
 								else
 								{
-									g.DrawImage(this.apdat_.resCom_.img[111], num + 36, num3 + 5, 0, 0, 16, 16);
+									g.DrawImage(this.apdat_.resCom_.img[111], x + 36, rowY + 5, 0, 0, 16, 16);
 								}
 							}
 							if(j == this.select_)
 							{
 								g.SetColor(SC_WINDOW_SELECT);
-								g.FillRect(num + 58, num3 + 5, 102f, 17f);
+								g.FillRect(x + 58, rowY + 5, 102f, 17f);
 							}
-							int i2 = 110;
+							int marginW = 110;
 							// The hit area is 110 px wider than the 102 px highlight, 55 px on
 							// each side, and is further adjusted by DLGSEL_TRECT[0]. The row index
 							// j is OR-ed into 131072, so each row reports its own index.
-							GameView.AddTouch(g, 27, num + 58 + DLGSEL_TRECT[0][0] - i2 / 2, num3 + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + i2, 17 + DLGSEL_TRECT[0][3], 131072 | j, null);
+							GameView.AddTouch(g, 27, x + 58 + DLGSEL_TRECT[0][0] - marginW / 2, rowY + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + marginW, 17 + DLGSEL_TRECT[0][3], 131072 | j, null);
 						}
-						// flag decides whether the row gets star icons. It is cleared for the
+						// drawStars decides whether the row gets star icons. It is cleared for the
 						// clerk row, whose capacity is drawn as a number instead, and for empty
 						// food slots.
-						bool flag = true;
-						int num7 = 0;
-						int num8 = 1;
+						bool drawStars = true;
+						int stars = 0;
+						int nameDy = 1;
 						MyFormBase.PushFontSize(g, 10);
 						g.SetColor(SC_WINDOW_BLACK);
 						if(j == 0)
@@ -156,13 +156,13 @@ namespace form
 							if(data.PlayerData.menuDev_selectClerk != null)
 							{
 								data.ClerkData clerkData = data.PlayerData.menuDev_selectClerk;
-								g.DrawString(clerkData.name_, (float)(num + 60), (float)(num3 + 7 + num8));
-								// The clerk's disp_v[3] becomes the capacity num4, which the total
+								g.DrawString(clerkData.name_, x + 60, rowY + 7 + nameDy);
+								// The clerk's disp_v[3] becomes capacity, which the total
 								// row compares against.
-								num7 = clerkData.disp_v[3];
-								this.apdat_.DrawNumImage(g, 3, num7, 200, 63, 0, 2);
-								num4 = num7;
-								flag = false;
+								stars = clerkData.disp_v[3];
+								this.apdat_.DrawNumImage(g, 3, stars, 200, 63, 0, 2);
+								capacity = stars;
+								drawStars = false;
 							}
 						}
 						else if(j == 1)
@@ -170,14 +170,14 @@ namespace form
 							if(data.PlayerData.menuDev_selectMenu != null)
 							{
 								data.Menu menu = data.PlayerData.menuDev_selectMenu;
-								g.DrawString(menu.name_, (float)(num + 60), (float)(num3 + 7 + num8));
-								num7 = menu.rank_;
-								// The menu rank and each food's star_ value are added into num5,
+								g.DrawString(menu.name_, x + 60, rowY + 7 + nameDy);
+								stars = menu.rank_;
+								// The menu rank and each food's star_ value are added into starTotal,
 								// the star total that the chosen cook must be able to handle.
-								num5 += num7;
+								starTotal += stars;
 								if(menu.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], num + 32, num3 + 15);
+									g.DrawImage(this.apdat_.resCom_.img[91], x + 32, rowY + 15);
 								}
 							}
 						}
@@ -186,19 +186,19 @@ namespace form
 							if(data.PlayerData.menuDev_selectFood[0] != null)
 							{
 								data.Food food2 = data.PlayerData.menuDev_selectFood[0];
-								g.DrawString(food2.name_, (float)(num + 60), (float)(num3 + 7 + num8));
-								num7 = food2.star_;
-								num5 += num7;
+								g.DrawString(food2.name_, x + 60, rowY + 7 + nameDy);
+								stars = food2.star_;
+								starTotal += stars;
 								if(food2.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], num + 32, num3 + 15);
+									g.DrawImage(this.apdat_.resCom_.img[91], x + 32, rowY + 15);
 								}
 							}
 							else
 							{
 								g.SetColor(SC_WINDOW_BLUE);
-								g.DrawString("設定なし", (float)(num + 60), (float)(num3 + 7 + num8));
-								flag = false;
+								g.DrawString("設定なし", x + 60, rowY + 7 + nameDy);
+								drawStars = false;
 							}
 						}
 						else if(j == 3)
@@ -206,123 +206,123 @@ namespace form
 							if(data.PlayerData.menuDev_selectFood[1] != null)
 							{
 								data.Food food3 = data.PlayerData.menuDev_selectFood[1];
-								g.DrawString(food3.name_, (float)(num + 60), (float)(num3 + 7 + num8));
-								num7 = food3.star_;
-								num5 += num7;
+								g.DrawString(food3.name_, x + 60, rowY + 7 + nameDy);
+								stars = food3.star_;
+								starTotal += stars;
 								if(food3.new_)
 								{
-									g.DrawImage(this.apdat_.resCom_.img[91], num + 32, num3 + 15);
+									g.DrawImage(this.apdat_.resCom_.img[91], x + 32, rowY + 15);
 								}
 							}
 							else
 							{
 								g.SetColor(SC_WINDOW_BLUE);
-								g.DrawString("設定なし", (float)(num + 60), (float)(num3 + 7 + num8));
-								flag = false;
+								g.DrawString("設定なし", x + 60, rowY + 7 + nameDy);
+								drawStars = false;
 							}
 						}
 						MyFormBase.BackFontSize(g);
-						// Total row. It shows num5/num4 and judges the dish: when the stars fit
+						// Total row. It shows starTotal/capacity and judges the dish: when the stars fit
 						// the capacity it shows 調理可能 in blue, otherwise 調理不可 in red. For example,
 						// with capacity 10, menu rank 4 and foods 3 and 2, the total is 9 <= 10,
 						// so the dish can be cooked; with foods 4 and 3 the total is 11 and it
 						// cannot.
 						if(j == 4)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[110], num, num3, 0, 0, 32, 26);
+							g.DrawImage(this.apdat_.resCom_.img[110], x, rowY, 0, 0, 32, 26);
 							g.SetColor(SC_WINDOW_WHITE);
 							if(MyFormBase.Jp())
 							{
-								g.DrawString(array[j], (float)(num + 4), (float)(num3 + 9));
+								g.DrawString(labels[j], x + 4, rowY + 9);
 							}
 							else
 							{
 								MyFormBase.PushFontSize(g, 10);
-								g.DrawString(array[j], (float)(num + 4), (float)(num3 + 9 + 1));
+								g.DrawString(labels[j], x + 4, rowY + 9 + 1);
 								MyFormBase.BackFontSize(g);
 							}
 							g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
-							g.DrawRect(num + 31, num3, 169f, 25f);
+							g.DrawRect(x + 31, rowY, 169f, 25f);
 							g.SetColor(Graphics.GetColorOfRGB(255, 244, 229));
-							g.FillRect(num + 31 + 1, num3 + 1, 168f, 24f);
+							g.FillRect(x + 31 + 1, rowY + 1, 168f, 24f);
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(num5 + "/" + num4, (float)(num + 196), (float)(num3 + 8), 4);
-							Draw_star(g, num + 150, num3 + 7, 1, 0);
-							if(num5 <= num4)
+							g.DrawString(starTotal + "/" + capacity, x + 196, rowY + 8, 4);
+							Draw_star(g, x + 150, rowY + 7, 1, 0);
+							if(starTotal <= capacity)
 							{
 								g.SetColor(SC_WINDOW_BLUE);
-								g.DrawString("調理可能", num + 70, num3 + 8);
+								g.DrawString("調理可能", x + 70, rowY + 8);
 								// Both outcomes break out of the loop. Row 4 is already the last
 								// row, so the break only skips the star and cursor code in the
 								// else branch.
 								break;
 							}
 							g.SetColor(SC_WINDOW_RED);
-							g.DrawString("調理不可", num + 70, num3 + 8);
+							g.DrawString("調理不可", x + 70, rowY + 8);
 							break;
 						}
 						else
 						{
-							// Stars are drawn only for rows that kept flag and have a non-zero
-							// count. A null menu leaves num7 at 0 and so draws none.
-							if(flag && num7 != 0)
+							// Stars are drawn only for rows that kept drawStars and have a non-zero
+							// count. A null menu leaves stars at 0 and so draws none.
+							if(drawStars && stars != 0)
 							{
-								Draw_star(g, num + 163, num3 + 7, num7, 6);
+								Draw_star(g, x + 163, rowY + 7, stars, 6);
 							}
 							if(j == this.select_)
 							{
-								this.apdat_.resCom_.seb[30].Draw(g, (float)(num + 163 - 9), (float)(num3 + 13), this.apdat_.resCom_.img, -1);
+								this.apdat_.resCom_.seb[30].Draw(g, x + 163 - 9, rowY + 13, this.apdat_.resCom_.img, -1);
 							}
 						}
 					}
 					// A one-line comment bar from p_data.GetMDevCommentUeito is drawn below the
 					// table.
-					num2 = 186;
+					y = 186;
 					string text = this.p_data.GetMDevCommentUeito();
 					g.SetColor(Graphics.GetColorOfRGB(217, 214, 207));
-					g.DrawRect(20f, (float)num2, 200f, 21f);
-					g.DrawImage(this.apdat_.resCom_.img[200], 21f, (float)num2, 16, 0, 16, 21);
+					g.DrawRect(20f, y, 200f, 21f);
+					g.DrawImage(this.apdat_.resCom_.img[200], 21f, y, 16, 0, 16, 21);
 					g.SetColor(SC_WINDOW_BLACK);
 					if(MyFormBase.Jp())
 					{
-						g.DrawString2(text, 42f, (float)(num2 + 4), -1);
+						g.DrawString2(text, 42f, y + 4, -1);
 					}
 					else
 					{
 						// For non-Japanese text the font shrinks from 12 until the measured width
-						// is at most 174 px or the size reaches 6. num10 = (12 - size) / 2 moves
+						// is at most 174 px or the size reaches 6. fontDy = (12 - size) / 2 moves
 						// the text down to keep it centred. For example, widths of 200, 183 and
 						// 167 at sizes 12, 11 and 10 stop at size 10 with an offset of 1.
 						string text2 = text;
-						int num9 = 12;
-						int num10 = (12 - num9) / 2;
+						int fontSize = 12;
+						int fontDy = (12 - fontSize) / 2;
 						while(true)
 						{
-							MyFormBase.PushFontSize(g, num9);
-							int num11 = font.StringWidth(text2);
+							MyFormBase.PushFontSize(g, fontSize);
+							int textW = font.StringWidth(text2);
 							// When the text contains a <co= tag, the width of one whole tag pair
 							// is subtracted so that the tag characters do not count toward the 174
 							// px limit.
 							if(text2.IndexOf("<co=") != -1)
 							{
-								num11 -= font.StringWidth("<co=0064FF></co>");
+								textW -= font.StringWidth("<co=0064FF></co>");
 							}
 							MyFormBase.BackFontSize(g);
-							if(num11 <= 174)
+							if(textW <= 174)
 							{
 								break;
 							}
-							num9--;
-							num10 = (12 - num9) / 2;
+							fontSize--;
+							fontDy = (12 - fontSize) / 2;
 							// The loop stops at size 6 even if the text is still too wide, so the
 							// drawn text may exceed the bar.
-							if(num9 <= 6)
+							if(fontSize <= 6)
 							{
 								break;
 							}
 						}
-						MyFormBase.PushFontSize(g, num9);
-						g.DrawString2(text2, 42f, (float)(num2 + 4 + num10), -1);
+						MyFormBase.PushFontSize(g, fontSize);
+						g.DrawString2(text2, 42f, y + 4 + fontDy, -1);
 						MyFormBase.BackFontSize(g);
 					}
 				}
@@ -335,62 +335,62 @@ namespace form
 					// animated by frame_, in the left box.
 					this.DrawGraph_menuElement(g, num12, num13, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, this.frame_);
 					this.apdat_.DrawBox(g, 136, 60, 227, 175);
-					int num14 = 144;
-					int num15 = 75;
+					int listX = 144;
+					int listY = 75;
 					// The right box lists the 8 expected parameter values from
 					// p_data.mdev_expect.v_param_, 14 px apart.
 					int[] v_param_ = this.p_data.mdev_expect.v_param_;
 					for(int k = 0; k < 8; k++)
 					{
-						num3 = num15 + 14 * k;
-						this.apdat_.DrawSeb(g, num14 - 2, num3, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], k);
+						rowY = listY + 14 * k;
+						this.apdat_.DrawSeb(g, listX - 2, rowY, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], k);
 						g.SetColor(SC_WINDOW_BLACK);
-						int i3;
+						int numColor;
 						// The digit style depends on how the two graph parameter arrays compare at
 						// index k: 6 when param2 is larger, 14 when they are equal and 12 when it
 						// is smaller. Both arrays must therefore hold at least 8 entries.
 						if((int)data.PlayerData.mdev_graphParam2[k] > (int)data.PlayerData.mdev_graphParam1[k])
 						{
-							i3 = 6;
+							numColor = 6;
 						}
 						else if((int)data.PlayerData.mdev_graphParam2[k] == (int)data.PlayerData.mdev_graphParam1[k])
 						{
-							i3 = 14;
+							numColor = 14;
 						}
 						else
 						{
-							i3 = 12;
+							numColor = 12;
 						}
-						this.apdat_.DrawNumImage(g, i3, v_param_[k], num14 + 77, num3 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, numColor, v_param_[k], listX + 77, rowY + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
-						g.DrawRect((float)(num14 - 6), (float)(num3 - 1), 85f, 13f);
+						g.DrawRect(listX - 6, rowY - 1, 85f, 13f);
 					}
 					this.apdat_.DrawBox(g, 14, 176, 227, 198);
-					int num16 = 22;
-					num17 = 190;
+					int chefX = 22;
+					lineY = 190;
 					// The chef strip shows the clipped clerk sprite when a clerk id is set,
 					// followed by p_data.shef_comment passed through LT.
 					if(data.PlayerData.menuDev_selectClerk.id_ != -1)
 					{
-						g.ClipRect((float)(num16 - 2), (float)(num17 - 2), 22f, 20f, true);
-						game.HumanManager.Draw_clerk(g, tempDisp_human, num16 + 7, num17 + 28, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
+						g.ClipRect(chefX - 2, lineY - 2, 22f, 20f, true);
+						game.HumanManager.Draw_clerk(g, tempDisp_human, chefX + 7, lineY + 28, data.PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, data.PlayerData.menuDev_selectClerk.job_);
 						g.PopClip();
 					}
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(MyFormBase.LT(this.p_data.shef_comment), (float)(num16 + 21), (float)(num17 + 3));
+					g.DrawString(MyFormBase.LT(this.p_data.shef_comment), chefX + 21, lineY + 3);
 					g.SetColor(SC_WINDOW_BLACK);
-					num16 = 222;
-					num17 = 57;
-					g.DrawString("完成予想", 23f, (float)num17, -1);
+					chefX = 222;
+					lineY = 57;
+					g.DrawString("完成予想", 23f, lineY, -1);
 				}
 				// Bottom button, 102 px wide and centred on x = 120. It is highlighted on page 1,
 				// or on page 0 when select_ reaches 4, the total row's index.
-				int num18 = 102;
-				num17 = 216;
+				int buttonW = 102;
+				lineY = 216;
 				if(this.select_ == 4 || this.page_ == 1)
 				{
 					g.SetColor(SC_WINDOW_SELECT);
-					g.FillRect((float)(120 - num18 / 2), (float)(num17 - 2), (float)num18, 17f);
+					g.FillRect(120 - buttonW / 2, lineY - 2, buttonW, 17f);
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				if(this.page_ == 1)
@@ -398,19 +398,19 @@ namespace form
 					g.DrawString("左画面へ", 120f, 216f, 2);
 					// On page 1 the button is the only row touch and reports 131072, the same
 					// value as row 0.
-					GameView.AddTouch(g, 2, 120 - num18 / 2, num17 - 2, num18, 16, 131072, null);
+					GameView.AddTouch(g, 2, 120 - buttonW / 2, lineY - 2, buttonW, 16, 131072, null);
 				}
 				else
 				{
-					g.DrawString("メニュー作り開始", 120f, (float)num17, 2);
+					g.DrawString("メニュー作り開始", 120f, lineY, 2);
 					// On page 0 it reports 131076, which is 131072 | 4. This gives the button
 					// index 4, matching the total row, which registers no touch of its own in the
 					// loop.
-					GameView.AddTouch(g, 2, 120 - num18 / 2, num17 - 2, num18, 16, 131076, null);
+					GameView.AddTouch(g, 2, 120 - buttonW / 2, lineY - 2, buttonW, 16, 131076, null);
 				}
 				if(this.page_ == 1 || this.select_ == 4)
 				{
-					this.apdat_.resCom_.seb[30].Draw(g, 177f, (float)(num17 + 6), this.apdat_.resCom_.img, -1);
+					this.apdat_.resCom_.seb[30].Draw(g, 177f, lineY + 6, this.apdat_.resCom_.img, -1);
 				}
 			}
 			else if(this.type_ == TYPE_MENU_DEVELOP_FINISH)
@@ -422,9 +422,9 @@ namespace form
 				{
 					this.apdat_.DrawBox(g, 15, 70, 224, 187);
 				}
-				num2 = 67;
+				y = 67;
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString("メニューの研究完了", 120f, (float)num2, 2);
+				g.DrawString("メニューの研究完了", 120f, y, 2);
 				// The two clerks are the entries of p_data.clerks at subWin_topClerkId and the
 				// next index. Each entry is unboxed to an int that indexes clerkData_, so the list
 				// must hold at least subWin_topClerkId + 2 entries.
@@ -432,16 +432,16 @@ namespace form
 				data.ClerkData clerkData3 = this.apdat_.clerkData_[((JInteger)((Vector<object>)this.p_data.clerks).ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
 				// The clip is a full-width strip 18 px tall around the heading, so only that band
 				// of the two sprites shows.
-				g.ClipRect(0f, (float)(num2 - 3), 240f, 18f, true);
-				game.HumanManager.Draw_clerk(g, tempDisp_human, 42, num2 + 26, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
-				game.HumanManager.Draw_clerk(g, tempDisp_human, 198, num2 + 26, clerkData3.id_, 13, 2, clerkData3.jobInfo_, false, clerkData3.job_);
+				g.ClipRect(0f, y - 3, 240f, 18f, true);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 42, y + 26, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 198, y + 26, clerkData3.id_, 13, 2, clerkData3.jobInfo_, false, clerkData3.job_);
 				g.PopClip();
 				if(this.page_ == 0)
 				{
 					data.Menu menuDev_selectMenu = data.PlayerData.menuDev_selectMenu;
-					num = 30;
-					num2 = 86;
-					g.DrawImage(this.apdat_.resCom_.img[112], num + 70, num2 + 1, menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+					x = 30;
+					y = 86;
+					g.DrawImage(this.apdat_.resCom_.img[112], x + 70, y + 1, menuDev_selectMenu.icon_ % 15 * 16, menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(menuDev_selectMenu.name_, 120f, 106f, 2);
 					Draw_star(g, 118, 89, menuDev_selectMenu.rank_, 6);
@@ -458,31 +458,31 @@ namespace form
 					for(int l = 0; l < 3; l++)
 					{
 						i = 31;
-						int num19 = 121 + l * 19;
+						int cellY = 121 + l * 19;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawRect((float)i, (float)num19, 177f, 16f);
+						g.DrawRect(i, cellY, 177f, 16f);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-						g.FillRect((float)(i + 1), (float)(num19 + 1), 56f, 15f);
+						g.FillRect(i + 1, cellY + 1, 56f, 15f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine(i + 1 + 56, num19, i + 1 + 56, num19 + 15, 1f);
+						g.DrawLine(i + 1 + 56, cellY, i + 1 + 56, cellY + 15, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine((float)(i + 1 + 128), (float)num19, (float)(i + 1 + 128), (float)(num19 + 15), 1f);
+						g.DrawLine(i + 1 + 128, cellY, i + 1 + 128, cellY + 15, 1f);
 						g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
-						g.FillRect((float)(i + 1 + 128 + 1), (float)(num19 + 1), 47f, 15f);
+						g.FillRect(i + 1 + 128 + 1, cellY + 1, 47f, 15f);
 						g.SetColor(SC_WINDOW_BLUE);
-						int num20 = 0;
+						int dy = 0;
 						MyFormBase.PushFontSize(g, 10);
 						if(l == 0)
 						{
-							g.DrawString("販売価格", (float)(i + 30), (float)(num19 + 3 + num20), 2);
+							g.DrawString("販売価格", i + 30, cellY + 3 + dy, 2);
 						}
 						else if(l == 1)
 						{
-							g.DrawString("味", (float)(i + 30), (float)(num19 + 3 + num20), 2);
+							g.DrawString("味", i + 30, cellY + 3 + dy, 2);
 						}
 						else if(l == 2)
 						{
-							g.DrawString("魅力", (float)(i + 30), (float)(num19 + 3 + num20), 2);
+							g.DrawString("魅力", i + 30, cellY + 3 + dy, 2);
 						}
 						MyFormBase.BackFontSize(g);
 					}
@@ -490,24 +490,24 @@ namespace form
 					// After it they alternate between frames 4 and 3.
 					if(this.frame_ < this.anime_develFinish[this.anime_develFinish.Length - 2])
 					{
-						this.apdat_.DrawSeb(g, num + 183, num2 + 110, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
-						this.apdat_.DrawSeb(g, num - 2, num2 + 110, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
+						this.apdat_.DrawSeb(g, x + 183, y + 110, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
+						this.apdat_.DrawSeb(g, x - 2, y + 110, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 1);
 					}
 					else
 					{
-						int num21 = 0;
+						int blink = 0;
 						// frame_ % 6 * 2 < 6 holds for frame_ % 6 in 0..2. For example, frame 7
-						// gives 2 < 6, so num21 is 1 and frame 4 is shown, while frame 10 gives 8,
+						// gives 2 < 6, so blink is 1 and frame 4 is shown, while frame 10 gives 8,
 						// so frame 3 is shown; the image switches every 3 frames.
 						if(this.frame_ % 6 * 2 < 6)
 						{
-							num21 = 1;
+							blink = 1;
 						}
-						this.apdat_.DrawSeb(g, num + 183, num2 + 110, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], num21 + 3);
-						this.apdat_.DrawSeb(g, num - 2, num2 + 110, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], num21 + 3);
+						this.apdat_.DrawSeb(g, x + 183, y + 110, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], blink + 3);
+						this.apdat_.DrawSeb(g, x - 2, y + 110, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], blink + 3);
 					}
-					i = num + 155;
-					int num22 = num2 + 38;
+					i = x + 155;
+					int num22 = y + 38;
 					// The grade icons appear only from anime_develFinish[5]. Between [5] and [6]
 					// they slide, and from [6] on they sit at a fixed 12 px offset.
 					if(this.frame_ >= this.anime_develFinish[5])
@@ -517,20 +517,20 @@ namespace form
 							// RateConvert is given frame_, the window from [5] to [6] - 15, and
 							// the offsets 24 and 12. Each icon is drawn inside its own 20x12 clip,
 							// so it shows only where it overlaps that window.
-							int num23 = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[5], this.anime_develFinish[6] - 15, 24, 12, true);
+							int slideY = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[5], this.anime_develFinish[6] - 15, 24, 12, true);
 							g.ClipRect((float)(i - 10), (float)num22, 20f, 12f, true);
 							// The price grade comes from develFinsh_menu's price, while the taste
 							// and charm grades come from p_data.study_pt_taste and study_pt_charm.
 							int index = data.Menu.GetPriceGrade(data.PlayerData.develFinsh_menu.GetMenuPrice());
-							this.apdat_.DrawSeb(g, i, num22 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
+							this.apdat_.DrawSeb(g, i, num22 + slideY, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
 							g.ClipRect((float)(i - 10), (float)(num22 + 19), 20f, 12f, true);
 							index = data.Menu.GetMenuPGrade(this.p_data.study_pt_taste);
-							this.apdat_.DrawSeb(g, i, num22 + 19 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
+							this.apdat_.DrawSeb(g, i, num22 + 19 + slideY, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
 							g.ClipRect(i - 10, num22 + 38, 20f, 12f, true);
 							index = data.Menu.GetMenuPGrade(this.p_data.study_pt_charm);
-							this.apdat_.DrawSeb(g, i, num22 + 38 + num23, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
+							this.apdat_.DrawSeb(g, i, num22 + 38 + slideY, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index);
 							g.PopClip();
 						}
 						else
@@ -543,8 +543,8 @@ namespace form
 							this.apdat_.DrawSeb(g, i, num22 + 12 + 38, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index2);
 						}
 					}
-					i = num + 120;
-					num22 = num2 + 57 + 1;
+					i = x + 120;
+					num22 = y + 57 + 1;
 					// Taste and charm are shown divided by 1000. Before [2] they show the menu's
 					// old values; from [2] they roll toward the study results over the window
 					// ending at [3] - 10; from [3] they show the results.
@@ -555,18 +555,18 @@ namespace form
 					}
 					else if(this.frame_ < this.anime_develFinish[3])
 					{
-						int num24 = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.menu_taste_ / 1000, (int)this.p_data.study_pt_taste / 1000, true);
-						int num25 = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.menu_charm_ / 1000, (int)this.p_data.study_pt_charm / 1000, true);
-						this.apdat_.DrawNumImage(g, 6, (long)num24, i, num22, 0, 4);
-						this.apdat_.DrawNumImage(g, 6, (long)num25, i, num22 + 19, 0, 4);
+						int taste = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.menu_taste_ / 1000, (int)this.p_data.study_pt_taste / 1000, true);
+						int charm = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.menu_charm_ / 1000, (int)this.p_data.study_pt_charm / 1000, true);
+						this.apdat_.DrawNumImage(g, 6, taste, i, num22, 0, 4);
+						this.apdat_.DrawNumImage(g, 6, charm, i, num22 + 19, 0, 4);
 					}
 					else
 					{
 						this.apdat_.DrawNumImage(g, 6, (long)((int)this.p_data.study_pt_taste / 1000), i, num22, 0, 4);
 						this.apdat_.DrawNumImage(g, 6, (long)((int)this.p_data.study_pt_charm / 1000), i, num22 + 19, 0, 4);
 					}
-					i = num + 121;
-					num22 = num2 + 38 + 1;
+					i = x + 121;
+					num22 = y + 38 + 1;
 					// The price follows the same three phases, from the old menu price to
 					// develFinsh_menu's price. The Japanese layout uses comma digits and adds a
 					// sprite from seb[6]; other layouts use DrawMoney_en.
@@ -578,8 +578,8 @@ namespace form
 						}
 						else if(this.frame_ < this.anime_develFinish[3])
 						{
-							int num26 = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.GetMenuPrice(), data.PlayerData.develFinsh_menu.GetMenuPrice(), true);
-							this.apdat_.DrawNumImageComma(g, 6, num26, i - 9, num22, 0, 1, 4);
+							int price = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.GetMenuPrice(), data.PlayerData.develFinsh_menu.GetMenuPrice(), true);
+							this.apdat_.DrawNumImageComma(g, 6, price, i - 9, num22, 0, 1, 4);
 						}
 						else
 						{
@@ -595,8 +595,8 @@ namespace form
 						}
 						else if(this.frame_ < this.anime_develFinish[3])
 						{
-							int num27 = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.GetMenuPrice(), data.PlayerData.develFinsh_menu.GetMenuPrice(), true);
-							this.apdat_.DrawMoney_en(g, 6, (long)num27, i - 1, num22, 0, 0, 4);
+							int price = game.GameUtil.RateConvert(this.frame_, this.anime_develFinish[2], this.anime_develFinish[3] - 10, menuDev_selectMenu.GetMenuPrice(), data.PlayerData.develFinsh_menu.GetMenuPrice(), true);
+							this.apdat_.DrawMoney_en(g, 6, price, i - 1, num22, 0, 0, 4);
 						}
 						else
 						{
@@ -616,35 +616,35 @@ namespace form
 					// one higher.
 					GameView.AddTouch(g, 32, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, TouchOption.Create().Margin(50, 30, 30, 30));
 					this.apdat_.DrawBox(g, 136, 71, 227, 186);
-					int num30 = 144;
-					int num31 = 86;
+					int listX = 144;
+					int listY = 86;
 					// The values come from the finished menu, develFinsh_menu.v_param_, and use
 					// the same colour rule as the expected values on the setup page.
 					int[] v_param_ = data.PlayerData.develFinsh_menu.v_param_;
 					for(int m = 0; m < 8; m++)
 					{
-						num3 = num31 + 14 * m;
-						this.apdat_.DrawSeb(g, num30 - 2, num3, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], m);
+						rowY = listY + 14 * m;
+						this.apdat_.DrawSeb(g, listX - 2, rowY, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], m);
 						g.SetColor(SC_WINDOW_BLACK);
-						int i4;
+						int numColor;
 						if((int)data.PlayerData.mdev_graphParam2[m] > (int)data.PlayerData.mdev_graphParam1[m])
 						{
-							i4 = 6;
+							numColor = 6;
 						}
 						else if((int)data.PlayerData.mdev_graphParam2[m] == (int)data.PlayerData.mdev_graphParam1[m])
 						{
-							i4 = 14;
+							numColor = 14;
 						}
 						else
 						{
-							i4 = 12;
+							numColor = 12;
 						}
-						this.apdat_.DrawNumImage(g, i4, v_param_[m], num30 + 77, num3 + 1, 0, 4);
+						this.apdat_.DrawNumImage(g, numColor, v_param_[m], listX + 77, rowY + 1, 0, 4);
 						g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
-						g.DrawRect((float)(num30 - 6), (float)(num3 - 1), 85f, 13f);
+						g.DrawRect(listX - 6, rowY - 1, 85f, 13f);
 					}
 				}
-				num2 = 202;
+				y = 202;
 				// The 了解 button is drawn on both pages but is enabled only after the
 				// second-to-last animation threshold.
 				bool isTouch = false;
@@ -652,99 +652,99 @@ namespace form
 				{
 					isTouch = true;
 				}
-				Draw_btmMsg(g, "了解", num2 - 2, isTouch, isTouch);
+				Draw_btmMsg(g, "了解", y - 2, isTouch, isTouch);
 				this.apdat_.DrawEffectSubWin(g);
 			}
 			else if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 			{
-				// The condition repeats the branch test, so num32 is always 4 here. This makes the
+				// The condition repeats the branch test, so addH is always 4 here. This makes the
 				// window 189 px tall and moves the boxes up by 2 px.
-				int num32 = 0;
+				int addH = 0;
 				if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 				{
-					num32 = 4;
+					addH = 4;
 				}
 				if(this.type_ == TYPE_MDEV_MENU_SELECT)
 				{
 					// In the development picker the title counts pages over every category in
 					// subwin_disp. The other two types count only non-empty categories and use
 					// page2_ as the page number.
-					this.apdat_.DrawWindow(g, 217, 185 + num32, 0, MyFormBase.LT("メニュー <0>/<1>", this.page_ + 1 + "\t" + data.Menu.subwin_disp.Length));
+					this.apdat_.DrawWindow(g, 217, 185 + addH, 0, MyFormBase.LT("メニュー <0>/<1>", this.page_ + 1 + "\t" + data.Menu.subwin_disp.Length));
 				}
 				else if(this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 				{
-					int num33 = 0;
+					int pageCount = 0;
 					for(int n = 0; n < data.Menu.subwin_disp.Length; n++)
 					{
 						if(((Vector<object>)data.Menu.subwin_disp[n]).Size() > 0)
 						{
-							num33++;
+							pageCount++;
 						}
 					}
-					this.apdat_.DrawWindow(g, 217, 185 + num32, 0, MyFormBase.LT("メニュー <0>/<1>", this.page2_ + 1 + "\t" + num33));
+					this.apdat_.DrawWindow(g, 217, 185 + addH, 0, MyFormBase.LT("メニュー <0>/<1>", this.page2_ + 1 + "\t" + pageCount));
 				}
 				// The arrows are centred vertically on the window: 8 + (240 - 189) / 2 + 12 = 45.
-				GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (185 + num32)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16, null);
-				GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (185 + num32)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18, null);
-				this.apdat_.DrawBox(g, 20, 62 - num32 / 2, 221, 62 - num32 / 2 + 106);
-				this.apdat_.DrawBox(g, 20, 170 - num32 / 2, 221, 170 - num32 / 2 + 41);
-				num17 = 60 - num32 / 2;
+				GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (185 + addH)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16, null);
+				GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (185 + addH)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18, null);
+				this.apdat_.DrawBox(g, 20, 62 - addH / 2, 221, 62 - addH / 2 + 106);
+				this.apdat_.DrawBox(g, 20, 170 - addH / 2, 221, 170 - addH / 2 + 41);
+				lineY = 60 - addH / 2;
 				g.SetColor(SC_WINDOW_BLACK);
 				// The lists, the category title and the item count are all indexed by page_ in all
 				// three types, even though the title counter of the other two types uses page2_.
-				g.DrawString(data.Menu.CATEGORY_M_NAME[(int)data.Menu.subwin_categoryId[this.page_]], 30f, (float)num17, 1);
+				g.DrawString(data.Menu.CATEGORY_M_NAME[(int)data.Menu.subwin_categoryId[this.page_]], 30f, lineY, 1);
 				g.SetColor(Graphics.GetColorOfRGB(203, 172, 127));
-				g.DrawString(MyFormBase.LT("全 <0>種", (long)((Vector<object>)data.Menu.subwin_disp[this.page_]).Size()), 167f, (float)num17, -1);
-				num = 30;
-				num17 = 78 - num32 / 2;
-				int num34 = 0;
+				g.DrawString(MyFormBase.LT("全 <0>種", (long)((Vector<object>)data.Menu.subwin_disp[this.page_]).Size()), 167f, lineY, -1);
+				x = 30;
+				lineY = 78 - addH / 2;
+				int itemIndex = 0;
 				// Scrolling window over the category list. Each item's visible row is its index
 				// minus scrollValue_; rows below 0 are skipped and the loop stops at row 6. For
 				// example, with scrollValue_ 3 and 10 items, items 3..8 fill rows 0..5.
-				while(num34 < ((Vector<object>)data.Menu.subwin_disp[this.page_]).Size())
+				while(itemIndex < ((Vector<object>)data.Menu.subwin_disp[this.page_]).Size())
 				{
-					int num35 = num34 - this.scrollValue_;
-					if(num35 < 0)
+					int row = itemIndex - this.scrollValue_;
+					if(row < 0)
 					{
-						num34++;
+						itemIndex++;
 					}
 					else
 					{
-						if(num35 >= 6)
+						if(row >= 6)
 						{
 							break;
 						}
-						data.Menu menu2 = (data.Menu)((Vector<object>)data.Menu.subwin_disp[this.page_]).ElementAt(num34);
-						num3 = num17 + 16 * num35;
-						g.DrawImage(this.apdat_.resCom_.img[112], (float)num, (float)num3, menu2.icon_ % 15 * 16, menu2.icon_ / 15 * 16, 16, 16);
-						if(num34 == this.select_)
+						data.Menu menu2 = (data.Menu)((Vector<object>)data.Menu.subwin_disp[this.page_]).ElementAt(itemIndex);
+						rowY = lineY + 16 * row;
+						g.DrawImage(this.apdat_.resCom_.img[112], x, rowY, menu2.icon_ % 15 * 16, menu2.icon_ / 15 * 16, 16, 16);
+						if(itemIndex == this.select_)
 						{
 							g.SetColor(SC_WINDOW_SELECT);
-							g.FillRect((float)(num + 19), (float)(num3 + 1), 163f, 16f);
+							g.FillRect(x + 19, rowY + 1, 163f, 16f);
 						}
 						if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 						{
-							// The touch value carries the list index num34, not the visible row,
+							// The touch value carries the list index itemIndex, not the visible row,
 							// so select_ is always a list index. This test always holds in this
 							// branch.
-							GameView.AddTouch(g, 11, num + 19, num3 + 1, 163, 16, 131072 | num34, TouchOption.Create(16).Margin(29, 29, 0, 0));
+							GameView.AddTouch(g, 11, x + 19, rowY + 1, 163, 16, 131072 | itemIndex, TouchOption.Create(16).Margin(29, 29, 0, 0));
 						}
 						else
 						{
-							GameView.AddTouch(g, 11, num + 19 - 15, num3 + 1, 212, 16, 131072 | num34, null);
+							GameView.AddTouch(g, 11, x + 19 - 15, rowY + 1, 212, 16, 131072 | itemIndex, null);
 						}
 						g.SetColor(SC_WINDOW_BLACK);
 						if(MyFormBase.Jp())
 						{
-							g.DrawString(menu2.name_, (float)(num + 23), (float)(num3 + 3));
+							g.DrawString(menu2.name_, x + 23, rowY + 3);
 						}
 						else
 						{
 							MyFormBase.PushFontSize(g, 10);
-							g.DrawString(menu2.name_, (float)(num + 23), (float)(num3 + 3 + 1));
+							g.DrawString(menu2.name_, x + 23, rowY + 3 + 1);
 							MyFormBase.BackFontSize(g);
 						}
-						Draw_star(g, num + 109, num3 + 3, menu2.rank_, 6);
+						Draw_star(g, x + 109, rowY + 3, menu2.rank_, 6);
 						// The right column shows the development count for the development picker,
 						// with 初挑戦 when it is 0, and the held count haveNum_ for the other two
 						// types.
@@ -754,93 +754,93 @@ namespace form
 							{
 								if(MyFormBase.Jp())
 								{
-									g.DrawString("初挑戦", (float)(num + 178), (float)(num3 + 3), 4);
+									g.DrawString("初挑戦", x + 178, rowY + 3, 4);
 								}
 								else
 								{
 									MyFormBase.PushFontSize(g, 10);
-									g.DrawString("初挑戦", (float)(num + 178), (float)(num3 + 3 + 1), 4);
+									g.DrawString("初挑戦", x + 178, rowY + 3 + 1, 4);
 									MyFormBase.BackFontSize(g);
 								}
 							}
 							else if(MyFormBase.Jp())
 							{
-								g.DrawString(MyFormBase.LT("<0>回", (long)menu2.devel_num_), (float)(num + 178), (float)(num3 + 3), 4);
+								g.DrawString(MyFormBase.LT("<0>回", menu2.devel_num_), x + 178, rowY + 3, 4);
 							}
 							else
 							{
 								MyFormBase.PushFontSize(g, 10);
-								g.DrawString(MyFormBase.LT("<0>回", (long)menu2.devel_num_), (float)(num + 178), (float)(num3 + 3 + 1), 4);
+								g.DrawString(MyFormBase.LT("<0>回", menu2.devel_num_), x + 178, rowY + 3 + 1, 4);
 								MyFormBase.BackFontSize(g);
 							}
 						}
 						else if(this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 						{
-							g.DrawString(MyFormBase.LT("<0>個", (long)menu2.haveNum_), (float)(num + 178), (float)(num3 + 3), 4);
+							g.DrawString(MyFormBase.LT("<0>個", menu2.haveNum_), x + 178, rowY + 3, 4);
 						}
 						if(menu2.new_)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[91], num - 4, num3 + 8);
+							g.DrawImage(this.apdat_.resCom_.img[91], x - 4, rowY + 8);
 						}
-						num34++;
+						itemIndex++;
 					}
 				}
-				num = 30;
-				num17 = 78 - num32 / 2;
+				x = 30;
+				lineY = 78 - addH / 2;
 				// The scroll bar is given scrollValue_, the last index (size - 1) and 6 visible
 				// rows.
-				this.apdat_.DrawVerticalScroll2(g, num + 192, num17 - 3, 4, 105, this.scrollValue_, ((Vector<object>)data.Menu.subwin_disp[this.page_]).Size() - 1, 6);
-				int num36 = 7;
-				int num37 = 4;
-				int num38 = 4;
+				this.apdat_.DrawVerticalScroll2(g, x + 192, lineY - 3, 4, 105, this.scrollValue_, ((Vector<object>)data.Menu.subwin_disp[this.page_]).Size() - 1, 6);
+				int priceDx = 7;
+				int labelDx = 4;
+				int gradeDx = 4;
 				// The footer describes the item at select_, so select_ must be a valid index into
 				// the current category's list.
 				data.Menu menu3 = (data.Menu)((Vector<object>)data.Menu.subwin_disp[this.page_]).ElementAt(this.select_);
-				num = 29;
-				num17 = 187 - num32 / 2;
+				x = 29;
+				lineY = 187 - addH / 2;
 				g.SetColor(SC_WINDOW_BLUE);
 				if(MyFormBase.Jp())
 				{
-					g.DrawString("価格", (float)num, (float)num17, -1);
-					g.DrawString("仕入/月", (float)num, (float)(num17 + 18), -1);
-					g.DrawString("味", (float)(num + 136), (float)num17, 2);
-					g.DrawString("魅力", (float)(num + 136), (float)(num17 + 18), 2);
+					g.DrawString("価格", x, lineY, -1);
+					g.DrawString("仕入/月", x, lineY + 18, -1);
+					g.DrawString("味", x + 136, lineY, 2);
+					g.DrawString("魅力", x + 136, lineY + 18, 2);
 				}
 				else
 				{
-					// Outside Japanese the labels shrink and drop 1 px, and num36, num37 and num38
+					// Outside Japanese the labels shrink and drop 1 px, and priceDx, labelDx and gradeDx
 					// shift the values right to fit.
-					int num39 = 1;
+					int dy = 1;
 					MyFormBase.PushFontSize(g, 9);
-					g.DrawString("仕入/月", (float)num, (float)(num17 + 18 + num39), -1);
+					g.DrawString("仕入/月", x, lineY + 18 + dy, -1);
 					MyFormBase.BackFontSize(g);
 					MyFormBase.PushFontSize(g, 10);
-					g.DrawString("価格", (float)num, (float)(num17 + num39), -1);
-					g.DrawString("味", (float)(num + 136 + num37), (float)(num17 + num39), 2);
-					g.DrawString("魅力", (float)(num + 136 + num37), (float)(num17 + 18 + num39), 2);
+					g.DrawString("価格", x, lineY + dy, -1);
+					g.DrawString("味", x + 136 + labelDx, lineY + dy, 2);
+					g.DrawString("魅力", x + 136 + labelDx, lineY + 18 + dy, 2);
 					MyFormBase.BackFontSize(g);
 				}
 				int menuPrice = menu3.GetMenuPrice();
 				if(MyFormBase.Jp())
 				{
-					this.apdat_.DrawNumImageComma(g, 14, menuPrice, 127, num17 + 1, 0, 0, 4);
-					this.apdat_.DrawSeb(g, 128, num17 + 1, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+					this.apdat_.DrawNumImageComma(g, 14, menuPrice, 127, lineY + 1, 0, 0, 4);
+					this.apdat_.DrawSeb(g, 128, lineY + 1, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
 				}
 				else
 				{
-					this.apdat_.DrawMoney_en(g, 14, (long)menuPrice, 135 + num36, num17 + 1, 0, 0, 4);
+					this.apdat_.DrawMoney_en(g, 14, menuPrice, 135 + priceDx, lineY + 1, 0, 0, 4);
 				}
 				// GetMenuCost supplies the monthly cost shown under 仕入/月. It is drawn 18 px below
 				// the price in the same style.
 				int menuCost = menu3.GetMenuCost();
 				if(MyFormBase.Jp())
 				{
-					this.apdat_.DrawNumImageComma(g, 14, menuCost, 127, num17 + 1 + 18, 0, 0, 4);
-					this.apdat_.DrawSeb(g, 128, num17 + 1 + 18, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+					this.apdat_.DrawNumImageComma(g, 14, menuCost, 127, lineY + 1 + 18, 0, 0, 4);
+					this.apdat_.DrawSeb(g, 128, lineY + 1 + 18, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
 				}
 				else
 				{
-					this.apdat_.DrawMoney_en(g, 14, (long)menuCost, 135 + num36, num17 + 1 + 18, 0, 0, 4);
+					this.apdat_.DrawMoney_en(g, 14, menuCost, 135 + priceDx, lineY + 1 + 18, 0, 0, 4);
 				}
 				int index3 = 0;
 				if(MyFormBase.Jp())
@@ -848,22 +848,22 @@ namespace form
 					// Taste and charm are shown as grade sprites chosen by GetMenuPGrade, not as
 					// numbers.
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_taste_);
-					this.apdat_.DrawSeb(g, 197, num17 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
+					this.apdat_.DrawSeb(g, 197, lineY + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_charm_);
-					this.apdat_.DrawSeb(g, 197, num17 + 12 + 18, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
+					this.apdat_.DrawSeb(g, 197, lineY + 12 + 18, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 				}
 				else
 				{
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_taste_);
-					this.apdat_.DrawSeb(g, 197 + num38, num17 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
+					this.apdat_.DrawSeb(g, 197 + gradeDx, lineY + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 					index3 = data.Menu.GetMenuPGrade(menu3.menu_charm_);
-					this.apdat_.DrawSeb(g, 197 + num38, num17 + 12 + 18, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
+					this.apdat_.DrawSeb(g, 197 + gradeDx, lineY + 12 + 18, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], index3);
 				}
 				if(this.type_ == TYPE_MDEV_MENU_SELECT || this.type_ == TYPE_MENU_SELECT || this.type_ == TYPE_MENUPROVIDE)
 				{
-					num = 120;
-					num17 = 37 - num32 / 2;
-					int num40 = 192;
+					x = 120;
+					lineY = 37 - addH / 2;
+					int arrowSpan = 192;
 					// When udArrowCnt is 0 the up and down controls are plain 30 px tall touch
 					// rectangles, 192 px apart, both reporting 1376456. Otherwise they are the
 					// seb[28] arrow frames 0 and 1, reporting 17 and 19 with margins.
@@ -871,15 +871,15 @@ namespace form
 					{
 						TouchOption touchOption1 = TouchOption.Create();
 						TouchOption touchOption2 = TouchOption.Create();
-						GameView.AddTouch(g, 2, num - 25 - 5, num17, 70, 30, 1376456, touchOption1);
-						GameView.AddTouch(g, 2, num - 25 - 5, num17 + num40, 70, 30, 1376456, touchOption2);
+						GameView.AddTouch(g, 2, x - 25 - 5, lineY, 70, 30, 1376456, touchOption1);
+						GameView.AddTouch(g, 2, x - 25 - 5, lineY + arrowSpan, 70, 30, 1376456, touchOption2);
 					}
 					else
 					{
 						TouchOption touchOption3 = TouchOption.Create();
 						TouchOption touchOption4 = TouchOption.Create();
-						GameView.AddTouch(g, 33, num, num17 + 37, this.apdat_.resCom_.seb[28], 0, 17, touchOption3.Margin(40, 40, 45, 0));
-						GameView.AddTouch(g, 33, num, num17 + num40 - 23, this.apdat_.resCom_.seb[28], 1, 19, touchOption4.Margin(40, 40, -5, 60));
+						GameView.AddTouch(g, 33, x, lineY + 37, this.apdat_.resCom_.seb[28], 0, 17, touchOption3.Margin(40, 40, 45, 0));
+						GameView.AddTouch(g, 33, x, lineY + arrowSpan - 23, this.apdat_.resCom_.seb[28], 1, 19, touchOption4.Margin(40, 40, -5, 60));
 					}
 				}
 				// The same item as menu3 is fetched again and passed to DrawEnExplainNotes after
