@@ -14,7 +14,7 @@ namespace form
     {
 	    private void DrawByType(Graphics g)
 	    {
-		    err_method = "_draw()";
+		    err_method = "DrawByType()";
 		    if (untilActiveHide_ || wait_ > 0)
 		    {
 			    return;
